@@ -1,0 +1,46 @@
+using System;
+using System.Collections;
+
+using SelnoNex.Convertions;
+using SelnoNex.Functions;
+using SelnoNex.IO.CommunicationInterfaces;
+
+namespace SelnoNex.IO.CommunicationInterfaces
+{
+	public class CommunicationChannelsOnPortList
+	{
+		/// <summary>
+		/// Channels are keyed by the device address as a decimal string.
+		/// </summary>
+		protected SortedList							lpcChannelList;
+		unsafe protected AbstractCommunicationInterfaces* lpcPort;
+		/// <summary>
+		/// A channel shared by every device on the port, kept apart from the address list.
+		/// </summary>
+		protected CommunicationOnChannelEnvelope					lpcBroadBandChannel;
+
+		public CommunicationOnChannelEnvelope BroadBandChannel
+		{
+			get
+			{
+				CommunicationOnChannelEnvelope	lpcRetVal = lpcBroadBandChannel;
+
+				return lpcRetVal;
+			}
+		}
+
+
+		[System.Runtime.CompilerServices.IndexerName( "Channel" )]
+		unsafe public CommunicationOnChannelEnvelope this[Byte bAddress]
+		{
+			get
+			{
+				// The key must match the one the list was filled with; an address that is absent
+				// gives null.
+				CommunicationOnChannelEnvelope lpcRetVal = (CommunicationOnChannelEnvelope)lpcChannelList[ bAddress.ToString() ];
+
+				return lpcRetVal;
+			}
+		}
+	}
+}

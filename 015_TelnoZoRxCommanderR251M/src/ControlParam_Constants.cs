@@ -1,0 +1,25 @@
+#region User
+
+using TelnoZo.Controlers.R251M;
+
+#endregion
+
+namespace TelnoZo.RxCommander.R251M
+{
+  /// <summary>
+  /// A holder passed to the control parameter dialog with the device settings and the active analog
+  /// input.
+  /// </summary>
+  public class ControlParam_Constants
+  {
+    /// <summary>
+    /// Device as manned
+    /// </summary>
+    public ProducerSettings mannedDev;
+
+    /// <summary>
+    /// Active input
+    /// </summary>
+    public InputsAnalog_ChannelSettings activeInput;
+  };
+}

@@ -1,0 +1,12 @@
+using TelnoZo.Controlers.R251M;
+
+namespace TelnoZo.RxCommander.R251M
+{
+    /// <summary>
+    /// Fixed settings for editing global program settings, holding only the producer settings.
+    /// </summary>
+    public class ProgramsGlobal_Constants
+    {
+        public ProducerSettings mannedDev;
+    }
+}

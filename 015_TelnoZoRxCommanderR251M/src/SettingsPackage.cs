@@ -1,0 +1,257 @@
+using System;
+using System.Collections;
+using System.Windows.Forms;
+using RxCommander.ControlsRX;
+using TelnoZo.Controlers;
+using TelnoZo.Controlers.Base;
+using TelnoZo.Controlers.Main;
+using TelnoZo.Controlers.R251M;
+using TelnoZo.RxTypes;
+
+namespace TelnoZo.RxCommander.R251M
+{
+	/// <summary>
+	/// Serializable so a package read from the device can be written to a backup file and restored
+	/// later. Only the configuration blocks and the serial number are stored; progress state and
+	/// flags are not.
+	/// </summary>
+	[Serializable]
+	public class SettingsPackage
+	{
+		/// <summary>
+		/// Receives a label from TextsMain.export_labels and an integer percent.
+		/// </summary>
+		public delegate void ProgressHandler(string msg, int percent);
+		/// <summary>
+		/// Keeps subscribers, often forms, out of the serialized data.
+		/// </summary>
+		[field: NonSerialized]
+		public event ProgressHandler Progress;
+
+		/// <summary>
+		/// These indexes select bits in ExportFlags and also the matching label in
+		/// TextsMain.export_labels, so both orders must stay the same.
+		/// </summary>
+		public static int INDEX_FlagProducer = 0;
+		public static int INDEX_FlagGroupSettings = 1;
+		public static int INDEX_FlagInputsAnalog = 2;
+		public static int INDEX_FlagOutputsBinary = 3;
+		public static int INDEX_FlagProgramSettings = 4;
+		public static int INDEX_FlagPrograms = 5;
+		public static int ITEMS_COUNT_EXPORT = 6;
+
+		/// <summary>
+		/// Each SIZE is the number of device transfers, and so progress steps, for that block. It
+		/// must match the loop bound in Load and Save.
+		/// </summary>
+		public static int SIZE_Producer = 1;
+		public static int SIZE_GroupSettings = 1;
+		public static int SIZE_InputsAnalog = 1;
+		public static int SIZE_OutputsBinary = 4;
+		public static int SIZE_ProgramSettings = 1;
+		public static int SIZE_Programs = 100;
+
+		/// <summary>
+		/// Not serialized, so a package restored from a file starts with ActualIndex 0 and
+		/// ExportFlags null. The flags must be set again before Save.
+		/// </summary>
+		[NonSerialized]
+		public int ActualIndex = 0;
+		[NonSerialized]
+		public int MaxIndex = 0;
+		[NonSerialized]
+		public BitArray ExportFlags;
+
+		/// <summary>
+		/// Filled by Load and used only to build FileName.
+		/// </summary>
+		private Identification_SerialNumber Serial;
+
+		private ProducerSettings Producer;
+		private ControlParam_Group_Settings[] ControlParam;
+		private InputsAnalog_ChannelSettings[] InputsAnalog;
+		private OutputsBinary_ChannelSettings[] OutputsBinary;
+		private ProgramsGlobal_Settings ProgramsSettings;
+		private ProgramOne[] Programs;
+
+		/// <summary>
+		/// Total number of progress steps for the selected blocks. With all six flags set it is
+		/// 1+1+1+4+1+100 = 108.
+		/// </summary>
+		private int StepCount
+		{
+			get
+			{
+				return (ExportFlags[INDEX_FlagProducer]      ? SIZE_Producer : 0) + 					 	
+					   (ExportFlags[INDEX_FlagGroupSettings] ? SIZE_GroupSettings : 0) + 					
+					   (ExportFlags[INDEX_FlagInputsAnalog]  ? SIZE_InputsAnalog : 0) + 					
+					   (ExportFlags[INDEX_FlagOutputsBinary] ? SIZE_OutputsBinary : 0) + 					
+					   (ExportFlags[INDEX_FlagProgramSettings] ? SIZE_ProgramSettings : 0) + 					
+					   (ExportFlags[INDEX_FlagPrograms]      ? SIZE_Programs : 0);
+ 
+			}
+		}
+		/// <summary>
+		/// Builds a name like "12345_24-03-05_14-07" from the serial number and the local time. The
+		/// time is read again on each call, so two reads can differ.
+		/// </summary>
+		public string FileName
+		{
+			get
+			{
+				return Serial.dwNumber.ToString() + "_" + DateTime.Now.ToString("yy-MM-dd_HH-mm");
+			}
+		}
+
+		/// <summary>
+		/// Reads the serial number and then each block selected in ExportFlags. It stops at the
+		/// first failing call and returns that device error.
+		/// </summary>
+		public RxErrors Load(DeviceInterfaceR251M device)
+		{
+			RxErrors Err_CP = RxErrors.OK;
+			// Progress restarts for every load.
+			ActualIndex = 0;
+			if ((Err_CP = device.Identification_SerialNumber_Get(ref Serial)) != RxErrors.OK)
+				return Err_CP; 
+         
+			// Global
+			ReportProgress(INDEX_FlagProducer, ActualIndex++, StepCount);
+			if (ExportFlags[INDEX_FlagProducer])
+			{
+				if ((Err_CP = device.ProducerSettings_Get(ref Producer)) != RxErrors.OK)
+					return Err_CP;
+				ReportProgress(INDEX_FlagProducer, ActualIndex++, StepCount);
+			}
+
+			if (ExportFlags[INDEX_FlagGroupSettings])
+			{
+				for (int n = 0; n < 1; n++)
+				{
+					if ((Err_CP = device.ControlParam_Group_Settings_Get((byte)n, ref ControlParam[n])) != RxErrors.OK)
+						return Err_CP;
+					ReportProgress(INDEX_FlagGroupSettings, ActualIndex++, StepCount);
+				}
+			}
+
+			if (ExportFlags[INDEX_FlagInputsAnalog])
+			{
+				for (int n = 0; n < 1; n++)
+				{
+					if ((Err_CP = device.InputsAnalog_ChannelSettings_Get(n, ref InputsAnalog[n])) != RxErrors.OK)
+						return Err_CP;
+					ReportProgress(INDEX_FlagInputsAnalog, ActualIndex++, StepCount);
+				}
+			}
+
+			if (ExportFlags[INDEX_FlagOutputsBinary])
+			{
+				for (int n = 0; n < 4; n++)
+				{
+					if ((Err_CP = device.OutputsBinary_ChannelSettings_Get(n, ref OutputsBinary[n])) != RxErrors.OK)
+						return Err_CP;
+					ReportProgress(INDEX_FlagOutputsBinary, ActualIndex++, StepCount);
+				}
+			}
+
+			if (ExportFlags[INDEX_FlagProgramSettings])
+			{
+				if ((Err_CP = device.ProgramsGlobal_Settings_Get(ProgramsSettings)) != RxErrors.OK)
+					return Err_CP;
+				ReportProgress(INDEX_FlagProgramSettings, ActualIndex++, StepCount);
+			}
+
+			if (ExportFlags[INDEX_FlagPrograms])
+			{
+				// Each program gets a fresh object, so no entry of Programs is shared with an
+				// earlier load.
+				for (uint n = 0; n < 100; n++)
+				{
+					ProgramOne prg = new ProgramOne();
+					if ((Err_CP = device.ProgramOne_Get(n, prg, false)) != RxErrors.OK)
+						return Err_CP;
+					Programs[n] = prg;
+					ReportProgress(INDEX_FlagPrograms, ActualIndex++, StepCount);
+				}
+			}
+
+			return Err_CP;
+		}
+
+		/// <summary>
+		/// Writes the selected blocks in the same order as Load. ActualIndex keeps counting from
+		/// its current value.
+		/// </summary>
+		public RxErrors Save(DeviceInterfaceR251M device)
+		{
+			RxErrors Err_CP = RxErrors.OK;
+
+			// Global
+			if (ExportFlags[INDEX_FlagProducer])
+			{
+				if ((Err_CP = device.ProducerSettings_Set(ref Producer)) != RxErrors.OK)
+					return Err_CP;
+				ReportProgress(INDEX_FlagProducer, ActualIndex++, StepCount);
+			}
+
+			if (ExportFlags[INDEX_FlagGroupSettings])
+			{
+				for (int n = 0; n < 1; n++)
+				{
+					if ((Err_CP = device.ControlParam_Group_Settings_Set(ref ControlParam[n])) != RxErrors.OK)
+						return Err_CP;
+					ReportProgress(INDEX_FlagGroupSettings, ActualIndex++, StepCount);
+				}
+			}
+
+			if (ExportFlags[INDEX_FlagInputsAnalog])
+			{
+				for (int n = 0; n < 1; n++)
+				{
+					if ((Err_CP = device.InputsAnalog_ChannelSettings_Set(n, ref InputsAnalog[n])) != RxErrors.OK)
+						return Err_CP;
+					ReportProgress(INDEX_FlagInputsAnalog, ActualIndex++, StepCount);
+				}
+			}
+
+			if (ExportFlags[INDEX_FlagOutputsBinary])
+			{
+				for (int n = 0; n < 4; n++)
+				{
+					if ((Err_CP = device.OutputsBinary_ChannelSettings_Set(n, ref OutputsBinary[n])) != RxErrors.OK)
+						return Err_CP;
+					ReportProgress(INDEX_FlagOutputsBinary, ActualIndex++, StepCount);
+				}
+			}
+
+			if (ExportFlags[INDEX_FlagProgramSettings])
+			{
+				if ((Err_CP = device.ProgramsGlobal_Settings_Get(ProgramsSettings)) != RxErrors.OK)
+					return Err_CP;
+				ReportProgress(INDEX_FlagProgramSettings, ActualIndex++, StepCount);
+			}
+
+			if (ExportFlags[INDEX_FlagPrograms])
+			{
+				for (uint n = 0; n < 100; n++)
+				{
+					ProgramOne prg = Programs[n];
+					if ((Err_CP = device.ProgramOne_Set(n, prg, false)) != RxErrors.OK)
+						return Err_CP;
+					ReportProgress(INDEX_FlagPrograms, ActualIndex++, StepCount);
+				}
+			}
+
+			return Err_CP;
+		}
+
+		/// <summary>
+		/// Percent uses integer division, so 54 of 108 steps gives 50 and 1 of 108 gives 0.
+		/// </summary>
+		public void ReportProgress(int itemIndex, int val, int max)
+		{
+			if (Progress != null)
+				Progress((string)TextsMain.export_labels[itemIndex], (val * 100) / max);
+		}
+	}
+}

@@ -1,0 +1,162 @@
+using System;
+using System.Drawing;
+using System.Collections;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+using TelnoZo.RxControls;
+using TelnoZo.RxTypes;
+using TelnoZo.Controlers.R251M;
+
+namespace TelnoZo.RxCommander.R251M.tests
+{
+	public class ErrorTab : System.Windows.Forms.UserControl
+	{
+		/// <summary>
+		/// The order must match TextErrors.ErrorHeaders, which Tests indexes by casting these
+		/// values.
+		/// </summary>
+		public enum EErrorType : int
+		{
+			Value,
+			Settings,
+			Process,
+			All,
+			Unknown
+		}
+
+		public static readonly int MAX_ERRORS_COUNT = 8;
+		public static readonly int PAD_X = 4;
+		public static readonly int PAD_Y = 4;
+
+		private EErrorType _eType;
+		public EErrorType eType{ get { return _eType; } }
+
+		private ArrayList alLabels = new ArrayList();
+		private ArrayList alSigns = new ArrayList();
+
+		/// <summary> 
+		/// Required designer variable.
+		/// </summary>
+		private System.ComponentModel.Container components = null;
+
+		public ErrorTab(EErrorType eType)
+		{
+			// This call is required by the Windows.Forms Designer.
+			InitializeComponent();
+
+			InitializeErrorLabels(MAX_ERRORS_COUNT);
+			_eType = eType;
+
+			FillErrorLables();
+		}
+
+		private void InitializeErrorLabels(int iNumber)
+		{
+			for(int i = 0; i < iNumber; i++)
+			{
+				RxErrorLabel tmp = new RxErrorLabel();
+				tmp.Dock = DockStyle.Top;
+				tmp.Visible = false;
+
+				// Each label is inserted at the front while docked Top, so alLabels[0] is the
+				// label docked last. Index i in alLabels is the one paired with text i and flag
+				// bit i.
+				alLabels.Insert(0, tmp);
+				
+				this.Controls.Add(tmp);
+			}
+		}
+
+		public void FillErrorLables()
+		{
+			RxTexts[] tArray;
+
+			switch (_eType)
+			{
+				case EErrorType.Value: 
+					tArray = TextErrors.ValuesErrors;
+					break;
+				case EErrorType.Process: 
+					tArray = TextErrors.ProcessErrors;
+					break;
+				case EErrorType.Settings:
+					tArray = TextErrors.SettingsErrors;
+					break;	
+				case EErrorType.All: 
+					tArray = TextErrors.AllErrors;
+					break;
+				default:
+					tArray = TextErrors.SettingsErrors;
+					break;
+			} 
+						    
+			for (int i = 0; i < tArray.Length; i++)
+			{	
+				// Empty texts mark unused slots; their labels stay hidden. An array longer than
+				// MAX_ERRORS_COUNT would overrun alLabels.
+				if(tArray[i] == "")
+				{
+					continue;
+				}
+			
+				RxErrorLabel tmp = (RxErrorLabel)alLabels[i];
+				tmp.TextValue = tArray[i];
+				tmp.Visible = true;
+			}		
+		}
+
+
+		public void FillErrorSigns(byte bFlags)
+		{
+			for(int i=0; i<alLabels.Count; i++)
+				((RxErrorLabel)alLabels[i]).ErrorValue = ((bFlags & (1 << i)) == 0);
+		}
+		
+
+		/// <summary>
+		/// The summary tab shows one label per category: true when that whole byte is zero, meaning
+		/// the category has no errors.
+		/// </summary>
+		public void FillErrorSigns(ErrorStates bFlags)
+		{
+			((RxErrorLabel)alLabels[0]).ErrorValue = (bFlags.bValueErrors	== 0);
+			((RxErrorLabel)alLabels[1]).ErrorValue = (bFlags.bValueErrorsMirror	== 0);
+			((RxErrorLabel)alLabels[2]).ErrorValue = (bFlags.bSettingsErrors== 0);
+			((RxErrorLabel)alLabels[3]).ErrorValue = (bFlags.bProcessErrors == 0);
+		}
+
+	
+
+		/// <summary> 
+		/// Clean up any resources being used.
+		/// </summary>
+		protected override void Dispose( bool disposing )
+		{
+			if( disposing )
+			{
+				if(components != null)
+				{
+					components.Dispose();
+				}
+			}
+			base.Dispose( disposing );
+		}
+
+		private void InitializeComponent()
+		{
+			this.Name = "ErrorTab";
+			this.Size = new System.Drawing.Size(176, 192);
+			this.SizeChanged += new System.EventHandler(this.ErrorTab_SizeChanged);
+		}
+
+
+		private void ErrorTab_SizeChanged(object sender, System.EventArgs e)
+		{
+			foreach (RxErrorSign tmp in alSigns)
+				tmp.Location = new Point(	this.Size.Width - PAD_X*2 - tmp.Size.Width,
+											tmp.Location.Y);
+
+		}
+	}
+}
