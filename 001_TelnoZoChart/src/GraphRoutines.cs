@@ -4,14 +4,14 @@ using ZedGraph;
 using TelnoZo.Controlers.R500;
 using System.Collections;
 using System.Drawing;
-using TelnoZo.RxCommander.RxSettings;
+using TelnoZo.RxCommander;
 using TelnoZo.RxCommander.Base;
 using TelnoZo.Controlers.Base;
 using TelnoZo.Controlers.MR51.equiterm;
 using TelnoZo.Controlers.MR51;
 using System.Windows.Forms;
 using SelnoNex.Clock;
-using TextsChart;
+using static TelnoZo.Chart.TextsChart;
 
 namespace TelnoZo.Chart
 {

@@ -18,7 +18,7 @@ namespace TelnoZo.Controlers
     /// is part of derivation classes
     /// </summary>
     [Serializable()]
-    public class DeviceInterfaceBase:MarshalByRefObject
+    public partial class DeviceInterfaceBase:MarshalByRefObject
     {
         #region internal device variable 
 

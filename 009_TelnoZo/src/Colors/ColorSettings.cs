@@ -3,8 +3,7 @@ using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Resources;
-using TelnoZo.RxCommander.RxControls;
-using TelnoZo.RxCommander.RxSettings;
+using static TelnoZo.RxCommander.RxSettings;
 
 namespace TelnoZo.Colors
 {

@@ -32,10 +32,21 @@ namespace TelnoZo.RxTypes
 		/// <summary>
 		/// Holds one string per language index. Index 0 is the fallback and must exist.
 		/// </summary>
-		public RxTexts(string[] szTexts)
+		public RxTexts(params string[] szTexts)
 		{
 			this.szTexts = szTexts;
 		}	
+
+        /// <summary>
+        /// Text in the language in effect
+        /// </summary>
+        public string aszText
+        {
+            get
+            {
+                return this.ToString();
+            }
+        }
 
         public string Text
         {

@@ -7,7 +7,7 @@ using SelnoNex.IO.CommunicationInterfaces;
 
 namespace SelnoNex.IO.CommunicationInterfaces
 {
-	public class CommunicationChannelsOnPortList
+	public partial class CommunicationChannelsOnPortList
 	{
 		/// <summary>
 		/// Channels are keyed by the device address as a decimal string.

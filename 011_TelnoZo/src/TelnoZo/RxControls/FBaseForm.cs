@@ -153,6 +153,10 @@ namespace TelnoZo.RxControls
 			int inx                    =(eRror==RxErrors.Success?0:1);
 			conStatusBar.Text          =TextsMessages.szReadDataOk[inx];
 		}
+		protected void StatusBar_OpReadBad()													// text fce data_chybna
+		{
+			conStatusBar.Text          =TextsMessages.szReadDataOk[1];
+		}
 		protected virtual void StatusBar_OpWriteFail()											// text fce nezapisuje_se
 		{
 			conStatusBar.Text          =TextsMessages.szWriteDataFail;

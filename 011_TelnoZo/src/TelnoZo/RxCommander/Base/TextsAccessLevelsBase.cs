@@ -1,5 +1,4 @@
 using TelnoZo.RxTypes;
-using TelnoZo.Controls;
 using TelnoZo.Controlers.Base;
 
 namespace TelnoZo.RxCommander.Base

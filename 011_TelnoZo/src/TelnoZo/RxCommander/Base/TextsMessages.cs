@@ -53,6 +53,22 @@ namespace TelnoZo.RxCommander.Base
       };
 
       /// <summary>
+      /// Indexy popisů chyb v aszErrorMessages; chyby komunikace a adresy nemají vlastní text
+      /// </summary>
+      public const int eUndefined = 0;
+      public const int eSucess = 1;
+      public const int eIdentification_SerialNumber_InvalidSerialNumber = 2;
+      public const int eIdentification_Address_InvalidAddress = 4;
+      public const int eIdentification_Address_IdentificationAddressIncorrect = 4;
+      public const int eOperationCanceled = 6;
+      public const int eCommunication_BreakByUser = 6;
+      public const int eCommunication_Exception = 6;
+      public const int eIdentification_NoResponse = 7;
+      public const int eAddressFail = 8;
+      public const int eIdentification_Address_Conflict = 11;
+      public const int eCommunication_Undefined = 15;
+
+      /// <summary>
       /// Popisy chyb
       /// </summary>
       public static readonly RxTexts[] aszErrorMessages = new RxTexts[]
