@@ -277,7 +277,7 @@ namespace TelnoZo.Controlers.MR51CPR
     #region Acquire_Settings_Unit
     [DebuggerDisplay( "MaxEventsSize = {MaxEventsSize}, Settings_Software = {Settings_Software}, FilesSettings_Limits = {FilesSettings_Limits}, EventCount = {EventCount}" )]
     [StructLayout( LayoutKind.Sequential )]
-    public struct SAcquire_Settings_Unit
+    public unsafe struct SAcquire_Settings_Unit
     {
 
         /// <summary>
@@ -295,6 +295,13 @@ namespace TelnoZo.Controlers.MR51CPR
         /// </summary>
         [MarshalAs( UnmanagedType.U2 )]
         public UInt32 EventCount;
+
+        /// <summary>
+        /// Quantity, time and name of the unit in which the acquired values are shown.
+        /// </summary>
+        public UInt32 Quantity;
+        public UInt16 Time;
+        public fixed Byte Name[ProducerSettings.TextLength_Max];
 
         /// <summary>
         /// Chains to this() so MaxEventsSize and EventCount start at zero before the two bytes are

@@ -20,6 +20,16 @@ namespace TelnoZo.Controlers.MR51CPR
         public Byte Items_count;
 
         /// <summary>
+        /// Calendar type, control type and transition speed that the form edits.
+        /// </summary>
+        [MarshalAs( UnmanagedType.U1 )]
+        public Byte CalendarType;
+        [MarshalAs( UnmanagedType.U1 )]
+        public Byte ControlType;
+        [MarshalAs( UnmanagedType.I2 )]
+        public Int16 ControlTransitionSpeed;
+
+        /// <summary>
         /// The argument is ignored; this constructor always yields Specified = 0 and Items_count =
         /// 0.
         /// </summary>
@@ -77,6 +87,12 @@ namespace TelnoZo.Controlers.MR51CPR
         [MarshalAs( UnmanagedType.U1 )]
         public Byte DataItem_Activated;
 
+        /// <summary>
+        /// Last table item of the range this item starts.
+        /// </summary>
+        [MarshalAs( UnmanagedType.U1 )]
+        public Byte Index_Last;
+
         //Ensures that the automatically generated format is always applied
         public static MR51CPR_Programming_Calendar_TableItem MR51CPR_Programming_Calendar_TableItem_From_sCalendarTable_Item( SCalendarTable_Item Settings , UInt16 DeviceInstance )
         {
@@ -115,6 +131,16 @@ namespace TelnoZo.Controlers.MR51CPR
 
         [MarshalAs( UnmanagedType.U1 )]
         public Byte Alternate_Setting_Selector;
+
+        /// <summary>
+        /// Links of the item in its day's chain and the value it sets.
+        /// </summary>
+        [MarshalAs( UnmanagedType.U1 )]
+        public Byte Index_Prev;
+        [MarshalAs( UnmanagedType.U1 )]
+        public Byte Index_Next;
+        [MarshalAs( UnmanagedType.I2 )]
+        public Int16 Value;
 
         //Ensures that the automatically generated format is always applied
         public static MR51CPR_Programming_Calendar_DataItem MR51CPR_Programming_Calendar_DataItem_From_sCalendarData_Item( SCalendarData_Item Settings , UInt16 DeviceInstance )

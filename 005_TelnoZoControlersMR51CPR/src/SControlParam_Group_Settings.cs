@@ -27,6 +27,18 @@ namespace TelnoZo.Controlers.MR51CPR
         public Byte ItemCount;
 
         /// <summary>
+        /// The group's constants that the form edits, after the native header.
+        /// </summary>
+        public Byte ProportionalConstant;
+        public Byte DerivateConstant;
+        public Byte IntegrationConstant;
+        public Byte ControlType;
+        public Int16 AllowedDeviation;
+        public Int16 AllowedDeviationHysteresis;
+        public Int16 AllowedValueDelay_Fall;
+        public Int16 AllowedValueDelay_Rise;
+
+        /// <summary>
         /// SamplingPeriod is not taken from the source settings and is always 0 after this
         /// constructor.
         /// </summary>

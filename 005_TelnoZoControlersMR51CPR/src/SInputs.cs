@@ -291,6 +291,18 @@ namespace TelnoZo.Controlers.MR51CPR
 
         [MarshalAs( UnmanagedType.U1 )]
         public SInputsAnalog_ChannelSettings_InputRange InputRange;
+
+        /// <summary>
+        /// The channel's sensor, conversion, offset, compensation and bounds that the form edits.
+        /// </summary>
+        public Byte Sensor;
+        public Byte ConversionType;
+        public Int16 ValueOffset;
+        public Int16 ResistanceCom;
+        public Int16 ValueAllowed_Min;
+        public Int16 ValueAllowed_Max;
+        public Int16 ValueDefBounds_Min;
+        public Int16 ValueDefBounds_Max;
     }
 
     #endregion
@@ -437,6 +449,11 @@ namespace TelnoZo.Controlers.MR51CPR
         public UInt32 Trigger_Bits;
         [MarshalAs( UnmanagedType.U1 )]
         public SInputsBinary_ChannelSettings_DebounceTime DebounceTime; //DebounceTime is transmitted only during write the whole structure to device. It is not transmitted in a response to a read request.
+
+        /// <summary>
+        /// Index of the channel's function in the unit's function list.
+        /// </summary>
+        public Byte Function;
 
     }
     #endregion

@@ -103,6 +103,11 @@ namespace TelnoZo.Controlers.MR51CPR
         [MarshalAs( UnmanagedType.R4 , SizeConst = 1 )]
         public Single command_ValueB;
 
+        /// <summary>
+        /// Index of the channel's function in the unit's function list.
+        /// </summary>
+        public Byte Function;
+
     }
     #endregion
 
@@ -186,6 +191,11 @@ namespace TelnoZo.Controlers.MR51CPR
 
         [MarshalAs( UnmanagedType.U4 )]
         public UInt32 ContactMode_bits;
+
+        /// <summary>
+        /// Index of the channel's function in the unit's function list.
+        /// </summary>
+        public Byte Function;
 
         public SOutputsBinary_ChannelSettings( SOutputsBinary_ChannelSettings_OutputState _OutputState ,
                                                UInt32 _ContactMode_bits )

@@ -24,6 +24,16 @@ namespace TelnoZo.Controlers.MR51CPR
         public Byte CheckSum;
 
         /// <summary>
+        /// Counts of inputs and outputs, connection type and EEPROM size of the unit.
+        /// </summary>
+        public Byte InputsAnalog_Count;
+        public Byte InputsBinary_Count;
+        public Byte OutputsAnalog_Count;
+        public Byte OutputsBinary_Count;
+        public Byte ConectionType;
+        public UInt32 SizeOfEEPROM;
+
+        /// <summary>
         /// Reads exactly 16 bytes, so embedded NULs and trailing padding are kept in the returned
         /// string rather than ending it.
         /// </summary>
