@@ -61,7 +61,13 @@ namespace TelnoZo.Controlers.R251M
 		/// <summary>
 		/// Shares the value 3 with etap_holdControled.
 		/// </summary>
-		etap_prgExitMaxIndex = 0x3
+		etap_prgExitMaxIndex = 0x3,
+		/// <summary>
+		/// Names of the chart: never ending hold, controlled fall, fall as soon as possible
+		/// </summary>
+		BBSE = etap_holdNeverEndings,
+		BBSA = etap_fallControled,
+		Asap = etap_fallUncontroled
 	}
 
 	#endregion
@@ -241,7 +247,7 @@ namespace TelnoZo.Controlers.R251M
 		/// </summary>
 		public const int ITEMS_IN_BLOCK = 16;
 		public RxErrors errors;
-		public value asValues;
+		public short[] asValues;
 	};
 
 	[MiscellaneousBits(1)]

@@ -304,6 +304,36 @@ namespace SelnoNex.Clock
 			return szTime;
 		}
 
+		/// <summary>
+		/// date and time, as 5.3.2010 09:07
+		/// </summary>
+		public static string ConvertSecondsToTimeDMYHM( uint dwTime )
+		{
+			Info_DateTime	lpsTime = new Info_DateTime();
+
+			ConvertSecondsToTime( dwTime, ref lpsTime );
+			return lpsTime.bDay + "." + lpsTime.bMonth + "." + lpsTime.wYear + " " + lpsTime.bHour.ToString().PadLeft( 2, '0' ) + ":" + lpsTime.bMinute.ToString().PadLeft( 2, '0' );
+		}
+
+		/// <summary>
+		/// date and time for file names, as 2010-03-05_09-07-02
+		/// </summary>
+		public static string ConvertSecondsToTimeYMD_HMS( uint dwTime )
+		{
+			Info_DateTime	lpsTime = new Info_DateTime();
+
+			ConvertSecondsToTime( dwTime, ref lpsTime );
+			return String.Format( "{0:0000}-{1:00}-{2:00}_{3:00}-{4:00}-{5:00}", lpsTime.wYear, lpsTime.bMonth, lpsTime.bDay, lpsTime.bHour, lpsTime.bMinute, lpsTime.bSecond );
+		}
+
+		/// <summary>
+		/// elapsed time of at most 18 hours, as 5:02:09
+		/// </summary>
+		public static string ConvertSecondsToElapsedShortTime( ushort wTime )
+		{
+			return ConvertSecondsToElapsedTimeHMS( wTime );
+		}
+
 		public static string ConvertSecondsToElapsedTimeWithoutDays( uint dwTime )
 		{
 			System.Text.StringBuilder 	lpcsbBuilder = null;

@@ -196,6 +196,10 @@ namespace TelnoZo.Controlers.R251
 		, opt3		= 2
 		, opt4		= 3
 		, max_index = 4
+		, OptionOne = opt1
+		, OptionTwo = opt2
+		, OptionThree = opt3
+		, OptionFour = opt4
 	};
 	/// Program validity value
 	public enum EProgramValidity

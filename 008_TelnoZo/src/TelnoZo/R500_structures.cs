@@ -27,6 +27,7 @@ namespace TelnoZo
         deciding = 0x08,
         measuring = 0x01,
         free = 0x00,
+        none = 0x00,
         control = 0x02,
         watching = 0x04,
       }
@@ -73,7 +74,8 @@ namespace TelnoZo
       public enum EControlerTimeUnits
       {
         time_units_seconds = 1,
-        time_units_minutes = 0
+        time_units_minutes = 0,
+        MINUTES = time_units_minutes
       }
       [Serializable]
       public enum EDeviceManned
@@ -148,12 +150,20 @@ namespace TelnoZo
         etap_holdNeverEndings = 0x02,
         etap_fallControled = 0x01,
         etap_fallUncontroled = 0x00,
+        /// <summary>
+        /// Names of the chart: never ending hold, controlled fall, fall as soon as possible
+        /// </summary>
+        BBSE = etap_holdNeverEndings,
+        BBSA = etap_fallControled,
+        Asap = etap_fallUncontroled,
       }
       public enum EProgramStepFlags
       {
         flag_record = 0x02,
         flag_print = 0x01,
         flag_none = 0x00,
+        prgStep_SignalizeAlarm = 0x04,
+        prgStep_Exist = 0x08,
       }
       [Serializable]
       public enum EProgramTypes
@@ -161,6 +171,8 @@ namespace TelnoZo
         maxIndex = 0x02,
         withSlope = 0x01,
         withTime = 0x00,
+        TimeDependent = withTime,
+        SlopeDependent = withSlope,
       }
       public enum EProgramValidity
       {

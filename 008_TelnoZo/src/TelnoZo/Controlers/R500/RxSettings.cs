@@ -308,8 +308,14 @@ namespace TelnoZo.Controlers.R500
         public TelnoZo.Controlers.R500.ControlParam_GroupOneDimension[] dimension;
 
         /// <summary>
-        /// The array is not created in the code shown, so dimension may be null until it is filled.
+        /// Group of index iIndex in ControlParam.groups, with its four dimensions
         /// </summary>
+        public ControlParam_Group_Settings(int iIndex)
+        {
+            this.iIndex = iIndex;
+            this.dimension = new ControlParam_GroupOneDimension[4];
+        }
+
         public int Index
         {
             get
