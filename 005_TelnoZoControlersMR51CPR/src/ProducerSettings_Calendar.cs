@@ -17,6 +17,15 @@ namespace TelnoZo.Controlers.MR51CPR
         one_value = 0,
         daily = 1,
         weekly = 2,
+        /// <summary>
+        /// Names the calendar forms use.
+        /// </summary>
+        OneValue = one_value,
+        Daily = daily,
+        Weekly = weekly,
+        kOneValue = one_value,
+        kDaily = daily,
+        kWeekly = weekly,
     }
 
     /// <summary>

@@ -59,5 +59,13 @@ namespace TelnoZo.Controlers.MR51CPR
         dfd_program                     = 2,       // Funkce regulace řízená v rámci programu
         dfd_calendar                    = 3,       // Funkce regulace řízená podle kalendáře
         dfd_equiterm                    = 4,       // Funkce regulace řízená podle ekviterm
+        /// <summary>
+        /// Names the device panel uses, in the same order.
+        /// </summary>
+        eNoControl                      = dfd_none,
+        eTwoState                       = dfd_one_value,
+        eTimeProportional               = dfd_program,
+        eTimeProportionalWeekCalendar   = dfd_calendar,
+        eTwoBeam                        = dfd_equiterm,
     }
 }

@@ -15,6 +15,17 @@ namespace TelnoZo.RxCommander.MR51CPR
 		protected DeviceInterfaceMR51CPR device;
 	
 		protected int iTotalIndexCount;
+
+		/// <summary>
+		/// Reads the calendar settings, whose type read() and write() follow, and the first analog
+		/// input, which bounds the items' values
+		/// </summary>
+		public CalendarData_Week( DeviceInterfaceMR51CPR device)
+		{
+			this.device = device;
+			ConstantsReading.Read( delegate { return device.Calendar_Settings_Get( ref settings); });
+			ConstantsReading.Read( delegate { return device.InputsAnalog_ChannelSettings_Get( 0, ref activeInput); });
+		}
 		public int ItemsCount
 		{
 			get
@@ -83,8 +94,8 @@ namespace TelnoZo.RxCommander.MR51CPR
 					break;
 			}
 
-			if( device.CalendarData_Item_Count( out iTotalIndexCount) == RxErrors.DeviceNotResponding)
-				if( device.CalendarData_Item_Count( out iTotalIndexCount) == RxErrors.DeviceNotResponding)
+			if( device.CalendarData_Item_Count( ref iTotalIndexCount) == RxErrors.DeviceNotResponding)
+				if( device.CalendarData_Item_Count( ref iTotalIndexCount) == RxErrors.DeviceNotResponding)
 					throw new Exception_DeviceNotRespond();
 
 			foreach( CalendarData_OneDay day in days)

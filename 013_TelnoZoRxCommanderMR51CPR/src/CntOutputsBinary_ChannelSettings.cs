@@ -19,7 +19,7 @@ namespace TelnoZo.RxCommander.MR51CPR
 
         protected TelnoZo.RxCommander.MR51CPR.OutputsAll_ChannelSettingsConstants constants;
 
-        protected TelnoZo.RxCommander.MR51CPR.ICallbackReadSave readSave;
+        protected TelnoZo.RxCommander.ICallbackReadSave readSave;
 
         protected int iChannelIndex;
 
@@ -27,7 +27,7 @@ namespace TelnoZo.RxCommander.MR51CPR
         protected TelnoZo.RxControls.RxComboBox valFunction = null;
         protected TelnoZo.RxControls.RxComboBox valLogic = null;
 
-        public CntOutputsBinary_ChannelSettings(int iChannelIndex, TelnoZo.RxCommander.MR51CPR.ICallbackReadSave readSave, TelnoZo.RxCommander.MR51CPR.OutputsAll_ChannelSettingsConstants constants)
+        public CntOutputsBinary_ChannelSettings(int iChannelIndex, TelnoZo.RxCommander.ICallbackReadSave readSave, TelnoZo.RxCommander.MR51CPR.OutputsAll_ChannelSettingsConstants constants)
         {
             this.iChannelIndex = iChannelIndex;
             this.readSave = readSave;
@@ -136,12 +136,12 @@ namespace TelnoZo.RxCommander.MR51CPR
 
         public void MenuFile_ReadFromDev(object sender, System.EventArgs e)
         {
-            readSave.ReadFrom(this, TelnoZo.RxCommander.MR51CPR.EMediumType.DEVICE);
+            readSave.ReadFrom(this, TelnoZo.RxCommander.EMediumType.DEVICE);
         }
 
         public void MenuFile_WriteToDev(object sender, System.EventArgs e)
         {
-            readSave.SaveTo(this, TelnoZo.RxCommander.MR51CPR.EMediumType.DEVICE);
+            readSave.SaveTo(this, TelnoZo.RxCommander.EMediumType.DEVICE);
         }
 
     }

@@ -18,5 +18,17 @@ namespace TelnoZo.RxCommander.MR51CPR
         /// </summary>
         public SerialCommunication_BaudRate[] communicationBaudRates = null;
 
+        /// <summary>
+        /// Reads the device markers and the unit's list of baud rates
+        /// </summary>
+        public DeviceSettings_Constants(System.Windows.Forms.Form frm, TelnoZo.Controlers.DeviceInterfaceMR51CPR device)
+        {
+            ConstantsReading.Run(TextsDeviceSettings.szSettingsConstantsReading, device, delegate
+            {
+                ConstantsReading.Read(delegate { return device.ProducerSettings_Get(ref mannedDev); });
+                communicationBaudRates = ConstantsReading.List_Read<SerialCommunication_BaudRate>(device.DeviceCommunication_BaudRate_Get);
+            });
+        }
+
     }
 }

@@ -13,7 +13,7 @@ namespace TelnoZo.RxCommander.MR51CPR
     /// Settings window for input channels: one tab per channel, analog channels first, then binary;
     /// each tab's control is built on first visit.
     /// </summary>
-    public class FInputsSettings : TelnoZo.RxControls.FBaseForm, TelnoZo.RxCommander.MR51CPR.ICallbackReadSave
+    public class FInputsSettings : TelnoZo.RxControls.FBaseForm, TelnoZo.RxCommander.ICallbackReadSave
     {
         protected System.ComponentModel.Container components;
 
@@ -107,12 +107,12 @@ namespace TelnoZo.RxCommander.MR51CPR
             TelnoZo.Controlers.MR51CPR.InputsAnalog_ChannelSettings data = source.MyData;
             // Only the medium bits are kept before matching. File mediums leave the error as
             // UNKNOWN, so they report through the status bar without touching data.
-            switch ((TelnoZo.RxCommander.MR51CPR.EMediumType)eMedium & TelnoZo.RxCommander.MR51CPR.EMediumType.ALL)
+            switch ((TelnoZo.RxCommander.EMediumType)eMedium & TelnoZo.RxCommander.EMediumType.ALL)
             {
-                case TelnoZo.RxCommander.MR51CPR.EMediumType.DEVICE: error = device.InputsAnalog_ChannelSettings_Set(source.ChannelIndex, ref data); break;
-                case TelnoZo.RxCommander.MR51CPR.EMediumType.COMPUTER_XML_ALL: break;
-                case TelnoZo.RxCommander.MR51CPR.EMediumType.COMPUTER_BINARY_FILE: break;
-                case TelnoZo.RxCommander.MR51CPR.EMediumType.COMPUTER_TEXT_FILE: break;
+                case TelnoZo.RxCommander.EMediumType.DEVICE: error = device.InputsAnalog_ChannelSettings_Set(source.ChannelIndex, ref data); break;
+                case TelnoZo.RxCommander.EMediumType.COMPUTER_XML_ALL: break;
+                case TelnoZo.RxCommander.EMediumType.COMPUTER_BINARY_FILE: break;
+                case TelnoZo.RxCommander.EMediumType.COMPUTER_TEXT_FILE: break;
             }
             // The success result follows the error code alone. Any code other than SUCCESS counts
             // as a failed write.
@@ -124,12 +124,12 @@ namespace TelnoZo.RxCommander.MR51CPR
         {
             TelnoZo.Controlers.Base.RxErrors error = TelnoZo.Controlers.Base.RxErrors.UNKNOWN;
             TelnoZo.Controlers.MR51CPR.InputsAnalog_ChannelSettings data = new TelnoZo.Controlers.MR51CPR.InputsAnalog_ChannelSettings();
-            switch ((TelnoZo.RxCommander.MR51CPR.EMediumType)eMedium & TelnoZo.RxCommander.MR51CPR.EMediumType.ALL)
+            switch ((TelnoZo.RxCommander.EMediumType)eMedium & TelnoZo.RxCommander.EMediumType.ALL)
             {
-                case TelnoZo.RxCommander.MR51CPR.EMediumType.DEVICE: error = device.InputsAnalog_ChannelSettings_Get(source.ChannelIndex, ref data); break;
-                case TelnoZo.RxCommander.MR51CPR.EMediumType.COMPUTER_XML_ALL: break;
-                case TelnoZo.RxCommander.MR51CPR.EMediumType.COMPUTER_BINARY_FILE: break;
-                case TelnoZo.RxCommander.MR51CPR.EMediumType.COMPUTER_TEXT_FILE: break;
+                case TelnoZo.RxCommander.EMediumType.DEVICE: error = device.InputsAnalog_ChannelSettings_Get(source.ChannelIndex, ref data); break;
+                case TelnoZo.RxCommander.EMediumType.COMPUTER_XML_ALL: break;
+                case TelnoZo.RxCommander.EMediumType.COMPUTER_BINARY_FILE: break;
+                case TelnoZo.RxCommander.EMediumType.COMPUTER_TEXT_FILE: break;
             }
             // Only READ_FAIL and UNKNOWN are treated as failures. Any other code still copies the
             // read data into the control and reports it through StatusBar_OpReadOk.
@@ -149,12 +149,12 @@ namespace TelnoZo.RxCommander.MR51CPR
         {
             TelnoZo.Controlers.Base.RxErrors error = TelnoZo.Controlers.Base.RxErrors.UNKNOWN;
             TelnoZo.Controlers.MR51CPR.InputsBinary_ChannelSettings data = source.MyData;
-            switch ((TelnoZo.RxCommander.MR51CPR.EMediumType)eMedium & TelnoZo.RxCommander.MR51CPR.EMediumType.ALL)
+            switch ((TelnoZo.RxCommander.EMediumType)eMedium & TelnoZo.RxCommander.EMediumType.ALL)
             {
-                case TelnoZo.RxCommander.MR51CPR.EMediumType.DEVICE: error = device.InputsBinary_ChannelSettings_Set(source.ChannelIndex, ref data); break;
-                case TelnoZo.RxCommander.MR51CPR.EMediumType.COMPUTER_XML_ALL: break;
-                case TelnoZo.RxCommander.MR51CPR.EMediumType.COMPUTER_BINARY_FILE: break;
-                case TelnoZo.RxCommander.MR51CPR.EMediumType.COMPUTER_TEXT_FILE: break;
+                case TelnoZo.RxCommander.EMediumType.DEVICE: error = device.InputsBinary_ChannelSettings_Set(source.ChannelIndex, ref data); break;
+                case TelnoZo.RxCommander.EMediumType.COMPUTER_XML_ALL: break;
+                case TelnoZo.RxCommander.EMediumType.COMPUTER_BINARY_FILE: break;
+                case TelnoZo.RxCommander.EMediumType.COMPUTER_TEXT_FILE: break;
             }
             StatusBar_OperationState(error);
             return error == TelnoZo.Controlers.Base.RxErrors.SUCCESS;
@@ -164,12 +164,12 @@ namespace TelnoZo.RxCommander.MR51CPR
         {
             TelnoZo.Controlers.Base.RxErrors error = TelnoZo.Controlers.Base.RxErrors.UNKNOWN;
             TelnoZo.Controlers.MR51CPR.InputsBinary_ChannelSettings data = new TelnoZo.Controlers.MR51CPR.InputsBinary_ChannelSettings();
-            switch ((TelnoZo.RxCommander.MR51CPR.EMediumType)eMedium & TelnoZo.RxCommander.MR51CPR.EMediumType.ALL)
+            switch ((TelnoZo.RxCommander.EMediumType)eMedium & TelnoZo.RxCommander.EMediumType.ALL)
             {
-                case TelnoZo.RxCommander.MR51CPR.EMediumType.DEVICE: error = device.InputsBinary_ChannelSettings_Get(source.ChannelIndex, ref data); break;
-                case TelnoZo.RxCommander.MR51CPR.EMediumType.COMPUTER_XML_ALL: break;
-                case TelnoZo.RxCommander.MR51CPR.EMediumType.COMPUTER_BINARY_FILE: break;
-                case TelnoZo.RxCommander.MR51CPR.EMediumType.COMPUTER_TEXT_FILE: break;
+                case TelnoZo.RxCommander.EMediumType.DEVICE: error = device.InputsBinary_ChannelSettings_Get(source.ChannelIndex, ref data); break;
+                case TelnoZo.RxCommander.EMediumType.COMPUTER_XML_ALL: break;
+                case TelnoZo.RxCommander.EMediumType.COMPUTER_BINARY_FILE: break;
+                case TelnoZo.RxCommander.EMediumType.COMPUTER_TEXT_FILE: break;
             }
             switch (error)
             {

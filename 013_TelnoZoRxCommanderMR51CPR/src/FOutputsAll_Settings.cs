@@ -13,7 +13,7 @@ namespace TelnoZo.RxCommander.MR51CPR
     /// Settings window for output channels: one tab per channel, binary channels first, then
     /// analog. This is the reverse of the input window's order.
     /// </summary>
-    public class FOutputsAll_Settings : TelnoZo.RxControls.FBaseForm, TelnoZo.RxCommander.MR51CPR.ICallbackReadSave
+    public class FOutputsAll_Settings : TelnoZo.RxControls.FBaseForm, TelnoZo.RxCommander.ICallbackReadSave
     {
         protected System.ComponentModel.Container components;
 
@@ -109,12 +109,12 @@ namespace TelnoZo.RxCommander.MR51CPR
             TelnoZo.Controlers.MR51CPR.OutputsAnalog_ChannelSettings data = source.MyData;
             // Only the medium bits are kept before matching. File mediums leave the error as
             // UNKNOWN, so they report through the status bar without touching data.
-            switch ((TelnoZo.RxCommander.MR51CPR.EMediumType)eMedium & TelnoZo.RxCommander.MR51CPR.EMediumType.ALL)
+            switch ((TelnoZo.RxCommander.EMediumType)eMedium & TelnoZo.RxCommander.EMediumType.ALL)
             {
-                case TelnoZo.RxCommander.MR51CPR.EMediumType.DEVICE: error = device.OutputsAnalog_ChannelSettings_Set(source.ChannelIndex, ref data); break;
-                case TelnoZo.RxCommander.MR51CPR.EMediumType.COMPUTER_XML_ALL: break;
-                case TelnoZo.RxCommander.MR51CPR.EMediumType.COMPUTER_BINARY_FILE: break;
-                case TelnoZo.RxCommander.MR51CPR.EMediumType.COMPUTER_TEXT_FILE: break;
+                case TelnoZo.RxCommander.EMediumType.DEVICE: error = device.OutputsAnalog_ChannelSettings_Set(source.ChannelIndex, ref data); break;
+                case TelnoZo.RxCommander.EMediumType.COMPUTER_XML_ALL: break;
+                case TelnoZo.RxCommander.EMediumType.COMPUTER_BINARY_FILE: break;
+                case TelnoZo.RxCommander.EMediumType.COMPUTER_TEXT_FILE: break;
             }
             // The success result follows the error code alone. Any code other than SUCCESS counts
             // as a failed write.
@@ -126,12 +126,12 @@ namespace TelnoZo.RxCommander.MR51CPR
         {
             TelnoZo.Controlers.Base.RxErrors error = TelnoZo.Controlers.Base.RxErrors.UNKNOWN;
             TelnoZo.Controlers.MR51CPR.OutputsAnalog_ChannelSettings data = new TelnoZo.Controlers.MR51CPR.OutputsAnalog_ChannelSettings();
-            switch ((TelnoZo.RxCommander.MR51CPR.EMediumType)eMedium & TelnoZo.RxCommander.MR51CPR.EMediumType.ALL)
+            switch ((TelnoZo.RxCommander.EMediumType)eMedium & TelnoZo.RxCommander.EMediumType.ALL)
             {
-                case TelnoZo.RxCommander.MR51CPR.EMediumType.DEVICE: error = device.OutputsAnalog_ChannelSettings_Get(source.ChannelIndex, ref data); break;
-                case TelnoZo.RxCommander.MR51CPR.EMediumType.COMPUTER_XML_ALL: break;
-                case TelnoZo.RxCommander.MR51CPR.EMediumType.COMPUTER_BINARY_FILE: break;
-                case TelnoZo.RxCommander.MR51CPR.EMediumType.COMPUTER_TEXT_FILE: break;
+                case TelnoZo.RxCommander.EMediumType.DEVICE: error = device.OutputsAnalog_ChannelSettings_Get(source.ChannelIndex, ref data); break;
+                case TelnoZo.RxCommander.EMediumType.COMPUTER_XML_ALL: break;
+                case TelnoZo.RxCommander.EMediumType.COMPUTER_BINARY_FILE: break;
+                case TelnoZo.RxCommander.EMediumType.COMPUTER_TEXT_FILE: break;
             }
             // Only READ_FAIL and UNKNOWN are treated as failures. Any other code still copies the
             // read data into the control and reports it through StatusBar_OpReadOk.
@@ -151,12 +151,12 @@ namespace TelnoZo.RxCommander.MR51CPR
         {
             TelnoZo.Controlers.Base.RxErrors error = TelnoZo.Controlers.Base.RxErrors.UNKNOWN;
             TelnoZo.Controlers.MR51CPR.OutputsBinary_ChannelSettings data = source.MyData;
-            switch ((TelnoZo.RxCommander.MR51CPR.EMediumType)eMedium & TelnoZo.RxCommander.MR51CPR.EMediumType.ALL)
+            switch ((TelnoZo.RxCommander.EMediumType)eMedium & TelnoZo.RxCommander.EMediumType.ALL)
             {
-                case TelnoZo.RxCommander.MR51CPR.EMediumType.DEVICE: error = device.OutputsBinary_ChannelSettings_Set(source.ChannelIndex, ref data); break;
-                case TelnoZo.RxCommander.MR51CPR.EMediumType.COMPUTER_XML_ALL: break;
-                case TelnoZo.RxCommander.MR51CPR.EMediumType.COMPUTER_BINARY_FILE: break;
-                case TelnoZo.RxCommander.MR51CPR.EMediumType.COMPUTER_TEXT_FILE: break;
+                case TelnoZo.RxCommander.EMediumType.DEVICE: error = device.OutputsBinary_ChannelSettings_Set(source.ChannelIndex, ref data); break;
+                case TelnoZo.RxCommander.EMediumType.COMPUTER_XML_ALL: break;
+                case TelnoZo.RxCommander.EMediumType.COMPUTER_BINARY_FILE: break;
+                case TelnoZo.RxCommander.EMediumType.COMPUTER_TEXT_FILE: break;
             }
             StatusBar_OperationState(error);
             return error == TelnoZo.Controlers.Base.RxErrors.SUCCESS;
@@ -166,12 +166,12 @@ namespace TelnoZo.RxCommander.MR51CPR
         {
             TelnoZo.Controlers.Base.RxErrors error = TelnoZo.Controlers.Base.RxErrors.UNKNOWN;
             TelnoZo.Controlers.MR51CPR.OutputsBinary_ChannelSettings data = new TelnoZo.Controlers.MR51CPR.OutputsBinary_ChannelSettings();
-            switch ((TelnoZo.RxCommander.MR51CPR.EMediumType)eMedium & TelnoZo.RxCommander.MR51CPR.EMediumType.ALL)
+            switch ((TelnoZo.RxCommander.EMediumType)eMedium & TelnoZo.RxCommander.EMediumType.ALL)
             {
-                case TelnoZo.RxCommander.MR51CPR.EMediumType.DEVICE: error = device.OutputsBinary_ChannelSettings_Get(source.ChannelIndex, ref data); break;
-                case TelnoZo.RxCommander.MR51CPR.EMediumType.COMPUTER_XML_ALL: break;
-                case TelnoZo.RxCommander.MR51CPR.EMediumType.COMPUTER_BINARY_FILE: break;
-                case TelnoZo.RxCommander.MR51CPR.EMediumType.COMPUTER_TEXT_FILE: break;
+                case TelnoZo.RxCommander.EMediumType.DEVICE: error = device.OutputsBinary_ChannelSettings_Get(source.ChannelIndex, ref data); break;
+                case TelnoZo.RxCommander.EMediumType.COMPUTER_XML_ALL: break;
+                case TelnoZo.RxCommander.EMediumType.COMPUTER_BINARY_FILE: break;
+                case TelnoZo.RxCommander.EMediumType.COMPUTER_TEXT_FILE: break;
             }
             switch (error)
             {

@@ -23,5 +23,18 @@ namespace TelnoZo.RxCommander.MR51CPR
         /// </summary>
         public InputsBinary_ChannelFunction[] binaryFunction = null;
 
+        /// <summary>
+        /// Reads the device markers, the unit's sensor table and its binary input functions
+        /// </summary>
+        public InputsAll_ChannelSettingsConstants(System.Windows.Forms.Form frm, TelnoZo.Controlers.DeviceInterfaceMR51CPR device)
+        {
+            ConstantsReading.Run(TextsInputs.szSettingsConstantsReading, device, delegate
+            {
+                ConstantsReading.Read(delegate { return device.ProducerSettings_Get(ref mannedDev); });
+                sensorTable = ConstantsReading.List_Read<InputsAnalog_SensorParametersTable>(device.InputsAnalog_SensorTable_Get);
+                binaryFunction = ConstantsReading.List_Read<InputsBinary_ChannelFunction>(device.InputsBinary_ChannelFunction_Get);
+            });
+        }
+
     }
 }

@@ -3,6 +3,8 @@ namespace TelnoZo.RxCommander.MR51CPR
     public class TextsOutputs
     {
         public static readonly TelnoZo.RxTypes.RxTexts szWindowTitle = new TelnoZo.RxTypes.RxTexts("Nastavení výstupních relé", "Outputs relays settings");
+
+        public static readonly TelnoZo.RxTypes.RxTexts szSettingsConstantsReading = new TelnoZo.RxTypes.RxTexts("Načítání vlastností výstupů", "outputs properties reading");
     }
 
     public class TextsOutputsAnalog

@@ -69,6 +69,11 @@ namespace TelnoZo.RxControls
 							 
 		}
 
+		/// <summary>
+		/// Top of a dialog's panel.
+		/// </summary>
+		public const int RxPanelY = 4;
+
 		public FBaseForm()
 		{
 			//
