@@ -133,28 +133,28 @@ typedef struct rx_family {
 	struct rx_family *next;
 } rx_family;
 
-void rx_family_register(rx_family *lpsFamily);
+EXPORT void rx_family_register(rx_family *lpsFamily);
 
 /* unit on channel's port at address, NULL when nobody answers */
-rx_unit *rx_unit_get(void *lpcChannel, uint8_t bAddress);
+EXPORT rx_unit *rx_unit_get(void *lpcChannel, uint8_t bAddress);
 /* same for AbstractCommunicationInterfaces* */
 rx_unit *rx_unit_on_port(void *lpcPort, uint8_t bAddress);
 
 /* memory of unit: returns 1 when found; on not found, fills zeros (default at start) */
-int rx_mem_get(rx_unit *lpsUnit, const char *szKey, int iIndex, void *lpData, size_t nSize);
-void rx_mem_set(rx_unit *lpsUnit, const char *szKey, int iIndex, const void *lpData, size_t nSize);
+EXPORT int rx_mem_get(rx_unit *lpsUnit, const char *szKey, int iIndex, void *lpData, size_t nSize);
+EXPORT void rx_mem_set(rx_unit *lpsUnit, const char *szKey, int iIndex, const void *lpData, size_t nSize);
 /* erases all items of key (any index) */
 void rx_mem_erase(rx_unit *lpsUnit, const char *szKey);
 
 /* result of write */
-void rx_result(SSerialResult *lpsResult, int16_t sResult);
+EXPORT void rx_result(SSerialResult *lpsResult, int16_t sResult);
 
 /* seconds of running process / step, 0 when idle */
 uint32_t rx_process_elapsed(rx_unit *lpsUnit);
 /* value a unit measures, following target from time of step start */
-float rx_measured(rx_unit *lpsUnit, int iBand, float rTarget);
+EXPORT float rx_measured(rx_unit *lpsUnit, int iBand, float rTarget);
 
 /* unit clock */
-time_t rx_clock(rx_unit *lpsUnit);
+EXPORT time_t rx_clock(rx_unit *lpsUnit);
 
 #endif

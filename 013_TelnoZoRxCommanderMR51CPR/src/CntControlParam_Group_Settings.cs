@@ -120,10 +120,7 @@ namespace TelnoZo.RxCommander.MR51CPR
 			cntAllowedValueDelay_Rise.ValueBoxWidth = 180;
 			cntAllowedValueDelay_Rise.Text = TextsControlParam.aszGroup_SettingsItems[i];
 			cntAllowedValueDelay_Rise.TabIndex = i++;
-			// The rise delay shares the deviation's upper bound, wMax, and does not use its own
-			// constant.
-			cntAllowedValueDelay_Rise.Value = new RxDWORD(wMin,
-				(ushort)0, wMax);
+			cntAllowedValueDelay_Rise.Value = new RxDWORD(ControlParam_Group_Settings.AllowedValueDelay);
 			Controls.Add(cntAllowedValueDelay_Rise);
 			j += 28;
 			
