@@ -41,9 +41,7 @@ namespace TelnoZo.Controlers.MR51CPR
         {
             get
             {
-                // Multiplied in 32-bit unsigned arithmetic before widening, so the product can
-                // overflow for large values.
-                return wTime * dwQuantity;
+                return (UInt64)wTime * dwQuantity;
             }
         }
 
@@ -57,7 +55,7 @@ namespace TelnoZo.Controlers.MR51CPR
         {
             // Example: wTime 60 and dwQuantity 10 give a divisor of 600, so 1200 becomes 2. A zero
             // divisor throws.
-            return (decimal)qwQuantityValue / (UInt64)(wTime * dwQuantity);
+            return (decimal)qwQuantityValue / ((UInt64)wTime * dwQuantity);
         }
     }
 

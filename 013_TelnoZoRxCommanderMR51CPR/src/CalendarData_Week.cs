@@ -81,12 +81,11 @@ namespace TelnoZo.RxCommander.MR51CPR
 						days = new CalendarData_OneDay[count];
 					
 						paritalIndex = 0;
+						count = 0;
 						
 						do
 						{
-							// Stores by table index, not by range count, so a range wider than one
-							// day writes past count and throws.
-							days[ paritalIndex] = new CalendarData_OneDay( table.items[ paritalIndex]);
+							days[ count++] = new CalendarData_OneDay( table.items[ paritalIndex]);
 							paritalIndex = table.items[ paritalIndex].bIndex_Last;
 							paritalIndex++;
 						}while( paritalIndex < table.items.Length);
@@ -170,7 +169,7 @@ namespace TelnoZo.RxCommander.MR51CPR
 					prevItem.Index_Next = 255;
 			}
 			while( iData < iTotalIndexCount)
-				list[ iData++] = CalendarData_Item.Create_FreeItem( iData);
+				list[ iData] = CalendarData_Item.Create_FreeItem( iData++);
 			
 			return list;
 		}
@@ -209,7 +208,7 @@ namespace TelnoZo.RxCommander.MR51CPR
 				prevItem.Index_Next = 255;
 			
 			while( iData < iTotalIndexCount)
-				list[ iData++] = CalendarData_Item.Create_FreeItem( iData);
+				list[ iData] = CalendarData_Item.Create_FreeItem( iData++);
 			
 			return list;
 		}
@@ -240,7 +239,7 @@ namespace TelnoZo.RxCommander.MR51CPR
 			list[ iData++] = item;
 			
 			while( iData < iTotalIndexCount)
-				list[ iData++] = CalendarData_Item.Create_FreeItem( iData);
+				list[ iData] = CalendarData_Item.Create_FreeItem( iData++);
 			
 			return list;
 		}

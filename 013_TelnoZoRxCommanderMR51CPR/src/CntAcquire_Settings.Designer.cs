@@ -75,7 +75,7 @@ namespace TelnoZo.RxCommander.MR51CPR
 		cntSignalQuantity.ValueBoxWidth = 180;
 		cntSignalQuantity.Text = TextAcquire.aszSettingItems[iCommandCounter];
 		cntSignalQuantity.TabIndex = iCommandCounter++;
-		cntSignalQuantity.Value = new RxLONG( 0, Acquire_Settings.AlarmValueBound);
+		cntSignalQuantity.Value = new RxLONG( 0, Acquire_Settings.SignalQuantity);
         base.Controls.Add(cntSignalQuantity);
 		iYpos += 28;
 		// ----------------------------

@@ -573,7 +573,7 @@ namespace TelnoZo.RxCommander.MR51CPR
 			InitializeComponent();
 
 			SuspendLayout();
-			Text= TextsInputs.szWindowTitle;
+			Text= TextCalendar.szWindowTitle;
 
 			// user's controls
 			cntItem= new CntCalendarData(this);

@@ -244,7 +244,7 @@ namespace TelnoZo.Controlers
 			SSerial_GetIndexed sIndex = new SSerial_GetIndexed();
 
 			sItem.Index = (byte)iIndex;
-			RxErrors eRet = Read_Get(SBrConDrv_MR51CPR.MR51CPR_CalendarTable_Item_Get(lpsComChannel, 0, &sItem, &sIndex), sItem.Index, sIndex);
+			RxErrors eRet = Read_Get(SBrConDrv_MR51CPR.MR51CPR_CalendarTable_Item_Get(lpsComChannel, 0, &sItem, &sIndex), (byte)iIndex, sIndex);
 			lpcItem.errors = eRet;
 			if (eRet == RxErrors.index_out_of_range)
 				lpcItem.bIndex_This = (byte)sIndex.wIndex;
@@ -279,7 +279,7 @@ namespace TelnoZo.Controlers
 			SSerial_GetIndexed sIndex = new SSerial_GetIndexed();
 
 			sItem.Index = lpcItem.bIndex_This;
-			RxErrors eRet = Read_Get(SBrConDrv_MR51CPR.MR51CPR_CalendarData_Item_Get(lpsComChannel, 0, &sItem, &sIndex), sItem.Index, sIndex);
+			RxErrors eRet = Read_Get(SBrConDrv_MR51CPR.MR51CPR_CalendarData_Item_Get(lpsComChannel, 0, &sItem, &sIndex), lpcItem.bIndex_This, sIndex);
 			lpcItem.errors = eRet;
 			if (eRet == RxErrors.index_out_of_range)
 				lpcItem.bIndex_This = (byte)sIndex.wIndex;
