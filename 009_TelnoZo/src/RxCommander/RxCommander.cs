@@ -56,9 +56,12 @@ namespace TelnoZo.RxCommander
 			readSave = readSave;
 			myAssembly = Assembly.GetExecutingAssembly();
 
+			base.SettingsRead();
+			// the saved language applies from the start
+			settingsBase.UseChanges();
+			MainMenu_Create();
 			this.Text = TextsRxCommnader.szWindowText;
 			this.Text += " v" + myAssembly.GetName(false).Version.ToString();
-			base.SettingsRead();
 			// The timer only exists after InitializeComponent, so the interval can be applied only
 			// from here on.
 			RefreshTimer_Set(settingsBase.RefreashTime);
@@ -133,9 +136,10 @@ namespace TelnoZo.RxCommander
 			
 			if ( fCom.ShowDialog() == DialogResult.OK)
 			{
-				this.Device_CreateNew(fCom.CommanderBase);
+				// read before Device_CreateNew, which closes the channel of an unknown unit
 				settingsBase.LastCOM = fCom.CommanderBase.DevicePortName;
 				settingsBase.LastAdr = fCom.CommanderBase.DeviceAddress.ToString();
+				this.Device_CreateNew(fCom.CommanderBase);
 			}
 		}
 		protected void MenuConnections_SetDeviceAddress(Object sender, EventArgs e)
@@ -188,13 +192,14 @@ namespace TelnoZo.RxCommander
 		{
 			string	szRecord = "";
 
-			// The same record string is passed through every unit, so each panel's TextInfo holds
-			// the text gathered up to and including that unit.
+			// Each unit puts its own text into the record string; a unit whose refresh is inactive
+			// keeps its text.
 			foreach (DeviceBase rx in rxDevicesList){
 				if(rx != null){
-					if(rx.DeviceInterface.AutoRefreash_IsActive)
+					if(rx.DeviceInterface.AutoRefreash_IsActive){
 						rx.ProcessState_TextAndRecord(ref szRecord);
-					rx.TextInfo = szRecord;
+						rx.TextInfo = szRecord;
+					}
 				}
 			}
 		}
@@ -299,38 +304,44 @@ namespace TelnoZo.RxCommander
 			// The slot is chosen before the family is known, because the panel constructors take
 			// the index.
 			int					iNewIndex = Device_FindIndex(null);
+			// The caption number is the lowest one no open panel shows, as slots shift on close.
+			int					iCaptionIndex = 0;
+			while(Array.Exists(rxDevicesList, rx => rx != null && rx.Index == iCaptionIndex))
+				iCaptionIndex++;
 
 			DevicesFamily eType = comBase.Device_Get();
 			switch(eType){
-				// An unrecognised unit releases its channel at once. Families without a panel,
-				// such as R252, return with the channel left as it is.
+				// An unrecognised unit releases its channel at once, as do families without a
+				// panel, such as R252.
 				case(0):{
 					if(comBase != null)
 						comBase.ComChannel_Close();
 					return;
 				}
 				case (DevicesFamily.MR51PR):{
-					newDevice = new DeviceMR51(new DeviceInterfaceMR51(comBase), iNewIndex, comBase.DeviceVersion.bFamilyDerivation, settingsBase.RefreashTime);
+					newDevice = new DeviceMR51(new DeviceInterfaceMR51(comBase), iCaptionIndex, comBase.DeviceVersion.bFamilyDerivation, settingsBase.RefreashTime);
 					break;
 				}
 				case (DevicesFamily.R251):{
-					newDevice = new DeviceR251(new DeviceInterfaceR251(comBase), iNewIndex);
+					newDevice = new DeviceR251(new DeviceInterfaceR251(comBase), iCaptionIndex);
 					break;
 				}
 				case (DevicesFamily.R251_M):{
-					newDevice = new DeviceR251M(new DeviceInterfaceR251M(comBase), iNewIndex);
+					newDevice = new DeviceR251M(new DeviceInterfaceR251M(comBase), iCaptionIndex);
 					break;
 				}
 				case (DevicesFamily.R500):{
-					newDevice = new DeviceR500(new DeviceInterfaceR500(comBase), iNewIndex);
+					newDevice = new DeviceR500(new DeviceInterfaceR500(comBase), iCaptionIndex);
 					break;
 				}
 				case (DevicesFamily.MR51CPR):{
-					newDevice = new DeviceMR51CPR(new DeviceInterfaceMR51CPR(comBase), iNewIndex);
+					newDevice = new DeviceMR51CPR(new DeviceInterfaceMR51CPR(comBase), iCaptionIndex);
 					break;
 				}
 				case (DevicesFamily.R252):
 				default:{
+					MessageBox.Show(String.Format(TextsBase_ConnectDevice.szConnectinError[1], comBase.DeviceAddress), TextsBase_ConnectDevice.szConnectinError[0], MessageBoxButtons.OK, MessageBoxIcon.Error);
+					comBase.ComChannel_Close();
 					return;
 				}
 			}
@@ -405,6 +416,7 @@ namespace TelnoZo.RxCommander
 
 			for(int i=iRemovedItemIndex+1; i<rxDevicesList.Length; i++)
 				rxDevicesList[i-1] = rxDevicesList[i];
+			rxDevicesList[rxDevicesList.Length-1] = null;
 
 			foreach (DeviceBase rx in rxDevicesList)
 			{
@@ -512,7 +524,8 @@ namespace TelnoZo.RxCommander
 			// TryConect can restore them at the next start.
 			devicesSettings.DeviceWriteList(rxDevicesList);
 
-			foreach (DeviceBase rx in rxDevicesList)
+			// a copy, as each close compacts the list
+			foreach (DeviceBase rx in (DeviceBase[])rxDevicesList.Clone())
 			{
 				try
 				{
