@@ -25,7 +25,8 @@ namespace RxCommander.Tests
 		static mr51cprTests()
 		{
 			// week calendar control (3) that acquires (0x08); unit 6 for the access levels
-			TestSupport.Units_Add("mr51cprPORT 5 mr51cpr 11 510001 1.4", "mr51cprPORT 6 mr51cpr 11 510002 1.4 pass1=11 pass3=33");
+			// unit 7: two-state control (1) that does not acquire
+			TestSupport.Units_Add("mr51cprPORT 5 mr51cpr 11 510001 1.4", "mr51cprPORT 6 mr51cpr 11 510002 1.4 pass1=11 pass3=33", "mr51cprPORT 7 mr51cpr 1 510003 1.4");
 		}
 
 		DeviceInterfaceMR51CPR Open(byte bAddress = 5)
@@ -283,6 +284,7 @@ namespace RxCommander.Tests
 			DeviceMR51CPR panel = new DeviceMR51CPR(device, 0);
 			RxMenuItem[] menu = panel.MenuItems_GetAll();
 			Assert.Equal(8, menu.Length);
+			Assert.Contains(menu[0].itemValues, item => item.szText == TextsMain.menuSettings[2]);
 
 			var texts = TestSupport.CloseModals(() => TestSupport.Click(panel, "Menu_Settings_TimeAndDate"));
 			Assert.Contains(texts, t => t.StartsWith(TextsDateAndTime.szWindowTitle));
@@ -294,6 +296,41 @@ namespace RxCommander.Tests
 			TestSupport.Click(panel, "Menu_File_Close");
 			ProducerSettings data = new ProducerSettings();
 			Assert.Equal(RxErrors.read_data_fail, device.ProducerSettings_Get(ref data));
+		}
+
+		[Fact]
+		public void Panel_SettingsMenu_FollowsControlType()
+		{
+			Open(7);
+			RxMenuItem[] settings = new DeviceMR51CPR(device, 0).MenuItems_GetAll()[0].itemValues;
+			Assert.Equal(5, settings.Length);
+			Assert.DoesNotContain(settings, item => item.szText == TextsMain.menuSettings[2] || item.szText == TextsMain.menuSettings[1]);
+		}
+
+		[Fact]
+		public void PasswordChange_WithWrongOldPassword_IsRefusedWithItsText()
+		{
+			Open(6);
+			FAccess_PasswordChange change = new FAccess_PasswordChange(EAccessLevels.level_staff, new FAccess_LevelsShow(device));
+			TestSupport.Field<RxExtEditDW>(change, "cntPasswordOld").ValueW = 99;
+			TestSupport.Field<RxExtEditDW>(change, "cntPasswordNew").ValueW = 55;
+			TestSupport.Field<RxExtEditDW>(change, "cntPasswordRepeated").ValueW = 55;
+			TestSupport.Click(change, "cntChange_Click");
+			Assert.Equal(TextsAccessLevels.szPasswordChange_Error[1].ToString(), StatusText(change));
+
+			AccessLevelOne_Password password = new AccessLevelOne_Password { level = EAccessLevels.level_staff, password = 11 };
+			AccessLevel_LogResult result = new AccessLevel_LogResult();
+			Assert.Equal(RxErrors.no_errors, device.AccessLevel_Login(ref password, ref result));
+		}
+
+		[Fact]
+		public void Dialog_OfUnitThatDoesNotAnswer_IsRefusedAfterOneRetry()
+		{
+			Open(9);
+			Exception x = null;
+			var texts = TestSupport.CloseModals(() => x = Record.Exception(() => new FGroup_Settings(device)));
+			Assert.IsType<Exception_DeviceNotRespond>(x);
+			Assert.Contains(texts, t => t.Contains(TextErrorMessages.aszConectionFail[0].Text));
 		}
 	}
 }
