@@ -290,6 +290,7 @@ namespace RxCommander.Tests
 			Assert.Contains(texts, t => t.StartsWith(TextsDateAndTime.szWindowTitle));
 			texts = TestSupport.CloseModals(() => TestSupport.Click(panel, "Menu_Info_DeviceVersion"));
 			Assert.Contains(texts, t => t.Contains("510001"));
+			Assert.Single(TestSupport.CloseModals(() => TestSupport.Click(panel, "Menu_Information")));
 			TestSupport.Click(panel, "Menu_Refresh");
 			Assert.Equal("", panel.TextInfo);
 
