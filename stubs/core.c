@@ -118,9 +118,6 @@ static void Settings_Load(void)
 		}
 		if (u->bBands > RX_BANDS_MAX)
 			u->bBands = RX_BANDS_MAX;
-		rx_family *lpsFamily = Family_Get(u->wFamily);
-		if (lpsFamily && lpsFamily->Unit_Init)
-			lpsFamily->Unit_Init(u);
 	}
 	fclose(f);
 }
@@ -132,7 +129,18 @@ rx_unit *rx_unit_on_port(void *lpcPort, uint8_t bAddress)
 	int iPort = (int)((rx_port *)lpcPort - asPorts);
 	for (int i = 0; i < iUnits; i++)
 		if (asUnits[i].iPort == iPort && asUnits[i].bAddress == bAddress)
-			return &asUnits[i];
+		{
+			rx_unit *u = &asUnits[i];
+			rx_family *lpsFamily = Family_Get(u->wFamily);
+			/* defaults of the family, once its file is loaded */
+			if (!u->bFamilyInit && lpsFamily)
+			{
+				u->bFamilyInit = 1;
+				if (lpsFamily->Unit_Init)
+					lpsFamily->Unit_Init(u);
+			}
+			return u;
+		}
 	return NULL;
 }
 

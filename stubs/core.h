@@ -110,6 +110,7 @@ typedef struct rx_unit {
 	uint8_t bLevel;				/* logged level */
 	rx_process process;
 	rx_blob *lpsMemory;
+	uint8_t bFamilyInit;		/* family defaults set (a family library may load after the settings) */
 } rx_unit;
 
 typedef struct {
