@@ -35,11 +35,13 @@ namespace TelnoZo.RxCommander
 		}
 
 		/// <summary>
-		/// state of device as text for panel, overridden by device families
+		/// state of device as text for panel, overridden by device families with a process;
+		/// others show their access level
 		/// </summary>
 		public virtual bool ProcessState_TextAndRecord(ref string szProcessedText)
 		{
-			return false;
+			szProcessedText = AccessLevelGet_Text();
+			return true;
 		}
 
 		/// <summary>
