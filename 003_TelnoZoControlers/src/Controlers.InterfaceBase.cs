@@ -149,6 +149,92 @@ internal class Module
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static extern unsafe bool Interoperability_ProcessValues_PC_Read(AbstractCommunicationInterfaces* communicationInterface, byte idAddress, byte mcAddr, SInteroperability_ProcesValuesPC* psData);
+
+	// MR51
+	/// <summary>
+	/// MR51: value block bBlock (50: measured and goal value) of the unit on channel; the MR51E
+	/// answers with the equiterm layout
+	/// </summary>
+	[DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[return: MarshalAs(UnmanagedType.U1)]
+	public static extern unsafe bool ValueGet(CommunicationChannel* channel, byte bBlock, TelnoZo.Controlers.MR51.SMeasuredAndGoalValue* psData);
+
+	[DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[return: MarshalAs(UnmanagedType.U1)]
+	public static extern unsafe bool ValueGet(CommunicationChannel* channel, byte bBlock, TelnoZo.Controlers.MR51.equiterm.SMeasuredAndGoalValue_equiterm* psData);
+
+	[DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[return: MarshalAs(UnmanagedType.U1)]
+	public static extern unsafe bool MR51_GoalValue_Set(CommunicationChannel* channel, byte mcAddr, SSerialResult* psSerialResult, TelnoZo.Controlers.MR51.SGoalValue* psData);
+
+	[DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[return: MarshalAs(UnmanagedType.U1)]
+	public static extern unsafe bool MR51_ServiceSettings_Get(CommunicationChannel* channel, byte mcAddr, TelnoZo.Controlers.MR51.SServiceSettings_Values* psData);
+
+	[DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[return: MarshalAs(UnmanagedType.U1)]
+	public static extern unsafe bool MR51_ServiceSettings_Set(CommunicationChannel* channel, byte mcAddr, SSerialResult* psSerialResult, TelnoZo.Controlers.MR51.SServiceSettings_Values* psData);
+
+	[DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[return: MarshalAs(UnmanagedType.U1)]
+	public static extern unsafe bool MR51_RegulationConstants_Get(CommunicationChannel* channel, byte mcAddr, TelnoZo.Controlers.MR51.SRegulationConstants* psData);
+
+	[DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[return: MarshalAs(UnmanagedType.U1)]
+	public static extern unsafe bool MR51_RegulationConstants_Set(CommunicationChannel* channel, byte mcAddr, SSerialResult* psSerialResult, TelnoZo.Controlers.MR51.SRegulationConstants* psData);
+
+	[DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[return: MarshalAs(UnmanagedType.U1)]
+	public static extern unsafe bool MR51_Equiterm_Settings_Get(CommunicationChannel* channel, byte mcAddr, TelnoZo.Controlers.MR51.equiterm.SEquiterm_Settings* psData);
+
+	[DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[return: MarshalAs(UnmanagedType.U1)]
+	public static extern unsafe bool MR51_Equiterm_Settings_Set(CommunicationChannel* channel, byte mcAddr, SSerialResult* psSerialResult, TelnoZo.Controlers.MR51.equiterm.SEquiterm_Settings* psData);
+
+	/// <summary>
+	/// MR51: head of correction table of day (index 0..6)
+	/// </summary>
+	[DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[return: MarshalAs(UnmanagedType.U1)]
+	public static extern unsafe bool MR51_Equiterm_Day_Get(CommunicationChannel* channel, byte mcAddr, TelnoZo.Controlers.MR51.equiterm.SSVEquiterm_Day* psData, SSerial_GetIndexed* psIndex);
+
+	[DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[return: MarshalAs(UnmanagedType.U1)]
+	public static extern unsafe bool MR51_Equiterm_Day_Set(CommunicationChannel* channel, byte mcAddr, SSerialResult* psSerialResult, TelnoZo.Controlers.MR51.equiterm.SSVEquiterm_Day* psData, SSerial_GetIndexed* psIndex);
+
+	/// <summary>
+	/// MR51: record of correction tables by its index in device memory
+	/// </summary>
+	[DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[return: MarshalAs(UnmanagedType.U1)]
+	public static extern unsafe bool MR51_Equiterm_Record_Get(CommunicationChannel* channel, byte mcAddr, TelnoZo.Controlers.MR51.equiterm.SSVRecord* psData, SSerial_GetIndexed* psIndex);
+
+	[DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[return: MarshalAs(UnmanagedType.U1)]
+	public static extern unsafe bool MR51_Equiterm_Record_Set(CommunicationChannel* channel, byte mcAddr, SSerialResult* psSerialResult, TelnoZo.Controlers.MR51.equiterm.SSVRecord* psData, SSerial_GetIndexed* psIndex);
+
+	[DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[return: MarshalAs(UnmanagedType.U1)]
+	public static extern unsafe bool MR51_Equiterm_DateTime_Get(CommunicationChannel* channel, byte mcAddr, TelnoZo.Controlers.MR51.equiterm.SEquiterm_DateTime* psData);
+
+	[DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[return: MarshalAs(UnmanagedType.U1)]
+	public static extern unsafe bool MR51_Equiterm_DateTime_Set(CommunicationChannel* channel, byte mcAddr, SSerialResult* psSerialResult, TelnoZo.Controlers.MR51.equiterm.SEquiterm_DateTime* psData);
 }
 
 namespace TelnoZo.Controlers

@@ -10,5 +10,11 @@ namespace TelnoZo.Controlers.MR51
         mr51e = 0x10,
         mr51d = 0x0,
         none  = 0x0,
+        /// <summary>
+        /// Names the panel uses for the variants.
+        /// </summary>
+        A_MR51D = mr51d,
+        B_MR51E = mr51e,
+        C_MR51C = mr51c,
     }
 }
