@@ -213,6 +213,11 @@ namespace TelnoZo.Chart
 		/// either kind of chart.
 		/// </summary>
 		RECORD_MR51E,		// Zaznam RXana typu MR51
+		/// <summary>
+		/// Names the MR51 charts use: the equiterm curve and the record.
+		/// </summary>
+		MR51_EQUITERM = PROGRAM_MR51E,
+		MR51 = RECORD_MR51E,
 	}
 
 	/// <summary>
@@ -237,5 +242,9 @@ namespace TelnoZo.Chart
 		/// allowed by C# and adds no member.
 		/// </summary>
 		DATE_SAME_BASE,
+		/// <summary>
+		/// Name the MR51 equiterm chart uses for plain numbers.
+		/// </summary>
+		eReal = LINEAR,
 	}
 }

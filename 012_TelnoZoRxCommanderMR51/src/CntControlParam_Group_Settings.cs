@@ -318,7 +318,7 @@ namespace TelnoZo.RxCommander.MR51
 			// the write.
 			if (ValuesError_Check())
 			{
-				readSave.SaveTo(this, TelnoZo.Controlers.EMediumType.DEVICE_DIRECT);
+				readSave.SaveTo(this, TelnoZo.RxCommander.EMediumType.DEVICE_DIRECT);
 			}
 			else
 			{
@@ -340,7 +340,7 @@ namespace TelnoZo.RxCommander.MR51
 
 		private void buttonRead_Click(object sender, EventArgs e)
 		{
-			readSave.ReadFrom(this, TelnoZo.Controlers.EMediumType.DEVICE_DIRECT);
+			readSave.ReadFrom(this, TelnoZo.RxCommander.EMediumType.DEVICE_DIRECT);
 		}
 
 		private void buttonClose_Click(object sender, EventArgs e)

@@ -68,7 +68,7 @@ namespace TelnoZo.RxCommander.MR51
 		}
 
 
-		public bool SaveTo(object oCaller, TelnoZo.Controlers.EMediumType eMedium)
+		public bool SaveTo(object oCaller, TelnoZo.RxCommander.EMediumType eMedium)
 		{
 			RxErrors eRet = RxErrors.FAILED;
 			// A foreign caller gets false without any status bar update.
@@ -78,44 +78,44 @@ namespace TelnoZo.RxCommander.MR51
 			RegulationConstants regulationConstants = (RegulationConstants)cnt.MyData;
 			// Only the interface bits pick the case; any other flags in eMedium are ignored. FILE,
 			// PRINTER and SETTINGS leave eRet at FAILED, so the status bar reports failure.
-			switch(eMedium&TelnoZo.Controlers.EMediumType.MEDIMUM_INTERFACE_MASK)
+			switch(eMedium&TelnoZo.RxCommander.EMediumType.MEDIMUM_INTERFACE_MASK)
 			{
-				case TelnoZo.Controlers.EMediumType.DEVICE:
+				case TelnoZo.RxCommander.EMediumType.DEVICE:
 					eRet = device.RegulationConstants_Set(ref regulationConstants);
 					break;
 
-				case TelnoZo.Controlers.EMediumType.FILE:
+				case TelnoZo.RxCommander.EMediumType.FILE:
 					break;
 
-				case TelnoZo.Controlers.EMediumType.PRINTER:
+				case TelnoZo.RxCommander.EMediumType.PRINTER:
 					break;
 
-				case TelnoZo.Controlers.EMediumType.SETTINGS:
+				case TelnoZo.RxCommander.EMediumType.SETTINGS:
 					break;
 			}
 			return StatusBar_OperationState(eRet);
 		}
 
-		public bool ReadFrom(object oCaller, TelnoZo.Controlers.EMediumType eMedium)
+		public bool ReadFrom(object oCaller, TelnoZo.RxCommander.EMediumType eMedium)
 		{
 			RxErrors eRet = RxErrors.FAILED;
 			if(!(oCaller is CntControlParam_Group_Settings))
 				return false;
 			CntControlParam_Group_Settings cnt = (CntControlParam_Group_Settings)oCaller;
 			RegulationConstants regulationConstants = new RegulationConstants();
-			switch(eMedium&TelnoZo.Controlers.EMediumType.MEDIMUM_INTERFACE_MASK)
+			switch(eMedium&TelnoZo.RxCommander.EMediumType.MEDIMUM_INTERFACE_MASK)
 			{
-				case TelnoZo.Controlers.EMediumType.DEVICE:
+				case TelnoZo.RxCommander.EMediumType.DEVICE:
 					eRet = device.RegulationConstants_Get(ref regulationConstants);
 					break;
 
-				case TelnoZo.Controlers.EMediumType.FILE:
+				case TelnoZo.RxCommander.EMediumType.FILE:
 					break;
 
-				case TelnoZo.Controlers.EMediumType.PRINTER:
+				case TelnoZo.RxCommander.EMediumType.PRINTER:
 					break;
 
-				case TelnoZo.Controlers.EMediumType.SETTINGS:
+				case TelnoZo.RxCommander.EMediumType.SETTINGS:
 					break;
 			}
 			// The control is updated only after a successful read, so a failed read leaves the

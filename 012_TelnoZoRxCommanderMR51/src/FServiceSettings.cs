@@ -30,6 +30,11 @@ namespace TelnoZo.RxCommander.MR51
 		/// off. It is 0 for input type 16, so those fields stay on.
 		/// </summary>
 		private int                 BordersMaxIndex;
+		/// <summary>
+		/// Input type of the device (0/16/32/48/64), from the last read or load; saved and written
+		/// back with the other values.
+		/// </summary>
+		private byte                bInputType;
 		private RxComboBox          rxInputType;
 		private System.Windows.Forms.Button btnSave;
 		private DeviceInterfaceMR51 device;
@@ -155,6 +160,7 @@ namespace TelnoZo.RxCommander.MR51
 					ret.wSignLowLimit	= rxLowSignal.ValueS;
 					ret.wHighLimit	 	= rxBorderHigh.ValueS;
 					ret.wLowLimit	 	= rxBorderLow.ValueS;
+					ret.bInputType		= bInputType;
 				return ret;
 			}
 
@@ -163,6 +169,11 @@ namespace TelnoZo.RxCommander.MR51
 				// The device's bInputType picks which item list the input combo shows. Any unknown
 				// code disables the combo, and the old BordersMaxIndex is kept.
 				rxInputType.Enabled=true;
+				bInputType = value.bInputType;
+				rxInputType.Items.Clear();
+				rxOutputType.Enabled = true;
+				rxBorderHigh.Text	= TextsServiceSettings.aszServiceSettings_Items[7];
+				rxBorderLow.Text	= TextsServiceSettings.aszServiceSettings_Items[8];
 				switch (value.bInputType)
 				{
 				case 16:
@@ -175,8 +186,8 @@ namespace TelnoZo.RxCommander.MR51
 					rxBorderHigh.Text	= TextsServiceSettings.aszServiceSettings_Items[5];
 					rxBorderLow.Text	= TextsServiceSettings.aszServiceSettings_Items[6];
 					BordersMaxIndex=TextsServiceSettings.aszInputType_Resistance300.Length;
-					// The output combo is disabled here for types 32, 48 and 64. No branch turns
-					// it back on, so it stays disabled for the rest of the window's life.
+					// The output combo is disabled here for types 32, 48 and 64, until the next
+					// read or load of another type.
 					rxOutputType.Enabled = false;
 					break;
 				case 48:

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using TelnoZo.RxCommander;
-using TelnoZo.RxCommander.Dialog;
 using TelnoZo.RxTypes;
 
 namespace TelnoZo.RxCommander.MR51 {

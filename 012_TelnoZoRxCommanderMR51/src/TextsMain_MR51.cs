@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using TelnoZo.RxCommander;
-using TelnoZo.RxCommander.Dialog;
 using TelnoZo.RxTypes;
 
 namespace TelnoZo.RxCommander.MR51 {
@@ -34,5 +33,13 @@ namespace TelnoZo.RxCommander.MR51 {
                                 };
 
         public static readonly RxTexts szGoalValues = new RxTexts("Cílové hodnoty", "Goal values");
+
+        /// <summary>
+        /// Rows of the goal value window: the measured value, then the goal value.
+        /// </summary>
+        public static readonly RxTexts[] aszGoalValue_Items = {
+                                    new RxTexts("měřená hodnota", "measured value"),
+                                    new RxTexts("cílová hodnota", "goal value")
+                                };
     }
 }

@@ -178,6 +178,15 @@ namespace TelnoZo.RxCommander.MR51
 			this.Close();
 		}
 
+		/// <summary>
+		/// The live data timer ends with the window.
+		/// </summary>
+		protected override void OnClosed(EventArgs e)
+		{
+			refreshTimer.Stop();
+			base.OnClosed(e);
+		}
+
         /// <summary>
         /// Chooses the chart source. When the actual-data box is checked, the chart shows the
         /// device's live RecordedData; otherwise it shows the file data picked in the file list.

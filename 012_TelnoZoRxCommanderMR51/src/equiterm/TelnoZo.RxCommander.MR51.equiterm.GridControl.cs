@@ -34,9 +34,8 @@ namespace TelnoZo.RxCommander.MR51.equiterm
 				for(byte iRow = 0; iRow < Rows_Count; iRow++)
 				{
 					this.localDayData.sRecord[iRow].wTime = (UInt16)this.CellValue_Get(iRow, 0);
-					// Degrees become tenths and wrap into UInt16. For example, -1 is stored as
-					// -10, which is 65526.
-					this.localDayData.sRecord[iRow].wTemperature = (UInt16)(this.CellValue_Get(iRow, 1)*10);
+					// Tenths wrap into UInt16. For example, -1.0 is stored as -10, which is 65526.
+					this.localDayData.sRecord[iRow].wTemperature = (UInt16)this.CellValue_Get(iRow, 1);
 				}
 				this.localDayData.bRecordCount = this.Rows_Count;
 				return this.localDayData;
@@ -50,9 +49,9 @@ namespace TelnoZo.RxCommander.MR51.equiterm
 				this.localDayData = value;
 				for(byte bRecIter = 0; bRecIter < value.bRecordCount; bRecIter++)
 				{
-					// The temperature is read as signed tenths and divided with integer division.
-					// For example, 65526 becomes -10, which shows as -1.
-					Row_Add(value.sRecord[bRecIter].wTime, ((short)value.sRecord[bRecIter].wTemperature)/10);
+					// The temperature is read as signed tenths. For example, 65526 becomes -10,
+					// which shows as -1.0.
+					Row_Add(value.sRecord[bRecIter].wTime, (short)value.sRecord[bRecIter].wTemperature);
 				}
 			}
 		}
@@ -91,7 +90,8 @@ namespace TelnoZo.RxCommander.MR51.equiterm
 		}
 
 		/// <summary>
-		/// iTime is minutes since midnight, so 390 shows as "6:30". The table must already have its
+		/// iTime is minutes since midnight, so 390 shows as "6:30"; iTemp is in tenths, so 215 shows
+		/// as "21.5". The table must already have its
 		/// time and temperature columns.
 		/// </summary>
 		public void Row_Add(int iTime, int iTemp)
@@ -100,7 +100,7 @@ namespace TelnoZo.RxCommander.MR51.equiterm
 			if (this.DataSource != null)  dtTable = (DataTable)this.DataSource;
 			DataRow drRow = dtTable.NewRow();
 			drRow[0] = (iTime / 60).ToString() + ":" + (iTime % 60).ToString("00");
-			drRow[1] = iTemp.ToString();
+			drRow[1] = (iTemp / 10.0).ToString("0.0");
 			dtTable.Rows.Add(drRow);
 			this.DataSource = dtTable;
 		}
@@ -140,7 +140,7 @@ namespace TelnoZo.RxCommander.MR51.equiterm
 		{
 		    try
 			{
-				if(this.CellValue_Get(bRow, 0) > 2359 || this.CellValue_Get(bRow, 0) < 0   || 
+				if(this.CellValue_Get(bRow, 0) > 1439 || this.CellValue_Get(bRow, 0) < 0   || 
 					this.CellValue_Get(bRow, 1) < -990 || this.CellValue_Get(bRow, 1) > MAX_TEMP_CORRECTION ||
 					this.RowEmpty_Check(bRow) )
 				{
@@ -221,7 +221,7 @@ namespace TelnoZo.RxCommander.MR51.equiterm
 		}
 
 		/// <summary>
-		/// Column 0 returns minutes and column 1 returns the integer cell value. Empty or
+		/// Column 0 returns minutes and column 1 returns the cell value in tenths. Empty or
 		/// non-numeric cells throw here, and Row_Check catches that.
 		/// </summary>
 		private int CellValue_Get(byte bRow, byte bCol)
@@ -234,7 +234,7 @@ namespace TelnoZo.RxCommander.MR51.equiterm
 				case 0:
 					return Convert.ToInt16(ParseDateTime((string)dtMyTable.Rows[bRow].ItemArray[bCol]));
 				case 1:
-					return Convert.ToInt16(dtMyTable.Rows[bRow].ItemArray[bCol]);
+					return (int)Math.Round(Convert.ToDouble(dtMyTable.Rows[bRow].ItemArray[bCol]) * FLOATING_POINT_MULT);
 
 			}
 			return 0;//default

@@ -77,8 +77,8 @@ namespace TelnoZo.RxCommander.MR51.equiterm
 			{
 				// The range arrives in tenths of a degree, like other temperatures here, and is
 				// scaled by 10 for the editor. Only the water editor gets limits.
-				ebMediumTemp.rMin = (float)(value.Min / 10);
-				ebMediumTemp.rMax = (float)(value.Max / 10);
+				ebMediumTemp.rMin = value.Min / 10.0f;
+				ebMediumTemp.rMax = value.Max / 10.0f;
 			}
 		}
 

@@ -282,7 +282,7 @@ namespace TelnoZo.RxCommander.MR51.equiterm
 				sEquiterm_Settings = value;
 				cbSeason.Value = value.bSeason;
 				// The outside temperature is in tenths of a degree.
-				lblOutTemp.Value = (value.sOutsideTemp / 10).ToString() + " C";
+				lblOutTemp.Value = (value.sOutsideTemp / 10.0f).ToString() + " C";
 
 				byte iConpv = 0;
 				MinMaxSHORT mmTemp = new MinMaxSHORT(value.sMinTemp,value.sMaxTemp);

@@ -1,10 +1,8 @@
 using System;
 using System.Windows.Forms;
-using RxCmd.Characteristics;
 using TelnoZo.Controlers.Base;
 using TelnoZo.Controlers;
 using TelnoZo.RxCommander.MR51;
-using TelnoZo.RxCommander.MR51.Characteristics;
 using System.Collections;
 using TelnoZo.RxTypes;
 
@@ -14,7 +12,6 @@ using TelnoZo.Controlers.MR51;
 using TelnoZo.RxCommander.MR51.equiterm;
 using TelnoZo.RxCommander.Base;
 
-using TelnoZo.RxCommander.MR51.devAbout;
 namespace TelnoZo.RxCommander
 {
 /// <summary>
@@ -91,6 +88,8 @@ public class DeviceMR51 : DeviceBase
 
 			device = rxBase;
 			this.refreshTime = refreshTime;
+			// RxBase made the menu before the derivation was known: made again for this variant.
+			PopupMenu_Create();
 		}
 
 
@@ -114,7 +113,8 @@ public class DeviceMR51 : DeviceBase
 			{	
 				new RxTypes.RxMenuItem(TextsMain_MR51.menuSettings[0], new EventHandler(Click_ControlSettings)),
 				new RxTypes.RxMenuItem(TextsMain_MR51.menuSettings[1], new EventHandler(Click_ServiceSetings)),
-				new RxTypes.RxMenuItem(TextsMain_MR51.menuSettings[2], new EventHandler(Click_GoalValue))
+				new RxTypes.RxMenuItem(TextsMain_MR51.menuSettings[2], new EventHandler(Click_GoalValue)),
+				new RxTypes.RxMenuItem(TextsMain_MR51.menuSettings[6], new EventHandler(Click_Records))
 			};
 
 			RxTypes.RxMenuItem[] MainMenu = {			
@@ -164,7 +164,8 @@ public class DeviceMR51 : DeviceBase
 				new RxTypes.RxMenuItem(TextsMain_MR51.menuSettings[0], new EventHandler(Click_ControlSettings)),
 				new RxTypes.RxMenuItem(TextsMain_MR51.menuSettings[1], new EventHandler(Click_ServiceSetings)),
 				new RxTypes.RxMenuItem(TextsMain_MR51.menuSettings[3], new EventHandler(Click_Corrections)),
-				new RxTypes.RxMenuItem(TextsMain_MR51.menuSettings[5], new EventHandler(Click_DateTime))
+				new RxTypes.RxMenuItem(TextsMain_MR51.menuSettings[5], new EventHandler(Click_DateTime)),
+				new RxTypes.RxMenuItem(TextsMain_MR51.menuSettings[6], new EventHandler(Click_Records))
 			};
 
 			RxTypes.RxMenuItem[] MainMenu = {			
