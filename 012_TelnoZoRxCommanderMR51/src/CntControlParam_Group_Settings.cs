@@ -260,10 +260,6 @@ namespace TelnoZo.RxCommander.MR51
 			{
 				cntTimeConst.ValueB = value.bTimeConst;
 
-				// This is the inverse of the getter's / 10: a stored 12 is shown as 120.
-				cntAllowedDeviationP.ValueS = (short)(value.wAllowedDeviationP * 10);
-				cntAllowedDeviationN.ValueS = (short)(value.wAllowedDeviationN * 10);
-
 				// ProportionalConstant
 				cntProportionalConstant.ValueB = value.bPropConst;
 	
@@ -285,6 +281,11 @@ namespace TelnoZo.RxCommander.MR51
 				chkSymetricDeviationP.Checked = value.bSymetricDeviation == 0;
 
 				cntAllowedDeviationN.Enabled = !(value.bSymetricDeviation == 0);
+
+				// After the check boxes, whose handlers copy one deviation onto the other. This is
+				// the inverse of the getter's / 10: a stored 12 is shown as 120.
+				cntAllowedDeviationP.ValueS = (short)(value.wAllowedDeviationP * 10);
+				cntAllowedDeviationN.ValueS = (short)(value.wAllowedDeviationN * 10);
 			}
 		}
 
