@@ -106,6 +106,12 @@ namespace RxCommander.Tests
 			Assert.DoesNotContain((string)TextsMain_MR51.menuSettings[4], menuC);
 			Assert.Equal(MenuTexts(RxMenuItem.CreateContextMenu(panelE.MenuItems_GetAll())), menuE);
 
+			// the menu's handlers open their dialogs
+			Assert.Contains(TestSupport.CloseModals(() => TestSupport.Click(panelD, "Click_GoalValue")), t => t.StartsWith(TextsMain_MR51.szGoalValues));
+			Assert.Contains(TestSupport.CloseModals(() => TestSupport.Click(panelD, "Click_Records")), t => t.StartsWith(TelnoZo.RxCommander.Base.TextsRecording.aszWindowTitle));
+			Assert.Contains(TestSupport.CloseModals(() => TestSupport.Click(panelE, "Click_EquitermSettings")), t => t.StartsWith(TextsWindowsTitles.aszEquitermTitle));
+			Assert.Contains(TestSupport.CloseModals(() => TestSupport.Click(panelC, "Click_Corrections")), t => t.StartsWith(TextsWindowsTitles.aszTempCorrection));
+
 			// refresh: goal value the unit holds (20.0 °C at start) and its measured value
 			TestSupport.Click(panelD, "Menu_Refresh");
 			Assert.Contains("20.0", panelD.TextInfo);
