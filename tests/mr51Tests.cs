@@ -114,7 +114,9 @@ namespace RxCommander.Tests
 
 			// refresh: goal value the unit holds (20.0 °C at start) and its measured value
 			TestSupport.Click(panelD, "Menu_Refresh");
-			Assert.Contains("20.0", panelD.TextInfo);
+			Assert.Contains("20.0", panelD.TextInfo.Replace(',', '.'));
+			TestSupport.Click(panelE, "Menu_Refresh");
+			Assert.Contains("20.0", panelE.TextInfo.Replace(',', '.'));
 
 			List<string> texts = TestSupport.CloseModals(() => TestSupport.Click(panelE, "Menu_Info_DeviceVersion"));
 			Assert.Contains(texts, t => t.Contains("510002") && t.Contains("1.005"));
