@@ -292,7 +292,7 @@ namespace RxCommander.Tests
 			Assert.Contains(texts, t => t.Contains("510001"));
 			Assert.Single(TestSupport.CloseModals(() => TestSupport.Click(panel, "Menu_Information")));
 			TestSupport.Click(panel, "Menu_Refresh");
-			Assert.Equal("", panel.TextInfo);
+			Assert.Equal(TelnoZo.RxCommander.Base.TextsAccessLevelsBase.aszLoginTypes[0].ToString(), panel.TextInfo);
 
 			TestSupport.Click(panel, "Menu_File_Close");
 			ProducerSettings data = new ProducerSettings();
