@@ -149,6 +149,62 @@ internal class Module
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static extern unsafe bool Interoperability_ProcessValues_PC_Read(AbstractCommunicationInterfaces* communicationInterface, byte idAddress, byte mcAddr, SInteroperability_ProcesValuesPC* psData);
+
+	// R251: settings and programs of the R251 unit
+	[DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[return: MarshalAs(UnmanagedType.U1)]
+	public static extern unsafe bool R251_ControlParam_Group_Settings_Get(CommunicationChannel* channel, byte mcAddr, TelnoZo.Controlers.R251.SControlParam_Group_Settings* psData);
+
+	[DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[return: MarshalAs(UnmanagedType.U1)]
+	public static extern unsafe bool R251_ControlParam_Group_Settings_Set(CommunicationChannel* channel, byte mcAddr, SSerialResult* psSerialResult, TelnoZo.Controlers.R251.SControlParam_Group_Settings* psData);
+
+	[DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[return: MarshalAs(UnmanagedType.U1)]
+	public static extern unsafe bool R251_InputsAnalog_ChannelSettings_Get(CommunicationChannel* channel, byte mcAddr, TelnoZo.Controlers.R251.SInputsAnalog_ChannelSettings* psData);
+
+	[DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[return: MarshalAs(UnmanagedType.U1)]
+	public static extern unsafe bool R251_InputsAnalog_ChannelSettings_Set(CommunicationChannel* channel, byte mcAddr, SSerialResult* psSerialResult, TelnoZo.Controlers.R251.SInputsAnalog_ChannelSettings* psData);
+
+	[DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[return: MarshalAs(UnmanagedType.U1)]
+	public static extern unsafe bool R251_InputsAnalog_SensorParametersTable_Get(CommunicationChannel* channel, byte mcAddr, TelnoZo.Controlers.R251.SInputsAnalog_SensorParametersTable* psData, SSerial_GetIndexed* psIndex);
+
+	[DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[return: MarshalAs(UnmanagedType.U1)]
+	public static extern unsafe bool R251_OutputsBinary_ChannelSettings_Get(CommunicationChannel* channel, byte mcAddr, TelnoZo.Controlers.R251.SOutputsBinary_ChannelSettings* psData);
+
+	[DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[return: MarshalAs(UnmanagedType.U1)]
+	public static extern unsafe bool R251_OutputsBinary_ChannelSettings_Set(CommunicationChannel* channel, byte mcAddr, SSerialResult* psSerialResult, TelnoZo.Controlers.R251.SOutputsBinary_ChannelSettings* psData);
+
+	[DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[return: MarshalAs(UnmanagedType.U1)]
+	public static extern unsafe bool R251_ProgramsGlobal_Settings_Get(CommunicationChannel* channel, byte mcAddr, TelnoZo.Controlers.R251.SProgramsGlobal_Settings* psData);
+
+	[DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[return: MarshalAs(UnmanagedType.U1)]
+	public static extern unsafe bool R251_ProgramsGlobal_Settings_Set(CommunicationChannel* channel, byte mcAddr, SSerialResult* psSerialResult, TelnoZo.Controlers.R251.SProgramsGlobal_Settings* psData);
+
+	[DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[return: MarshalAs(UnmanagedType.U1)]
+	public static extern unsafe bool R251_ProgramOne_Get(CommunicationChannel* channel, byte mcAddr, TelnoZo.Controlers.R251.SProgramOne* psData, SSerial_GetIndexed* psIndex);
+
+	[DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[return: MarshalAs(UnmanagedType.U1)]
+	public static extern unsafe bool R251_ProgramOne_Set(CommunicationChannel* channel, byte mcAddr, SSerialResult* psSerialResult, TelnoZo.Controlers.R251.SProgramOne* psData, SSerial_GetIndexed* psIndex);
 }
 
 namespace TelnoZo.Controlers

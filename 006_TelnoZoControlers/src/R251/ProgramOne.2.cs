@@ -188,6 +188,16 @@ namespace TelnoZo.Controlers.R251
 		, finish = 0x09		// Program completion
 		, step_finish = 0x08// End of actual program step
 		, step_1 = 0x00		// Signle step 
+		/// <summary>
+		/// Names of the panel (eM_*) and of the programs editor, by the texts they show.
+		/// </summary>
+		, eM_INIT_OK = start
+		, eM_WAIT = wait
+		, eM_DONE = done
+		, emptyValue = done
+		, pause = start
+		, end = wait
+		, measure = step_finish
 	};
 	/// Program Types
 	public enum EProgramTypes
@@ -196,6 +206,17 @@ namespace TelnoZo.Controlers.R251
 		, opt3		= 2
 		, opt4		= 3
 		, max_index = 4
+		/// <summary>
+		/// Names of the program frame and of the chart for options 1 to 4.
+		/// </summary>
+		, eOptimize = opt1
+		, eInverse = opt2
+		, eProportional = opt3
+		, eDemonstration = opt4
+		, OptionOne = opt1
+		, OptionTwo = opt2
+		, OptionThree = opt3
+		, OptionFour = opt4
 	};
 	/// Program validity value
 	public enum EProgramValidity
@@ -207,6 +228,11 @@ namespace TelnoZo.Controlers.R251
 		programCorrupted	= 0x33
 		, programFree		= 0x3D
 		, programValid		= 0xAE
+		/// <summary>
+		/// Names of the program frame.
+		/// </summary>
+		, eValid			= programValid
+		, eNotValid			= programCorrupted
 	};
 
 	/// Control Types
@@ -241,6 +267,14 @@ namespace TelnoZo.Controlers.R251
 		/// program for finishing plan.
 		/// </summary>
 		public ProgramOne_EndingStep ending	/* [ Category("[E] Parameters of ending the program" ), Description( "Parameters of ending the program" ) ] */;
+
+		/// <summary>
+		/// Empty program with all its segments.
+		/// </summary>
+		public ProgramOne()
+		{
+			segments = new ProgramOne_Segment[ProducerSettings.ProgramOne_Segments_Count];
+		}
 	};
 	#endregion
 
