@@ -82,12 +82,13 @@ namespace TelnoZo.RxCommander.R251
 				fsFile= new FileStream(filename, FileMode.Create);
 				FileOperations fo= new FileOperations();
 				ControlParam_Group_Settings cgsSettings= new ControlParam_Group_Settings();
-				this.device.ControlParam_Group_Settings_Get(ref cgsSettings);
+				if (this.device.ControlParam_Group_Settings_Get(ref cgsSettings)!= RxErrors.no_errors)
+					return false;
 				fo.Serialize_Write(cgsSettings, fsFile);
 			}
 
 			catch(Exception)
-			{}
+			{ return false; }
 
 			finally
 			{
@@ -111,10 +112,11 @@ namespace TelnoZo.RxCommander.R251
 				FileOperations fo= new FileOperations();
 				ControlParam_Group_Settings cgsSettings= new ControlParam_Group_Settings();
 				cgsSettings= (ControlParam_Group_Settings) fo.Serialize_Read(cgsSettings, fsFile);
-				this.device.ControlParam_Group_Settings_Set(ref cgsSettings);
+				if (this.device.ControlParam_Group_Settings_Set(ref cgsSettings)!= RxErrors.no_errors)
+					return false;
 			}
 			catch(Exception)
-			{}
+			{ return false; }
 
 			finally
 			{
@@ -135,11 +137,12 @@ namespace TelnoZo.RxCommander.R251
 				fsFile= new FileStream(filename, FileMode.Create);
 				FileOperations fo= new FileOperations();
 				InputsAnalog_ChannelSettings ias= new InputsAnalog_ChannelSettings();
-				this.device.InputsAnalog_ChannelSettings_Get(ref ias);
+				if (this.device.InputsAnalog_ChannelSettings_Get(ref ias)!= RxErrors.no_errors)
+					return false;
 				fo.Serialize_Write(ias, fsFile);
 			}
 			catch(Exception)
-			{}
+			{ return false; }
 
 			finally
 			{
@@ -161,10 +164,11 @@ namespace TelnoZo.RxCommander.R251
 				FileOperations fo= new FileOperations();
 				InputsAnalog_ChannelSettings ias= new InputsAnalog_ChannelSettings();
 				ias= (InputsAnalog_ChannelSettings) fo.Serialize_Read(ias, fsFile);
-				this.device.InputsAnalog_ChannelSettings_Set(ref ias);
+				if (this.device.InputsAnalog_ChannelSettings_Set(ref ias)!= RxErrors.no_errors)
+					return false;
 			}
 			catch(Exception)
-			{}
+			{ return false; }
 
 			finally
 			{
@@ -185,11 +189,12 @@ namespace TelnoZo.RxCommander.R251
 				fsFile= new FileStream(filename, FileMode.Create);
 				FileOperations fo= new FileOperations();
 				OutputsBinary_ChannelSettings obs= new OutputsBinary_ChannelSettings();
-				this.device.OutputsBinary_ChannelSettings_Get(ref obs);
+				if (this.device.OutputsBinary_ChannelSettings_Get(ref obs)!= RxErrors.no_errors)
+					return false;
 				fo.Serialize_Write(obs, fsFile);
 			}
 			catch(Exception)
-			{}
+			{ return false; }
 
 			finally
 			{
@@ -211,10 +216,11 @@ namespace TelnoZo.RxCommander.R251
 				FileOperations fo= new FileOperations();
 				OutputsBinary_ChannelSettings obs= new OutputsBinary_ChannelSettings();
 				obs= (OutputsBinary_ChannelSettings) fo.Serialize_Read(obs, fsFile);
-				this.device.OutputsBinary_ChannelSettings_Set(ref obs);
+				if (this.device.OutputsBinary_ChannelSettings_Set(ref obs)!= RxErrors.no_errors)
+					return false;
 			}
 			catch(Exception)
-			{}
+			{ return false; }
 
 			finally
 			{
@@ -235,11 +241,12 @@ namespace TelnoZo.RxCommander.R251
 				fsFile= new FileStream(filename, FileMode.Create);
 				FileOperations fo= new FileOperations();
 				ProgramsGlobal_Settings pgs= new ProgramsGlobal_Settings();
-				this.device.ProgramsGlobal_Settings_Get(ref pgs);
+				if (this.device.ProgramsGlobal_Settings_Get(ref pgs)!= RxErrors.no_errors)
+					return false;
 				fo.Serialize_Write(pgs, fsFile);
 			}
 			catch(Exception)
-			{}
+			{ return false; }
 
 			finally
 			{
@@ -261,10 +268,11 @@ namespace TelnoZo.RxCommander.R251
 				FileOperations fo= new FileOperations();
 				ProgramsGlobal_Settings pgs= new ProgramsGlobal_Settings();
 				pgs= (ProgramsGlobal_Settings) fo.Serialize_Read(pgs, fsFile);
-				this.device.ProgramsGlobal_Settings_Set(ref pgs);
+				if (this.device.ProgramsGlobal_Settings_Set(ref pgs)!= RxErrors.no_errors)
+					return false;
 			}
 			catch(Exception)
-			{}
+			{ return false; }
 
 			finally
 			{

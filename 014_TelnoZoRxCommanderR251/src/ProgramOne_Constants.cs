@@ -1,5 +1,7 @@
 namespace TelnoZo.RxCommander.R251
 {
+	using TelnoZo.Controlers;
+	using TelnoZo.Controlers.Base;
 	using TelnoZo.Controlers.R251;
 	using TelnoZo.RxTypes;
 
@@ -11,6 +13,19 @@ namespace TelnoZo.RxCommander.R251
 		public ProgramsGlobal_Settings				programsSettings;
 		public InputsAnalog_ChannelSettings			inputSettings;
 		public InputsAnalog_SensorParametersTable	parametersTable;
+
+		/// <summary>
+		/// Reads the programs settings, the input settings and the table entry of its sensor from the
+		/// unit.
+		/// </summary>
+		public ProgramOne_Constants(DeviceInterfaceR251 device)
+		{
+			parametersTable	= new InputsAnalog_SensorParametersTable();
+			if (device.ProgramsGlobal_Settings_Get(ref programsSettings) != RxErrors.no_errors
+				|| device.InputsAnalog_ChannelSettings_Get(ref inputSettings) != RxErrors.no_errors
+				|| device.InputsAnalog_SensorParametersTable_Get(inputSettings.bInputType, parametersTable) != RxErrors.no_errors)
+				throw new Exception_DeviceNotRespond();
+		}
 
 		public EProgramTypes ProgramType
 		{

@@ -85,7 +85,7 @@ namespace TelnoZo.RxCommander.R251
     public class TextOutputsBinary
     {
         public static readonly RxTexts
-            szWindowTitle = new RxTexts("Nastavení vstupu", "Input settings");
+            szWindowTitle = new RxTexts("Nastavení výstupu", "Output settings");
 
         /// <summary>
         /// Row label for a binary output and its selectable types; relay is index 0, SSR index 1.
