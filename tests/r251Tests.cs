@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -7,6 +8,7 @@ using System.Windows.Forms;
 using TelnoZo.Controlers;
 using TelnoZo.Controlers.Base;
 using TelnoZo.Controlers.R251;
+using TelnoZo.RxCommander.Base;
 using TelnoZo.RxCommander.R251;
 using TelnoZo.RxControls;
 using Xunit;
@@ -41,6 +43,36 @@ namespace RxCommander.Tests
 		static T Cnt<T>(Form form)
 		{
 			return TestSupport.Field<T>(form, "cntSettings");
+		}
+
+		/// <summary>
+		/// runs action while each modal window that opens (file dialog, message box) is answered by
+		/// its button of one of the texts; returns the windows' texts
+		/// </summary>
+		static List<string> Answer(Action action, params string[] aszButtons)
+		{
+			List<string> texts = new List<string>();
+			Timer timer = new Timer { Interval = 50 };
+			timer.Tick += delegate
+			{
+				foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+				{
+					Button button = f.Modal ? Buttons(f).FirstOrDefault(b => aszButtons.Contains(b.Text)) : null;
+					if (button == null)
+						continue;
+					texts.Add(TestSupport.AllText(f));
+					button.PerformClick();
+				}
+			};
+			timer.Start();
+			try { action(); }
+			finally { timer.Dispose(); }
+			return texts;
+		}
+
+		static IEnumerable<Button> Buttons(Control c)
+		{
+			return c.Controls.Cast<Control>().SelectMany(x => x is Button ? new[] { (Button)x } : Buttons(x));
 		}
 
 		/// <summary>private method of form or control, called as its handler calls it</summary>
@@ -142,6 +174,7 @@ namespace RxCommander.Tests
 			DeviceInterfaceR251 unit = Unit(5);
 			string szFolder = Path.Combine(Path.GetTempPath(), "r251export" + Guid.NewGuid().ToString("N"));
 			ExportImportForm form = new ExportImportForm(unit);
+			// what Export does with the name the save dialog gives (Mono's dialog hangs without name validation)
 			Assert.Equal((byte)255, Call(form, "SettingsAll_Write", szFolder));
 			Assert.Equal(4, Directory.GetFiles(szFolder).Length);
 
@@ -149,19 +182,85 @@ namespace RxCommander.Tests
 			unit.OutputsBinary_ChannelSettings_Set(ref output);
 			ProgramsGlobal_Settings global = new ProgramsGlobal_Settings { programType = EProgramTypes.opt2, bTimeOfShutDown = 7 };
 			unit.ProgramsGlobal_Settings_Set(ref global);
-			Assert.Equal((byte)255, Call(form, "SettingsAll_Read", szFolder));
+			TestSupport.Field<FolderBrowserDialog>(form, "dlgOpen").SelectedPath = szFolder;
+			Assert.Empty(Answer(() => TestSupport.Click(form, "btnImport_Click"), "OK").Skip(1));
 			unit.OutputsBinary_ChannelSettings_Get(ref output);
 			unit.ProgramsGlobal_Settings_Get(ref global);
 			Assert.Equal(OutputDeviceType.relay, output.deviceType);
 			Assert.Equal(EProgramTypes.opt1, global.programType);
 			Assert.Equal(30, global.bTimeOfShutDown);
 
-			// only the program settings, from a folder without them: that part fails
+			// only the program settings, from a folder without them: that part fails, and says so
 			TestSupport.Field<CheckBox>(form, "chkAll").Checked = false;
 			TestSupport.Field<CheckBox>(form, "chkGlobalSettings").Checked = true;
-			Assert.Equal((byte)4, Call(form, "SettingsAll_Read", szFolder + "-none"));
+			File.Delete(Path.Combine(szFolder, "GlobalSet.gls"));
+			List<string> texts = Answer(() => TestSupport.Click(form, "btnImport_Click"), "OK");
+			Assert.Contains(texts, t => t.StartsWith(TextsMessages.aszErrorMessages[0]));
+			Assert.Equal((string)TextsMessages.aszErrorMessages[14], TestSupport.Field<StatusBar>(form, "statusBar").Text);
 			unit.ComChannel_Close();
 			Directory.Delete(szFolder, true);
+		}
+
+		[Fact]
+		public void ProgramsEditor_EditWriteReadBack_Chart_RunFinish_SaveOpen()
+		{
+			DeviceInterfaceR251 unit = Unit(6);
+			FProgramOne_Editor editor = new FProgramOne_Editor(unit);
+			CntProgramOne_Frame frame = TestSupport.Field<CntProgramOne_Frame[]>(editor, "cntPrograms")[0];
+			Assert.Equal(EProgramValidity.programFree, TestSupport.Field<ProgramOne>(frame, "myProgram").header.validity);
+
+			CntProgramOne_Segment[] segments = TestSupport.Field<CntProgramOne_Segment[]>(frame, "cntSegments");
+			TestSupport.Field<ComboBox>(frame, "cntSegmentsCount").SelectedIndex = 2;
+			segments[0].MyData = new ProgramOne_Segment { sValue = 500, wRiseTime = 90, wHoldTime = 30 };
+			segments[1].MyData = new ProgramOne_Segment { sValue = 300, wRiseTime = 60, wHoldTime = 0 };
+			ProgramOne_EndingStep ending = new ProgramOne_EndingStep();
+			ending.opt1.sEndValue = 100;
+			ending.opt1.sValue_FlapSwitchOn = 200;
+			ending.opt1.sValue_FlapSwitchOff = 150;
+			ending.opt1.wMaxProgramTime = 45;
+			TestSupport.Field<CntProgramOne_EndingStepBase>(frame, "cntEnding").MyData = ending;
+			TestSupport.Click(frame, "buttonSet_Click");
+
+			ProgramOne program = new ProgramOne();
+			Assert.Equal(RxErrors.no_errors, unit.ProgramOne_Get(0, program));
+			Assert.Equal(EProgramValidity.programValid, program.header.validity);
+			Assert.Equal(2, program.header.bStepsCount);
+			Assert.Equal(500, program.segments[0].sValue);
+			Assert.Equal(90, program.segments[0].wRiseTime);
+			Assert.Equal(300, program.segments[1].sValue);
+			Assert.Equal(150, program.ending.opt1.sValue_FlapSwitchOff);
+			Assert.Equal(45, program.ending.opt1.wMaxProgramTime);
+
+			// read back into the frame: the chart shows the profile (start, 2 x rise and hold, ending)
+			TestSupport.Click(frame, "buttonGet_Click");
+			ZedGraph.ZedGraphControl zed = TestSupport.Field<ZedGraph.ZedGraphControl>(frame, "zedGraphControl1");
+			Assert.Contains(zed.GraphPane.CurveList, c => c.Points.Count == 6 && c.Points[1].Y == 500 && c.Points[5].Y == 100);
+
+			// Run starts program 0 on the unit, Finish stops it
+			TestSupport.Click(frame, "buttonRun_Click");
+			Interoperability_ProcessState state = new Interoperability_ProcessState();
+			unit.Interoperability_ProcessState_Get(ref state);
+			Assert.Equal(0, state.bProcessNumber);
+			Assert.NotEqual(255, state.bProcessEtap);
+			Assert.Equal((string)TelnoZo.RxControls.TextsButtons.szFinish, TestSupport.Field<Button>(frame, "buttonRun").Text);
+			TestSupport.Click(frame, "buttonRun_Click");
+			unit.Interoperability_ProcessState_Get(ref state);
+			Assert.Equal(255, state.bProcessEtap);
+
+			// the program saved to a file opens in another tab
+			string szFile = Path.Combine(Path.GetTempPath(), "r251" + Guid.NewGuid().ToString("N") + ".prg");
+			TestSupport.Field<SaveFileDialog>(editor, "dlgSaveFile").FileName = szFile;
+			Assert.Single(Answer(() => TestSupport.Click(editor, "menuItem_Save_click"), "Save", "OK"));
+			TestSupport.Field<TabControl>(editor, "tabControl_Programs").SelectedIndex = 3;
+			TestSupport.Click(editor, "tabControl_Programs_SelectedIndexChanged");
+			TestSupport.Field<OpenFileDialog>(editor, "dlgOpenFile").FileName = szFile;
+			Assert.Single(Answer(() => TestSupport.Click(editor, "menuItem_Open_Click"), "Open", "OK"));
+			ProgramOne opened = TestSupport.Field<CntProgramOne_Frame[]>(editor, "cntPrograms")[3].MyData;
+			Assert.Equal(2, opened.header.bStepsCount);
+			Assert.Equal(300, opened.segments[1].sValue);
+			Assert.Equal(200, opened.ending.opt1.sValue_FlapSwitchOn);
+			File.Delete(szFile);
+			unit.ComChannel_Close();
 		}
 	}
 }

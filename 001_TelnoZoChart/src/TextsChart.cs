@@ -213,6 +213,11 @@ namespace TelnoZo.Chart
 		/// either kind of chart.
 		/// </summary>
 		RECORD_MR51E,		// Zaznam RXana typu MR51
+		/// <summary>
+		/// Names of the R251 program frame and monitoring.
+		/// </summary>
+		eR251Watch = PROGRAM_R251,
+		Custom = PROGRAM_R251,
 	}
 
 	/// <summary>
@@ -237,5 +242,10 @@ namespace TelnoZo.Chart
 		/// allowed by C# and adds no member.
 		/// </summary>
 		DATE_SAME_BASE,
+		/// <summary>
+		/// Names of the R251 program frame and monitoring: seconds as plain numbers.
+		/// </summary>
+		eASunit = LINEAR,
+		axtTimeSpan = LINEAR,
 	}
 }

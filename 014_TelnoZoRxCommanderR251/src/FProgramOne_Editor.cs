@@ -307,7 +307,7 @@ namespace TelnoZo.RxCommander.R251
 					case EProgramRunningState.emptyValue:
 						szStatus = TextsProgramOne.aszRunningStates[0];
 						break;
-					case EProgramRunningState.wait:
+					case EProgramRunningState.finish:
 						// Entries 1 to 4 take the process number; entry 5 also takes the step
 						// name.
 						szStatus = string.Format(TextsProgramOne.aszRunningStates[1], state.bProcessNumber.ToString());

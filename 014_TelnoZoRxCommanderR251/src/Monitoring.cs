@@ -12,6 +12,7 @@ namespace TelnoZo.RxCommander.R251
     using System.Timers;
     using System.Windows.Forms;
     using ZedGraph;
+    using Label = System.Windows.Forms.Label;
 
     /// <summary>
     /// Live view of one controller: polls process values and state once per second and plots
@@ -271,6 +272,7 @@ namespace TelnoZo.RxCommander.R251
 
         private void Monitoring_Closing(object sender, CancelEventArgs e)
         {
+            this.refreshTimer.Enabled = false;
             this.device.AutoRefreash_Allow = true;
         }
     }
