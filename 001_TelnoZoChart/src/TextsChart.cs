@@ -218,6 +218,11 @@ namespace TelnoZo.Chart
 		/// </summary>
 		MR51_EQUITERM = PROGRAM_MR51E,
 		MR51 = RECORD_MR51E,
+		/// <summary>
+		/// Names of the R251 program frame and monitoring.
+		/// </summary>
+		eR251Watch = PROGRAM_R251,
+		Custom = PROGRAM_R251,
 	}
 
 	/// <summary>
@@ -246,5 +251,10 @@ namespace TelnoZo.Chart
 		/// Name the MR51 equiterm chart uses for plain numbers.
 		/// </summary>
 		eReal = LINEAR,
+		/// <summary>
+		/// Names of the R251 program frame and monitoring: seconds as plain numbers.
+		/// </summary>
+		eASunit = LINEAR,
+		axtTimeSpan = LINEAR,
 	}
 }
