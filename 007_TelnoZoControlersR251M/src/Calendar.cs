@@ -1,10 +1,8 @@
 using System;
 using System.Text;
 
-using RxCommander.RxControls;
 
 using TelnoZo.RxTypes;
-using TelnoZo.RxPersister;
 using TelnoZo.Controlers.Base;
 
 namespace TelnoZo.Controlers.R251M

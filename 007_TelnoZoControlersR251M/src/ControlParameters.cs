@@ -1,9 +1,7 @@
 using System;
 
-using RxCommander.RxControls;
 
 using TelnoZo.RxTypes;
-using TelnoZo.RxPersister;
 using TelnoZo.Controlers.Base;
 
 namespace TelnoZo.Controlers.R251M
@@ -56,6 +54,8 @@ namespace TelnoZo.Controlers.R251M
 		public UInt16			password;
 
 	};
+	// built once: the copy in Controlers.InterfaceR251M.library.cs (used by Module.c)
+#if R251M_LOGSTATE_TWIN
 	[Serializable]
 	public struct AccessLevel_LogState
 	{
@@ -69,6 +69,7 @@ namespace TelnoZo.Controlers.R251M
 		public Byte				bTimeAtLastCommand;
 		public Byte				bTimeOfValidity;
 	};
+#endif
 	[Serializable]
 	public struct AccessLevelOne_Settings
 	{

@@ -1,9 +1,7 @@
 using System;
 
-using RxCommander.RxControls;
 
 using TelnoZo.RxTypes;
-using TelnoZo.RxPersister;
 using TelnoZo.Controlers.Base;
 
 namespace TelnoZo.Controlers.R251M

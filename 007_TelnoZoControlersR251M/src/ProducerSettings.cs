@@ -1,6 +1,5 @@
 using System;
 
-using TelnoZo.Tools;
 using TelnoZo.Controlers.Base;
 
 namespace TelnoZo.Controlers.R251M

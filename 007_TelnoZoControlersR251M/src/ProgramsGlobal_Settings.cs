@@ -1,7 +1,6 @@
 using System;
 
 using TelnoZo.RxTypes;
-using TelnoZo.RxPersister;
 
 using TelnoZo.Controlers.Base;
 

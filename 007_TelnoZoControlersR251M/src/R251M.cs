@@ -89,6 +89,14 @@ namespace TelnoZo.Controlers.R251M
 		public ProgramOne_Step[] steps;
 		public ProgramOne_RelaysAll relays;
 		/// <summary>
+		/// Nine steps (the ninth is the finish step) and the relays of every binary output.
+		/// </summary>
+		public ProgramOne()
+		{
+			steps = new ProgramOne_Step[9];
+			relays = new ProgramOne_RelaysAll();
+		}
+		/// <summary>
 		/// Removes a step and shifts later steps down one place, renumbering each moved step to its
 		/// new index; returns false when the index is at or past bStepsCount. Example: with 5
 		/// steps, deleting index 1 copies 2 to 1, 3 to 2 and 4 to 3, leaving bStepsCount 4.
@@ -241,7 +249,7 @@ namespace TelnoZo.Controlers.R251M
 		/// </summary>
 		public const int ITEMS_IN_BLOCK = 16;
 		public RxErrors errors;
-		public value asValues;
+		public Int16[] asValues;
 	};
 
 	[MiscellaneousBits(1)]

@@ -178,6 +178,7 @@ namespace TelnoZo.Controlers
 			lpcForm = new FRxRunningOperation(TextBase_Program.szRecordProgramReading.ToString(), 0, lpsRecord.header.wLength/ProgramRecord_DataBlock.ITEMS_IN_BLOCK + 2);
 			lpcForm.Show();
 			AutoRefreash_Stop = true;
+			if(lpsRecord.data == null) lpsRecord.data = new ArrayList();
 			lpsRecord.data.Clear();
 			n = 0;
 			lpsData = new ArrayList();
