@@ -12,6 +12,12 @@ namespace TelnoZo.Controlers.R251M
 		all = 0x0,
 		selected,
 		max_index
+		,
+		/// <summary>
+		/// Names of the program panels: records off, or the record picked at each start.
+		/// </summary>
+		RecDisabled = all,
+		ppr_Autorecord = selected
 	}
 
 	public enum EProgramValidity
@@ -22,6 +28,12 @@ namespace TelnoZo.Controlers.R251M
 		programFree = 0x3D,
 		programCorrupted = 0x33,
 		programValid = 0xAE
+		,
+		ePrgValidity_OK = programValid,
+		ePrgValidity_Empty = programFree,
+		ePrgValidity_Corrupted = programCorrupted,
+		Valid = programValid,
+		Free = programFree
 	}
 
 	public enum EProgramTypes
@@ -29,7 +41,9 @@ namespace TelnoZo.Controlers.R251M
 		time = 0x0,
 		segment,
 		slope,
-		max_index
+		max_index,
+		with_time = time,
+		eProgramHeatCool = segment
 	}
 
 	public enum EProgramStepFlags
@@ -37,6 +51,10 @@ namespace TelnoZo.Controlers.R251M
 		flag_none = 0x0,
 		flag_print,
 		flag_record
+		,
+		none = flag_none,
+		print = flag_print,
+		record = flag_record
 	}
 
 	public enum EProgramRunningState
@@ -47,6 +65,18 @@ namespace TelnoZo.Controlers.R251M
 		wait = 0xA,
 		start = 0xB,
 		done = 0xFF
+		,
+		Start = start,
+		Wait = wait,
+		Done = done,
+		/// <summary>
+		/// Names of the program editor: below PROGRAM_STARTING a state is the running step.
+		/// </summary>
+		PROGRAM_IDLE = done,
+		PROGRAM_PAUSED = wait,
+		PROGRAM_RUNNING = step_finish,
+		PROGRAM_STARTING = start,
+		PROGRAM_STOPPED = finish
 	}
 
 	public enum EProgramStepEtap
@@ -62,6 +92,25 @@ namespace TelnoZo.Controlers.R251M
 		/// Shares the value 3 with etap_holdControled.
 		/// </summary>
 		etap_prgExitMaxIndex = 0x3
+		,
+		/// <summary>
+		/// Chart colouring of the program panels: rise, hold and fall.
+		/// </summary>
+		es_colored = etap_riseControled,
+		es_run = etap_holdControled,
+		es_prev = etap_fallControled,
+		/// <summary>
+		/// End of step of the step editor (its combo index): by time, by value, by timer.
+		/// </summary>
+		etape_time = 0,
+		etape_value = 1,
+		etape_timer = 2,
+		/// <summary>
+		/// Exit of the last step of the chart, index of TextsPrograms.aszProgramExitTypes.
+		/// </summary>
+		BBSE = etap_fallUncontroled,
+		Asap = etap_fallControled,
+		BBSA = etap_holdNeverEndings
 	}
 
 	#endregion
@@ -157,6 +206,11 @@ namespace TelnoZo.Controlers.R251M
 		validity_corrupted,
 		validity_finished,
 		validity_running
+		,
+		Valid = validity_finished,
+		valid = validity_finished,
+		Valid_Empty = validity_free,
+		NOTHING = validity_free
 	}
 
 	public enum ECalendarType
@@ -172,6 +226,8 @@ namespace TelnoZo.Controlers.R251M
 		mode_rs232,
 		mode_rs485,
 		mode_max_index
+		,
+		ecmI2C = mode_max_index
 	}
 
 	public enum EInputType
@@ -219,6 +275,17 @@ namespace TelnoZo.Controlers.R251M
 		cooler = 0xB,
 		servo = 0x9,
 		watching = 0xA
+		,
+		/// <summary>
+		/// Names of the relay editors.
+		/// </summary>
+		original_none = none,
+		original_segments = segments,
+		original_band = bands,
+		stop = programStop,
+		off = none,
+		segment = segments,
+		deviation = bands
 	}
 
 	#endregion

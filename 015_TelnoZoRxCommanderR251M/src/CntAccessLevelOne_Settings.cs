@@ -104,6 +104,11 @@ namespace TelnoZo.RxCommander.R251M
 			MenuFile_ReadFromDev(this, null);
 		}
 
+		/// <summary>
+		/// Settings read last: times of validity, which this control does not edit, are written back as read.
+		/// </summary>
+		protected AccessLevelOne_Settings memData;
+
 		public EAccessLevels LevelThis
 		{
 			get
@@ -118,9 +123,10 @@ namespace TelnoZo.RxCommander.R251M
 		/// </summary>
 		public AccessLevelOne_Settings MyData
 		{
-			get{return(new AccessLevelOne_Settings(){level=LevelThis, user_bfUsePassword=cntUser_UsePassword.Value, serial_bfUsePassword=cntSerial_UsePassword.Value});}
+			get{return(new AccessLevelOne_Settings(){level=LevelThis, user_bfUsePassword=cntUser_UsePassword.Value, serial_bfUsePassword=cntSerial_UsePassword.Value, user_bTimeOfValidity=memData.user_bTimeOfValidity, serial_bTimeOfValidity=memData.serial_bTimeOfValidity});}
 			set
 			{
+				memData=value;
 				cntUser_UsePassword.Value=value.user_bfUsePassword;
 				cntSerial_UsePassword.Value=value.serial_bfUsePassword;
 			}

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using TelnoZo.Controlers.R251M;
 using TelnoZo.RxTypes;
 using TelnoZo.RxControls;
-using TelnoZo.Converter;
 using SelnoNex.Clock;
 
 namespace TelnoZo.RxCommander.R251M

@@ -21,5 +21,14 @@ namespace TelnoZo.RxCommander.R251M
     /// Active input
     /// </summary>
     public InputsAnalog_ChannelSettings activeInput;
+
+    /// <summary>
+    /// Reads the producer settings and analog input 0, which the group controls
+    /// </summary>
+    public ControlParam_Constants(System.Windows.Forms.Form owner, TelnoZo.Controlers.DeviceInterfaceR251M dev)
+    {
+      dev.ProducerSettings_Get(ref mannedDev);
+      dev.InputsAnalog_ChannelSettings_Get(0, ref activeInput);
+    }
   };
 }

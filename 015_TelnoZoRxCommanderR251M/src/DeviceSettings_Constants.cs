@@ -21,5 +21,25 @@ namespace TelnoZo.RxCommander.R251M
     /// Port property baud rates
     /// </summary>
     public SerialCommunication_BaudRate[] communicationBaudRates;
+
+    /// <summary>
+    /// Top of the first item of a settings panel, left of its first button, height of its buttons
+    /// </summary>
+    public const int knCntPropertie_Row = 4;
+    public const int knCntPropertie_FirstIntentX = 4;
+    public const int knCntProperties_ButtonHeight = 24;
+
+    /// <summary>
+    /// Reads the producer settings and the unit's list of baud rates
+    /// </summary>
+    public DeviceSettings_Constants(System.Windows.Forms.Form owner, TelnoZo.Controlers.DeviceInterfaceR251M dev)
+    {
+      dev.ProducerSettings_Get(ref mannedDev);
+      System.Collections.ArrayList rates = new System.Collections.ArrayList();
+      SerialCommunication_BaudRate rate = new SerialCommunication_BaudRate();
+      while (dev.SerialCommunication_BaudRate_Get(rates.Count, ref rate) == RxErrors.no_errors)
+        rates.Add(rate);
+      communicationBaudRates = (SerialCommunication_BaudRate[])rates.ToArray(typeof(SerialCommunication_BaudRate));
+    }
   };
 }

@@ -9,9 +9,7 @@ using TelnoZo.Controlers.Base;
 using TelnoZo.Controlers.R251M;
 using TelnoZo.ExportImport;
 using TelnoZo.RxCommander.Base;
-using TelnoZo.RxContainers;
 using TelnoZo.RxControls;
-using TelnoZo.RxForms;
 using TelnoZo.RxTypes;
 
 namespace TelnoZo.RxCommander.R251M

@@ -36,6 +36,100 @@ namespace TelnoZo.RxCommander.R251M {
 		protected EProgramTypes programType;
 		protected bool bfEndingStep;
 		#endregion
+		#region Constructor
+		/// <summary>
+		/// Editor of one step: hold time and goal value of each band for a timed program, slope
+		/// and goal otherwise; print, record and signalization flags.
+		/// </summary>
+		public FProgramOne_Step(ProgramOne_Step step, EEditType eType, IProgramOne_Constants constantInt) {
+			this.step = step;
+			this.constantInt = constantInt;
+			this.programType = constantInt.Program.header.programType;
+			this.bfEndingStep = step.bStepNumber == TProgramOne_Constants.RELAY_SEGMENTS_MAX;
+			InitializeComponent();
+			SuspendLayout();
+			Text = TextsR251M.szStepEditFormTitle + TextsR251M.ProgramStepName(step.bStepNumber).ToString();
+
+			int iRow = 4, iTab = 0;
+			cntTime = new RxTimeEdit();
+			cntTime.Location = new Point(4, iRow);
+			cntTime.Size = new Size(360, 28);
+			cntTime.Text = TextsR251M.aszStepEditItems[0];
+			cntTime.Value = step.wHoldTime;
+			cntTime.TabIndex = iTab++;
+			Controls.Add(cntTime);
+			iRow += 28;
+
+			cntValues = new RxExtEditLONG[Math.Max(1, (int)constantInt.Constants.mannedDev.bInputsAnalog_Count)];
+			for(int i = 0; i < cntValues.Length; i++) {
+				cntValues[i] = new RxExtEditLONG();
+				cntValues[i].Location = new Point(4, iRow);
+				cntValues[i].Size = new Size(360, 28);
+				cntValues[i].ValueBoxWidth = 180;
+				cntValues[i].Text = TextsR251M.aszStepEditItems[2];
+				cntValues[i].Value = new RxLONG(step.iGoalValue, Int16.MinValue, Int16.MaxValue);
+				cntValues[i].TabIndex = iTab++;
+				Controls.Add(cntValues[i]);
+				iRow += 28;
+			}
+			cntGoalValue = cntValues[0];
+			if(programType != EProgramTypes.with_time) {
+				cntSlope = new RxExtEditLONG();
+				cntSlope.Location = new Point(4, iRow);
+				cntSlope.Size = new Size(360, 28);
+				cntSlope.ValueBoxWidth = 180;
+				cntSlope.Text = TextsR251M.aszStepEditItems[1];
+				cntSlope.Value = new RxLONG(step.iSlope, Int16.MinValue, Int16.MaxValue);
+				cntSlope.TabIndex = iTab++;
+				Controls.Add(cntSlope);
+				iRow += 28;
+			}
+
+			cntPrint = new RxCheckBox();
+			cntPrint.Location = new Point(4, iRow);
+			cntPrint.Size = new Size(360, 24);
+			cntPrint.Text = TextsR251M.aszStepEditItems[3];
+			cntPrint.Value = (step.bFlags & EProgramStepFlags.print) != 0;
+			cntPrint.TabIndex = iTab++;
+			Controls.Add(cntPrint);
+			iRow += 24;
+			cntRecord = new RxCheckBox();
+			cntRecord.Location = new Point(4, iRow);
+			cntRecord.Size = new Size(360, 24);
+			cntRecord.Text = TextsR251M.aszStepEditItems[4];
+			cntRecord.Value = (step.bFlags & EProgramStepFlags.record) != 0;
+			cntRecord.TabIndex = iTab++;
+			Controls.Add(cntRecord);
+			iRow += 24;
+			cntSignalization = new RxCheckBox();
+			cntSignalization.Location = new Point(4, iRow);
+			cntSignalization.Size = new Size(360, 24);
+			cntSignalization.Text = TextsR251M.szSignalization;
+			cntSignalization.ValueB = step.bSignalization;
+			cntSignalization.TabIndex = iTab++;
+			Controls.Add(cntSignalization);
+			iRow += 28;
+
+			buttonOK = new Button();
+			buttonOK.Location = new Point(4, iRow);
+			buttonOK.Size = new Size(176, 24);
+			buttonOK.Text = TextsButtons.szOk;
+			buttonOK.TabIndex = iTab++;
+			buttonOK.Click += new EventHandler(this.buttonOK_Click);
+			Controls.Add(buttonOK);
+			buttonCancel = new Button();
+			buttonCancel.Location = new Point(188, iRow);
+			buttonCancel.Size = new Size(176, 24);
+			buttonCancel.Text = TextsButtons.szCancel;
+			buttonCancel.TabIndex = iTab++;
+			buttonCancel.Click += new EventHandler(this.buttonCancel_Click);
+			Controls.Add(buttonCancel);
+			iRow += 28;
+
+			ResumeLayout(false);
+			WindowClientSizeSet(368, iRow);
+		}
+		#endregion
 		#region Data export tools
 		/// <summary>
 		/// Copies the editor controls into step. Returns false only on format or overflow errors,

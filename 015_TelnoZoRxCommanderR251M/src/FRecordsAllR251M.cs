@@ -8,7 +8,6 @@ using System.Runtime.Serialization;
 
 using SelnoNex.Clock;
 
-using TelnoZo.Communications.Base;
 using TelnoZo.RxControls;
 using TelnoZo.RxCommander.Base;
 using TelnoZo.RxCommander.R251M;

@@ -7,10 +7,10 @@ using System.Runtime.Serialization;
 using System.Windows.Forms;
 using SelnoNex.IO;
 using TelnoZo.Chart;
+using TelnoZo.Controlers;
 using TelnoZo.Controlers.Base;
 using TelnoZo.Controlers.R251M;
 using TelnoZo.RxCommander.Base;
-using TelnoZo.RxCommander.FormsBase;
 
 namespace TelnoZo.RxCommander.R251M
 {

@@ -26,5 +26,21 @@ namespace TelnoZo.RxCommander.R251M
         /// program settings
         /// </summary>
         public ProgramsGlobal_Settings programSettings;
+
+        /// <summary>
+        /// Reads the producer settings, the analog inputs (bands), the relays and the program settings
+        /// </summary>
+        public ProgramOne_Constants(TelnoZo.Controlers.DeviceInterfaceR251M dev)
+        {
+            dev.ProducerSettings_Get(ref mannedDev);
+            bands = new InputsAnalog_ChannelSettings[mannedDev.InputsAnalog_Count];
+            for (int i = 0; i < bands.Length; i++)
+                dev.InputsAnalog_ChannelSettings_Get(i, ref bands[i]);
+            relays = new OutputsBinary_ChannelSettings[ProducerSettings.OutputsBinary_CountMax];
+            for (int i = 0; i < relays.Length; i++)
+                dev.OutputsBinary_ChannelSettings_Get(i, ref relays[i]);
+            programSettings = new ProgramsGlobal_Settings();
+            dev.ProgramsGlobal_Settings_Get(programSettings);
+        }
     }
 }

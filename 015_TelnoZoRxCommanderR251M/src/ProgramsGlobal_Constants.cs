@@ -8,5 +8,13 @@ namespace TelnoZo.RxCommander.R251M
     public class ProgramsGlobal_Constants
     {
         public ProducerSettings mannedDev;
+
+        /// <summary>
+        /// Reads the producer settings
+        /// </summary>
+        public ProgramsGlobal_Constants(System.Windows.Forms.Form owner, TelnoZo.Controlers.DeviceInterfaceR251M dev)
+        {
+            dev.ProducerSettings_Get(ref mannedDev);
+        }
     }
 }

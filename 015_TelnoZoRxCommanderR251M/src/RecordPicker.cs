@@ -6,8 +6,6 @@ using TelnoZo.RxControls;
 using TelnoZo.RxTypes;
 using TelnoZo.Controlers;
 using TelnoZo.Controlers.R251M;
-using TelnoZo.Controlers.Storage;
-using TelnoZo.Converter;
 using SelnoNex.Clock;
 
 
@@ -202,6 +200,8 @@ namespace TelnoZo.RxCommander.R251M
 			// another choice.
 			bfRecordsEnabled = chkRecordEnable.Checked;
 			bSelectedRecord = (byte)lbRecords.SelectedIndex;
+			if (bfRecordsEnabled && lbRecords.SelectedIndex < 0)
+				return;
 			// nesmaze dat?
 			if (bfRecordsEnabled)
 				if (lpsHeader != null)

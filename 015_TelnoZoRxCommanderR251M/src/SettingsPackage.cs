@@ -1,10 +1,8 @@
 using System;
 using System.Collections;
 using System.Windows.Forms;
-using RxCommander.ControlsRX;
 using TelnoZo.Controlers;
 using TelnoZo.Controlers.Base;
-using TelnoZo.Controlers.Main;
 using TelnoZo.Controlers.R251M;
 using TelnoZo.RxTypes;
 

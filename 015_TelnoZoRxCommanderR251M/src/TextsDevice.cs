@@ -318,4 +318,24 @@ namespace TelnoZo.RxCommander.R251M
                                                                                                   ,"running:\n      program: {0} ({1})\n      segment: {2} ({3})\nwanted value:\n      {4}\nmeasured value:\n      {5}\ntime   {6}" ) ;
     }
 
+	/// <summary>
+	/// Texts of the information window
+	/// </summary>
+	public class TextsInfo
+	{
+		public static readonly RxTexts szWindowTitle = new RxTexts( "Informace o regulátoru", "Controller information" ) ;
+
+		public static readonly RxTexts[] aszItems = new RxTexts[ 9 ]
+		{
+		  new RxTexts( "verze", "version" ),
+		  new RxTexts( "výrobní číslo", "serial number" ),
+		  new RxTexts( "čas a datum regulátoru", "controller time and date" ),
+		  new RxTexts( "analogové vstupy", "analog inputs" ),
+		  new RxTexts( "logické vstupy", "binary inputs" ),
+		  new RxTexts( "výstupní relé", "output relays" ),
+		  new RxTexts( "analogové výstupy", "analog outputs" ),
+		  new RxTexts( "programy / kroky", "programs / steps" ),
+		  new RxTexts( "záznamy programů", "program records" )
+		} ;
+	}
 }

@@ -1,4 +1,3 @@
-using RxCommander.ControlsRX;
 using TelnoZo.RxTypes;
 
 namespace TelnoZo.RxCommander.R251M
@@ -41,6 +40,15 @@ namespace TelnoZo.RxCommander.R251M
 		/// looks them up by that index. The entries after them are the dialog title, its operations
 		/// and the cancel text, so new items must go after these six.
 		/// </summary>
+		/// <summary>
+		/// Indexes of export_labels that the export/import dialog names.
+		/// </summary>
+		public enum export_indexes
+		{
+			export_label_all = 6,
+			title_export_import = 7
+		}
+
 		public static readonly RxTexts[] export_labels = 
 		{
 			new RxTexts("nastavení výrobce",       "producer settings"),

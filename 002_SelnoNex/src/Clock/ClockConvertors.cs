@@ -304,6 +304,26 @@ namespace SelnoNex.Clock
 			return szTime;
 		}
 
+		/// <summary>
+		/// Elapsed time as hours and minutes, 3720 seconds gives "1:02".
+		/// </summary>
+		public static string ConvertSecondsToElapsedShortTime( uint dwTime )
+		{
+			uint dwMins = ( dwTime / 60 ) % 60;
+			uint dwHrs = dwTime / 3600;
+			return dwHrs.ToString() + ":" + dwMins.ToString().PadLeft( 2, '0' );
+		}
+
+		/// <summary>
+		/// Date and time of seconds since the first year, as "dd.mm.yyyy hh:mm".
+		/// </summary>
+		public static string ConvertSecondsToTimeDMYHM( uint dwTime )
+		{
+			Info_DateTime lpsDateTime = new Info_DateTime();
+			ConvertSecondsToTime( dwTime, ref lpsDateTime );
+			return string.Format( "{0:00}.{1:00}.{2} {3:00}:{4:00}", lpsDateTime.bDay, lpsDateTime.bMonth, lpsDateTime.wYear, lpsDateTime.bHour, lpsDateTime.bMinute );
+		}
+
 		public static string ConvertSecondsToElapsedTimeWithoutDays( uint dwTime )
 		{
 			System.Text.StringBuilder 	lpcsbBuilder = null;

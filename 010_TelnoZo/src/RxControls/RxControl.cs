@@ -23,6 +23,10 @@ namespace TelnoZo.RxControls
 		public const int Width_0point6 = (6 * Width/10);
 		public const int Cnt_Width = Width_2x + (2 * SpaceSize);
 		public const int Value_Width = 80;
+		/// <summary>
+		/// Width of a settings panel of one column of items.
+		/// </summary>
+		public const int kiCntPanel_Width = Cnt_Width;
 		public const int Edit_Height = 28;
 		public const int Edit_Item_Height = 20;
 		public const int Label_Height = 16;

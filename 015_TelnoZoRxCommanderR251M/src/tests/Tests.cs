@@ -32,6 +32,18 @@ namespace TelnoZo.RxCommander.R251M.tests
 		private System.ComponentModel.IContainer components;
 		private System.Windows.Forms.Button btRunTests;
 		
+		/// <summary>
+		/// Error flags of the unit, read now and every tick of the timer
+		/// </summary>
+		public Tests(DeviceInterfaceR251M device)
+		{
+			this.device = device;
+			InitializeComponent();
+			InitializeLocalization();
+			InitializeTabs();
+			Errors_Get();
+		}
+
 		private void InitializeLocalization()
 		{
 			btRunTests.Text = TextErrors.BtRunTest;

@@ -1,6 +1,4 @@
 using System.Windows.Forms;
-using TelnoZo.RxCommander.Controls;
-using TelnoZo.Applications;
 using TelnoZo.RxTypes;
 using TelnoZo.RxCommander.Base;
 using TelnoZo.Controlers;

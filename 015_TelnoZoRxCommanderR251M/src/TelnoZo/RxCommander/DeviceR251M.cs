@@ -3,11 +3,9 @@ using System.Windows.Forms;
 
 using TelnoZo.Controlers;
 using TelnoZo.Controlers.Base;
-using TelnoZo.Applications;
 using TelnoZo.RxTypes;
 using TelnoZo.RxCommander.Base;
 using TelnoZo.RxCommander.R251M;
-using TelnoZo.RxCommander.R251M.DataExlog;
 using TelnoZo.Controlers.R251M;
 
 namespace TelnoZo.RxCommander
