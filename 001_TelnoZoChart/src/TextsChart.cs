@@ -213,6 +213,11 @@ namespace TelnoZo.Chart
 		/// either kind of chart.
 		/// </summary>
 		RECORD_MR51E,		// Zaznam RXana typu MR51
+		/// <summary>
+		/// Names of the R251M program editor and monitoring: the R251M program chart.
+		/// </summary>
+		k_chart_ProgramRun = PROGRAM_R251M,
+		ProgressSignleChart = PROGRAM_R251M,
 	}
 
 	/// <summary>
@@ -237,5 +242,10 @@ namespace TelnoZo.Chart
 		/// allowed by C# and adds no member.
 		/// </summary>
 		DATE_SAME_BASE,
+		/// <summary>
+		/// Names of the R251M program editor and monitoring: seconds as plain numbers.
+		/// </summary>
+		XAXIS_TIMESPAN = LINEAR,
+		AxisTime = LINEAR,
 	}
 }

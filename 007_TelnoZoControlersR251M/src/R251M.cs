@@ -91,8 +91,13 @@ namespace TelnoZo.Controlers.R251M
 		/// <summary>
 		/// Shares the value 3 with etap_holdControled.
 		/// </summary>
-		etap_prgExitMaxIndex = 0x3
-		,
+		etap_prgExitMaxIndex = 0x3,
+		/// <summary>
+		/// Names of the chart: never ending hold, controlled fall, fall as soon as possible
+		/// </summary>
+		BBSE = etap_holdNeverEndings,
+		BBSA = etap_fallControled,
+		Asap = etap_fallUncontroled,
 		/// <summary>
 		/// Chart colouring of the program panels: rise, hold and fall.
 		/// </summary>
@@ -104,13 +109,7 @@ namespace TelnoZo.Controlers.R251M
 		/// </summary>
 		etape_time = 0,
 		etape_value = 1,
-		etape_timer = 2,
-		/// <summary>
-		/// Exit of the last step of the chart, index of TextsPrograms.aszProgramExitTypes.
-		/// </summary>
-		BBSE = etap_fallUncontroled,
-		Asap = etap_fallControled,
-		BBSA = etap_holdNeverEndings
+		etape_timer = 2
 	}
 
 	#endregion
@@ -316,7 +315,7 @@ namespace TelnoZo.Controlers.R251M
 		/// </summary>
 		public const int ITEMS_IN_BLOCK = 16;
 		public RxErrors errors;
-		public Int16[] asValues;
+		public short[] asValues;
 	};
 
 	[MiscellaneousBits(1)]

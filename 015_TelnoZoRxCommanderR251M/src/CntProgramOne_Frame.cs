@@ -632,13 +632,13 @@ namespace TelnoZo.RxCommander.R251M
         }
 
 
-        private void zedGraphControl1_ContextMenuBuilder(ZedGraph.ZedGraphControl sender, System.Windows.Forms.ContextMenu menu,
+        private void zedGraphControl1_ContextMenuBuilder(ZedGraph.ZedGraphControl sender, System.Windows.Forms.ContextMenuStrip menu,
            System.Drawing.Point mousePt, ZedGraph.ZedGraphControl.ContextMenuObjectState objState)
         {
             // The menu items are relabelled by position. This assumes the context menu has at
             // least as many items as the text table.
-            for (int i = 0; i < ZedGraphContextMenu.szContextMenu_Items.Length; i++)
-                zedGraphControl1.ContextMenu.MenuItems[i].Text = ZedGraphContextMenu.szContextMenu_Items[i];
+            for (int i = 0; i < ZedGraphContextMenu.szContextMenu_Items.Length && i < menu.Items.Count; i++)
+                menu.Items[i].Text = ZedGraphContextMenu.szContextMenu_Items[i];
 
         }
 

@@ -336,7 +336,7 @@ namespace TelnoZo.RxCommander.R251M
         {
             // The chart is filled only when the header validity byte is 174. The labels and axis
             // format below are set in every case.
-            if (prg.header.validity == 174)
+            if (prg.header.validity == EProgramValidity.programValid)
                 grChart.Populate_Chart_R251M(prg, constants.mannedDev.bInputsAnalog_Count, constants.programSettings.bUsingFinishStep);
             
             grChart.SetLabels( TextsChart.ProgramTexts.aszTitle, TextsChart.CommonTexts.aszXAxis, TextsChart.CommonTexts.aszYAxis);

@@ -75,7 +75,7 @@ namespace TelnoZo.RxCommander.R251M
 			device.Interoperability_ProcesValues_Get(ref sActual);
 			// Program steps are drawn only when the stored program reports validity 174. Otherwise
 			// the chart holds the record points alone.
-			if (runningProgram.header.validity == 174)
+			if (runningProgram.header.validity == EProgramValidity.programValid)
 				progressChart.Populate_Chart_R251M(runningProgram, this.sConstants.mannedDev.bInputsAnalog_Count, sConstants.programSettings.bUsingFinishStep);
 			
 			progressChart.SetLabels(this.progressChart.BuildTitle(record.header.dwRecordTime, runningProgram.header.bProgramNumber, device.DeviceSerialNumber.dwNumber),
@@ -479,20 +479,20 @@ namespace TelnoZo.RxCommander.R251M
 			{
 				// A -13 result is retried once after 100 ms. A second -13 leaves the tick without
 				// drawing or updating bLastProcessEtap.
-				if (device.Interoperability_ProcessState_Get(ref sProcState) == -13)
+				if (device.Interoperability_ProcessState_Get(ref sProcState) == RxErrors.read_data_fail)
 				{
 					// The timer raises Elapsed on the form's thread through SynchronizingObject,
 					// so these sleeps hold the UI for up to about 250 ms per tick.
 					System.Threading.Thread.Sleep(100);
-					if (device.Interoperability_ProcessState_Get(ref sProcState) == -13)
+					if (device.Interoperability_ProcessState_Get(ref sProcState) == RxErrors.read_data_fail)
 						return;
 				}
 				System.Threading.Thread.Sleep(50);
 
-				if (device.Interoperability_ProcesValues_Get(ref values) == -13)
+				if (device.Interoperability_ProcesValues_Get(ref values) == RxErrors.read_data_fail)
 				{
 					System.Threading.Thread.Sleep(100);
-					if (device.Interoperability_ProcesValues_Get(ref values) == -13)
+					if (device.Interoperability_ProcesValues_Get(ref values) == RxErrors.read_data_fail)
 					{ return; }
 				}
 				// The program is read again and the chart rebuilt only when the stage leaves 255.
@@ -500,7 +500,7 @@ namespace TelnoZo.RxCommander.R251M
 				if (bLastProcessEtap != sProcState.bProcessEtap && bLastProcessEtap == 255)
 				{
 
-					if (device.ProgramOne_Get(sProcState.bProcessNumber, runningProgram) == -13)
+					if (device.ProgramOne_Get(sProcState.bProcessNumber, runningProgram) == RxErrors.read_data_fail)
 					{ return; }
 					progressChart.Populate_Chart_R251M(this.runningProgram, this.sConstants.mannedDev.bInputsAnalog_Count, sConstants.programSettings.bUsingFinishStep);
 					// Clearing after Populate keeps the program outline but drops progress points
@@ -537,14 +537,14 @@ namespace TelnoZo.RxCommander.R251M
 
 		#endregion
 
-		private void zedGraphControl1_ContextMenuBuilder(ZedGraph.ZedGraphControl sender, ContextMenu menu,
+		private void zedGraphControl1_ContextMenuBuilder(ZedGraph.ZedGraphControl sender, ContextMenuStrip menu,
 			System.Drawing.Point mousePt, ZedGraph.ZedGraphControl.ContextMenuObjectState objState)
 		{
 			// Items are relabelled by position, so the ZedGraph menu needs at least as many items
 			// as the text table.
-			for (int i = 0; i < ZedGraphContextMenu.szContextMenu_Items.Length; i++)
+			for (int i = 0; i < ZedGraphContextMenu.szContextMenu_Items.Length && i < menu.Items.Count; i++)
 			{
-				this.zedGraphControl1.ContextMenu.MenuItems[i].Text = ZedGraphContextMenu.szContextMenu_Items[i];
+				menu.Items[i].Text = ZedGraphContextMenu.szContextMenu_Items[i];
 			}
 		}
 

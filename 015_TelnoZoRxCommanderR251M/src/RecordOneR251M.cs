@@ -90,7 +90,7 @@ namespace TelnoZo.RxCommander.R251M
             this.device = _device;
 
             recordIndex = index;
-            GraphRoutines = new GraphRoutines(ref zgGraph, ChartType.R251);
+            GraphRoutines = new GraphRoutines(ref zgGraph, ChartType.PROGRAM_R251M);
 
             Localize();
             // Clears the placeholder error text that InitializeComponent sets on the program
@@ -419,10 +419,10 @@ namespace TelnoZo.RxCommander.R251M
         /// Overwrites the texts of the first menu items with localized ones. The menu must have at
         /// least as many items as the localized list.
         /// </summary>
-        private void zgGraph_ContextMenuBuilder(ZedGraph.ZedGraphControl sender, System.Windows.Forms.ContextMenu menu, System.Drawing.Point mousePt, ZedGraph.ZedGraphControl.ContextMenuObjectState objState)
+        private void zgGraph_ContextMenuBuilder(ZedGraph.ZedGraphControl sender, System.Windows.Forms.ContextMenuStrip menu, System.Drawing.Point mousePt, ZedGraph.ZedGraphControl.ContextMenuObjectState objState)
         {
-            for (int i = 0; i < ZedGraphContextMenu.szContextMenu_Items.Length; i++)
-                this.zgGraph.ContextMenu.MenuItems[i].Text = (string)ZedGraphContextMenu.szContextMenu_Items[i];
+            for (int i = 0; i < ZedGraphContextMenu.szContextMenu_Items.Length && i < menu.Items.Count; i++)
+                menu.Items[i].Text = (string)ZedGraphContextMenu.szContextMenu_Items[i];
         }
 
     }

@@ -305,23 +305,33 @@ namespace SelnoNex.Clock
 		}
 
 		/// <summary>
-		/// Elapsed time as hours and minutes, 3720 seconds gives "1:02".
-		/// </summary>
-		public static string ConvertSecondsToElapsedShortTime( uint dwTime )
-		{
-			uint dwMins = ( dwTime / 60 ) % 60;
-			uint dwHrs = dwTime / 3600;
-			return dwHrs.ToString() + ":" + dwMins.ToString().PadLeft( 2, '0' );
-		}
-
-		/// <summary>
-		/// Date and time of seconds since the first year, as "dd.mm.yyyy hh:mm".
+		/// date and time, as 5.3.2010 09:07
 		/// </summary>
 		public static string ConvertSecondsToTimeDMYHM( uint dwTime )
 		{
-			Info_DateTime lpsDateTime = new Info_DateTime();
-			ConvertSecondsToTime( dwTime, ref lpsDateTime );
-			return string.Format( "{0:00}.{1:00}.{2} {3:00}:{4:00}", lpsDateTime.bDay, lpsDateTime.bMonth, lpsDateTime.wYear, lpsDateTime.bHour, lpsDateTime.bMinute );
+			Info_DateTime	lpsTime = new Info_DateTime();
+
+			ConvertSecondsToTime( dwTime, ref lpsTime );
+			return lpsTime.bDay + "." + lpsTime.bMonth + "." + lpsTime.wYear + " " + lpsTime.bHour.ToString().PadLeft( 2, '0' ) + ":" + lpsTime.bMinute.ToString().PadLeft( 2, '0' );
+		}
+
+		/// <summary>
+		/// date and time for file names, as 2010-03-05_09-07-02
+		/// </summary>
+		public static string ConvertSecondsToTimeYMD_HMS( uint dwTime )
+		{
+			Info_DateTime	lpsTime = new Info_DateTime();
+
+			ConvertSecondsToTime( dwTime, ref lpsTime );
+			return String.Format( "{0:0000}-{1:00}-{2:00}_{3:00}-{4:00}-{5:00}", lpsTime.wYear, lpsTime.bMonth, lpsTime.bDay, lpsTime.bHour, lpsTime.bMinute, lpsTime.bSecond );
+		}
+
+		/// <summary>
+		/// elapsed time of at most 18 hours, as 5:02:09
+		/// </summary>
+		public static string ConvertSecondsToElapsedShortTime( ushort wTime )
+		{
+			return ConvertSecondsToElapsedTimeHMS( wTime );
 		}
 
 		public static string ConvertSecondsToElapsedTimeWithoutDays( uint dwTime )
