@@ -234,7 +234,7 @@ static void R251M_Unit_Init(rx_unit *u)
 
 	/* control group: error delay, time constant, P, D, I, control type (PID), deviation, hysteresis, delays */
 	SControlParam_Group_Settings sGroup;
-	static const char *aszGroup[GROUP_COMPONENTS] = { "10", "20", "30", "0", "10", "5", "5", "1", "0", "0" };
+	static const char *aszGroup[GROUP_COMPONENTS] = { "10", "20", "30", "0", "10", "2", "5", "1", "0", "0" };
 	memset(&sGroup, 0, sizeof(sGroup));
 	snprintf(sGroup.chrName, NAME_LENGTH, "group 1");
 	snprintf(sGroup.chrUnit, NAME_LENGTH, "C");

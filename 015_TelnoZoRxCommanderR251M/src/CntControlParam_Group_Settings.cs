@@ -24,6 +24,10 @@ namespace TelnoZo.RxCommander.R251M
 		/// back the value that was read, not zero.
 		/// </summary>
 		protected byte memAllowedErrorDelay;
+		/// <summary>
+		/// Settings read last: the hysteresis and fall delay, which no editor shows, are written back as read.
+		/// </summary>
+		protected ControlParam_Group_Settings memData;
 		protected RxComboBox cntControlType;
 		protected Button[] buttons;
 		protected ControlParam_Constants constants;
@@ -182,7 +186,7 @@ namespace TelnoZo.RxCommander.R251M
 		{
 			get
 			{
-				ControlParam_Group_Settings newData=new ControlParam_Group_Settings();
+				ControlParam_Group_Settings newData=memData;
 				newData.bGroupIndex=(byte)iGroupIndex;
 				newData.bTimeConstant=cntTimeConstant.ValueB;
 				newData.bProportionalConstant=cntProportionalConstant.ValueB;
@@ -199,6 +203,7 @@ namespace TelnoZo.RxCommander.R251M
 			}
 			set
 			{
+				memData=value;
 				cntTimeConstant.ValueB=value.bTimeConstant;
 				cntProportionalConstant.ValueB=value.bProportionalConstant;
 				cntDerivateConstant.ValueB=value.bDerivateConstant;
