@@ -498,6 +498,8 @@ EXPORT uint8_t ah(void *lpcChannel, uint8_t bDevice, SSerialResult *lpsResult, S
 	}
 	/* the limits are the unit's own */
 	sOld.bAddress = lpsData->bAddress;
+	/* the unit answers at its new address from now on */
+	u->bAddress = lpsData->bAddress;
 	sOld.enumCommunicationBaudRate = lpsData->enumCommunicationBaudRate;
 	rx_mem_set(u, "communication", 0, &sOld, sizeof(sOld));
 	rx_result(lpsResult, RX_OK);

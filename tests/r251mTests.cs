@@ -64,5 +64,118 @@ namespace RxCommander.Tests
 			Assert.Equal(10, settings.bAllowedErrorDelay);
 			Assert.Equal(42, TestSupport.Field<RxExtEditDW>(TestSupport.Field<CntControlParam_Group_Settings>(new FGroup_Settings(unit), "groupsSettings"), "cntTimeConstant").ValueB);
 		}
+		[Fact]
+		public void ProgramSettings_ReadChangeWriteReadBack()
+		{
+			DeviceInterfaceR251M unit = Unit(2);
+			FProgramsGlobal_Settings form = new FProgramsGlobal_Settings(unit);
+			CntProgramsGlobal_Settings cnt = TestSupport.Field<CntProgramsGlobal_Settings>(form, "settings");
+			Assert.Equal(1, TestSupport.Field<RxCheckBox>(cnt, "boolUsingFinishStep").ValueB);
+			Assert.Equal(1, TestSupport.Field<RxExtEditDW>(cnt, "valRecordInterval").ValueB);
+
+			TestSupport.Field<RxExtEditDW>(cnt, "valTimeOfShutDown").ValueB = 30;
+			TestSupport.Field<RxCheckBox>(cnt, "boolRunRepeately").Value = true;
+			TestSupport.Field<RxCheckBox>(cnt, "boolUsingFinishStep").Value = false;
+			TestSupport.Field<RxCheckBox>(cnt, "boolRecords").Value = true;
+			TestSupport.Field<RxExtEditDW>(cnt, "valRecordInterval").ValueB = 5;
+			TestSupport.Click(cnt, "MenuFile_WriteToDev");
+
+			ProgramsGlobal_Settings settings = new ProgramsGlobal_Settings();
+			Assert.Equal(RxErrors.no_errors, unit.ProgramsGlobal_Settings_Get(settings));
+			Assert.Equal(30, settings.bTimeOfShutDown);
+			Assert.Equal(1, settings.bRunRepeately);
+			Assert.Equal(0, settings.bUsingFinishStep);
+			Assert.Equal(EProgramPrintAndRecord.ppr_Autorecord, settings.bRecordSelected);
+			Assert.Equal(5, settings.bRecordInterval);
+			cnt = TestSupport.Field<CntProgramsGlobal_Settings>(new FProgramsGlobal_Settings(unit), "settings");
+			Assert.Equal(30, TestSupport.Field<RxExtEditDW>(cnt, "valTimeOfShutDown").ValueB);
+		}
+		[Fact]
+		public void Inputs_ReadChangeWriteReadBack()
+		{
+			DeviceInterfaceR251M unit = Unit(3);
+			FInputsSettings form = new FInputsSettings(unit);
+			RxExtEditLONG[] items = TestSupport.Field<RxExtEditLONG[]>(form, "cntItems");
+			Assert.Equal(-50, items[1].ValueS);
+			Assert.Equal(1200, items[2].ValueS);
+
+			items[0].ValueS = 2;
+			items[2].ValueS = 800;
+			items[3].ValueS = -3;
+			TestSupport.Click(form, "buttonSet_Click");
+
+			InputsAnalog_ChannelSettings settings = new InputsAnalog_ChannelSettings();
+			Assert.Equal(RxErrors.no_errors, unit.InputsAnalog_ChannelSettings_Get(0, ref settings));
+			Assert.Equal(2, settings.bSensor);
+			Assert.Equal(-50, settings.iValueAllowed_Min);
+			Assert.Equal(800, settings.iValueAllowed_Max);
+			Assert.Equal(-3, settings.iValueOffset);
+			Assert.Equal(800, TestSupport.Field<RxExtEditLONG[]>(new FInputsSettings(unit), "cntItems")[2].ValueS);
+		}
+
+		[Fact]
+		public void Outputs_ReadChangeWriteReadBack()
+		{
+			DeviceInterfaceR251M unit = Unit(4);
+			FOutputsAll_Settings form = new FOutputsAll_Settings(unit);
+			RxComboBox[] functions = TestSupport.Field<RxComboBox[]>(form, "cntFunctions");
+			Assert.Equal(6, functions[0].Items.Count);
+
+			functions[1].Value = 2;
+			TestSupport.Field<RxComboBox[]>(form, "cntLogics")[1].Value = 1;
+			TestSupport.Click(form, "buttonSet_Click");
+
+			OutputsBinary_ChannelSettings settings = new OutputsBinary_ChannelSettings();
+			Assert.Equal(RxErrors.no_errors, unit.OutputsBinary_ChannelSettings_Get(1, ref settings));
+			Assert.Equal(ERelayProgramFunctions.bands, settings.bFunction);
+			Assert.Equal(1, settings.bLogic);
+			Assert.Equal(2u, TestSupport.Field<RxComboBox[]>(new FOutputsAll_Settings(unit), "cntFunctions")[1].Value);
+		}
+
+		[Fact]
+		public void Communication_BaudListShown_NewAddressAndRateAnswer()
+		{
+			DeviceInterfaceR251M unit = Unit(5);
+			FDeviceCommunication_Settings form = new FDeviceCommunication_Settings(unit);
+			CntDeviceCommunication_Settings cnt = TestSupport.Field<CntDeviceCommunication_Settings>(form, "settings");
+			RxComboBox rates = TestSupport.Field<RxComboBox>(cnt, "valBaudRateIndex");
+			Assert.Equal(new object[] { "2400", "4800", "9600", "19200" }, new List<object>(System.Linq.Enumerable.Cast<object>(rates.Items)).ToArray());
+			Assert.Equal(5, TestSupport.Field<RxExtEditDW>(cnt, "valNetAddress").ValueB);
+			Assert.Equal(2u, rates.Value);
+
+			TestSupport.Field<RxExtEditDW>(cnt, "valNetAddress").ValueB = 25;
+			rates.Value = 3;
+			TestSupport.Click(cnt, "MenuFile_WriteToDev");
+
+			DeviceInterfaceR251M moved = Unit(25);
+			DeviceCommunication_Settings settings = new DeviceCommunication_Settings();
+			Assert.Equal(RxErrors.no_errors, moved.DeviceCommunication_Settings_Get(ref settings));
+			Assert.Equal(25, settings.bAddress);
+			Assert.Equal(3, settings.bBaudRateIndex);
+			Assert.Equal(RxErrors.read_data_fail, unit.DeviceCommunication_Settings_Get(ref settings));
+		}
+
+		[Fact]
+		public void ProducerSettings_WrittenAtProducerLevel_ReadBack()
+		{
+			DeviceInterfaceR251M unit = Unit(6);
+			FDevice_ProducerSettings form = new FDevice_ProducerSettings(unit);
+			Assert.Equal(1, TestSupport.Field<RxExtEditLONG>(form, "cntInputsAnalog").ValueS);
+			Assert.True(TestSupport.Field<RxCheckBox>(form, "cntRecords").Value);
+
+			TestSupport.Field<RxComboBox>(form, "cntInputType").Value = 3;
+			TestSupport.Field<RxComboBox>(form, "cntConectionType").Value = 2;
+			TestSupport.Click(form, "buttonSet_Click");
+			ProducerSettings settings = new ProducerSettings();
+			Assert.Equal(RxErrors.no_errors, unit.ProducerSettings_Get(ref settings));
+			Assert.Equal(EInputType.input_r300, settings.bInputType);
+
+			Login(unit, 555);
+			TestSupport.Click(form, "buttonSet_Click");
+			Assert.Equal(RxErrors.no_errors, unit.ProducerSettings_Get(ref settings));
+			Assert.Equal(EInputType.input_current, settings.bInputType);
+			Assert.Equal(ECommunicationMode.mode_rs485, settings.conectionType);
+			Assert.Equal(3u, TestSupport.Field<RxComboBox>(new FDevice_ProducerSettings(unit), "cntInputType").Value);
+		}
 	}
 }

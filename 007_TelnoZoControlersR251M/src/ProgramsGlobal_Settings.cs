@@ -61,6 +61,7 @@ namespace TelnoZo.Controlers.R251M
 			this.bProgramType					= lpcSettings.bProgramType;
 
 			this.bSignalization					= lpcSettings.bSignalization;
+			this.bUsingFinishStep				= lpcSettings.bUsingFinishStep;
 		}
 	};
 	#endregion

@@ -52,6 +52,18 @@ namespace TelnoZo.RxCommander.R251M
 			this.Controls.Add(valNetAddress);
 			iRow+=28;
 
+			// The rates the unit offers, in the order of its list: the index is what it keeps.
+			valBaudRateIndex=new RxComboBox();
+			valBaudRateIndex.Location=new System.Drawing.Point(4, iRow);
+			valBaudRateIndex.Size= new System.Drawing.Size(360, 28);
+			valBaudRateIndex.ValueBoxWidth=180;
+			valBaudRateIndex.Text=TextsDeviceSettings.aszCommunicationItems[1];
+			foreach(SerialCommunication_BaudRate rate in constants.communicationBaudRates)
+				valBaudRateIndex.Items.Add(rate.szText);
+			valBaudRateIndex.TabIndex=iItemIndex++;
+			this.Controls.Add(valBaudRateIndex);
+			iRow+=28;
+
 			// With no callback there are no buttons, but the button row is still added to the
 			// height. The read in the constructor still goes through readSave.
 			if(readSave!=null)
@@ -79,7 +91,8 @@ namespace TelnoZo.RxCommander.R251M
 
 			ResumeLayout(false);
 			Size=RxControl.Cnt_Size(RxControl.kiCntPanel_Width, iRow);
-			readSave.ReadFrom(this, EMediumType.R251M);
+			if(readSave!=null)
+				readSave.ReadFrom(this, EMediumType.R251M);
 		}
 
 		protected override void Dispose( bool disposing )
@@ -111,11 +124,12 @@ namespace TelnoZo.RxCommander.R251M
 		{
 			get
 			{
-				return(new DeviceCommunication_Settings(){bAddress=valNetAddress.ValueB});
+				return(new DeviceCommunication_Settings(){bAddress=valNetAddress.ValueB, bBaudRateIndex=valBaudRateIndex.ValueB});
 			}
 			set
 			{
 				valNetAddress.ValueB=value.bAddress;
+				valBaudRateIndex.ValueB=value.bBaudRateIndex;
 			}
 		}
 

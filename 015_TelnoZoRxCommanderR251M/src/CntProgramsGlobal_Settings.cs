@@ -175,6 +175,7 @@ namespace TelnoZo.RxCommander.R251M
 			get
 			{
 				ProgramsGlobal_Settings oData = new ProgramsGlobal_Settings();
+				oData.CopyToMe(programsSettings);
 				oData.bTimeOfShutDown = this.valTimeOfShutDown.ValueB;
 
 				oData.bRunRepeately = this.boolRunRepeately.ValueB;
