@@ -363,6 +363,12 @@ EXPORT uint8_t i(void *lpcChannel, uint8_t bDevice, SSerialResult *lpsResult, SA
 		rx_result(lpsResult, RX_INDEX_RANGE);
 		return 1;
 	}
+	/* a level's settings are written from that level up */
+	if (u->bLevel < (iIndex & 0xFF))
+	{
+		rx_result(lpsResult, RX_ACCESS_DENIED);
+		return 1;
+	}
 	rx_mem_set(u, "level", iIndex, lpsData, sizeof(*lpsData));
 	rx_result(lpsResult, RX_OK);
 	return 1;

@@ -8,6 +8,7 @@ using TelnoZo.Controlers.Base;
 using TelnoZo.Controlers.R251M;
 using TelnoZo.RxCommander;
 using TelnoZo.RxCommander.R251M;
+using TelnoZo.RxCommander.Base;
 using TelnoZo.RxControls;
 using Xunit;
 
@@ -176,6 +177,74 @@ namespace RxCommander.Tests
 			Assert.Equal(EInputType.input_current, settings.bInputType);
 			Assert.Equal(ECommunicationMode.mode_rs485, settings.conectionType);
 			Assert.Equal(3u, TestSupport.Field<RxComboBox>(new FDevice_ProducerSettings(unit), "cntInputType").Value);
+		}
+		[Fact]
+		public void Login_RightPasswordLogsIn_WrongOneRefusedWithItsText()
+		{
+			DeviceInterfaceR251M unit = Unit(7);
+			FAccess_Login form = new FAccess_Login(unit);
+			TestSupport.Field<TextBox>(form, "textPassword").Text = "999";
+			TestSupport.Click(form, "buttonOK_Click");
+			Assert.Equal(TextsAccessLevels.szLoginStatus[1].ToString(), TestSupport.Field<StatusBar>(form, "conStatusBar").Text);
+			Assert.Equal(RxErrors.access_login_incorect_password, form.LoginState);
+
+			TestSupport.Field<TextBox>(form, "textPassword").Text = "222";
+			TestSupport.Click(form, "buttonOK_Click");
+			Assert.Equal(DialogResult.OK, form.DialogResult);
+			AccessLevel_LogsStates states = new AccessLevel_LogsStates();
+			Assert.Equal(RxErrors.no_errors, unit.AccessLevel_LogsStates_Get(ref states));
+			Assert.Equal(EAccessLevels.level_programs, states.serial.levelActive);
+		}
+
+		[Fact]
+		public void AccessLevels_LogStates_LevelSettingsWritten_PasswordChanged()
+		{
+			DeviceInterfaceR251M unit = Unit(8);
+			Login(unit, 111);
+			FAccess_LevelsShow form = new FAccess_LevelsShow(unit);
+			Assert.Contains(TextsAccessLevelsBase.AccessLevelToString(EAccessLevels.level_staff).ToString(), TestSupport.AllText(form) + ListText(TestSupport.Field<ListView>(form, "listLogStates")));
+
+			// the staff level may not write the programs level's settings
+			form.PageChange(2);
+			CntAccessLevelOne_Settings cnt = TestSupport.Field<CntAccessLevelOne_Settings[]>(form, "cntLevels")[2];
+			TestSupport.Field<RxCheckBox>(cnt, "cntUser_UsePassword").Value = true;
+			Assert.False(form.SaveTo(cnt, EMediumType.R251M | EMediumType.Password));
+
+			Login(unit, 222);
+			form = new FAccess_LevelsShow(unit);
+			form.PageChange(2);
+			cnt = TestSupport.Field<CntAccessLevelOne_Settings[]>(form, "cntLevels")[2];
+			Assert.True(TestSupport.Field<RxCheckBox>(cnt, "cntSerial_UsePassword").Value);
+			TestSupport.Field<RxCheckBox>(cnt, "cntUser_UsePassword").Value = true;
+			TestSupport.Click(cnt, "MenuFile_WriteToDev");
+			AccessLevelOne_Settings settings = new AccessLevelOne_Settings();
+			Assert.Equal(RxErrors.no_errors, unit.AccessLevelOne_Settings_Get(EAccessLevels.level_programs, ref settings));
+			Assert.True(settings.user_bfUsePassword);
+			Assert.Equal(10, settings.serial_bTimeOfValidity);
+
+			FAccess_PasswordChange change = new FAccess_PasswordChange(EAccessLevels.level_programs, form);
+			TextBox[] texts = TestSupport.Field<TextBox[]>(change, "texts");
+			texts[0].Text = "222";
+			texts[1].Text = "2020";
+			texts[2].Text = "2020";
+			TestSupport.Click(change, "buttonOK_Click");
+			Assert.Equal(DialogResult.OK, change.DialogResult);
+			AccessLevelOne_Password password = new AccessLevelOne_Password();
+			AccessLevel_LogResult result = new AccessLevel_LogResult();
+			password.password = 222;
+			Assert.Equal(RxErrors.access_login_incorect_password, unit.AccessLevel_Login(ref password, ref result));
+			password.password = 2020;
+			Assert.Equal(RxErrors.no_errors, unit.AccessLevel_Login(ref password, ref result));
+			Assert.Equal(EAccessLevels.level_programs, result.level);
+		}
+
+		static string ListText(ListView list)
+		{
+			string sz = "";
+			foreach (ListViewItem item in list.Items)
+				foreach (ListViewItem.ListViewSubItem sub in item.SubItems)
+					sz += "|" + sub.Text;
+			return sz;
 		}
 	}
 }

@@ -55,12 +55,13 @@ namespace TelnoZo.RxCommander
 
 			iList.Add(new RxMenuItem(TextsMain.menuSettings[0], new EventHandler(Menu_Settings_ControlParam)));
 			iList.Add(new RxMenuItem(TextsMain.menuSettings[1], new EventHandler(Menu_Settings_Programs)));
-			// Index 2 of menuSettings is skipped on purpose, so indices here are not contiguous.
+			iList.Add(new RxMenuItem(TextsMain.menuSettings[2], new EventHandler(Menu_Acquire_MeasuredRecords)));
 			iList.Add(new RxMenuItem(TextsMain.menuSettings[3], new EventHandler(Menu_Settings_TimeAndDate)));
 			iList.Add(new RxMenuItem(TextsMain.menuSettings[4], new EventHandler(Menu_Settings_InputsAll)));
 			iList.Add(new RxMenuItem(TextsMain.menuSettings[5], new EventHandler(Menu_Settings_OutputsAll)));
 			iList.Add(new RxMenuItem(TextsMain.menuSettings[6], new EventHandler(Menu_Settings_Communication)));
 			iList.Add(new RxMenuItem(TextsMain.menuSettings[7], new EventHandler(Menu_Settings_Producer)));
+			iList.Add(new RxMenuItem(TextsMain.menuSettings[8], new EventHandler(Menu_Settings_ExportImport)));
 			RxMenuItem[] iSettingsArray = new RxMenuItem[iList.Count];
 			for(int i = 0; i < iList.Count; i++) iSettingsArray[i] = (RxMenuItem)iList[i];
 
@@ -74,6 +75,7 @@ namespace TelnoZo.RxCommander
 				new RxMenuItem(TextsMain.menuMain[8], new EventHandler(Menu_Records)),
 				new RxMenuItem(TextsMain.menuMain[9], new EventHandler(Menu_Monitoring)),
 				new RxMenuItem(TextsMain.menuMain[7], new EventHandler(Menu_Tests)),
+				new RxMenuItem(TextsMain.menuMain[2], new EventHandler(Menu_Information)),
 				new RxMenuItem(TextsMain.menuMain[4], new EventHandler(Menu_Info_DeviceVersion)),
 				new RxMenuItem(TextsMain.menuMain[6], new EventHandler(Menu_File_Close))
 			};
