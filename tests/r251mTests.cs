@@ -9,7 +9,9 @@ using TelnoZo.Controlers.R251M;
 using TelnoZo.RxCommander;
 using TelnoZo.RxCommander.R251M;
 using TelnoZo.RxCommander.Base;
+using TextsInteroperability = TelnoZo.RxCommander.Base.TextsInteroperability;
 using TelnoZo.RxControls;
+using TelnoZo.RxTypes;
 using Xunit;
 
 namespace RxCommander.Tests
@@ -238,6 +240,14 @@ namespace RxCommander.Tests
 			Assert.Equal(EAccessLevels.level_programs, result.level);
 		}
 
+		static string MenuText(Menu.MenuItemCollection items)
+		{
+			string sz = "";
+			foreach (MenuItem item in items)
+				sz += "|" + item.Text + MenuText(item.MenuItems);
+			return sz;
+		}
+
 		static string ListText(ListView list)
 		{
 			string sz = "";
@@ -245,6 +255,51 @@ namespace RxCommander.Tests
 				foreach (ListViewItem.ListViewSubItem sub in item.SubItems)
 					sz += "|" + sub.Text;
 			return sz;
+		}
+		/// <summary>
+		/// program of one step (goal 55, hold 600 s) stored through the wrappers
+		/// </summary>
+		static void Program_Store(DeviceInterfaceR251M unit, byte bProgram)
+		{
+			ProgramOne prg = new ProgramOne();
+			prg.header.validity = EProgramValidity.programValid;
+			prg.header.bProgramNumber = bProgram;
+			prg.header.bStepsCount = 1;
+			prg.steps[0].iGoalValue = 55;
+			prg.steps[0].wHoldTime = 600;
+			Assert.Equal(RxErrors.no_errors, unit.ProgramOne_Set(bProgram, prg, false));
+		}
+
+		[Fact]
+		public void Panel_StatusTextLevelVersionClock_Disconnect()
+		{
+			DeviceInterfaceR251M unit = Unit(9);
+			DeviceR251M panel = new DeviceR251M(unit, 0);
+			string szMenu = MenuText(panel.PopupMenu.MenuItems);
+			foreach (RxTexts item in new RxTexts[] { TextsMain.menuMain[2], TextsMain.menuSettings[2], TextsMain.menuSettings[8], TextsMain.menuMain[9] })
+				Assert.Contains("|" + item.aszText, szMenu);
+			string szText = "";
+			Assert.True(panel.ProcessState_TextAndRecord(ref szText));
+			Assert.Contains(TextsAccessLevelsBase.AccessLevelToString(EAccessLevels.level_logout).ToString(), szText);
+			Assert.Contains(TextsInteroperability.aszProcessState_Errors[0].aszText, szText);
+
+			Login(unit, 444);
+			Program_Store(unit, 4);
+			Interoperability_ProcessState state = new Interoperability_ProcessState();
+			state.command = EInteroperabilityCommands.eiStartProgNow;
+			state.bProcessNumber = 4;
+			Assert.Equal(RxErrors.no_errors, unit.Interoperability_ProcessState_Set(ref state));
+			Assert.True(panel.ProcessState_TextAndRecord(ref szText));
+			Assert.Contains("program: 4", szText);
+			Assert.Contains("55.0", szText);
+			Assert.Contains(TextsAccessLevelsBase.AccessLevelToString(EAccessLevels.level_service).ToString(), szText);
+
+			Assert.Contains(TestSupport.CloseModals(() => TestSupport.Click(panel, "Menu_Info_DeviceVersion")), t => t.Contains("2.010") && t.Contains("251309"));
+			Assert.Contains(TestSupport.CloseModals(() => TestSupport.Click(panel, "Menu_Settings_TimeAndDate")), t => t.Contains(DateTime.UtcNow.Year.ToString()));
+
+			TestSupport.Click(panel, "Menu_File_Close");
+			Assert.True(panel.IsDisposed);
+			Assert.Null(unit.ComChannel_Get());
 		}
 	}
 }
