@@ -28,7 +28,6 @@
 #define BLOCK_BODY			32	/* DataMaximalBodyLength - 26 */
 #define BLOCK_ITEMS			16
 #define ACQUIRE_INTERVAL	60	/* seconds between acquired values */
-#define ACQUIRE_MAX			100
 
 #define VALIDITY_VALID		0xAE
 #define STATE_FINISH		9
@@ -228,6 +227,8 @@ static void R251M_Unit_Init(rx_unit *u)
 	sConfiguration.bRecordDirectoryItems = RECORDS;
 	sConfiguration.dwMaximalSerialSpeed = 19200;
 	rx_mem_set(u, "configuration", 0, &sConfiguration, sizeof(sConfiguration));
+	time_t tStarted = time(NULL);
+	rx_mem_set(u, "started", 0, &tStarted, sizeof(tStarted));
 
 	SDeviceCommunication_Settings sCommunication = { u->bAddress, 2, 1, 240 };
 	rx_mem_set(u, "communication", 0, &sCommunication, sizeof(sCommunication));
@@ -374,16 +375,14 @@ EXPORT uint8_t i(void *lpcChannel, uint8_t bDevice, SSerialResult *lpsResult, SA
 	return 1;
 }
 
-/* ---- acquired values: one a minute since the unit started, the value it measures ---- */
+/* ---- acquired values: the total record since the unit started (index 0) and the watching
+   record since the start of its running program (index 1); time and count of values (one a
+   minute) in and out of the input's allowed bounds ---- */
 
 static time_t Unit_Start(rx_unit *u)
 {
 	time_t t;
-	if (!rx_mem_get(u, "started", 0, &t, sizeof(t)))
-	{
-		t = time(NULL);
-		rx_mem_set(u, "started", 0, &t, sizeof(t));
-	}
+	rx_mem_get(u, "started", 0, &t, sizeof(t));
 	return t;
 }
 
@@ -392,12 +391,9 @@ EXPORT uint8_t v(void *lpcChannel, uint8_t bDevice, SAcquire_MeasuredRecordIndex
 	rx_unit *u = Unit(lpcChannel, bDevice);
 	if (!u)
 		return 0;
-	uint32_t dwCount = (uint32_t)(time(NULL) - Unit_Start(u)) / ACQUIRE_INTERVAL + 1;
-	if (dwCount > ACQUIRE_MAX)
-		dwCount = ACQUIRE_MAX;
-	lpsData->dwIndexFirst = 0;
-	lpsData->dwIndexLast = dwCount - 1;
-	lpsData->dwIndexSynch = dwCount - 1;
+	lpsData->dwIndexSynch = 0;
+	lpsData->dwIndexFirst = 1;
+	lpsData->dwIndexLast = 1;
 	return 1;
 }
 
@@ -406,23 +402,25 @@ EXPORT uint8_t t(void *lpcChannel, uint8_t bDevice, SAcquire_MeasuredRecord *lps
 	rx_unit *u = Unit(lpcChannel, bDevice);
 	if (!u)
 		return 0;
+	if (lpsIndex->wIndex > 1)
+		return 0;
 	memset(lpsData, 0, sizeof(*lpsData));
-	time_t tStart = Unit_Start(u);
-	lpsData->dwIndex = lpsIndex->wIndex;
-	lpsData->dwSequence = lpsIndex->wIndex;
-	lpsData->dwTime_s = (uint32_t)(rx_clock(u) - (time(NULL) - tStart) + lpsIndex->wIndex * ACQUIRE_INTERVAL);
-	lpsData->constants_voltage_each0p1V = 240;
-	/* the newest value is what the unit measures now; older ones from the run then */
-	float rTarget = 20.0f;
+	rx_process_elapsed(u);
+	time_t tClear = lpsIndex->wIndex == 1 && u->process.bRunning == 2 ? u->process.tStart : Unit_Start(u);
+	uint32_t dwSeconds = (uint32_t)(time(NULL) - tClear);
+	SInputsAnalog_ChannelCalibration sBounds;
 	uint8_t bState;
-	if (u->process.bRunning == 2)
-	{
-		long lAt = (long)(tStart + lpsIndex->wIndex * ACQUIRE_INTERVAL - u->process.tStart);
-		if (lAt >= 0)
-			rTarget = Program_Target(u, u->process.bProgram, (uint32_t)lAt, &bState);
-	}
-	lpsData->arrflValues[0] = rTarget;
-	lpsData->arrwDigitalData[0] = (uint16_t)(rTarget * 10.0f);
+	rx_mem_get(u, "calibration", 0, &sBounds, sizeof(sBounds));
+	float rTarget = u->process.bRunning == 2 ? Program_Target(u, u->process.bProgram, rx_process_elapsed(u), &bState) : 20.0f;
+	float rMeasured = rx_measured(u, 0, rTarget);
+	int bInBounds = rMeasured >= sBounds.c_wPoint_digital_low && rMeasured <= sBounds.c_wPoint_digital_high;
+	lpsData->dwIndex = lpsIndex->wIndex;
+	/* clear date on the unit's clock, seconds since 2000 */
+	lpsData->dwTime_s = (uint32_t)(rx_clock(u) - time(NULL) + tClear - 946684800);
+	lpsData->constants_voltage_each0p1V = 240;
+	lpsData->dwSequence = bInBounds ? dwSeconds : 0;
+	lpsData->arrwDigitalData[0] = (uint16_t)(bInBounds ? 0 : (dwSeconds > 0xFFFF ? 0xFFFF : dwSeconds));
+	lpsData->arrflValues[0] = bInBounds ? (float)(dwSeconds / ACQUIRE_INTERVAL) : 0.0f;
 	return 1;
 }
 
@@ -828,7 +826,8 @@ EXPORT uint8_t cu(void *lpcChannel, uint8_t bDevice, SProgramRecord_DataBlock *l
 	uint32_t dwItems = Record_Items(u, &sRecord);
 	lpsData->bPosition = sRecord.bProgram;
 	lpsData->dwSteps_times = sRecord.bInterval | (sRecord.bRunning ? 0x100 : 0);
-	lpsData->dwSteps_tick = (uint32_t)(dwItems - 1) * sRecord.bInterval;
+	/* start of the run on the unit's clock, seconds since 2000 */
+	lpsData->dwSteps_tick = (uint32_t)(rx_clock(u) - time(NULL) + sRecord.tStart - 946684800);
 	for (int i = 0; i < BLOCK_ITEMS; i++)
 	{
 		uint32_t dwItem = lpsAddress->bOffsetInBlock * BLOCK_ITEMS + i;

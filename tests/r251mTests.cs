@@ -301,5 +301,44 @@ namespace RxCommander.Tests
 			Assert.True(panel.IsDisposed);
 			Assert.Null(unit.ComChannel_Get());
 		}
+		[Fact]
+		public void TestsDialog_ShowsUnitErrorFlags_RunTestsFindsMissingInputs()
+		{
+			DeviceInterfaceR251M unit = Unit(10);
+			TelnoZo.RxCommander.R251M.tests.Tests form = new TelnoZo.RxCommander.R251M.tests.Tests(unit);
+			ErrorStates errors = TestSupport.Field<ErrorStates>(form, "Errors");
+			Assert.Equal(0, errors.bValueErrors);
+
+			TestSupport.Click(form, "btRunTests_Click");
+			TestSupport.Click(form, "timErrorsRefresh_Tick");
+			errors = TestSupport.Field<ErrorStates>(form, "Errors");
+			// the unit has one analog input: inputs 2 to 8 answer disconnected
+			Assert.Equal(0xFE, errors.bValueErrors);
+			Assert.Equal(0xFE, errors.bValueErrorsMirror);
+			Assert.Equal(0, errors.bProcessErrors);
+			form.Close();
+		}
+
+		[Fact]
+		public void InformationAndMeasuredRecords_ShownFromUnit()
+		{
+			DeviceInterfaceR251M unit = Unit(11);
+			DeviceR251M panel = new DeviceR251M(unit, 0);
+			List<string> texts = TestSupport.CloseModals(() => TestSupport.Click(panel, "Menu_Information"));
+			Assert.Contains(texts, t => t.Contains(TextsInfo.szWindowTitle.ToString()));
+			FInfoShow info = new FInfoShow(unit);
+			string szInfo = ListText(TestSupport.Field<ListView>(info, "listInfo"));
+			Assert.Contains("|251311|", szInfo);
+			Assert.Contains(DateTime.UtcNow.Year.ToString(), szInfo);
+			Assert.Contains("|100 / 8|", szInfo);
+
+			texts = TestSupport.CloseModals(() => TestSupport.Click(panel, "Menu_Acquire_MeasuredRecords"));
+			Assert.Contains(texts, t => t.Contains(TextAcquire.szWindowTitle.ToString()));
+			FAcquire_MeasuredRecords records = new FAcquire_MeasuredRecords(unit);
+			ListView list = TestSupport.Field<ListView>(records, "listRecords");
+			Assert.Equal(2, list.Items.Count);
+			Assert.Equal(TextAcquire.aszRecordNames[0].ToString(), list.Items[0].Text);
+			Assert.Equal(DateTime.UtcNow.Year.ToString(), list.Items[0].SubItems[1].Text.Split(' ')[0].Split('.')[2]);
+		}
 	}
 }

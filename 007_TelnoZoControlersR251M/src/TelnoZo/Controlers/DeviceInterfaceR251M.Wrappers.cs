@@ -644,8 +644,8 @@ namespace TelnoZo.Controlers
 
 		#region tests and acquire
 		/// <summary>
-		/// Bits n of the four bytes: input n+1 disconnected, disconnected exchanged, saturated
-		/// negative and saturated positive.
+		/// Bit n of the value errors (and of their mirror): input n+1 disconnected or exchanged;
+		/// of the settings errors: saturated negative; of the process errors: saturated positive.
 		/// </summary>
 		public unsafe EErrorCodes Test_ErrorStates_Get(ref ErrorStates lpsErrors)
 		{
@@ -659,11 +659,11 @@ namespace TelnoZo.Controlers
 			lpsErrors.bProcessErrors = 0;
 			for(int i = 0; i < 8; i++)
 			{
-				lpsErrors.bValueErrors |= (byte)(lpbFlags[i] ? 1 << i : 0);
-				lpsErrors.bValueErrorsMirror |= (byte)(lpbFlags[8 + i] ? 1 << i : 0);
+				lpsErrors.bValueErrors |= (byte)(lpbFlags[i] || lpbFlags[8 + i] ? 1 << i : 0);
 				lpsErrors.bSettingsErrors |= (byte)(lpbFlags[16 + i] ? 1 << i : 0);
 				lpsErrors.bProcessErrors |= (byte)(lpbFlags[24 + i] ? 1 << i : 0);
 			}
+			lpsErrors.bValueErrorsMirror = lpsErrors.bValueErrors;
 			return EErrorCodes.OK;
 		}
 
@@ -682,13 +682,14 @@ namespace TelnoZo.Controlers
 				return RxErrors.read_data_fail;
 			lpsIndexes.iTotalIndex = (int)sData.dwIndexSynch;
 			lpsIndexes.iWatchingIndex = (int)sData.dwIndexFirst;
-			lpsIndexes.iWatchingCount = (int)(sData.dwIndexLast - sData.dwIndexFirst + 1);
+			lpsIndexes.iWatchingCount = (int)(sData.dwIndexLast + 1 - sData.dwIndexFirst);
 			lpsIndexes.Indexes_Create();
 			return RxErrors.no_errors;
 		}
 
 		/// <summary>
-		/// One acquired record: its time and the measured value (digital and real).
+		/// One acquired record: the date it was cleared, seconds in bounds (dwSequence) and out of
+		/// bounds (digital data), the quantum in bounds (value).
 		/// </summary>
 		public unsafe RxErrors Acquire_MeasuredRecord_Get(int iIndex, ref Acquire_MeasuredRecord lpsRecord)
 		{
@@ -700,8 +701,8 @@ namespace TelnoZo.Controlers
 			lpsRecord.errors = RxErrors.no_errors;
 			lpsRecord.bRecordIndex = (byte)sData.dwIndex;
 			lpsRecord.dwClearDateTime = sData.dwTime_s;
-			lpsRecord.inBounds = new Acquire_MeasuredValue(sData.dwSequence, sData.arrwDigitalData[0]);
-			lpsRecord.outOfBounds = new Acquire_MeasuredValue(sData.dwTime_s, (ulong)sData.arrflValues[0]);
+			lpsRecord.inBounds = new Acquire_MeasuredValue(sData.dwSequence, (ulong)sData.arrflValues[0]);
+			lpsRecord.outOfBounds = new Acquire_MeasuredValue(sData.arrwDigitalData[0], 0);
 			return RxErrors.no_errors;
 		}
 		#endregion
