@@ -340,5 +340,134 @@ namespace RxCommander.Tests
 			Assert.Equal(TextAcquire.aszRecordNames[0].ToString(), list.Items[0].Text);
 			Assert.Equal(DateTime.UtcNow.Year.ToString(), list.Items[0].SubItems[1].Text.Split(' ')[0].Split('.')[2]);
 		}
+		/// <summary>
+		/// runs action while handle answers each modal form that opens (once a form)
+		/// </summary>
+		static void Modals(Action<Form> handle, Action action)
+		{
+			List<Form> handled = new List<Form>();
+			Timer timer = new Timer();
+			timer.Interval = 50;
+			timer.Tick += delegate
+			{
+				foreach (Form f in new List<Form>(System.Linq.Enumerable.Cast<Form>(Application.OpenForms)))
+				{
+					if (!f.Modal || !f.Visible || handled.Contains(f))
+						continue;
+					handled.Add(f);
+					handle(f);
+				}
+			};
+			timer.Start();
+			try
+			{
+				action();
+			}
+			finally
+			{
+				timer.Stop();
+				timer.Dispose();
+			}
+		}
+
+		[Fact]
+		public void ProgramsEditor_EditWriteReadBack_RunDelayedAndRecorded_Erase_File()
+		{
+			DeviceInterfaceR251M unit = Unit(12);
+			Login(unit, 222);
+			OutputsBinary_ChannelSettings output = new OutputsBinary_ChannelSettings();
+			output.bFunction = ERelayProgramFunctions.segments;
+			Assert.Equal(RxErrors.no_errors, unit.OutputsBinary_ChannelSettings_Set(0, ref output));
+			ProgramsGlobal_Settings programs = new ProgramsGlobal_Settings();
+			unit.ProgramsGlobal_Settings_Get(programs);
+			programs.bRecordSelected = EProgramPrintAndRecord.ppr_Autorecord;
+			Assert.Equal(RxErrors.no_errors, unit.ProgramsGlobal_Settings_Set(programs));
+
+			FProgramOne_Editor form = new FProgramOne_Editor(unit);
+			CntProgramOne_Frame frame = TestSupport.Field<CntProgramOne_Frame[]>(form, "cntPrograms")[0];
+			Assert.Equal(EProgramValidity.programFree, frame.Program.header.validity);
+
+			// two steps and relay 0 on in step 2, as the step and relay editors return them
+			for (byte i = 0; i < 2; i++)
+			{
+				ProgramOne_Step step = new ProgramOne_Step();
+				step.bStepNumber = i;
+				FProgramOne_Step stepEditor = new FProgramOne_Step(step, EEditType.create_new, frame);
+				TestSupport.Field<RxTimeEdit>(stepEditor, "cntTime").Value = (ushort)(300 * (i + 1));
+				TestSupport.Field<RxExtEditLONG[]>(stepEditor, "cntValues")[0].ValueS = (short)(100 + 50 * i);
+				TestSupport.Click(stepEditor, "buttonOK_Click");
+				Assert.Equal(DialogResult.OK, stepEditor.DialogResult);
+				frame.StepIsChanged(stepEditor.MyData, EEditType.create_new);
+			}
+			FProgramOne_Relay relayEditor = new FProgramOne_Relay(0, frame);
+			relayEditor.MyData = frame.Program.relays.relays[0];
+			TestSupport.Field<RxCheckBox[]>(TestSupport.Field<object>(relayEditor, "cntEdit"), "cntSteps")[1].Value = true;
+			TestSupport.Click(relayEditor, "buttonOK_Click");
+			frame.RealyIsChanged(relayEditor.MyData);
+			TestSupport.Click(frame, "buttonSet_Click");
+
+			ProgramOne prg = new ProgramOne();
+			Assert.Equal(RxErrors.no_errors, unit.ProgramOne_Get(0, prg, false));
+			Assert.Equal(EProgramValidity.programValid, prg.header.validity);
+			Assert.Equal(2, prg.header.bStepsCount);
+			Assert.Equal(150, prg.steps[1].iGoalValue);
+			Assert.Equal(600, prg.steps[1].wHoldTime);
+			Assert.Equal(ERelayProgramFunctions.segments, prg.relays.relays[0].programFunction);
+			Assert.Equal(2, prg.relays.relays[0].segments.wStepSegments);
+			TestSupport.Click(frame, "buttonGet_Click");
+			Assert.Equal(150, frame.Program.steps[1].iGoalValue);
+
+			// .prg file, as File Save and Load write and read it
+			string szFile = Path.Combine(Path.GetTempPath(), "r251m-" + Guid.NewGuid() + ".prg");
+			Assert.True(new TelnoZo.ExportImport.FileOperations().R251M_ProgramOne_Write(frame.MyData, szFile));
+			ProgramOne loaded = new ProgramOne();
+			Assert.True(new TelnoZo.ExportImport.FileOperations().R251M_ProgramOne_Read(ref loaded, szFile));
+			Assert.Equal(150, loaded.steps[1].iGoalValue);
+			Assert.Equal(2, loaded.relays.relays[0].segments.wStepSegments);
+			File.Delete(szFile);
+
+			// run with a delayed start: the unit waits for it
+			Modals(f =>
+			{
+				if (f is DelayedStartPicker)
+				{
+					TestSupport.Field<RadioButton>(f, "rbStartDelayed").Checked = true;
+					TestSupport.Field<DateTimePicker>(f, "dtPickerDate").Value = DateTime.Now.AddDays(1);
+				}
+				TestSupport.Click(f, "btnStart_Click");
+			}, () => TestSupport.Click(frame, "buttonRun_Click"));
+			Interoperability_ProcessState state = new Interoperability_ProcessState();
+			Assert.Equal(RxErrors.no_errors, unit.Interoperability_ProcessState_Get(ref state));
+			Assert.Equal(EInteroperabilityCommands.eiStartTimeDelayedProgNow, state.command);
+			Assert.Equal(TextsButtons.szFinish.ToString(), frame.buttonRun.Text);
+			TestSupport.Click(frame, "buttonRun_Click");
+
+			// run now into record 2, chosen in the record picker
+			Modals(f =>
+			{
+				if (f is DelayedStartPicker)
+					TestSupport.Click(f, "btnStart_Click");
+				else
+				{
+					TestSupport.Field<CheckBox>(f, "chkRecordEnable").Checked = true;
+					TestSupport.Field<ListBox>(f, "lbRecords").SelectedIndex = 2;
+					TestSupport.Click(f, "btnStart_Click");
+				}
+			}, () => TestSupport.Click(frame, "buttonRun_Click"));
+			Assert.Equal(RxErrors.no_errors, unit.Interoperability_ProcessState_Get(ref state));
+			Assert.Equal(EInteroperabilityCommands.eiStartRecord, state.command);
+			Assert.Equal(2, state.bAuxCommand);
+			ProgramRecord_Directory_Header header = new ProgramRecord_Directory_Header();
+			Assert.Equal(RxErrors.no_errors, unit.ProgramRecord_Directory_Header_Get(2, ref header));
+			Assert.Equal(EProgramRecordValidity.validity_running, header.bValidity);
+			TestSupport.Click(frame, "buttonRun_Click");
+
+			// erase, confirmed
+			Modals(f => f.DialogResult = DialogResult.Yes, () => TestSupport.Click(frame, "buttonDelete_Click"));
+			Assert.Equal(RxErrors.no_errors, unit.ProgramOne_Get(0, prg, false));
+			Assert.Equal(0, prg.header.bStepsCount);
+			Assert.Equal(EProgramValidity.programFree, prg.header.validity);
+			form.Close();
+		}
 	}
 }

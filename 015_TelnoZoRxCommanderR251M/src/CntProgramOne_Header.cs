@@ -45,6 +45,24 @@ namespace TelnoZo.RxCommander.R251M
         #region Component creation init
         private System.ComponentModel.Container components = null;
 
+        /// <summary>
+        /// The header's items are listed in the group box.
+        /// </summary>
+        public CntProgramOne_Header()
+        {
+            InitializeComponent();
+            this.SuspendLayout();
+            listParameters = new System.Windows.Forms.ListBox();
+            listParameters.Dock = System.Windows.Forms.DockStyle.Fill;
+            listParameters.BorderStyle = System.Windows.Forms.BorderStyle.None;
+            listParameters.Name = "listParameters";
+            listParameters.TabIndex = 1;
+            listParameters.BackColor = this.BackColor;
+            this.groupBoxHeader.Controls.Add(listParameters);
+            Text = TextsProgramOne.szHeaderBoxName;
+            this.ResumeLayout(false);
+        }
+
 
         /// <summary>
         /// Clean up any resources being used.
