@@ -75,7 +75,7 @@ typedef struct { uint8_t bBlockIndex, bOffsetInBlock; } SProgramRecord_DataBlock
 typedef struct {
 	uint8_t bUsed, bProgram, bInterval, bRunning;
 	time_t tStart;
-	uint32_t dwLength_s;	/* seconds recorded when finished */
+	uint32_t dwLength_s;	/* seconds recorded so far */
 } r251m_record;
 
 static const struct { const char *szText; uint16_t wRate; } asBaudRates[] = {
@@ -154,36 +154,41 @@ static uint32_t Program_Length(rx_unit *u, uint8_t bProgram)
 	return dwLength;
 }
 
-/* a run started with record fills the record it names; a record closes with its run */
+/* a run started with record fills the record it names, as far as the unit has been seen
+   running (each poll of its process); a record closes with its run */
 static void Records_Update(rx_unit *u)
 {
 	r251m_record sRecord;
-	uint32_t dwElapsed = rx_process_elapsed(u);
+	int bRunning = u->process.bRunning == 2;
+	uint32_t dwElapsed = bRunning ? (uint32_t)(time(NULL) - u->process.tStart) : 0;
 	for (int i = 0; i < RECORDS; i++)
 	{
 		rx_mem_get(u, "record", i, &sRecord, sizeof(sRecord));
 		if (!sRecord.bRunning)
 			continue;
-		if (u->process.bRunning == 2 && u->process.tStart == sRecord.tStart)
-			continue;
-		sRecord.bRunning = 0;
+		if (bRunning && u->process.tStart == sRecord.tStart)
+		{
+			uint32_t dwLength = Program_Length(u, sRecord.bProgram);
+			sRecord.dwLength_s = dwElapsed < dwLength ? dwElapsed : dwLength;
+		}
+		else
+			sRecord.bRunning = 0;
 		rx_mem_set(u, "record", i, &sRecord, sizeof(sRecord));
 	}
-	if (u->process.bRunning != 2 || u->process.bCommand != CMD_RUN_RECORD || u->process.bAux >= RECORDS)
+	if (!bRunning || u->process.bCommand != CMD_RUN_RECORD || u->process.bAux >= RECORDS)
 		return;
 	rx_mem_get(u, "record", u->process.bAux, &sRecord, sizeof(sRecord));
 	if (sRecord.bUsed && sRecord.tStart == u->process.tStart)
 		return;
 	SProgramsSettings_Constants sSettings;
 	rx_mem_get(u, "programs", 0, &sSettings, sizeof(sSettings));
+	memset(&sRecord, 0, sizeof(sRecord));
 	sRecord.bUsed = 1;
 	sRecord.bRunning = 1;
 	sRecord.bProgram = u->process.bProgram;
 	sRecord.bInterval = sSettings.rounding_stepDecline_s >= 1 ? (uint8_t)sSettings.rounding_stepDecline_s : 1;
 	sRecord.tStart = u->process.tStart;
-	sRecord.dwLength_s = Program_Length(u, u->process.bProgram);
 	rx_mem_set(u, "record", u->process.bAux, &sRecord, sizeof(sRecord));
-	(void)dwElapsed;
 }
 
 /* items of record: one a interval, as far as the run has come */
@@ -191,20 +196,14 @@ static uint32_t Record_Items(rx_unit *u, r251m_record *lpsRecord)
 {
 	if (!lpsRecord->bUsed)
 		return 0;
-	uint32_t dwSeconds = lpsRecord->dwLength_s;
-	if (lpsRecord->bRunning)
-	{
-		uint32_t dwElapsed = (uint32_t)(time(NULL) - lpsRecord->tStart);
-		if (dwElapsed < dwSeconds)
-			dwSeconds = dwElapsed;
-	}
-	uint32_t dwItems = dwSeconds / lpsRecord->bInterval + 1;
+	uint32_t dwItems = lpsRecord->dwLength_s / lpsRecord->bInterval + 1;
 	return dwItems > RECORD_BLOCKS * BLOCK_ITEMS ? RECORD_BLOCKS * BLOCK_ITEMS : dwItems;
 }
 
 static float R251M_Process_Target(rx_unit *u, int iBand, uint32_t dwElapsed, uint8_t *lpbState)
 {
 	(void)iBand;
+	Records_Update(u);
 	float rTarget = Program_Target(u, u->process.bProgram, dwElapsed, lpbState);
 	u->process.bEtap = *lpbState;
 	return rTarget;

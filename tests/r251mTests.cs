@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing.Printing;
 using System.IO;
 using System.Windows.Forms;
 
@@ -468,6 +469,104 @@ namespace RxCommander.Tests
 			Assert.Equal(0, prg.header.bStepsCount);
 			Assert.Equal(EProgramValidity.programFree, prg.header.validity);
 			form.Close();
+		}
+		[Fact]
+		public void ProgramRecords_Chart_Print_Export_Import_Bmp()
+		{
+			DeviceInterfaceR251M unit = Unit(13);
+			Program_Store(unit, 7);
+			Interoperability_ProcessState state = new Interoperability_ProcessState();
+			state.command = EInteroperabilityCommands.eiStartRecord;
+			state.bProcessNumber = 7;
+			state.bAuxCommand = 1;
+			Assert.Equal(RxErrors.no_errors, unit.Interoperability_ProcessState_Set(ref state));
+			// the unit records as far as it is seen running: polled at start and after 2 s
+			Assert.Equal(RxErrors.no_errors, unit.Interoperability_ProcessState_Get(ref state));
+			System.Threading.Thread.Sleep(2200);
+			Assert.Equal(RxErrors.no_errors, unit.Interoperability_ProcessState_Get(ref state));
+			state.command = EInteroperabilityCommands.eiFinishNow;
+			Assert.Equal(RxErrors.no_errors, unit.Interoperability_ProcessState_Set(ref state));
+
+			FRecordsAllR251M form = new FRecordsAllR251M(unit);
+			TabControl tabs = TestSupport.Field<TabControl>(form, "tabRecords");
+			tabs.SelectedIndex = 1;
+			TestSupport.Click(form, "tabRecords_SelectedIndexChanged");
+			RecordOneR251M record = TestSupport.Field<RecordOneR251M[]>(form, "RecordsCnt")[1];
+			Assert.Equal(EProgramRecordValidity.validity_finished, record.Record.header.bValidity);
+			Assert.Equal(7, record.Record.header.bProgramNumber);
+			Assert.InRange(record.Record.data.Count, 3, 4);
+			Assert.Equal(record.Record.header.wLength, record.Record.data.Count);
+			Assert.True(record.MyGraphRoutines.HasBandValues(0));
+			Assert.InRange(Convert.ToInt32(record.Record.data[0]), 20, 55);
+
+			// print preview: without a printer (as here) the warning, with one the preview
+			List<string> texts = new List<string>();
+			Modals(f =>
+			{
+				if (f is FPrintR251M)
+					TestSupport.Click(f, "btPreview_Click");
+				else
+				{
+					texts.Add(f is PrintPreviewDialog ? "preview" : TestSupport.AllText(f));
+					f.Close();
+				}
+			}, () => TestSupport.Click(form, "miPrint_Click"));
+			Assert.Contains(texts, t => t.Contains(TextsPrint.szErrNoPrinterText.ToString()) || t == "preview");
+			// the page the preview draws, as the print dialog builds the document
+			Record_PrintDocument_R251M document = new Record_PrintDocument_R251M(251313, record.Record, record.Program, record.MyGraphRoutines, new AdditionalPrintInfo());
+			using (System.Drawing.Bitmap page = new System.Drawing.Bitmap(850, 1100))
+			using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(page))
+			{
+				PrintPageEventArgs e = new PrintPageEventArgs(g, new System.Drawing.Rectangle(80, 80, 690, 940), new System.Drawing.Rectangle(0, 0, 850, 1100), null);
+				typeof(Record_PrintDocument_R251M).GetMethod("OnPrintPage", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(document, new object[] { e });
+				int iDrawn = 0;
+				for (int x = 0; x < page.Width; x += 5)
+					for (int y = 0; y < page.Height; y += 5)
+						iDrawn += page.GetPixel(x, y).A != 0 ? 1 : 0;
+				Assert.True(iDrawn > 1000, iDrawn.ToString());
+			}
+
+			// TSV and XML export, XML import into the other tab; the chart as BMP
+			string szBase = Path.Combine(Path.GetTempPath(), "r251m-" + Guid.NewGuid());
+			Modals(f => FileDialog_Answer(f, szBase + ".tsv", 0), () => TestSupport.Click(form, "miExport_Click"));
+			Assert.Contains(record.Record.data[1].ToString(), File.ReadAllText(szBase + ".tsv"));
+			Modals(f => FileDialog_Answer(f, szBase + ".xml", 1), () => TestSupport.Click(form, "miExport_Click"));
+			tabs.SelectedIndex = 3;
+			TestSupport.Click(form, "tabRecords_SelectedIndexChanged");
+			Modals(f => FileDialog_Answer(f, szBase + ".xml", 0), () => TestSupport.Click(form, "miImport_Click"));
+			RecordOneR251M imported = TestSupport.Field<RecordOneR251M[]>(form, "RecordsCnt")[3];
+			Assert.Equal(record.Record.data.Count, imported.Record.data.Count);
+			Assert.Equal(7, imported.Record.header.bProgramNumber);
+			Modals(f => FileDialog_Answer(f, szBase + ".bmp", -1), () => TestSupport.Click(form, "miSaveAsBMP_Click"));
+			Assert.True(File.Exists(szBase + ".bmp"));
+			foreach (string szExt in new string[] { ".tsv", ".xml", ".bmp" })
+				File.Delete(szBase + szExt);
+
+			// the record is deleted, confirmed
+			Modals(f => f.DialogResult = DialogResult.Yes, () => TestSupport.Click(record, "butDelete_Click"));
+			ProgramRecord_Directory_Header header = new ProgramRecord_Directory_Header();
+			Assert.Equal(RxErrors.no_errors, unit.ProgramRecord_Directory_Header_Get(1, ref header));
+			Assert.Equal(EProgramRecordValidity.validity_free, header.bValidity);
+		}
+
+		/// <summary>
+		/// answers the file dialog: file name, type (index of its list, -1 keeps it), then Save or Open
+		/// </summary>
+		static void FileDialog_Answer(Form f, string szFile, int iType)
+		{
+			foreach (Control c in f.Controls)
+			{
+				ComboBox combo = c as ComboBox;
+				if (combo == null)
+					continue;
+				if (combo.DropDownStyle == ComboBoxStyle.DropDownList && iType >= 0)
+					combo.SelectedIndex = iType;
+				else if (combo.DropDownStyle == ComboBoxStyle.DropDown)
+					combo.Text = szFile;
+			}
+			foreach (Control c in f.Controls)
+				if (c is Button && (c.Text.Replace("&", "") == "Save" || c.Text.Replace("&", "") == "Open"))
+					((Button)c).PerformClick();
 		}
 	}
 }

@@ -311,7 +311,7 @@ namespace TelnoZo.RxCommander.R251M
             catch (System.Exception ex)
             {
                 // Only the no-printer case is shown to the user. Any other exception is rethrown.
-                if (ex.Message == "No printers installed.")
+                if (ex.Message == "No printers installed." || ex is System.Drawing.Printing.InvalidPrinterException)
                     MessageBox.Show(this, TextsPrint.szErrNoPrinterText, TextsPrint.szErrNoPrinterTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 else
                     throw ex;
