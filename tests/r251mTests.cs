@@ -568,5 +568,30 @@ namespace RxCommander.Tests
 				if (c is Button && (c.Text.Replace("&", "") == "Save" || c.Text.Replace("&", "") == "Open"))
 					((Button)c).PerformClick();
 		}
+		[Fact]
+		public void Monitoring_LiveChartOfRunningProgram_Export()
+		{
+			DeviceInterfaceR251M unit = Unit(14);
+			Program_Store(unit, 3);
+			Interoperability_ProcessState state = new Interoperability_ProcessState();
+			state.command = EInteroperabilityCommands.eiStartProgNow;
+			state.bProcessNumber = 3;
+			Assert.Equal(RxErrors.no_errors, unit.Interoperability_ProcessState_Set(ref state));
+
+			DeviceR251M panel = new DeviceR251M(unit, 0);
+			Monitoring form = null;
+			Modals(f => { form = (Monitoring)f; f.Close(); }, () => TestSupport.Click(panel, "Menu_Monitoring"));
+			Assert.Equal("3", TestSupport.Field<Label>(form, "lblPrgNumber").Text);
+			Assert.Equal("55", TestSupport.Field<Label>(form, "lblDestTemp").Text);
+			Assert.True(TestSupport.Field<TelnoZo.Chart.GraphRoutines>(form, "progressChart").HasBandValues(0));
+
+			string szFile = Path.Combine(Path.GetTempPath(), "r251m-" + Guid.NewGuid() + ".xml");
+			Modals(f => FileDialog_Answer(f, szFile, 1), () => TestSupport.Click(form, "miExport_Click"));
+			ProgramRecords record = new ProgramRecords();
+			RecordExporter.ImportFromXML(szFile, ref record);
+			Assert.Equal(3, record.header.bProgramNumber);
+			Assert.Equal(EProgramRecordValidity.validity_running, record.header.bValidity);
+			File.Delete(szFile);
+		}
 	}
 }
