@@ -593,5 +593,40 @@ namespace RxCommander.Tests
 			Assert.Equal(EProgramRecordValidity.validity_running, record.header.bValidity);
 			File.Delete(szFile);
 		}
+		[Fact]
+		public void SettingsExportImport_UnitRestored_RefusedBelowLevel()
+		{
+			DeviceInterfaceR251M unit = Unit(15);
+			Program_Store(unit, 9);
+			Login(unit, 555);
+			ExportImport_Settings form = new ExportImport_Settings(unit);
+			TestSupport.Field<CheckBox>(form, "cbSelectAll").Checked = true;
+			TestSupport.Click(form, "cbSelectAll_CheckedChanged");
+			string szFile = Path.Combine(Path.GetTempPath(), "r251m-" + Guid.NewGuid() + ".R251settings");
+			Modals(f => FileDialog_Answer(f, szFile, -1), () => TestSupport.Click(form, "btnExport_Click"));
+			Assert.True(File.Exists(szFile));
+
+			// the unit changed, then the file imported back
+			ControlParam_Group_Settings group = new ControlParam_Group_Settings();
+			unit.ControlParam_Group_Settings_Get(0, ref group);
+			group.bTimeConstant = 99;
+			Assert.Equal(RxErrors.no_errors, unit.ControlParam_Group_Settings_Set(ref group));
+			ProgramOne prg = new ProgramOne();
+			prg.header.bProgramNumber = 9;
+			Assert.Equal(RxErrors.no_errors, unit.ProgramOne_Set(9, prg, false));
+			Modals(f => FileDialog_Answer(f, szFile, -1), () => TestSupport.Click(form, "btnImport_Click"));
+			Assert.Equal(TextsMessages.aszErrorMessages[13].ToString(), TestSupport.Field<StatusBar>(form, "statusBar").Text);
+			unit.ControlParam_Group_Settings_Get(0, ref group);
+			Assert.Equal(20, group.bTimeConstant);
+			Assert.Equal(RxErrors.no_errors, unit.ProgramOne_Get(9, prg, false));
+			Assert.Equal(1, prg.header.bStepsCount);
+			Assert.Equal(55, prg.steps[0].iGoalValue);
+
+			// below the service level the import is refused
+			Login(unit, 111);
+			List<string> texts = TestSupport.CloseModals(() => TestSupport.Click(form, "btnImport_Click"));
+			Assert.Contains(texts, t => t.Contains(TextsAccessLevels.szNoPermission.ToString()));
+			File.Delete(szFile);
+		}
 	}
 }

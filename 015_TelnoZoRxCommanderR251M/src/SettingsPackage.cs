@@ -58,7 +58,7 @@ namespace TelnoZo.RxCommander.R251M
 		[NonSerialized]
 		public int MaxIndex = 0;
 		[NonSerialized]
-		public BitArray ExportFlags;
+		public BitArray ExportFlags = new BitArray(ITEMS_COUNT_EXPORT);
 
 		/// <summary>
 		/// Filled by Load and used only to build FileName.
@@ -66,11 +66,11 @@ namespace TelnoZo.RxCommander.R251M
 		private Identification_SerialNumber Serial;
 
 		private ProducerSettings Producer;
-		private ControlParam_Group_Settings[] ControlParam;
-		private InputsAnalog_ChannelSettings[] InputsAnalog;
-		private OutputsBinary_ChannelSettings[] OutputsBinary;
-		private ProgramsGlobal_Settings ProgramsSettings;
-		private ProgramOne[] Programs;
+		private ControlParam_Group_Settings[] ControlParam = new ControlParam_Group_Settings[1];
+		private InputsAnalog_ChannelSettings[] InputsAnalog = new InputsAnalog_ChannelSettings[1];
+		private OutputsBinary_ChannelSettings[] OutputsBinary = new OutputsBinary_ChannelSettings[4];
+		private ProgramsGlobal_Settings ProgramsSettings = new ProgramsGlobal_Settings();
+		private ProgramOne[] Programs = new ProgramOne[100];
 
 		/// <summary>
 		/// Total number of progress steps for the selected blocks. With all six flags set it is
@@ -224,7 +224,7 @@ namespace TelnoZo.RxCommander.R251M
 
 			if (ExportFlags[INDEX_FlagProgramSettings])
 			{
-				if ((Err_CP = device.ProgramsGlobal_Settings_Get(ProgramsSettings)) != RxErrors.OK)
+				if ((Err_CP = device.ProgramsGlobal_Settings_Set(ProgramsSettings)) != RxErrors.OK)
 					return Err_CP;
 				ReportProgress(INDEX_FlagProgramSettings, ActualIndex++, StepCount);
 			}

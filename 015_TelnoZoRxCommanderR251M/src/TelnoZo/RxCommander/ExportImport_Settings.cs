@@ -123,6 +123,7 @@ namespace TelnoZo.RxCommander
 			BitArray f=pack.ExportFlags;
 			if(!exp.Import(ref this.pack)) return EXPORT_IMPORT_READ;
 			pack.ExportFlags=f;
+			pack.Progress+=new SettingsPackage.ProgressHandler(pack_Progress);
 
 			//Save data to device
 			if(pack.Save(device)!=Controlers.Base.RxErrors.RX_ERR_OK) 
