@@ -223,6 +223,11 @@ namespace TelnoZo.Chart
 		/// </summary>
 		eR251Watch = PROGRAM_R251,
 		Custom = PROGRAM_R251,
+		/// <summary>
+		/// Names of the R251M program editor and monitoring: the R251M program chart.
+		/// </summary>
+		k_chart_ProgramRun = PROGRAM_R251M,
+		ProgressSignleChart = PROGRAM_R251M,
 	}
 
 	/// <summary>
@@ -256,5 +261,10 @@ namespace TelnoZo.Chart
 		/// </summary>
 		eASunit = LINEAR,
 		axtTimeSpan = LINEAR,
+		/// <summary>
+		/// Names of the R251M program editor and monitoring: seconds as plain numbers.
+		/// </summary>
+		XAXIS_TIMESPAN = LINEAR,
+		AxisTime = LINEAR,
 	}
 }

@@ -7,7 +7,7 @@ namespace TelnoZo.ExportImport
 	/// <summary>
 	/// Settings and records of devices in files, as serialized objects
 	/// </summary>
-	public class FileOperations
+	public partial class FileOperations
 	{
 		/// <summary>
 		/// writes object into stream
