@@ -20,7 +20,7 @@ namespace TelnoZo
       R500.AccessLevel_LogsStates  acLevelsLogs;
 
       acLevelsLogs = new R500.AccessLevel_LogsStates ();
-      AccessLevel_LogsStates_Get (ref acLevelsLogs);
+      AccessLevel_LogsStates_Get (out acLevelsLogs);
     }
 
 	public virtual RxErrors AccessLevel_Logout ()
@@ -32,7 +32,7 @@ namespace TelnoZo
 
     // Logging in with the default access level and no password set is how this class logs out.
     lpcPassword.level = default (EAccessLevels);
-    return AccessLevel_Login (ref lpcPassword, ref lpcLogin);
+    return AccessLevel_Login (ref lpcPassword, out lpcLogin);
   }
 
 	public virtual RxErrors ProgramOne_Get (uint dwProgramNumber, R500.ProgramOne lpcProgram)

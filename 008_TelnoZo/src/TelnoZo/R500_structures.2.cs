@@ -192,6 +192,17 @@ namespace TelnoZo
         public ProgramOne_Step[] steps;
         public ProgramOne_RelaysAll relays;
 
+        /// <summary>
+        /// 16 steps (15 steps and the ending one) with their goal values, and 8 relays
+        /// </summary>
+        public ProgramOne ()
+        {
+          steps = new ProgramOne_Step[ProducerSettings.ProgramOne_Steps_Count + 1];
+          for (int i = 0; i < steps.Length; i++)
+            steps[i].valuesWithTime = new ProgramOne_Step_WithTime ();
+          relays = new ProgramOne_RelaysAll (0);
+        }
+
         [return: MarshalAs (UnmanagedType.U1)]
         public bool DeleteStep (byte bStepIndex)
         {

@@ -29,6 +29,8 @@ namespace TelnoZo
         free = 0x00,
         control = 0x02,
         watching = 0x04,
+        none = free,
+        RegulationBottomValue = can_be_programmed,
       }
       public enum EAnalogChannel_Functions
       {
@@ -154,6 +156,8 @@ namespace TelnoZo
         flag_record = 0x02,
         flag_print = 0x01,
         flag_none = 0x00,
+        prgStep_SignalizeAlarm = 0x04,
+        prgStep_Exist = 0x08,
       }
       [Serializable]
       public enum EProgramTypes

@@ -24,6 +24,7 @@ namespace Controlers.InterfaceR500
         /// PreserveSig keeps the native return value as it is instead of turning it into an
         /// exception.
         /// </summary>
+        [DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
         [SuppressUnmanagedCodeSecurity()]
         [return: MarshalAs(UnmanagedType.U1)]
@@ -33,16 +34,19 @@ namespace Controlers.InterfaceR500
         /// Checks a main-level password. The outcome is written to pResult, while the bool return
         /// only reports whether the call itself went through.
         /// </summary>
+        [DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
         [SuppressUnmanagedCodeSecurity()]
         [return: MarshalAs(UnmanagedType.U1)]
         public static unsafe extern bool AccessLevel_Function_LoginMainValidate(CommunicationChannel* pChannel, byte iDeviceAddress, SSerialResult* pResult, SAccessLevelOne_Password* pPassword);
 
+        [DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
         [SuppressUnmanagedCodeSecurity()]
         [return: MarshalAs(UnmanagedType.U1)]
         public static unsafe extern bool AccessLevel_Function_GetLoginStates(CommunicationChannel* pChannel, byte iDeviceAddress, SAccessLevel_LogsStates* pStates);
 
+        [DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
         [SuppressUnmanagedCodeSecurity()]
         [return: MarshalAs(UnmanagedType.U1)]
@@ -56,6 +60,7 @@ namespace Controlers.InterfaceR500
         [SuppressUnmanagedCodeSecurity()]
         public static unsafe extern uint AccessLevel_Function_GetAccessValue(CommunicationChannel* pChannel, uint iValue);
 
+        [DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
         [SuppressUnmanagedCodeSecurity()]
         [return: MarshalAs(UnmanagedType.U1)]
@@ -90,16 +95,19 @@ namespace Controlers.InterfaceR500
         [return: MarshalAs(UnmanagedType.U1)]
         public static unsafe extern bool AccessLevel_Function_SetAccessSettingsExt(AbstractCommunicationInterfaces* pInterface, byte iDeviceAddress, byte iMethod, SSerialResult* pSerialResult, SAccessLevelOne_Settings* pSettings);
 
+        [DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
         [SuppressUnmanagedCodeSecurity()]
         [return: MarshalAs(UnmanagedType.U1)]
         public static unsafe extern bool ControlParam_Function_GetGlobalSettings(CommunicationChannel* pChannel, byte iDeviceAddress, SControlParam_Settings* pSettings);
 
+        [DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
         [SuppressUnmanagedCodeSecurity()]
         [return: MarshalAs(UnmanagedType.U1)]
         public static unsafe extern bool ControlParam_Function_SetGlobalSettings(CommunicationChannel* pChannel, byte iDeviceAddress, SSerialResult* pResult, SControlParam_Settings* pSettings);
 
+        [DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
         [SuppressUnmanagedCodeSecurity()]
         [return: MarshalAs(UnmanagedType.U1)]
@@ -113,11 +121,13 @@ namespace Controlers.InterfaceR500
         [SuppressUnmanagedCodeSecurity()]
         public static unsafe extern short ControlParam_Group_Function_GetSelected(CommunicationChannel* pChannel, short iDeviceAddress);
 
+        [DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
         [SuppressUnmanagedCodeSecurity()]
         [return: MarshalAs(UnmanagedType.U1)]
         public static unsafe extern bool ControlParam_Group_Function_SetSettings(CommunicationChannel* pChannel, byte iDeviceAddress, SSerialResult* pSerialResult, SControlParam_Group_Settings* pGroupSettings);
 
+        [DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
         [SuppressUnmanagedCodeSecurity()]
         [return: MarshalAs(UnmanagedType.U1)]
@@ -164,31 +174,37 @@ namespace Controlers.InterfaceR500
         [return: MarshalAs(UnmanagedType.U1)]
         public static unsafe extern bool ControlParam_Function_GetVariablesExt(AbstractCommunicationInterfaces* pInterface, byte iDeviceAddress, byte iMethod, SControlParam_Variables* pVariables);
 
+        [DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
         [SuppressUnmanagedCodeSecurity()]
         [return: MarshalAs(UnmanagedType.U1)]
         public static unsafe extern bool ControlParam_Function_DeviceGlobal_GetSettings(CommunicationChannel* pChannel, byte iDeviceAddress, SDeviceGlobal_Settings* pSettings);
 
+        [DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
         [SuppressUnmanagedCodeSecurity()]
         [return: MarshalAs(UnmanagedType.U1)]
         public static unsafe extern bool ControlParam_Function_DeviceGlobal_SetSettings(CommunicationChannel* pChannel, byte iDeviceAddress, SSerialResult* pResult, SDeviceGlobal_Settings* pSettings);
 
+        [DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
         [SuppressUnmanagedCodeSecurity()]
         [return: MarshalAs(UnmanagedType.U1)]
         public static unsafe extern bool ControlParam_Function_DevicePrinter_GetSettings(CommunicationChannel* pChannel, byte iDeviceAddress, SDevicePrinter_Settings* pSettings);
 
+        [DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
         [SuppressUnmanagedCodeSecurity()]
         [return: MarshalAs(UnmanagedType.U1)]
         public static unsafe extern bool ControlParam_Function_DevicePrinter_SetSettings(CommunicationChannel* pChannel, byte iDeviceAddress, SSerialResult* pResult, SDevicePrinter_Settings* pSettings);
 
+        [DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
         [SuppressUnmanagedCodeSecurity()]
         [return: MarshalAs(UnmanagedType.U1)]
         public static unsafe extern bool ControlParam_Function_DeviceCommunication_GetSettings(CommunicationChannel* pChannel, byte iDeviceAddress, SDeviceCommunication_Settings* pSettings);
 
+        [DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
         [SuppressUnmanagedCodeSecurity()]
         [return: MarshalAs(UnmanagedType.U1)]
@@ -197,6 +213,7 @@ namespace Controlers.InterfaceR500
         /// <summary>
         /// Fills pBaudRate for the entry picked through the pBaudRates index request.
         /// </summary>
+        [DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
         [SuppressUnmanagedCodeSecurity()]
         [return: MarshalAs(UnmanagedType.U1)]
@@ -237,6 +254,7 @@ namespace Controlers.InterfaceR500
         [return: MarshalAs(UnmanagedType.U1)]
         public static unsafe extern bool ControlParam_Function_DeviceCommunication_GetSerialPortBaudIndexExt(AbstractCommunicationInterfaces* pInterface, byte iDeviceAddress, byte iMethod, SSerialCommunication_BaudRate* pBaudRate, SSerial_GetIndexed* pBaudRates);
 
+        [DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
         [SuppressUnmanagedCodeSecurity()]
         [return: MarshalAs(UnmanagedType.U1)]
@@ -246,6 +264,7 @@ namespace Controlers.InterfaceR500
         /// Sends an acknowledgement for the summary program errors; only pResult carries the device
         /// reply.
         /// </summary>
+        [DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
         [SuppressUnmanagedCodeSecurity()]
         [return: MarshalAs(UnmanagedType.U1)]
@@ -261,6 +280,7 @@ namespace Controlers.InterfaceR500
         [return: MarshalAs(UnmanagedType.U1)]
         public static unsafe extern bool ErrorStates_Function_AcceptSummaryProgramExt(AbstractCommunicationInterfaces* pInterface, byte iDeviceAddress, byte iMethod, SSerialResult* pResult);
 
+        [DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
         [SuppressUnmanagedCodeSecurity()]
         [return: MarshalAs(UnmanagedType.U1)]
@@ -270,11 +290,13 @@ namespace Controlers.InterfaceR500
         /// The index list pIndexes is input here, the reverse of GetMonitored, where it selects
         /// what is read back.
         /// </summary>
+        [DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
         [SuppressUnmanagedCodeSecurity()]
         [return: MarshalAs(UnmanagedType.U1)]
         public static unsafe extern bool Info_Function_TrackedValues_SetMonitored(CommunicationChannel* pChannel, byte iDeviceAddress, SSerialResult* pResult, SSerial_GetIndexed* pIndexes);
 
+        [DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
         [SuppressUnmanagedCodeSecurity()]
         [return: MarshalAs(UnmanagedType.U1)]
@@ -302,16 +324,19 @@ namespace Controlers.InterfaceR500
         [return: MarshalAs(UnmanagedType.U1)]
         public static unsafe extern bool Info_Function_TrackedValues_GetGlobalAllExt(AbstractCommunicationInterfaces* pInterface, byte iDeviceAddress, byte iMethod, SInfo_TrackedValues_GlobalAll* pValues);
 
+        [DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
         [SuppressUnmanagedCodeSecurity()]
         [return: MarshalAs(UnmanagedType.U1)]
         public static unsafe extern bool InputsAnalog_Function_GetSensorParametersTable(CommunicationChannel* pChannel, byte iDeviceAddress, SInputsAnalog_SensorParametersTableWithIndex* pTable, SSerial_GetIndexed* pIndexes);
 
+        [DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
         [SuppressUnmanagedCodeSecurity()]
         [return: MarshalAs(UnmanagedType.U1)]
         public static unsafe extern bool InputsAnalog_Function_GetChannelSettings(CommunicationChannel* pChannel, byte iDeviceAddress, SInputsAnalog_ChannelSettings* pSettings, SSerial_GetIndexed* pChannels);
 
+        [DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
         [SuppressUnmanagedCodeSecurity()]
         [return: MarshalAs(UnmanagedType.U1)]
@@ -331,21 +356,25 @@ namespace Controlers.InterfaceR500
         [return: MarshalAs(UnmanagedType.U1)]
         public static unsafe extern bool InputsAnalog_Function_SetChannelCalibration(CommunicationChannel* pChannel, byte iDeviceAddress, SSerialResult* pResult, SInputsAnalog_ChannelCalibration* pCalibration);
 
+        [DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
         [SuppressUnmanagedCodeSecurity()]
         [return: MarshalAs(UnmanagedType.U1)]
         public static unsafe extern bool InputsAnalog_Function_GetChannelFunction(CommunicationChannel* pChannel, byte iDeviceAddress, SInputsAnalog_ChannelFunction* pFunction, SSerial_GetIndexed* pChannels);
 
+        [DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
         [SuppressUnmanagedCodeSecurity()]
         [return: MarshalAs(UnmanagedType.U1)]
         public static unsafe extern bool InputsBinary_Function_GetChannelSettings(CommunicationChannel* pChannel, byte iDeviceAddress, SInputsBinary_ChannelSettings* pSettings, SSerial_GetIndexed* pChannels);
 
+        [DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
         [SuppressUnmanagedCodeSecurity()]
         [return: MarshalAs(UnmanagedType.U1)]
         public static unsafe extern bool InputsBinary_Function_SetChannelSettings(CommunicationChannel* pChannel, byte iDeviceAddress, SSerialResult* pResult, SInputsBinary_ChannelSettings* pSettings);
 
+        [DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
         [SuppressUnmanagedCodeSecurity()]
         [return: MarshalAs(UnmanagedType.U1)]
@@ -396,36 +425,43 @@ namespace Controlers.InterfaceR500
         [return: MarshalAs(UnmanagedType.U1)]
         public static unsafe extern bool InputsBinary_Function_GetChannelFunctionExt(AbstractCommunicationInterfaces* pInterface, byte iDeviceAddress, byte iMethod, SInputsBinary_ChannelFunction* pFunction, SSerial_GetIndexed* pChannels);
 
+        [DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
         [SuppressUnmanagedCodeSecurity()]
         [return: MarshalAs(UnmanagedType.U1)]
         public static unsafe extern bool OutputsBinary_Function_GetChannelSettings(CommunicationChannel* pChannel, byte iDeviceAddress, SOutputsBinary_ChannelSettings* pSettings, SSerial_GetIndexed* pChannels);
 
+        [DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
         [SuppressUnmanagedCodeSecurity()]
         [return: MarshalAs(UnmanagedType.U1)]
         public static unsafe extern bool OutputsBinary_Function_SetChannelSettings(CommunicationChannel* pChannel, byte iDeviceAddress, SSerialResult* pResult, SOutputsBinary_ChannelSettings* pSettings);
 
+        [DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
         [SuppressUnmanagedCodeSecurity()]
         [return: MarshalAs(UnmanagedType.U1)]
         public static unsafe extern bool OutputsBinary_Function_GetChannelFunction(CommunicationChannel* pChannel, byte iDeviceAddress, SOutputsBinary_ChannelFunction* pFunction, SSerial_GetIndexed* pChannels);
 
+        [DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
         [SuppressUnmanagedCodeSecurity()]
         [return: MarshalAs(UnmanagedType.U1)]
         public static unsafe extern bool OutputsAnalog_Function_GetChannelSettings(CommunicationChannel* pChannel, byte iDeviceAddress, SOutputsAnalog_ChannelSettings* pSettings, SSerial_GetIndexed* pChannels);
 
+        [DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
         [SuppressUnmanagedCodeSecurity()]
         [return: MarshalAs(UnmanagedType.U1)]
         public static unsafe extern bool OutputsAnalog_Function_SetChannelSettings(CommunicationChannel* pChannel, byte iDeviceAddress, SSerialResult* pResult, SOutputsAnalog_ChannelSettings* pSettings);
 
+        [DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
         [SuppressUnmanagedCodeSecurity()]
         [return: MarshalAs(UnmanagedType.U1)]
         public static unsafe extern bool OutputsAnalog_Function_GetChannelFunction(CommunicationChannel* pChannel, byte iDeviceAddress, SOutputsAnalog_ChannelFunction* pFunction, SSerial_GetIndexed* pChannels);
 
+        [DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
         [SuppressUnmanagedCodeSecurity()]
         [return: MarshalAs(UnmanagedType.U1)]
@@ -466,16 +502,19 @@ namespace Controlers.InterfaceR500
         [return: MarshalAs(UnmanagedType.U1)]
         public static unsafe extern bool Outputs_Function_GetActualStatesExt(AbstractCommunicationInterfaces* pInterface, byte iDeviceAddress, byte iMethod, SOutputs_ActualStates* pStates);
 
+        [DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
         [SuppressUnmanagedCodeSecurity()]
         [return: MarshalAs(UnmanagedType.U1)]
         public static unsafe extern bool PowerMeasure_Function_GetSettings(CommunicationChannel* pChannel, byte iDeviceAddress, SPowerMeasure_Settings* pSettings);
 
+        [DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
         [SuppressUnmanagedCodeSecurity()]
         [return: MarshalAs(UnmanagedType.U1)]
         public static unsafe extern bool PowerMeasure_Function_SetSettings(CommunicationChannel* pChannel, byte iDeviceAddress, SSerialResult* pResult, SPowerMeasure_Settings* pSettings);
 
+        [DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
         [SuppressUnmanagedCodeSecurity()]
         [return: MarshalAs(UnmanagedType.U1)]
@@ -496,11 +535,13 @@ namespace Controlers.InterfaceR500
         [return: MarshalAs(UnmanagedType.U1)]
         public static unsafe extern bool PowerMeasure_Function_GetRuntimeExt(AbstractCommunicationInterfaces* pInterface, byte iDeviceAddress, byte iMethod, SPowerMeasure_Runtime* pRuntime);
 
+        [DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
         [SuppressUnmanagedCodeSecurity()]
         [return: MarshalAs(UnmanagedType.U1)]
         public static unsafe extern bool ProducerSettings_Function_GetSettings(CommunicationChannel* pChannel, byte iDeviceAddress, SProducerSettings* pSettings);
 
+        [DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
         [SuppressUnmanagedCodeSecurity()]
         [return: MarshalAs(UnmanagedType.U1)]
@@ -516,11 +557,13 @@ namespace Controlers.InterfaceR500
         [return: MarshalAs(UnmanagedType.U1)]
         public static unsafe extern bool ProducerSettings_Function_SetSettingsExt(AbstractCommunicationInterfaces* pInterface, byte iDeviceAddress, byte iMethod, SSerialResult* pResult, SProducerSettings* pSettings);
 
+        [DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
         [SuppressUnmanagedCodeSecurity()]
         [return: MarshalAs(UnmanagedType.U1)]
         public static unsafe extern bool ProgramOne_Function_GetHeader(CommunicationChannel* pChannel, byte iDeviceAddress, SProgramOne_Header* pHeader, SSerial_GetIndexed* pPrograms);
 
+        [DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
         [SuppressUnmanagedCodeSecurity()]
         [return: MarshalAs(UnmanagedType.U1)]
@@ -529,6 +572,7 @@ namespace Controlers.InterfaceR500
         /// <summary>
         /// pRequest selects the program and step to read, and the step data is filled into pStep.
         /// </summary>
+        [DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
         [SuppressUnmanagedCodeSecurity()]
         [return: MarshalAs(UnmanagedType.U1)]
@@ -542,16 +586,19 @@ namespace Controlers.InterfaceR500
         [SuppressUnmanagedCodeSecurity()]
         public static unsafe extern ushort ProgramOne_Function_GetStepStateValue(CommunicationChannel* pChannel, ushort sType);
 
+        [DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
         [SuppressUnmanagedCodeSecurity()]
         [return: MarshalAs(UnmanagedType.U1)]
         public static unsafe extern bool ProgramOne_Function_SetStep(CommunicationChannel* pChannel, byte iDeviceAddress, SSerialResult* pResult, SProgramOne_Step* pStep);
 
+        [DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
         [SuppressUnmanagedCodeSecurity()]
         [return: MarshalAs(UnmanagedType.U1)]
         public static unsafe extern bool ProgramOne_Function_GetRelaysAll(CommunicationChannel* pChannel, byte iDeviceAddress, SProgramOne_RelaysAll* pRelaysAll, SSerial_GetIndexed* pRelays);
 
+        [DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
         [SuppressUnmanagedCodeSecurity()]
         [return: MarshalAs(UnmanagedType.U1)]
@@ -561,6 +608,7 @@ namespace Controlers.InterfaceR500
         /// Changes a program's lock through a change descriptor; the device reply comes back in
         /// pResult.
         /// </summary>
+        [DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
         [SuppressUnmanagedCodeSecurity()]
         [return: MarshalAs(UnmanagedType.U1)]
@@ -601,6 +649,7 @@ namespace Controlers.InterfaceR500
         [return: MarshalAs(UnmanagedType.U1)]
         public static unsafe extern bool ProgramOne_Function_SetLockExt(AbstractCommunicationInterfaces* pInterface, byte iDeviceAddress, byte iMethod, SSerialResult* pResult, SProgramOne_Lock_Change* pChange);
 
+        [DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
         [SuppressUnmanagedCodeSecurity()]
         [return: MarshalAs(UnmanagedType.U1)]
@@ -609,6 +658,7 @@ namespace Controlers.InterfaceR500
         /// <summary>
         /// Adds a record directory as described by pChange; the reply comes back in pResult.
         /// </summary>
+        [DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
         [SuppressUnmanagedCodeSecurity()]
         [return: MarshalAs(UnmanagedType.U1)]
@@ -618,6 +668,7 @@ namespace Controlers.InterfaceR500
         /// Reads one byte-stream block at the data block address held in pDirectory; pulling a
         /// longer stream needs repeated calls, each with its own address.
         /// </summary>
+        [DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
         [SuppressUnmanagedCodeSecurity()]
         [return: MarshalAs(UnmanagedType.U1)]
@@ -638,11 +689,13 @@ namespace Controlers.InterfaceR500
         [return: MarshalAs(UnmanagedType.U1)]
         public static unsafe extern bool ProgramRecord_Function_ByteStream_GetBlockExt(AbstractCommunicationInterfaces* pInterface, byte iDeviceAddress, byte iMethod, SProgramRecord_ByteStreamBlock* pBlock, SProgramRecord_DataBlockAddress* pDirectory);
 
+        [DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
         [SuppressUnmanagedCodeSecurity()]
         [return: MarshalAs(UnmanagedType.U1)]
         public static unsafe extern bool ProgramsGlobal_Function_GetGlobalSettings(CommunicationChannel* pChannel, byte iDeviceAddress, SProgramsGlobal_Settings* pSettings);
 
+        [DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
         [SuppressUnmanagedCodeSecurity()]
         [return: MarshalAs(UnmanagedType.U1)]
@@ -651,6 +704,7 @@ namespace Controlers.InterfaceR500
         /// <summary>
         /// Reads the running program's state values into pState.
         /// </summary>
+        [DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
         [SuppressUnmanagedCodeSecurity()]
         [return: MarshalAs(UnmanagedType.U1)]
