@@ -33,7 +33,7 @@ namespace TelnoZo.RxCommander.R500
 
 		protected System.Windows.Forms.Button[]			buttons;
 
-		protected TelnoZo.RxCommander.R500.ICallbackReadSave			readSave;
+		protected TelnoZo.RxCommander.ICallbackReadSave			readSave;
 
 		protected DeviceSettings_Constants constants;
 
@@ -41,7 +41,7 @@ namespace TelnoZo.RxCommander.R500
 
 		protected System.ComponentModel.Container components = null;
 
-		public CntDevicePrinter_Settings(TelnoZo.RxCommander.R500.ICallbackReadSave readSave, DeviceSettings_Constants constants)
+		public CntDevicePrinter_Settings(TelnoZo.RxCommander.ICallbackReadSave readSave, DeviceSettings_Constants constants)
 		{
 			this.readSave		= readSave;
 			this.constants		= constants;

@@ -42,12 +42,12 @@ namespace TelnoZo.RxCommander.R500
 
 		protected System.Windows.Forms.Button[]			buttons;
 
-		protected TelnoZo.RxCommander.R500.ICallbackReadSave			readSave;
+		protected TelnoZo.RxCommander.ICallbackReadSave			readSave;
 
 
 		protected System.ComponentModel.Container components = null;
 
-		public CntProducerSettings(TelnoZo.RxCommander.R500.ICallbackReadSave readSave)
+		public CntProducerSettings(TelnoZo.RxCommander.ICallbackReadSave readSave)
 		{
 			this.readSave		= readSave;
 			//

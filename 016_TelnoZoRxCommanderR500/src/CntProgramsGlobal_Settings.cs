@@ -6,10 +6,7 @@ namespace TelnoZo.RxCommander.R500
     using System.Windows.Forms;
     using TelnoZo.Controlers.R500;
     using TextsA = TelnoZo.RxControls.TextsAbout;
-    using TextsR = TelnoZo.RxControls.TextsRequests;
     using Texts = TelnoZo.RxCommander.R500.TextsPrograms;
-    using messages = TelnoZo.RxCommander.R500.MessagesBoxes;
-    using messagesR = TelnoZo.RxControls.MessagesBoxes;
     using Con = TelnoZo.RxControls;
     using Controlers.Base;
 

@@ -6,7 +6,6 @@ using TelnoZo.Controlers.R500;
 using TelnoZo.Controlers;
 using TelnoZo.ExportImport;
 using TelnoZo.Controlers.Base;
-using TelnoZo.ControlsRX.Base;
 using TelnoZo.RxCommander.Base;
 
 namespace TelnoZo.RxCommander.R500

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Xml;
 using System.Xml.Serialization;
 
-using SelnoNex.Presentation;
 using TelnoZo.RxControls;
 
 namespace TelnoZo.RxCommander.R500

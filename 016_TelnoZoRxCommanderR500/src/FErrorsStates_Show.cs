@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using TelnoZo.RxControls;
-using TelnoZo.RxTools;
 using TelnoZo.RxTypes;
 using TelnoZo.Controlers.Base;
 using TelnoZo.Controlers.R500;

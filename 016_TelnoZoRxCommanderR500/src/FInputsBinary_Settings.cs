@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.ComponentModel;
 using TelnoZo.RxControls;
-using TelnoZo.RxCommander.Common;
 using TelnoZo.Controlers;
 using TelnoZo.Controlers.R500;
 using TelnoZo.Controlers.Base;

@@ -8,7 +8,6 @@ namespace TelnoZo.RxCommander.R500
     using TelnoZo.Controlers;
     using TelnoZo.Controlers.R500;
     using TelnoZo.Controlers.Base;
-    using TelnoZo.Controlers.Interface;
 
     using TelnoZo.RxTypes;
     using TelnoZo.RxControls;

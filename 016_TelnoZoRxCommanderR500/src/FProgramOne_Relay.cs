@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using TelnoZo.Controlers.R500;
 using TelnoZo.RxControls;
 using TelnoZo.RxTypes;
-using SelnoNex.FormsCommons.DocumentIO;
 
 namespace TelnoZo.RxCommander.R500
 {

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using TelnoZo.Controlers.R500;
-using TelnoZo.Controlers.Reports;
 
 
 namespace TelnoZo.RxCommander.R500

@@ -9,8 +9,6 @@ namespace TelnoZo.RxCommander.R500
     using TelnoZo.Controlers.R500;
     using TelnoZo.RxControls;
     using Texts = TelnoZo.RxCommander.R500.TextsPrograms;
-    using TextsR = TelnoZo.RxControls.TextsRequests;
-    using messagesR = TelnoZo.RxControls.MessagesBoxes;
 
     /// <summary>
     /// Dialog that hosts the settings control and acts as its read/save callback against the R500

@@ -4,7 +4,6 @@ using TelnoZo.RxControls;
 using System;
 using System.Windows.Forms;
 using TelnoZo.Controlers.Base;
-using TelnoZo.Controlers.Base.Recordings;
 
 namespace TelnoZo.RxCommander.R500
 {

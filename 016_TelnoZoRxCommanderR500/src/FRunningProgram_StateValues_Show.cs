@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using TelnoZo.Controlers.Reports;
 using TelnoZo.Controlers;
 using TelnoZo.Controlers.R500;
 using TelnoZo.Controlers.Base;

@@ -1,8 +1,8 @@
 using System.Windows.Forms;
+using TelnoZo.Controlers;
 using TelnoZo.Controlers.R500;
 using Exceptional = TelnoZo.Controlers.Base.Exception_DeviceNotRespond;
 using TextsA = TelnoZo.RxControls.TextsAbout;
-using messagesR = TelnoZo.RxControls.MessagesBoxes;
 
 namespace TelnoZo.RxCommander.R500
 {

@@ -1,10 +1,4 @@
 using System;
-using TelnoZo.RxCommander.ControlsRX;
-using TelnoZo.Controlers.InterfaceBase;
-using TelnoZo.Controlers.InterfaceBase.ComBase;
-using TelnoZo.Controlers.InterfaceR500;
-using TelnoZo.RxCommander.Communications;
-using TelnoZo.RxCommander.FormsBase;
 using TelnoZo.RxCommander.R500;
 using TelnoZo.RxTypes;
 

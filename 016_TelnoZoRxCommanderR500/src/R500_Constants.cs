@@ -2,8 +2,6 @@
 
 using System.Windows.Forms;
 
-using TelnoZo.RxCommander.FormsBase;
-using TelnoZo.RxCommander.ControlsRX;
 
 using TelnoZo.Controlers;
 using TelnoZo.Controlers.Base;

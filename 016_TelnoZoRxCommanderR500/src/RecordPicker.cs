@@ -8,7 +8,6 @@ using TelnoZo.RxCommander.Base;
 using TelnoZo.Controlers;
 using TelnoZo.RxControls;
 using TelnoZo.Controlers.R500;
-using SelnoNex.MessageBoxes;
 using SelnoNex.Clock;
 
 namespace TelnoZo.RxCommander.R500

@@ -1,4 +1,3 @@
-using TelnoZo.Controlers.UserControls;
 using TelnoZo.RxTypes;
 
 namespace TelnoZo.RxCommander.R500 {

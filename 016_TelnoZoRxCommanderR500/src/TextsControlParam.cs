@@ -1,11 +1,6 @@
 using System.Windows.Forms;
 using System.IO;
-using TelnoZo.RxSetting.R500;
-using TelnoZo.RxContext;
 using TelnoZo.RxTypes;
-using TelnoZo.RxCommander.Commands;
-using TelnoZo.RxCommander.S500;
-using TelnoZo.RxCommander.Data;
 
 namespace TelnoZo.RxCommander.R500
 {

@@ -1,9 +1,5 @@
 using System.Windows.Forms;
 using System.IO;
-using TelnoZo.RxSetting.R500;
-using TelnoZo.RxContext;
-using TelnoZo.RxCommander.S500;
-using TelnoZo.RxCommander.Commands;
 using TelnoZo.RxTypes;
 
 namespace TelnoZo.RxCommander.R500

@@ -1,8 +1,4 @@
 using System.Windows.Forms;
-using TelnoZo.RxSetting.R500;
-using TelnoZo.RxContext;
-using TelnoZo.RxCommander.S500;
-using TelnoZo.RxCommander.Commands;
 using TelnoZo.RxTypes;
 
 namespace TelnoZo.RxCommander.R500
