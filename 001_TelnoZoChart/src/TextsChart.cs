@@ -237,5 +237,9 @@ namespace TelnoZo.Chart
 		/// allowed by C# and adds no member.
 		/// </summary>
 		DATE_SAME_BASE,
+		/// <summary>
+		/// Seconds from the start, plain numbers.
+		/// </summary>
+		_Sec = LINEAR,
 	}
 }

@@ -398,6 +398,7 @@ namespace TelnoZo.Controlers.Base
 		ERR_codec_timeout = operation_time_out,
 		ERR_OP_TIMEOUT = operation_time_out,
 		MsgTimeout = operation_time_out,
+		DONT_RESPOND = operation_time_out,
 		Other_TimeOut_Error = operation_time_out,
 		Serial_Timeout = operation_time_out,
 		WriteTimeout = operation_time_out,

@@ -6,6 +6,7 @@ using TelnoZo.RxCommander.Base;
 using TelnoZo.Controlers;
 using TelnoZo.Controlers.R500;
 using TelnoZo.Controlers.Base;
+using ERR = TelnoZo.Controlers.Base.RxErrors;
 
 namespace TelnoZo.RxCommander.R500
 {

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using TelnoZo.Controlers.R500;
+using TelnoZo.RxControls;
 
 
 namespace TelnoZo.RxCommander.R500
@@ -36,6 +37,121 @@ namespace TelnoZo.RxCommander.R500
 		//-----------------------------------------------------
 		protected EProgramTypes programType;
 		protected bool bfEndingStep;
+
+		//-----------------------------------------------------
+		/// <summary>
+		/// editor of a copy of step: time and goal values of the programmable inputs (slope and
+		/// goal with programs with slope), print and record flags; the ending step picks its etap
+		/// </summary>
+		public FProgramOne_Step( ProgramOne_Step lpcStep, EEditType eType, IProgramOne_Constants constantInt )
+		{
+			InitializeComponent();
+
+			this.constantInt = constantInt;
+			this.step = lpcStep;
+			this.step.valuesWithTime = new ProgramOne_Step_WithTime();
+			if ( lpcStep.valuesWithTime.aiGoalValues != null )
+				lpcStep.valuesWithTime.aiGoalValues.CopyTo( this.step.valuesWithTime.aiGoalValues, 0 );
+			this.programType = constantInt.Program.header.programType;
+			this.step.programType = this.programType;
+			this.bfEndingStep = lpcStep.bStepIndex == (int)EProgramStep.end;
+			this.Text = TextsProgramOne.szStepEditFormTitle + TextsProgramOne.ProgramStepName( lpcStep.bStepIndex );
+
+			int iTop = RxControl.Cnt_Top;
+			if ( this.bfEndingStep )
+			{
+				this.cntExitStepEtap = new System.Windows.Forms.ComboBox();
+				this.cntExitStepEtap.DropDownStyle = ComboBoxStyle.DropDownList;
+				this.cntExitStepEtap.Location = new Point( RxControl.Cnt_Left, iTop );
+				this.cntExitStepEtap.Size = new Size( RxControl.Width_2x, RxControl.Cnt_Height );
+				for ( int i = 0; i < (int)EProgramStepEtap.etap_prgExitMaxIndex; i++ )
+					this.cntExitStepEtap.Items.Add( (string)TextsProgramOne.szProgramEtapNames[i] );
+				this.cntExitStepEtap.SelectedIndex = (int)this.step.stepEtap < this.cntExitStepEtap.Items.Count ? (int)this.step.stepEtap : 0;
+				this.cntExitStepEtap.SelectedIndexChanged += new EventHandler( this.cntExitStepEtap_SelectedIndexChanged );
+				this.Controls.Add( this.cntExitStepEtap );
+				iTop += RxControl.Cnt_Height;
+			}
+
+			this.cntTime = new RxControls.RxTimeEdit();
+			this.cntTime.Location = new Point( RxControl.Cnt_Left, iTop );
+			this.cntTime.Size = new Size( RxControl.Width_2x, RxControl.Cnt_Height );
+			this.cntTime.Text = TextsProgramOne.aszStepEditItems[0];
+			this.cntTime.Value = this.step.wStepTime;
+			this.Controls.Add( this.cntTime );
+			iTop += RxControl.Cnt_Height;
+
+			ProgramOne_Constants constants = constantInt.Constants;
+			this.cntValues = new RxControls.RxExtEditLONG[constants.bands.Length];
+			if ( this.programType == EProgramTypes.step_with_time )
+			{
+				for ( int i = 0; i < constants.bands.Length; i++ )
+				{
+					if ( !constants.bands[i].HaveFunction( EAnalogChannel_FunctionTypes.RegulationBottomValue ) )
+						continue;
+					this.cntValues[i] = this.ValueEdit_Add( TextsProgramOne.aszStepEditItems[2] + " " + (i + 1).ToString(),
+						this.step.valuesWithTime.aiGoalValues[i], constants.bands[i], ref iTop );
+				}
+			}
+			else
+			{
+				this.cntSlope = this.ValueEdit_Add( TextsProgramOne.aszStepEditItems[1], this.step.valuesWithSlope.iSlope,
+					ProgramOne_Step_WithSlope.Slope_Min, ProgramOne_Step_WithSlope.Slope_Max, ref iTop );
+				InputsAnalog_ChannelSettings band = constants.bands[InputsAnalog_ChannelSettings.FindFirstMaster( constants.bands )];
+				this.cntGoalValue = this.ValueEdit_Add( TextsProgramOne.aszStepEditItems[2], this.step.valuesWithSlope.iGoalValue, band, ref iTop );
+			}
+
+			this.cntPrint = this.CheckBox_Add( TextsProgramOne.aszStepEditItems[3], EProgramStepFlags.Print, ref iTop );
+			this.cntRecord = this.CheckBox_Add( TextsProgramOne.aszStepEditItems[4], EProgramStepFlags.Diagnostics, ref iTop );
+
+			this.buttonOK = new System.Windows.Forms.Button();
+			this.buttonOK.Location = new Point( RxControl.Cnt_Left, iTop + RxControl.SpaceSize );
+			this.buttonOK.Size = new Size( RxControl.Width, RxControl.Button_Height );
+			this.buttonOK.Text = RxControls.TextsButtons.szOk;
+			this.buttonOK.Click += new EventHandler( this.buttonOK_Click );
+			this.Controls.Add( this.buttonOK );
+			this.buttonCancel = new System.Windows.Forms.Button();
+			this.buttonCancel.Location = new Point( RxControl.Cnt_Left + RxControl.Width, iTop + RxControl.SpaceSize );
+			this.buttonCancel.Size = new Size( RxControl.Width, RxControl.Button_Height );
+			this.buttonCancel.Text = RxControls.TextsButtons.szCancel;
+			this.buttonCancel.Click += new EventHandler( this.buttonCancel_Click );
+			this.Controls.Add( this.buttonCancel );
+			this.AcceptButton = this.buttonOK;
+			this.CancelButton = this.buttonCancel;
+			this.ClientSize = new Size( RxControl.Width_2x + 2 * RxControl.SpaceSize, iTop + RxControl.Button_Height + 2 * RxControl.SpaceSize );
+
+			if ( this.cntExitStepEtap != null )
+				this.cntExitStepEtap_SelectedIndexChanged( this, EventArgs.Empty );
+		}
+
+		protected RxControls.RxExtEditLONG ValueEdit_Add( string szText, short iValue, InputsAnalog_ChannelSettings band, ref int iTop )
+		{
+			return this.ValueEdit_Add( szText, iValue, band.iValueAllowed_Min, band.iValueAllowed_Max, ref iTop );
+		}
+
+		protected RxControls.RxExtEditLONG ValueEdit_Add( string szText, short iValue, short iMin, short iMax, ref int iTop )
+		{
+			RxControls.RxExtEditLONG cnt = new RxControls.RxExtEditLONG();
+			cnt.Location = new Point( RxControl.Cnt_Left, iTop );
+			cnt.Size = new Size( RxControl.Width_2x, RxControl.Cnt_Height );
+			cnt.ValueBoxWidth = RxControl.Cnt_WidthValueBox;
+			cnt.Text = szText;
+			cnt.Value = new RxTypes.RxLONG( (short)Math.Max( iMin, Math.Min( iMax, iValue ) ), iMin, iMax );
+			this.Controls.Add( cnt );
+			iTop += RxControl.Cnt_Height;
+			return cnt;
+		}
+
+		protected RxControls.RxCheckBox CheckBox_Add( string szText, EProgramStepFlags flag, ref int iTop )
+		{
+			RxControls.RxCheckBox cnt = new RxControls.RxCheckBox();
+			cnt.Location = new Point( RxControl.Cnt_Left, iTop );
+			cnt.Size = new Size( RxControl.Width_2x, RxControl.Cnt_Height );
+			cnt.Text = szText;
+			cnt.Value = ( this.step.stepFlags & flag ) != 0;
+			this.Controls.Add( cnt );
+			iTop += RxControl.Cnt_Height;
+			return cnt;
+		}
 
 		//-----------------------------------------------------
 		public bool ReadData()

@@ -579,12 +579,12 @@ namespace TelnoZo.RxCommander.R500
 		#endregion
 		#region Main Menu
 
-		private void zedGraphControl1_ContextMenuBuilder(ZedGraph.ZedGraphControl sender, System.Windows.Forms.ContextMenu menu, System.Drawing.Point mousePt, ZedGraph.ZedGraphControl.ContextMenuObjectState objState)
+		private void zedGraphControl1_ContextMenuBuilder(ZedGraph.ZedGraphControl sender, System.Windows.Forms.ContextMenuStrip menu, System.Drawing.Point mousePt, ZedGraph.ZedGraphControl.ContextMenuObjectState objState)
 		{
 			// Relabels the ZedGraph context menu by position. The menu must have at least as many
 			// items as the text table.
 			for (int index = 0; index < ZedGraphContextMenu.szContextMenu_Items.Length; index++)
-				this.zedGraphControl1.ContextMenu.MenuItems[index].Text = ZedGraphContextMenu.szContextMenu_Items[index];
+				menu.Items[index].Text = ZedGraphContextMenu.szContextMenu_Items[index];
 		}
 
 		private void miExport_Click(object sender, System.EventArgs e)

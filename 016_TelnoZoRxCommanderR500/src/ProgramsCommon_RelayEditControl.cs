@@ -161,3 +161,13 @@ namespace TelnoZo.RxCommander.R500
         }
     }
 }
+namespace TelnoZo.RxCommander.R500
+{
+    /// <summary>
+    /// relays of the device
+    /// </summary>
+    public static class OutputsBinary_Constants
+    {
+        public const int Number = TelnoZo.Controlers.R500.ProducerSettings.OutputsBinary_CountMax;
+    }
+}

@@ -430,11 +430,11 @@ namespace TelnoZo.RxCommander.R500
 			if( f_LockRequest != null ) f_LockRequest( this, e );
 			}
 
-		private void zgGraph_ContextMenuBuilder( ZedGraph.ZedGraphControl sender, ContextMenu menu, Point mousePt, ZedGraph.ZedGraphControl.ContextMenuObjectState objState )
+		private void zgGraph_ContextMenuBuilder( ZedGraph.ZedGraphControl sender, ContextMenuStrip menu, Point mousePt, ZedGraph.ZedGraphControl.ContextMenuObjectState objState )
 			{
 			// Menu items are relabelled by position. The menu must hold at least as many items as
 			// the text table.
-			for( int i=0; i < ZedGraphContextMenu.szContextMenu_Items.Length; i++ ) zgGraph.ContextMenu.MenuItems[ i ].Text = ( string ) ZedGraphContextMenu.szContextMenu_Items.GetValue( i );
+			for( int i=0; i < ZedGraphContextMenu.szContextMenu_Items.Length; i++ ) menu.Items[ i ].Text = ( string ) ZedGraphContextMenu.szContextMenu_Items.GetValue( i );
 			}
 		}
 	}

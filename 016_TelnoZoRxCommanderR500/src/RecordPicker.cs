@@ -159,6 +159,23 @@ namespace TelnoZo.RxCommander.R500
 		/// Builds one list line; bIndex is zero based, so slot 0 shows as 1. A header with
 		/// dwRecCount of zero counts as an empty slot.
 		/// </summary>
+		/// <summary>
+		/// reads the headers of the record directories of device into the list
+		/// </summary>
+		private void PopulateRecords()
+		{
+			lbRecords.Items.Clear();
+			for (byte bIndex = 0; bIndex < lpsHeader.Length; bIndex++)
+			{
+				ProgramRecord_Directory directory = new ProgramRecord_Directory();
+				device.ProgramRecord_Directory_Get(bIndex, directory);
+				lpsHeader[bIndex] = directory.header;
+				lbRecords.Items.Add(FormatRecord(lpsHeader[bIndex], bIndex));
+			}
+			if (lbRecords.Items.Count > 0)
+				lbRecords.SelectedIndex = 0;
+		}
+
 		private string FormatRecord(ProgramRecord_Directory_Header lpsHeader, byte bIndex)
 		{
 			StringBuilder strRetval = new StringBuilder();

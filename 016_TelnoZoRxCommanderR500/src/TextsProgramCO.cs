@@ -112,6 +112,16 @@ namespace TelnoZo.RxCommander.R500
 			new RxTexts( "řízený řízený", "controled rize" ),
 			};
 
+		/// <summary>
+		/// Indexes of szStepButton_StepDescription.
+		/// </summary>
+		public enum EStepDescriptionNames
+		{
+			sz_normalStep_Time,
+			sz_sloping_Type,
+			sz_sloping_SecondPart,
+			sz_sloping_Time
+		}
 		public static readonly RxTexts[] szStepButton_StepDescription = new RxTexts[] {
 			new RxTexts( "doba trvání úseku ", "step time " ),
 			new RxTexts( "strmost ", "slope " ),

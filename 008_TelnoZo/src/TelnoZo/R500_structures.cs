@@ -30,7 +30,6 @@ namespace TelnoZo
         none = 0x00,
         control = 0x02,
         watching = 0x04,
-        none = free,
         RegulationBottomValue = can_be_programmed,
       }
       public enum EAnalogChannel_Functions
@@ -59,6 +58,10 @@ namespace TelnoZo
         mode_rs485 = 0x02,
         mode_rs232 = 0x01,
         mode_none = 0x00,
+        /// <summary>
+        /// Name used for a serial line of its own (COM), where the address is not edited
+        /// </summary>
+        ieComCommunication = mode_rs232,
       }
       [Serializable]
       public enum EControlTypes
@@ -83,7 +86,13 @@ namespace TelnoZo
       public enum EDeviceManned
       {
         device_not_maned = 0,
-        device_maned = 1
+        device_maned = 1,
+        /// <summary>
+        /// Names used for a fitted input, output or printer
+        /// </summary>
+        Manned = device_maned,
+        YES_SENSOR = device_maned,
+        mee_Printer = device_maned,
       }
       [Serializable]
       public enum EEEPromTypes
@@ -92,7 +101,13 @@ namespace TelnoZo
         eeprom_size_512 = 3,
         eeprom_size_256 = 2,
         eeprom_size_128 = 1,
-        eeprom_none = 0
+        eeprom_none = 0,
+        /// <summary>
+        /// Names used for no EEPROM
+        /// </summary>
+        None = eeprom_none,
+        iee_None = eeprom_none,
+        none = eeprom_none,
       }
       public enum EInfoRecordType
       {
@@ -103,7 +118,14 @@ namespace TelnoZo
         max_index = 3,
         at_prodiction = 2,
         monitoring = 1,
-        last_cycle = 0
+        last_cycle = 0,
+        /// <summary>
+        /// Names used by the info window; All clears every record type
+        /// </summary>
+        All = global_only_for_clearing,
+        LastCycle = last_cycle,
+        Monitored = monitoring,
+        AtProduction = at_prodiction,
       }
       [Serializable]
       public enum EInputsAnalogType
@@ -115,7 +137,11 @@ namespace TelnoZo
       {
         max_index = 2,
         selected = 1,
-        all = 0
+        all = 0,
+        /// <summary>
+        /// Nothing recorded or printed, one past the choices
+        /// </summary>
+        Off = max_index,
       }
       public enum EProgramReadFlags
       {
@@ -129,6 +155,15 @@ namespace TelnoZo
         validity_finished = 0x02,
         validity_running = 0x01,
         validity_deleted = 0x00,
+        /// <summary>
+        /// Names used by the record windows
+        /// </summary>
+        Free = validity_deleted,
+        Valid = validity_finished,
+        Temporary = validity_running,
+        DIRECTORY_RECORD_IS_OK = validity_finished,
+        DIRECTORY_RECORD_IS_NOT_OK = validity_running,
+        DIRECTORY_RECORD_INVALID = validity_deleted,
       }
       public enum EProgramRunningState
       {
@@ -138,6 +173,12 @@ namespace TelnoZo
         finish = 0x10,
         step_finish = 0x0f,
         step_1 = 0x00,
+        /// <summary>
+        /// Names used by the panel: a process starting, waiting, done
+        /// </summary>
+        Empty = start,
+        Wait = wait,
+        Done = done,
       }
       public enum EProgramStepEtap
       {
@@ -158,6 +199,28 @@ namespace TelnoZo
         BBSE = etap_holdNeverEndings,
         BBSA = etap_fallControled,
         Asap = etap_fallUncontroled,
+        /// <summary>
+        /// Ending step: stop (fall uncontrolled), go to goal (controlled fall), wait (hold never ending)
+        /// </summary>
+        must_stop = etap_fallUncontroled,
+        must_goal = etap_fallControled,
+        wait = etap_holdNeverEndings,
+        /// <summary>
+        /// Steps of the editor: to a higher goal, to a lower one, at the same one
+        /// </summary>
+        step = etap_riseControled,
+        step_first = etap_fallControled,
+        step_last = etap_holdControled,
+        /// <summary>
+        /// Names of the record reconstruction: ramps, holds and the end
+        /// </summary>
+        EPS_TYPE_SMOOTH = etap_riseControled,
+        EPS_TYPE_STEP = etap_fallControled,
+        EPS_TYPE_WAIT_DOWN = etap_fallUncontroled,
+        EPS_TYPE_WAIT_TIME_UP = etap_riseUncontroled,
+        EPS_TYPE_WAIT_TEMP_NEAR = etap_holdControled,
+        EPS_TYPE_WAIT_ALL_TEMP_NEAR = etap_holdNeverEndings,
+        EPS_TYPE_END_PROG = etap_MaxIndex,
       }
       public enum EProgramStepFlags
       {
@@ -166,6 +229,11 @@ namespace TelnoZo
         flag_none = 0x00,
         prgStep_SignalizeAlarm = 0x04,
         prgStep_Exist = 0x08,
+        /// <summary>
+        /// Names of the step editor
+        /// </summary>
+        Print = flag_print,
+        Diagnostics = flag_record,
       }
       [Serializable]
       public enum EProgramTypes
@@ -175,12 +243,24 @@ namespace TelnoZo
         withTime = 0x00,
         TimeDependent = withTime,
         SlopeDependent = withSlope,
+        step_with_time = withTime,
+        with_time = withTime,
+        EP_TYPE_WITH_TIME = withTime,
+        EP_TYPE_WITH_SLOPE = withSlope,
       }
       public enum EProgramValidity
       {
         programFree = 0x3d,
         programCorrupted = 0x33,
         programValid = 0xae,
+        /// <summary>
+        /// Names of the editor
+        /// </summary>
+        free = programFree,
+        Free = programFree,
+        Valid = programValid,
+        test_passed = programValid,
+        test_unreliable = programCorrupted,
       }
       public enum ERelayProgramFunctions
       {
@@ -191,6 +271,19 @@ namespace TelnoZo
         watching = 4,
         servo = 3,
         segments = 1,
+        /// <summary>
+        /// Names of the relay editors
+        /// </summary>
+        BAND = bands,
+        band = bands,
+        SEGMENTS = segments,
+        program_segmented = segments,
+        SERVO = servo,
+        WATCHING = watching,
+        COOLER = cooler,
+        PROGRAM_STOP = programStop,
+        program_stop = programStop,
+        DISABLED = none,
       }
       [Serializable]
       public struct ErrorStates

@@ -41,6 +41,13 @@ namespace TelnoZo.RxControls
 			this.Value = 0;
 		}
 
+		/// <summary>
+		/// Operation whose range is set later through ValueMax.
+		/// </summary>
+		public FRxRunningOperation(string szTitle) : this(szTitle, 0, 1)
+		{
+		}
+
 		public string Title
 		{
 			get

@@ -29,6 +29,13 @@ namespace TelnoZo.RxControls
 		public const int Label_Item_Height = 16;
 		public const int Button_Height = 24;
 		public const int ErrorProvider_Width = 24;
+		/// <summary>
+		/// Place and sizes of a row of value in a settings control.
+		/// </summary>
+		public const int Cnt_Top = SpaceSize;
+		public const int Cnt_Left = SpaceSize;
+		public const int Cnt_Height = Edit_Height;
+		public const int Cnt_WidthValueBox = Width;
 		
 		public static Size Cnt_Size(int iWidth, int iHeight) {return new Size(iWidth + 2*SpaceSize,iHeight+2*SpaceSize);}
 		/// <summary>

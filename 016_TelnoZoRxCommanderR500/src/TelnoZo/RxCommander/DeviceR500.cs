@@ -425,7 +425,7 @@ namespace TelnoZo.RxCommander
             // other negative codes, is taken as success and the header fields are read. On failure
             // the text becomes only the read-fail message, with no access level and no error
             // summary.
-            if (-13 != DeviceInterface.Interoperability_ProcesValues_Get(out szInteroperability_ProcesValues))
+            if (RxErrors.read_data_fail != DeviceInterface.Interoperability_ProcesValues_Get(ref szInteroperability_ProcesValues))
             {
                 // bProcessState is a raw byte cast to EProgramRunningState. Empty, Wait and Done
                 // have their own cases. Every other value falls to the default branch, which only
@@ -491,7 +491,7 @@ namespace TelnoZo.RxCommander
             // The same -13 failure code as in ProcessState_TextAndRecord. On failure this returns
             // 0 cast to EAccessLevels rather than a level read from the device. The serial flag
             // picks the serial-line level record, otherwise the user record.
-            if (-13 != DeviceInterface.AccessLevel_LogsStates_Get(out szAccessLevelState))
+            if (RxErrors.read_data_fail != DeviceInterface.AccessLevel_LogsStates_Get(out szAccessLevelState))
                 return serial ? szAccessLevelState.serial.levelActive : szAccessLevelState.user.levelActive;
             else return 0;
         }

@@ -324,15 +324,6 @@ namespace TelnoZo.Controlers.R500
             }
         }
 
-        /// <summary>
-        /// group of index iIndex with its dimensions
-        /// </summary>
-        public ControlParam_Group_Settings(int iIndex)
-        {
-            this.iIndex = iIndex;
-            this.dimension = new ControlParam_GroupOneDimension[4];
-        }
-
         [Serializable, StructLayout(LayoutKind.Sequential, CharSet=CharSet.Ansi, Pack=1)]
         public struct SSettings
         {
