@@ -797,7 +797,7 @@ static void R500_Unit_Init(rx_unit *u)
 	SOutputsBinary_ChannelSettings sRelay;
 	SAccessLevelOne_Settings sAccess;
 	SIdentification_DeviceConfiguration sConfiguration;
-	char szPassword[R500_PASSWORD];
+	char szPassword[16];
 
 	for (size_t i = 0; i < sizeof(aszBauds) / sizeof(aszBauds[0]); i++)
 	{
@@ -940,7 +940,8 @@ static void R500_Unit_Init(rx_unit *u)
 		memset(szPassword, 0, sizeof(szPassword));
 		if (u->adwPassword[i])
 			snprintf(szPassword, sizeof(szPassword), "%u", u->adwPassword[i]);
-		rx_mem_set(u, "password", i, szPassword, sizeof(szPassword));
+		szPassword[R500_PASSWORD - 1] = 0;
+		rx_mem_set(u, "password", i, szPassword, R500_PASSWORD);
 	}
 
 	memset(&sConfiguration, 0, sizeof(sConfiguration));
