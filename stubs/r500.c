@@ -171,6 +171,15 @@ R500_SETTING("power", SPowerMeasure_Settings, PowerMeasure_Function_GetSettings,
 
 R500_CHANNEL("inanalog", SInputsAnalog_ChannelSettings, R500_INPUTS, InputsAnalog_Function_GetChannelSettings, InputsAnalog_Function_SetChannelSettings)
 R500_CHANNEL("inbinary", SInputsBinary_ChannelSettings, R500_INPUTS, InputsBinary_Function_GetChannelSettings, InputsBinary_Function_SetChannelSettings)
+/* the program function of a relay is the one of its function in the unit's table */
+#undef R500_STAMP
+#define R500_STAMP(lpsData)	R500_Stamp(u, &(lpsData)->dwTimeOfChange); R500_RelayFunction(u, lpsData)
+static void R500_RelayFunction(rx_unit *u, SOutputsBinary_ChannelSettings *lpsData)
+{
+	SOutputsBinary_ChannelFunction sFunction;
+	rx_mem_get(u, "outbinaryfce", lpsData->bFunction, &sFunction, sizeof(sFunction));
+	lpsData->programFunction = sFunction.programFunction;
+}
 R500_CHANNEL("outbinary", SOutputsBinary_ChannelSettings, R500_RELAYS, OutputsBinary_Function_GetChannelSettings, OutputsBinary_Function_SetChannelSettings)
 #undef R500_STAMP
 #define R500_STAMP(lpsData)
@@ -771,8 +780,8 @@ static void R500_Unit_Init(rx_unit *u)
 {
 	static const char *aszBauds[] = { "1200", "2400", "4800", "9600", "19200", "38400", "57600" };
 	static const struct { const char *szName; int16_t iMin, iMax; } asSensors[] = {
-		{ "Pt100", -200, 850 }, { "NiCr-Ni (K)", -200, 1370 }, { "PtRh10-Pt (S)", 0, 1760 },
-		{ "Fe-CuNi (J)", -200, 1200 }, { "CuNi-Cu (T)", -200, 400 }, { "Cu50", -50, 200 }, { "0-20 mA", 0, 1000 },
+		{ "NiCr-Ni (K)", -200, 1370 }, { "PtRh10-Pt (S)", 0, 1760 }, { "Fe-CuNi (J)", -200, 1200 },
+		{ "Cu-CuNi (T)", -200, 400 }, { "Cu50", -50, 200 }, { "Pt100", -200, 850 }, { "0-20 mA", 0, 1000 },
 	};
 	static const char *aszInAnalog[] = { "Master", "Master step", "Slave", "Slave step", "Regulating", "Regulating step",
 		"Boss", "Boss step", "Watching", "Watching step", "Measuring", "None" };
@@ -911,7 +920,7 @@ static void R500_Unit_Init(rx_unit *u)
 		sInput.bChannelIndex = (uint8_t)i;
 		sInput.function = i == 0 ? 0 : 10;
 		sInput.functionTypes = abInAnalogTypes[sInput.function];
-		sInput.bSensor = 1;
+		sInput.bSensor = 0;
 		sInput.iStartValue = 20;
 		sInput.iValueAllowed_Min = 0;
 		sInput.iValueAllowed_Max = 1200;

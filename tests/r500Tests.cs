@@ -61,5 +61,117 @@ namespace RxCommander.Tests
 			FControlParam_VariablesShow variables = new FControlParam_VariablesShow(dev);
 			Assert.Equal("20", TestSupport.Field<ListView>(variables, "cntList").Items[4].SubItems[1].Text);
 		}
+
+		[Fact]
+		public void AnalogInputs_ReadChangedWrittenReadBack()
+		{
+			DeviceInterfaceR500 dev = Open(2);
+			FInputsAnalog_Settings form = new FInputsAnalog_Settings(dev);
+			CntInputsAnalog_ChannelSettings cnt = TestSupport.Field<CntInputsAnalog_ChannelSettings[]>(form, "bands")[0];
+			InputsAnalog_ChannelSettings data = cnt.MyData;
+			Assert.Equal(1200, data.iValueAllowed_Max);
+			data.iValueAllowed_Max = 900;
+			data.iValueOffset = 3;
+			cnt.MyData = data;
+			TestSupport.Click(cnt, "MenuFile_WriteToDev");
+
+			InputsAnalog_ChannelSettings read = new InputsAnalog_ChannelSettings();
+			Assert.Equal(RxErrors.no_errors, dev.InputsAnalog_ChannelSettings_Get(0, ref read));
+			Assert.Equal(900, read.iValueAllowed_Max);
+			Assert.Equal(3, read.iValueOffset);
+		}
+
+		[Fact]
+		public void BinaryInputs_ReadChangedWrittenReadBack()
+		{
+			DeviceInterfaceR500 dev = Open(3);
+			FInputsBinary_Settings form = new FInputsBinary_Settings(dev);
+			CntInputsBinary_ChannelSettings cnt = TestSupport.Field<CntInputsBinary_ChannelSettings[]>(form, "cntChannels")[1];
+			InputsBinary_ChannelSettings data = cnt.MyData;
+			Assert.Equal(0, data.bFunction);
+			data.bFunction = 2;
+			data.bLogic = 1;
+			cnt.MyData = data;
+			TestSupport.Click(cnt, "MenuFile_WriteToDev");
+
+			InputsBinary_ChannelSettings read = new InputsBinary_ChannelSettings();
+			Assert.Equal(RxErrors.no_errors, dev.InputsBinary_ChannelSettings_Get(1, ref read));
+			Assert.Equal(2, read.bFunction);
+			Assert.Equal(1, read.bLogic);
+		}
+
+		[Fact]
+		public void Relays_ReadChangedWrittenReadBack()
+		{
+			DeviceInterfaceR500 dev = Open(4);
+			FOutputsBinary_Settings form = new FOutputsBinary_Settings(dev);
+			CntOutputsBinary_ChannelSettings cnt = TestSupport.Field<CntOutputsBinary_ChannelSettings[]>(form, "channels")[0];
+			OutputsBinary_ChannelSettings data = cnt.MyData;
+			Assert.Equal(1, data.bFunction);
+			data.bFunction = 3;
+			data.iHysteresis = 7;
+			cnt.MyData = data;
+			TestSupport.Click(cnt, "MenuFile_WriteToDev");
+
+			OutputsBinary_ChannelSettings read = new OutputsBinary_ChannelSettings();
+			Assert.Equal(RxErrors.no_errors, dev.OutputsBinary_ChannelSettings_Get(0, read));
+			Assert.Equal(3, read.bFunction);
+			Assert.Equal(ERelayProgramFunctions.servo, read.programFunction);
+			Assert.Equal(7, read.iHysteresis);
+		}
+
+		[Fact]
+		public void AnalogOutputs_ReadChangedWrittenReadBack_ActualStatesShown()
+		{
+			DeviceInterfaceR500 dev = Open(5);
+			FOutputsAnalog_Settings form = new FOutputsAnalog_Settings(dev);
+			CntOutputsAnalog_ChannelSettings cnt = TestSupport.Field<CntOutputsAnalog_ChannelSettings[]>(form, "channels")[0];
+			OutputsAnalog_ChannelSettings data = cnt.MyData;
+			data.bFunction = 2;
+			data.bControlInput = 1;
+			cnt.MyData = data;
+			TestSupport.Click(cnt, "MenuFile_WriteToDev");
+
+			OutputsAnalog_ChannelSettings read = new OutputsAnalog_ChannelSettings();
+			Assert.Equal(RxErrors.no_errors, dev.OutputsAnalog_ChannelSettings_Get(0, ref read));
+			Assert.Equal(2, read.bFunction);
+			Assert.Equal(1, read.bControlInput);
+
+			// a running program switches the relays of its first step
+			Program_Write(dev, 3, 500, 600);
+			Run(dev, 3, EInteroperabilityCommands.start_process_without_record);
+			FOutputs_ActualStatesShow states = new FOutputs_ActualStatesShow(dev);
+			ListView list = TestSupport.Field<ListView>(states, "cntList");
+			Assert.Equal("True", list.Items[0].SubItems[1].Text);
+			Assert.Equal("False", list.Items[0].SubItems[2].Text);
+		}
+
+		/// <summary>
+		/// program with time of two steps (2 minutes each) to goals, relay 1 switched in the first step
+		/// </summary>
+		static void Program_Write(DeviceInterfaceR500 dev, uint dwProgram, short iGoal1, short iGoal2)
+		{
+			ProgramOne program = new ProgramOne();
+			program.header.bProgramNumber = (byte)dwProgram;
+			program.header.validity = EProgramValidity.programValid;
+			program.header.bStepsCount = 2;
+			for (byte i = 0; i < program.steps.Length; i++)
+				program.steps[i].bStepIndex = i;
+			program.steps[0].wStepTime = 2;
+			program.steps[0].valuesWithTime.aiGoalValues[0] = iGoal1;
+			program.steps[1].wStepTime = 2;
+			program.steps[1].valuesWithTime.aiGoalValues[0] = iGoal2;
+			program.relays.relays[0].programFunction = ERelayProgramFunctions.segments;
+			program.relays.relays[0].segments.wStepSegments = 1;
+			TestSupport.CloseModals(() => Assert.Equal(RxErrors.no_errors, dev.ProgramOne_Set(dwProgram, program)));
+		}
+
+		static void Run(DeviceInterfaceR500 dev, byte bProgram, EInteroperabilityCommands command)
+		{
+			Interoperability_ProcessState state = new Interoperability_ProcessState();
+			state.command = command;
+			state.bProcessNumber = bProgram;
+			Assert.Equal(RxErrors.no_errors, dev.Interoperability_ProcessState_Set(ref state));
+		}
 	}
 }
