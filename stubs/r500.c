@@ -19,6 +19,7 @@
 #define R500_INPUTS		4
 #define R500_RECORDS	8
 #define R500_BLOCK		32
+#define R500_LEVEL_PRODUCER	5
 
 /* EProgramTypes, EProgramValidity, EProgramRunningState, EProgramRecordValidity, ERelayProgramFunctions */
 #define TYPE_WITH_TIME		0
@@ -166,8 +167,29 @@ R500_SETTING("global", SDeviceGlobal_Settings, ControlParam_Function_DeviceGloba
 R500_SETTING("printer", SDevicePrinter_Settings, ControlParam_Function_DevicePrinter_GetSettings, ControlParam_Function_DevicePrinter_SetSettings)
 R500_SETTING("communication", SDeviceCommunication_Settings, ControlParam_Function_DeviceCommunication_GetSettings, ControlParam_Function_DeviceCommunication_SetSettings)
 R500_SETTING("programs", SProgramsGlobal_Settings, ProgramsGlobal_Function_GetGlobalSettings, ProgramsGlobal_Function_SetGlobalSettings)
-R500_SETTING("producer", SProducerSettings, ProducerSettings_Function_GetSettings, ProducerSettings_Function_SetSettings)
 R500_SETTING("power", SPowerMeasure_Settings, PowerMeasure_Function_GetSettings, PowerMeasure_Function_SetSettings)
+
+EXPORT uint8_t ProducerSettings_Function_GetSettings(void *lpcChannel, uint8_t bAddress, SProducerSettings *lpsData)
+{
+	UNIT;
+	rx_mem_get(u, "producer", 0, lpsData, sizeof(*lpsData));
+	return 1;
+}
+
+/* the producer's settings are written at the producer level only */
+EXPORT uint8_t ProducerSettings_Function_SetSettings(void *lpcChannel, uint8_t bAddress, SSerialResult *lpsResult, SProducerSettings *lpsData)
+{
+	UNIT;
+	if (u->bLevel < R500_LEVEL_PRODUCER)
+	{
+		rx_result(lpsResult, RX_ACCESS_DENIED);
+		return 1;
+	}
+	lpsData->dwTimeOfChange = NOW;
+	rx_mem_set(u, "producer", 0, lpsData, sizeof(*lpsData));
+	rx_result(lpsResult, RX_OK);
+	return 1;
+}
 
 R500_CHANNEL("inanalog", SInputsAnalog_ChannelSettings, R500_INPUTS, InputsAnalog_Function_GetChannelSettings, InputsAnalog_Function_SetChannelSettings)
 R500_CHANNEL("inbinary", SInputsBinary_ChannelSettings, R500_INPUTS, InputsBinary_Function_GetChannelSettings, InputsBinary_Function_SetChannelSettings)

@@ -146,6 +146,131 @@ namespace RxCommander.Tests
 			Assert.Equal("False", list.Items[0].SubItems[2].Text);
 		}
 
+		[Fact]
+		public void ServiceSettings_ReadChangedWrittenReadBack()
+		{
+			DeviceInterfaceR500 dev = Open(6);
+			FDeviceGlobal_Settings form = new FDeviceGlobal_Settings(dev);
+			CntDeviceGlobal_Settings cnt = TestSupport.Field<CntDeviceGlobal_Settings>(form, "settings");
+			DeviceGlobal_Settings data = cnt.MyData;
+			Assert.Equal(100, data.keyboard_bWaitForKeyPress);
+			data.keyboard_bWaitForKeyPress = 120;
+			data.bWaitForRelaySwitchOn = 45;
+			cnt.MyData = data;
+			TestSupport.Click(cnt, "MenuFile_WriteToDev");
+
+			DeviceGlobal_Settings read = new DeviceGlobal_Settings();
+			Assert.Equal(RxErrors.no_errors, dev.DeviceGlobal_Settings_Get(read));
+			Assert.Equal(120, read.keyboard_bWaitForKeyPress);
+			Assert.Equal(45, read.bWaitForRelaySwitchOn);
+		}
+
+		[Fact]
+		public void PowerCheck_ReadChangedWrittenReadBack()
+		{
+			DeviceInterfaceR500 dev = Open(7);
+			FDevicePowerMeasure_Settings form = new FDevicePowerMeasure_Settings(dev);
+			CntDevicePowerMeasure_Settings cnt = TestSupport.Field<CntDevicePowerMeasure_Settings>(form, "cntPowerMeasure");
+			PowerMeasure_Settings data = cnt.MyData;
+			Assert.False(data.phase[1]);
+			data.phase[1] = true;
+			cnt.MyData = data;
+			TestSupport.Click(cnt, "MenuFile_WriteToDev");
+
+			PowerMeasure_Settings read = new PowerMeasure_Settings();
+			Assert.Equal(RxErrors.no_errors, dev.PowerMeasure_Settings_Get(ref read));
+			Assert.Equal(new bool[] { false, true, false }, read.phase);
+		}
+
+		[Fact]
+		public void Communication_ReadChangedWrittenReadBack()
+		{
+			DeviceInterfaceR500 dev = Open(8);
+			FDeviceCommunication_Settings form = new FDeviceCommunication_Settings(dev);
+			CntDeviceCommunication_Settings cnt = TestSupport.Field<CntDeviceCommunication_Settings>(form, "settings");
+			DeviceCommunication_Settings data = cnt.MyData;
+			Assert.Equal(3, data.bBaudRateIndex);
+			Assert.Equal("57600", TestSupport.Field<DeviceSettings_Constants>(form, "constants").communicationBaudRates[6].szText);
+			data.bBaudRateIndex = 5;
+			data.bModeOfControl = 1;
+			cnt.MyData = data;
+			TestSupport.Click(cnt, "MenuFile_WriteToDev");
+
+			DeviceCommunication_Settings read = new DeviceCommunication_Settings();
+			Assert.Equal(RxErrors.no_errors, dev.DeviceCommunication_Settings_Get(read));
+			Assert.Equal(5, read.bBaudRateIndex);
+			Assert.Equal(1, read.bModeOfControl);
+		}
+
+		[Fact]
+		public void PrintSettings_ReadChangedWrittenReadBack()
+		{
+			DeviceInterfaceR500 dev = Open(9);
+			FDevicePrinter_Settings form = new FDevicePrinter_Settings(dev);
+			CntDevicePrinter_Settings cnt = TestSupport.Field<CntDevicePrinter_Settings>(form, "settings");
+			DevicePrinter_Settings data = cnt.MyData;
+			Assert.Equal(10, data.bInterval);
+			data.bInterval = 30;
+			data.bfUseOrderNumber = true;
+			data.szOrderNumber = "A123";
+			cnt.MyData = data;
+			TestSupport.Click(cnt, "MenuFile_WriteToDev");
+
+			DevicePrinter_Settings read = new DevicePrinter_Settings();
+			Assert.Equal(RxErrors.no_errors, dev.DevicePrinter_Settings_Get(read));
+			Assert.Equal(30, read.bInterval);
+			Assert.True(read.bfUseOrderNumber);
+			Assert.Equal("A123", read.szOrderNumber);
+		}
+
+		[Fact]
+		public void ProgramsGlobal_ReadChangedWrittenReadBack()
+		{
+			DeviceInterfaceR500 dev = Open(10);
+			FProgramsGlobal_Settings form = new FProgramsGlobal_Settings(dev);
+			CntProgramsGlobal_Settings cnt = TestSupport.Field<CntProgramsGlobal_Settings>(form, "settings");
+			ProgramsGlobal_Settings data = cnt.MyData;
+			Assert.Equal(60, data.bRecordInterval);
+			data.bRecordInterval = 20;
+			data.bTimeOfShutDown = 40;
+			cnt.MyData = data;
+			TestSupport.Click(cnt, "MenuFile_WriteToDev");
+
+			ProgramsGlobal_Settings read = new ProgramsGlobal_Settings();
+			Assert.Equal(RxErrors.no_errors, dev.ProgramsGlobal_Settings_Get(read));
+			Assert.Equal(20, read.bRecordInterval);
+			Assert.Equal(40, read.bTimeOfShutDown);
+		}
+
+		[Fact]
+		public void ProducerSettings_ReadChangedWrittenReadBack_AtProducerLevel()
+		{
+			DeviceInterfaceR500 dev = Open(11);
+			Login(dev, EAccessLevels.level_producer, "55");
+			FDevice_ProducerSettings form = new FDevice_ProducerSettings(dev);
+			CntProducerSettings cnt = TestSupport.Field<CntProducerSettings>(form, "cnt");
+			ProducerSettings data = cnt.MyData;
+			Assert.Equal(2, data.inAnalog.bCount);
+			data.inAnalog.bCount = 3;
+			data.outBinaryMask[5] = EDeviceManned.device_maned;
+			cnt.MyData = data;
+			TestSupport.Click(cnt, "MenuFile_WriteToDev");
+
+			ProducerSettings read = new ProducerSettings();
+			Assert.Equal(RxErrors.no_errors, dev.ProducerSettings_Get(read));
+			Assert.Equal(3, read.inAnalog.bCount);
+			Assert.Equal(5, read.OutputsBinary_Count);
+		}
+
+		static void Login(DeviceInterfaceR500 dev, EAccessLevels level, string szPassword)
+		{
+			AccessLevelOne_Password password = new AccessLevelOne_Password();
+			AccessLevel_LogResult result;
+			password.level = level;
+			password.szPassword = szPassword;
+			Assert.Equal(RxErrors.no_errors, dev.AccessLevel_Login(ref password, out result));
+		}
+
 		/// <summary>
 		/// program with time of two steps (2 minutes each) to goals, relay 1 switched in the first step
 		/// </summary>

@@ -94,7 +94,7 @@ namespace TelnoZo.RxCommander.R500
 		{
 			get
 			{
-				PowerMeasure_Settings lclData = new PowerMeasure_Settings();
+				PowerMeasure_Settings lclData = new PowerMeasure_Settings(0);
 
 				// value.phase must hold at least three entries.
 				for (int n = 0; n < 3; n++)

@@ -47,6 +47,17 @@ namespace TelnoZo.Controlers.R500
         public uint dwTimeOfChange;
 
         /// <summary>
+        /// Range of each analog input and the masks of the fitted inputs and outputs, none fitted.
+        /// </summary>
+        public ProducerSettings()
+        {
+            this.inAnalog.aRange = new EInputsAnalogType[InputsAnalog_CountMax];
+            this.inBinaryMask = new EDeviceManned[InputsBinary_CountMax];
+            this.outBinaryMask = new EDeviceManned[OutputsBinary_CountMax];
+            this.outAnalogMask = new EDeviceManned[OutputsAnalog_CountMax];
+        }
+
+        /// <summary>
         /// Counts only entries equal to device_maned; any other value counts as absent. A null mask
         /// throws, so the masks must be set before the count properties are read.
         /// </summary>
