@@ -20,6 +20,8 @@
 #define R500_RECORDS	8
 #define R500_BLOCK		32
 #define R500_LEVEL_PRODUCER	5
+#define R500_LOGIN_TRIES	3
+#define RX_LOGIN_BLOCKED	(-20)
 
 /* EProgramTypes, EProgramValidity, EProgramRunningState, EProgramRecordValidity, ERelayProgramFunctions */
 #define TYPE_WITH_TIME		0
@@ -250,16 +252,23 @@ EXPORT uint8_t AccessLevel_Function_Login(void *lpcChannel, uint8_t bAddress, SA
 {
 	char szPassword[R500_PASSWORD];
 	SAccessLevel_LogsStates sStates;
+	uint32_t dwFailed;
 	UNIT;
 	rx_mem_get(u, "logstates", 0, &sStates, sizeof(sStates));
 	Password_Get(u, lpsLogin->level, szPassword);
 	lpsLogin->chrPassword[R500_PASSWORD - 1] = 0;
+	rx_mem_get(u, "loginfail", 0, &dwFailed, sizeof(dwFailed));
 	if (lpsLogin->level >= RX_LEVELS)
 		lpsResult->sResult = RX_INDEX_RANGE;
+	/* after 3 wrong passwords the login is blocked for an hour */
+	else if (sStates.serial.bInvalidLoginCount >= R500_LOGIN_TRIES && NOW - dwFailed < 3600)
+		lpsResult->sResult = RX_LOGIN_BLOCKED;
 	else if (lpsLogin->level != 0 && strcmp(szPassword, lpsLogin->chrPassword) != 0)
 	{
 		lpsResult->sResult = RX_BAD_PASSWORD;
 		sStates.serial.bInvalidLoginCount++;
+		dwFailed = NOW;
+		rx_mem_set(u, "loginfail", 0, &dwFailed, sizeof(dwFailed));
 	}
 	else
 	{

@@ -262,6 +262,119 @@ namespace RxCommander.Tests
 			Assert.Equal(5, read.OutputsBinary_Count);
 		}
 
+		[Fact]
+		public void ExportImport_UnitHoldsExportedValuesAgain_ImportBelowLevelRefused()
+		{
+			DeviceInterfaceR500 dev = Open(12);
+			Login(dev, EAccessLevels.level_producer, "55");
+			ExportImport_Settings form = new ExportImport_Settings(dev);
+			TestSupport.Field<CheckBox>(form, "cbSelectAll").Checked = true;
+			string szFolder = Path.Combine(Path.GetTempPath(), "r500export" + Guid.NewGuid().ToString("N"));
+			Assert.Equal(ExportImport_Settings.EXPORT_IMPORT_ALL_OK, Invoke(form, "SettingsAll_Write", szFolder));
+
+			DeviceGlobal_Settings global = new DeviceGlobal_Settings();
+			dev.DeviceGlobal_Settings_Get(global);
+			global.keyboard_bWaitForKeyPress = 200;
+			dev.DeviceGlobal_Settings_Set(global);
+			ControlParam_Group_Settings group = new ControlParam_Group_Settings(1);
+			dev.ControlParam_Group_Settings_Get(group);
+			group.dimension[0].bIntegrationConstant = 99;
+			dev.ControlParam_Group_Settings_Set(group);
+
+			Assert.Equal(ExportImport_Settings.EXPORT_IMPORT_ALL_OK, Invoke(form, "SettingsAll_Read", szFolder));
+			dev.DeviceGlobal_Settings_Get(global);
+			Assert.Equal(100, global.keyboard_bWaitForKeyPress);
+			dev.ControlParam_Group_Settings_Get(group);
+			Assert.Equal(50, group.dimension[0].bIntegrationConstant);
+
+			Login(dev, EAccessLevels.level_staff, "11");
+			var texts = TestSupport.CloseModals(() => TestSupport.Click(form, "btnImport_Click"));
+			Assert.Contains(texts, t => t.Contains(TextsAccessLevels.szNoPermission));
+		}
+
+		[Fact]
+		public void ExportImport_FailedGroupIsNamedByItsLabel()
+		{
+			DeviceInterfaceR500 dev = Open(13);
+			Login(dev, EAccessLevels.level_producer, "55");
+			ExportImport_Settings form = new ExportImport_Settings(dev);
+			TestSupport.Field<CheckBox>(form, "cbSelectAll").Checked = true;
+			TestSupport.Field<CheckBox>(form, "cbSelectAll").Checked = false;
+			TestSupport.Field<CheckBox>(form, "cbPrinter").Checked = true;
+			string szFolder = Path.Combine(Path.GetTempPath(), "r500export" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(szFolder);
+
+			byte bResult = (byte)Invoke(form, "SettingsAll_Read", szFolder);
+			Assert.Equal((string)TextsMain.mainMenu_Settings[8], (string)TextsMain.export_labels[bResult] + "..");
+		}
+
+		[Fact]
+		public void Login_RightPasswordLogsInAtItsLevel_WrongOneRefusedWithItsText()
+		{
+			DeviceInterfaceR500 dev = Open(14);
+			FAccess_Login form = new FAccess_Login(dev);
+			CntAccessLevel_Login cnt = TestSupport.Field<CntAccessLevel_Login>(form, "cntLogin");
+			TestSupport.Field<RxComboBox>(cnt, "cntLevel").Value = (uint)EAccessLevels.level_programs;
+			TestSupport.Field<RxTextBox>(cnt, "cntPassword").Value = "99";
+			TestSupport.Click(cnt, "cntOk_Click");
+			Assert.Equal(RxErrors.access_login_incorect_password, form.LoginState);
+			Assert.Equal((string)TextsAccessLevels.szLoginStatus[1], TestSupport.Field<StatusBar>(form, "conStatusBar").Text);
+			Assert.Equal(EAccessLevels.level_logout, dev.LevelActive);
+
+			TestSupport.Field<RxTextBox>(cnt, "cntPassword").Value = "22";
+			TestSupport.Click(cnt, "cntOk_Click");
+			Assert.Equal(RxErrors.no_errors, form.LoginState);
+			Assert.Equal(EAccessLevels.level_programs, dev.LevelActive);
+		}
+
+		[Fact]
+		public void Login_ThirdWrongPasswordBlocksTheLogin()
+		{
+			DeviceInterfaceR500 dev = Open(15);
+			FAccess_Login form = new FAccess_Login(dev);
+			CntAccessLevel_Login cnt = TestSupport.Field<CntAccessLevel_Login>(form, "cntLogin");
+			TestSupport.Field<RxComboBox>(cnt, "cntLevel").Value = (uint)EAccessLevels.level_staff;
+			TestSupport.Field<RxTextBox>(cnt, "cntPassword").Value = "12";
+			for (int i = 0; i < 3; i++)
+				TestSupport.Click(cnt, "cntOk_Click");
+			TestSupport.Field<RxTextBox>(cnt, "cntPassword").Value = "11";
+			TestSupport.Click(cnt, "cntOk_Click");
+			Assert.Equal((string)TextsAccessLevels.szLoginStatus[2], TestSupport.Field<StatusBar>(form, "conStatusBar").Text);
+			Assert.Equal(EAccessLevels.level_logout, dev.LevelActive);
+		}
+
+		[Fact]
+		public void AccessLevels_LogStatesShown_LevelSettingsWrittenReadBack_NewPasswordLogsIn()
+		{
+			DeviceInterfaceR500 dev = Open(16);
+			Login(dev, EAccessLevels.level_service, "44");
+			FAccess_LevelsShow form = new FAccess_LevelsShow(dev);
+			Assert.Contains((string)TelnoZo.RxCommander.Base.TextsAccessLevelsBase.aszLoginTypes[4], TestSupport.AllText(TestSupport.Field<CntAccessLevel_LogsStates>(form, "cntLogState")));
+
+			form.PageChange(2);
+			CntAccessLevelOne_Settings cnt = TestSupport.Field<CntAccessLevelOne_Settings[]>(form, "cntLevels")[2];
+			AccessLevelOne_Settings data = cnt.MyData;
+			Assert.Equal(30, data.serial_bTimeOfValidity);
+			data.serial_bTimeOfValidity = 45;
+			cnt.MyData = data;
+			TestSupport.Click(cnt, "MenuFile_WriteToDev");
+			AccessLevelOne_Settings read;
+			Assert.Equal(RxErrors.no_errors, dev.AccessLevelOne_Settings_Get(EAccessLevels.level_programs, out read));
+			Assert.Equal(45, read.serial_bTimeOfValidity);
+
+			FAccess_PasswordChange change = new FAccess_PasswordChange(EAccessLevels.level_programs, form);
+			TestSupport.Field<RxTextBox>(change, "cntPasswordNew").Value = "2345";
+			TestSupport.Field<RxTextBox>(change, "cntPasswordRepeated").Value = "2345";
+			TestSupport.Click(change, "cntChange_Click");
+			Login(dev, EAccessLevels.level_programs, "2345");
+			Assert.Equal(EAccessLevels.level_programs, dev.LevelActive);
+		}
+
+		static object Invoke(object o, string szMethod, params object[] aoArguments)
+		{
+			return o.GetType().GetMethod(szMethod, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(o, aoArguments);
+		}
+
 		static void Login(DeviceInterfaceR500 dev, EAccessLevels level, string szPassword)
 		{
 			AccessLevelOne_Password password = new AccessLevelOne_Password();

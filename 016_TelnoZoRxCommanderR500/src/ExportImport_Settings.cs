@@ -48,11 +48,11 @@ namespace TelnoZo.RxCommander.R500
         public static readonly byte EXPORT_IMPORT_BIN_OUTPUTS			= 3;
         public static readonly byte EXPORT_IMPORT_GLOBAL_SETTINGS       = 5;
         public static readonly byte EXPORT_IMPORT_POWER_MEASURE         = 6;
-        public static readonly byte EXPORT_IMPORT_PROGRAM_GLOBALS       = 8;
-        public static readonly byte EXPORT_IMPORT_PRODUCER_SETTINGS     = 9;
+        public static readonly byte EXPORT_IMPORT_PROGRAM_GLOBALS       = 10;
+        public static readonly byte EXPORT_IMPORT_PRODUCER_SETTINGS     = 11;
         public static readonly byte EXPORT_IMPORT_BIN_INPUTS			= 2;
         public static readonly byte EXPORT_IMPORT_ANALOG_OUTPUTS		= 4;
-        public static readonly byte EXPORT_IMPORT_PRINTER_SETTINGS      = 7;
+        public static readonly byte EXPORT_IMPORT_PRINTER_SETTINGS      = 8;
 
         private TelnoZo.Controlers.DeviceInterfaceR500 device = null;
 
@@ -627,7 +627,7 @@ namespace TelnoZo.RxCommander.R500
             if (cbProducer.Checked)
             {
                 if (!Settings_ProducerSettings_Write(filename + Filenames.aszFilename[6]))
-                    return EXPORT_IMPORT_PRODUCER_SETTINGS;//9
+                    return EXPORT_IMPORT_PRODUCER_SETTINGS;//11
             }
             progressBar.PerformStep();//krok progress bar  
             if (cbBinInputs.Checked)
@@ -647,7 +647,7 @@ namespace TelnoZo.RxCommander.R500
             if (cbPrinter.Checked)
             {
                 if (!Settings_Printer_Write(filename + Filenames.aszFilename[9]))
-                    return EXPORT_IMPORT_PRINTER_SETTINGS;//7
+                    return EXPORT_IMPORT_PRINTER_SETTINGS;//8
             }
             progressBar.PerformStep();//krok progress bar  
             progressBar.Visible = false;
@@ -702,7 +702,7 @@ namespace TelnoZo.RxCommander.R500
             if (cbProducer.Checked)
             {
                 if (!Settings_ProducerSettings_Read(filename + Filenames.aszFilename[6]))
-                    return EXPORT_IMPORT_PRODUCER_SETTINGS;//9
+                    return EXPORT_IMPORT_PRODUCER_SETTINGS;//11
             }
             progressBar.PerformStep();//krok progress bar  
             if (cbBinInputs.Checked)
@@ -720,7 +720,7 @@ namespace TelnoZo.RxCommander.R500
             if (cbPrinter.Checked)
             {
                 if (!Settings_Printer_Read(filename + Filenames.aszFilename[9]))
-                    return EXPORT_IMPORT_PRINTER_SETTINGS;//7
+                    return EXPORT_IMPORT_PRINTER_SETTINGS;//8
             }
             progressBar.PerformStep();//krok progress bar  
             progressBar.Visible = false;
@@ -995,9 +995,6 @@ namespace TelnoZo.RxCommander.R500
                 statusBar.Text = TextsMessages.aszErrorMessages[14];//Neuspesny
                 // The failure code doubles as an index into TextsMain.export_labels, so each
                 // EXPORT_IMPORT_* value must stay equal to the label index of its checkbox text.
-                // The constructor's label indices match codes 0 to 6 and 10 and 11, but Printer
-                // uses label 8 while its code is 7, and program globals use label 10 while the
-                // code is 8.
                 MessageBox.Show(TextsMessages.aszErrorMessages[15] + "'" + TextsMain.export_labels[Result] + "'", TextsMessages.aszErrorMessages[0], MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
