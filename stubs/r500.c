@@ -500,6 +500,53 @@ static float Program_Measured(rx_unit *u, uint8_t bProgram, int iBand, uint32_t 
 
 static void Record_Update(rx_unit *u);
 
+/* a new run of a program counts in the program's header and in the unit's counters */
+static void Runs_Update(rx_unit *u)
+{
+	SInfo_TrackedValues_GlobalAll sGlobal;
+	SProgramOne_Header sHeader;
+	uint32_t dwStart;
+
+	rx_process_elapsed(u);
+	rx_mem_get(u, "runstart", 0, &dwStart, sizeof(dwStart));
+	if (u->process.bRunning != 2 || dwStart == (uint32_t)u->process.tStart)
+		return;
+	dwStart = (uint32_t)u->process.tStart;
+	rx_mem_set(u, "runstart", 0, &dwStart, sizeof(dwStart));
+	rx_mem_get(u, "globalall", 0, &sGlobal, sizeof(sGlobal));
+	sGlobal.dwProgramRunCount++;
+	rx_mem_set(u, "globalall", 0, &sGlobal, sizeof(sGlobal));
+	rx_mem_get(u, "header", u->process.bProgram, &sHeader, sizeof(sHeader));
+	sHeader.dwRunCount++;
+	sHeader.dwLastRunning = dwStart;
+	rx_mem_set(u, "header", u->process.bProgram, &sHeader, sizeof(sHeader));
+}
+
+/* seconds relay was on in the running program: the steps of its mask, till now */
+static uint32_t Relay_OnTime(rx_unit *u, int iRelay)
+{
+	SProgramOne_RelaysAll sRelays;
+	SProgramOne_Step sStep;
+	uint32_t dwStepStart, dwNextStart, dwOn = 0, dwElapsed = rx_process_elapsed(u);
+	int iStep, iNow;
+
+	if (u->process.bRunning != 2)
+		return 0;
+	rx_mem_get(u, "relays", u->process.bProgram, &sRelays, sizeof(sRelays));
+	if (sRelays.sRelay[iRelay].programFunction != RELAY_SEGMENTS && sRelays.sRelay[iRelay].programFunction != RELAY_BANDS)
+		return 0;
+	iNow = Program_StepAt(u, u->process.bProgram, dwElapsed, &dwNextStart, &sStep);
+	for (iStep = 0, dwStepStart = 0; iStep <= iNow && iStep < R500_STEPS; iStep++)
+	{
+		Program_StepAt(u, u->process.bProgram, dwStepStart, &dwStepStart, &sStep);
+		dwNextStart = iStep < iNow ? dwStepStart + sStep.wStepTime * 60u : dwElapsed;
+		if ((sRelays.sRelay[iRelay].wStepSegments >> iStep) & 1)
+			dwOn += dwNextStart - dwStepStart;
+		dwStepStart = dwNextStart;
+	}
+	return dwOn;
+}
+
 static float R500_Process_Target(rx_unit *u, int iBand, uint32_t dwElapsed, uint8_t *lpbState)
 {
 	SProgramOne_Step sStep;
@@ -508,6 +555,7 @@ static float R500_Process_Target(rx_unit *u, int iBand, uint32_t dwElapsed, uint
 	int iStep = Program_StepAt(u, u->process.bProgram, dwElapsed, &dwStepStart, &sStep);
 
 	rx_mem_get(u, "header", u->process.bProgram, &sHeader, sizeof(sHeader));
+	Runs_Update(u);
 	Record_Update(u);
 	if (iStep >= sHeader.bStepsCount)
 	{
@@ -615,6 +663,8 @@ EXPORT uint8_t Info_Function_TrackedValues_GetMonitored(void *lpcChannel, uint8_
 		return 0;
 	rx_mem_get(u, "monitored", lpsIndex->wIndex, lpsData, sizeof(*lpsData));
 	lpsData->dwRunningTime = NOW - lpsData->dwClearingTime;
+	for (int i = 0; i < R500_RELAYS; i++)
+		lpsData->adwRelaysTimes[i] += Relay_OnTime(u, i);
 	return 1;
 }
 
@@ -646,6 +696,7 @@ EXPORT uint8_t Info_Function_TrackedValues_SetMonitored(void *lpcChannel, uint8_
 EXPORT uint8_t Info_Function_TrackedValues_GetGlobalAll(void *lpcChannel, uint8_t bAddress, SInfo_TrackedValues_GlobalAll *lpsData)
 {
 	UNIT;
+	Runs_Update(u);
 	rx_mem_get(u, "globalall", 0, lpsData, sizeof(*lpsData));
 	return 1;
 }
@@ -837,6 +888,8 @@ static void R500_Unit_Init(rx_unit *u)
 	SOutputsBinary_ChannelSettings sRelay;
 	SAccessLevelOne_Settings sAccess;
 	SIdentification_DeviceConfiguration sConfiguration;
+	SInfo_TrackedValues_GlobalAll sGlobalAll;
+	SInfo_TrackedValues_Monitored sMonitored;
 	char szPassword[16];
 
 	for (size_t i = 0; i < sizeof(aszBauds) / sizeof(aszBauds[0]); i++)
@@ -983,6 +1036,16 @@ static void R500_Unit_Init(rx_unit *u)
 		szPassword[R500_PASSWORD - 1] = 0;
 		rx_mem_set(u, "password", i, szPassword, R500_PASSWORD);
 	}
+
+	/* the unit was turned on when it came on the line */
+	memset(&sGlobalAll, 0, sizeof(sGlobalAll));
+	sGlobalAll.dwCountOfTurnOn = 1;
+	sGlobalAll.adwTurnOnOff[0] = (uint32_t)rx_clock(u);
+	rx_mem_set(u, "globalall", 0, &sGlobalAll, sizeof(sGlobalAll));
+	memset(&sMonitored, 0, sizeof(sMonitored));
+	sMonitored.dwClearingTime = (uint32_t)rx_clock(u);
+	for (int i = 0; i < 3; i++)
+		rx_mem_set(u, "monitored", i, &sMonitored, sizeof(sMonitored));
 
 	memset(&sConfiguration, 0, sizeof(sConfiguration));
 	sConfiguration.bInputsAnalog_Count_Min = 1;

@@ -370,6 +370,28 @@ namespace RxCommander.Tests
 			Assert.Equal(EAccessLevels.level_programs, dev.LevelActive);
 		}
 
+		[Fact]
+		public void Info_CountersAndRelayTimesShown_Erased_ConsumptionFromRelayTimes()
+		{
+			DeviceInterfaceR500 dev = Open(17);
+			Program_Write(dev, 4, 500, 600);
+			Run(dev, 4, EInteroperabilityCommands.start_process_without_record);
+			System.Threading.Thread.Sleep(1100);
+			FInfo_Show form = new FInfo_Show(dev);
+			IRefreshContects[] items = TestSupport.Field<IRefreshContects[]>(form, "cntItems");
+			Assert.Equal("1", TestSupport.Field<RxLabel>(items[0], "cntCountOfTurnOn").Value);
+			Assert.Equal("1", TestSupport.Field<RxLabel>(items[0], "cntProgramRunCount").Value);
+
+			TestSupport.Field<TabControl>(form, "tabControl").SelectedIndex = 2;
+			TestSupport.Click(form, "tabControl_SelectedIndexChanged");
+			FConsumption consumption = TestSupport.Field<FConsumption>(TestSupport.Field<IRefreshContects[]>(form, "cntItems")[2], "fCon");
+			Assert.True(TestSupport.Field<RxConsumptionItem>(consumption, "ciRe1").Time > 0);
+			Assert.Equal(0u, TestSupport.Field<RxConsumptionItem>(consumption, "ciRe2").Time);
+
+			TestSupport.Click(form, "MenuItem_EraseGlobal");
+			Assert.Equal("0", TestSupport.Field<RxLabel>(items[0], "cntCountOfTurnOn").Value);
+		}
+
 		static object Invoke(object o, string szMethod, params object[] aoArguments)
 		{
 			return o.GetType().GetMethod(szMethod, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(o, aoArguments);
