@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 
 using TelnoZo.Controlers;
@@ -390,6 +391,32 @@ namespace RxCommander.Tests
 
 			TestSupport.Click(form, "MenuItem_EraseGlobal");
 			Assert.Equal("0", TestSupport.Field<RxLabel>(items[0], "cntCountOfTurnOn").Value);
+		}
+
+		[Fact]
+		public void Tests_RunTestsListsTheUnitsErrors_PowerRuntimeShown()
+		{
+			DeviceInterfaceR500 dev = Open(18);
+			InputsAnalog_ChannelSettings band = new InputsAnalog_ChannelSettings();
+			dev.InputsAnalog_ChannelSettings_Get(1, ref band);
+			band.iValueAllowed_Min = 500;
+			band.iValueAllowed_Max = 400;
+			dev.InputsAnalog_ChannelSettings_Set(1, ref band);
+			FErrorsStates_Show form = new FErrorsStates_Show(dev);
+			ListBox list = TestSupport.Field<ListBox>(form, "lbSettings");
+			Assert.Contains((string)ErrorStatesTexts.aszCommon[0], list.Items.Cast<object>().Select(o => o.ToString()));
+
+			TestSupport.Click(form, "btRunTests_Click");
+			Assert.Contains(string.Format(ErrorStatesTexts.aszSettings_Bands[0], 2), list.Items.Cast<object>().Select(o => o.ToString()));
+
+			PowerMeasure_Settings power = new PowerMeasure_Settings(0);
+			power.phase[0] = true;
+			dev.PowerMeasure_Settings_Set(ref power);
+			FPowerMeasure_Runtime_Show runtime = new FPowerMeasure_Runtime_Show(dev);
+			TestSupport.Click(runtime, "refreshTimer_Tick");
+			ListView values = TestSupport.Field<ListView>(runtime, "cntList");
+			Assert.Equal("50", values.Items[0].SubItems[1].Text);
+			Assert.Equal("0", values.Items[0].SubItems[2].Text);
 		}
 
 		static object Invoke(object o, string szMethod, params object[] aoArguments)
