@@ -419,6 +419,88 @@ namespace RxCommander.Tests
 			Assert.Equal("0", values.Items[0].SubItems[2].Text);
 		}
 
+		[Fact]
+		public void Programs_EditedWrittenReadBack_Locked_RunWithRecord_Deleted()
+		{
+			DeviceInterfaceR500 dev = Open(19);
+			Login(dev, EAccessLevels.level_service, "44");
+			FProgramOne_Editor form = new FProgramOne_Editor(dev);
+			CntProgramOne_Frame frame = form.ProgramFrame;
+			Assert.Equal(0, frame.Program.header.bStepsCount);
+
+			// a new step through the step editor, relay 2 switched in it
+			FProgramOne_Step dlgStep = new FProgramOne_Step(frame.Program.steps[0], EEditType.create_new, frame);
+			TestSupport.Field<RxTimeEdit>(dlgStep, "cntTime").Value = 3;
+			TestSupport.Field<RxExtEditLONG[]>(dlgStep, "cntValues")[0].ValueS = 450;
+			TestSupport.Click(dlgStep, "buttonOK_Click");
+			frame.StepIsChanged(dlgStep.MyData, EEditType.create_new);
+			ProgramOne_Relay relay = frame.Program.relays.relays[1];
+			relay.programFunction = ERelayProgramFunctions.segments;
+			relay.segments.wStepSegments = 1;
+			frame.RealyIsChanged(relay);
+			TestSupport.Click(frame, "buttonSet_Click");
+			Assert.True(frame.prgGraph.GraphReference.GraphPane.CurveList.Count > 0);
+
+			ProgramOne read = new ProgramOne();
+			dev.ProgramOne_Get(0, read);
+			Assert.Equal(1, read.header.bStepsCount);
+			Assert.Equal(EProgramValidity.programValid, read.header.validity);
+			Assert.Equal(3, read.steps[0].wStepTime);
+			Assert.Equal(450, read.steps[0].valuesWithTime.aiGoalValues[0]);
+			Assert.Equal(1, read.relays.relays[1].segments.wStepSegments);
+
+			Assert.True(form.LockChange(frame, EAccessLevels.level_programs));
+			dev.ProgramOne_Get(0, read);
+			Assert.Equal(EAccessLevels.level_programs, read.header.prgLock);
+
+			// run as the run button does: start now, record into the third directory
+			DelayedStartPicker start = new DelayedStartPicker();
+			TestSupport.Click(start, "btnStart_Click");
+			RecordPicker records = new RecordPicker(dev);
+			TestSupport.Field<CheckBox>(records, "chkRecordEnable").Checked = true;
+			TestSupport.Field<ListBox>(records, "lbRecords").SelectedIndex = 2;
+			TestSupport.Click(records, "btnStart_Click");
+			Invoke(frame, "Start", EInteroperabilityCommands.start_process_with_record, records.bSelectedRecord, start.uiStartTime);
+			Interoperability_ProcessState state = new Interoperability_ProcessState();
+			dev.Interoperability_ProcessState_Get(ref state);
+			Assert.Equal(0, state.bProcessNumber);
+			Assert.Equal(2, state.bAuxCommand);
+			Assert.Equal((string)TextsButtons.szFinish, frame.buttonRun.Text);
+			ProgramRecord_Directory directory = new ProgramRecord_Directory();
+			dev.ProgramRecord_Directory_Get(2, directory);
+			Assert.Equal(EProgramRecordValidity.validity_running, directory.header.recValidity);
+
+			Invoke(frame, "Stop");
+			frame.ProgramDelete();
+			frame.MyData = frame.Program;
+			form.SaveTo(frame, EMediumType.device);
+			dev.ProgramOne_Get(0, read);
+			Assert.Equal(0, read.header.bStepsCount);
+		}
+
+		[Fact]
+		public void Programs_LockedProgramIsNotWrittenBelowItsLevel()
+		{
+			DeviceInterfaceR500 dev = Open(20);
+			Login(dev, EAccessLevels.level_service, "44");
+			Program_Write(dev, 7, 300, 400);
+			Assert.Equal(RxErrors.no_errors, dev.ProgramOne_Lock(7, EAccessLevels.level_service));
+			Login(dev, EAccessLevels.level_staff, "11");
+
+			FProgramOne_Editor form = new FProgramOne_Editor(dev);
+			TestSupport.Field<TabControl>(form, "tabControl").SelectedIndex = 7;
+			TestSupport.Click(form, "tabControl_SelectedIndexChanged");
+			CntProgramOne_Frame frame = form.ProgramFrame;
+			Assert.Equal(2, frame.Program.header.bStepsCount);
+			frame.Program.steps[0].wStepTime = 9;
+			TestSupport.Click(frame, "buttonSet_Click");
+
+			ProgramOne read = new ProgramOne();
+			dev.ProgramOne_Get(7, read);
+			Assert.Equal(2, read.steps[0].wStepTime);
+			Assert.Equal(RxErrors.try_change_locked_item, dev.ProgramOne_Lock(7, EAccessLevels.level_logout));
+		}
+
 		static object Invoke(object o, string szMethod, params object[] aoArguments)
 		{
 			return o.GetType().GetMethod(szMethod, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(o, aoArguments);

@@ -17,6 +17,20 @@ namespace TelnoZo.RxCommander.R500
 
         // public methods
         ///////////////////////////////////////////////////////////////////////
+        /// <summary>
+        /// header box with the list of the header's fields
+        /// </summary>
+        public CntProgramOne_Header()
+        {
+            InitializeComponent();
+            this.listParameters = new System.Windows.Forms.ListBox();
+            this.listParameters.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.listParameters.Name = "listParameters";
+            this.listParameters.TabIndex = 0;
+            this.groupBoxHeader.Controls.Add(this.listParameters);
+            this.Text = TextsProgramOne.szHeaderBoxName;
+        }
+
         public override string Text
         {
             get

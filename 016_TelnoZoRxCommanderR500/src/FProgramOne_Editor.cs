@@ -99,9 +99,10 @@ namespace TelnoZo.RxCommander.R500
 				cntProgram.Name = "cntProgram" + iIndex.ToString();
 				cntProgram.Location = new Point(4, 4);
 				cntProgram.sValues_Set(sValues);
+				// drawn again with the process values: the chart of the program read
+				cntProgram.MyData = cntProgram.Program;
 				pages[iIndex].Controls.Add(cntProgram);
 				cntPrograms[iIndex] = cntProgram;
-				ReadFrom(cntProgram, EMediumType.device);
 			}
 			cntPrograms[iIndex].Interoperability_ProcessState_Get();
 			device.AutoRefreash_Allow = true;

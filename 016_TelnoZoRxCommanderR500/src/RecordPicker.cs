@@ -156,10 +156,6 @@ namespace TelnoZo.RxCommander.R500
 		}
 
 		/// <summary>
-		/// Builds one list line; bIndex is zero based, so slot 0 shows as 1. A header with
-		/// dwRecCount of zero counts as an empty slot.
-		/// </summary>
-		/// <summary>
 		/// reads the headers of the record directories of device into the list
 		/// </summary>
 		private void PopulateRecords()
@@ -176,6 +172,10 @@ namespace TelnoZo.RxCommander.R500
 				lbRecords.SelectedIndex = 0;
 		}
 
+		/// <summary>
+		/// Builds one list line; bIndex is zero based, so slot 0 shows as 1. A header with
+		/// dwRecCount of zero counts as an empty slot.
+		/// </summary>
 		private string FormatRecord(ProgramRecord_Directory_Header lpsHeader, byte bIndex)
 		{
 			StringBuilder strRetval = new StringBuilder();
