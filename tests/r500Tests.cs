@@ -501,6 +501,53 @@ namespace RxCommander.Tests
 			Assert.Equal(RxErrors.try_change_locked_item, dev.ProgramOne_Lock(7, EAccessLevels.level_logout));
 		}
 
+		[Fact]
+		public void RecordsOverview_DirectoryListed_Locked_Visualised_Deleted()
+		{
+			DeviceInterfaceR500 dev = Open(21);
+			Login(dev, EAccessLevels.level_service, "44");
+			Record_Run(dev, 5, 1);
+			FProgramsRecords_InControlerShow form = new FProgramsRecords_InControlerShow(dev);
+			TestSupport.Field<TabControl>(form, "tabControl").SelectedIndex = 1;
+			TestSupport.Click(form, "tabControl_SelectedIndexChanged");
+			ProgramRecord_Directory directory = TestSupport.Field<ProgramRecord_Directory>(form, "actualDirectory");
+			Assert.Equal(5, directory.header.bProgramNumber);
+			Assert.True(directory.header.dwRecCount >= 2);
+			Assert.Equal(20, directory.bands[0].aiValues[0]);
+			Assert.Equal(21, directory.bands[1].aiValues[0]);
+
+			CntProgramRecord_OneRecord cnt = TestSupport.Field<CntProgramRecord_OneRecord[]>(form, "cntRecords")[1];
+			Assert.True(((IProgramRecord_ChangeLock)form).ChangeLock(cnt, 1, EAccessLevels.level_programs));
+			Assert.Equal(EAccessLevels.level_programs, directory.header.recLock);
+
+			TestSupport.Click(form, "miVisualization_Click");
+			Monitoring monitoring = TestSupport.Field<Monitoring>(form, "frmMonitoring");
+			Assert.True(TestSupport.Field<ZedGraph.ZedGraphControl>(monitoring, "zedGraphControl1").GraphPane.CurveList.Count > 0);
+
+			Run(dev, 5, EInteroperabilityCommands.end_of_process);
+			Assert.True(((IProgramRecord_ChangeLockAndDelete)form).Delete(cnt, 1));
+			Assert.Equal(0u, directory.header.dwRecCount);
+			form.Close();
+		}
+
+		/// <summary>
+		/// program running with its record into directory, a record a second, two seconds long
+		/// </summary>
+		static void Record_Run(DeviceInterfaceR500 dev, byte bProgram, byte bDirectory)
+		{
+			ProgramsGlobal_Settings settings = new ProgramsGlobal_Settings();
+			dev.ProgramsGlobal_Settings_Get(settings);
+			settings.bRecordInterval = 1;
+			dev.ProgramsGlobal_Settings_Set(settings);
+			Program_Write(dev, bProgram, 500, 600);
+			Interoperability_ProcessState state = new Interoperability_ProcessState();
+			state.command = EInteroperabilityCommands.start_process_with_record;
+			state.bProcessNumber = bProgram;
+			state.bAuxCommand = bDirectory;
+			Assert.Equal(RxErrors.no_errors, dev.Interoperability_ProcessState_Set(ref state));
+			System.Threading.Thread.Sleep(2100);
+		}
+
 		static object Invoke(object o, string szMethod, params object[] aoArguments)
 		{
 			return o.GetType().GetMethod(szMethod, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(o, aoArguments);
