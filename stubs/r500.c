@@ -453,21 +453,27 @@ EXPORT uint8_t ProgramOne_Function_SetLock(void *lpcChannel, uint8_t bAddress, S
 
 /* ---- process ---- */
 
+/* seconds of the unit's time unit (minutes or seconds), in which steps and records go */
+static uint32_t Units_Seconds(rx_unit *u)
+{
+	SDeviceGlobal_Settings sGlobal;
+	rx_mem_get(u, "global", 0, &sGlobal, sizeof(sGlobal));
+	return sGlobal.timeUnits ? 1 : 60;
+}
+
 /* step of program at dwElapsed seconds: its index (steps count when past the end) and its start */
 static int Program_StepAt(rx_unit *u, uint8_t bProgram, uint32_t dwElapsed, uint32_t *lpdwStepStart, SProgramOne_Step *lpsStep)
 {
 	SProgramOne_Header sHeader;
-	SDeviceGlobal_Settings sGlobal;
-	uint32_t dwStart = 0;
+	uint32_t dwStart = 0, dwUnits = Units_Seconds(u);
 	int i;
 
 	rx_mem_get(u, "header", bProgram, &sHeader, sizeof(sHeader));
-	rx_mem_get(u, "global", 0, &sGlobal, sizeof(sGlobal));
 	memset(lpsStep, 0, sizeof(*lpsStep));
 	for (i = 0; i < sHeader.bStepsCount && i < R500_STEPS; i++)
 	{
 		rx_mem_get(u, "step", bProgram * R500_STEPS + i, lpsStep, sizeof(*lpsStep));
-		uint32_t dwLength = (uint32_t)lpsStep->wStepTime * (sGlobal.timeUnits ? 1 : 60);
+		uint32_t dwLength = (uint32_t)lpsStep->wStepTime * dwUnits;
 		if (dwElapsed < dwStart + dwLength)
 			break;
 		dwStart += dwLength;
@@ -487,9 +493,9 @@ static float Step_Target(SProgramOne_Step *lpsStep, int iBand)
 static float Program_Measured(rx_unit *u, uint8_t bProgram, int iBand, uint32_t dwTime)
 {
 	SProgramOne_Step sStep;
-	uint32_t dwStepStart, dwPrevious = 0;
+	uint32_t dwStepStart, dwPrevious = 0, dwStep = dwTime / 100 + 1;
 	double rValue = 20.0 + iBand;
-	for (uint32_t t = 0; t <= dwTime; t += 10)
+	for (uint32_t t = 0; t <= dwTime; t += dwStep)
 	{
 		Program_StepAt(u, bProgram, t, &dwStepStart, &sStep);
 		rValue += (Step_Target(&sStep, iBand) - rValue) * (1.0 - exp(-(double)(t - dwPrevious) / 120.0));
@@ -539,7 +545,7 @@ static uint32_t Relay_OnTime(rx_unit *u, int iRelay)
 	for (iStep = 0, dwStepStart = 0; iStep <= iNow && iStep < R500_STEPS; iStep++)
 	{
 		Program_StepAt(u, u->process.bProgram, dwStepStart, &dwStepStart, &sStep);
-		dwNextStart = iStep < iNow ? dwStepStart + sStep.wStepTime * 60u : dwElapsed;
+		dwNextStart = iStep < iNow ? dwStepStart + sStep.wStepTime * Units_Seconds(u) : dwElapsed;
 		if ((sRelays.sRelay[iRelay].wStepSegments >> iStep) & 1)
 			dwOn += dwNextStart - dwStepStart;
 		dwStepStart = dwNextStart;
@@ -749,7 +755,7 @@ static void Record_Update(rx_unit *u)
 	SProgramsGlobal_Settings sPrograms;
 	SProducerSettings sProducer;
 	SProgramOne_Step sStep;
-	uint32_t dwStepStart, dwElapsed = rx_process_elapsed(u);
+	uint32_t dwStepStart, dwElapsed = rx_process_elapsed(u), dwInterval;
 	uint8_t bDir = u->process.bAux;
 
 	if (u->process.bRunning != 2 || u->process.bCommand != CMD_RUN_RECORD || bDir >= R500_RECORDS)
@@ -768,20 +774,17 @@ static void Record_Update(rx_unit *u)
 		sDir.bOneRecLength = (uint8_t)(2 * __builtin_popcount(sDir.bChannelMask));
 		sDir.dwProgramStartTime = (uint32_t)u->process.tStart;
 	}
-	/* records every bRecordInterval seconds, step headers at the first record of each step */
-	sDir.dwRecCount = dwElapsed / sDir.bRecordInterval + 1;
+	/* a record every bRecordInterval time units, step headers: first record and start time of each step */
+	dwInterval = sDir.bRecordInterval * Units_Seconds(u);
+	sDir.dwRecCount = dwElapsed / dwInterval + 1;
 	sDir.bActiveStep = (uint8_t)Program_StepAt(u, sDir.bProgramNumber, dwElapsed, &dwStepStart, &sStep);
-	for (int i = 0; i <= sDir.bActiveStep && i < R500_STEPS; i++)
-	{
-		Program_StepAt(u, sDir.bProgramNumber, i ? sDir.adwStepHeaders[2 * i - 1] + 1 : 0, &dwStepStart, &sStep);
-	}
 	for (int i = 0, iPrevious = -1; i < (int)sDir.dwRecCount; i++)
 	{
-		int iStep = Program_StepAt(u, sDir.bProgramNumber, (uint32_t)i * sDir.bRecordInterval, &dwStepStart, &sStep);
+		int iStep = Program_StepAt(u, sDir.bProgramNumber, (uint32_t)i * dwInterval, &dwStepStart, &sStep);
 		if (iStep != iPrevious && iStep < R500_STEPS)
 		{
 			sDir.adwStepHeaders[2 * iStep] = (uint32_t)i;
-			sDir.adwStepHeaders[2 * iStep + 1] = dwStepStart;
+			sDir.adwStepHeaders[2 * iStep + 1] = sDir.dwProgramStartTime + dwStepStart;
 			iPrevious = iStep;
 		}
 	}
@@ -847,7 +850,7 @@ EXPORT uint8_t ProgramRecord_Function_ByteStream_GetBlock(void *lpcChannel, uint
 		return 1;
 	uint32_t dwFirst = (uint32_t)lpsAddress->wBlockIndex * R500_BLOCK, dwAll = sDir.dwRecCount * (uint32_t)iBands;
 	for (uint32_t i = dwFirst; i < dwAll && i < dwFirst + R500_BLOCK; i++)
-		lpsData->asValues[lpsData->wItems++] = (int16_t)lroundf(Program_Measured(u, sDir.bProgramNumber, aiBands[i % iBands], (i / iBands) * sDir.bRecordInterval));
+		lpsData->asValues[lpsData->wItems++] = (int16_t)lroundf(Program_Measured(u, sDir.bProgramNumber, aiBands[i % iBands], (i / iBands) * sDir.bRecordInterval * Units_Seconds(u)));
 	return 1;
 }
 

@@ -531,10 +531,14 @@ namespace RxCommander.Tests
 		}
 
 		/// <summary>
-		/// program running with its record into directory, a record a second, two seconds long
+		/// program running with its record into directory, time in seconds, a record a second, two seconds long
 		/// </summary>
 		static void Record_Run(DeviceInterfaceR500 dev, byte bProgram, byte bDirectory)
 		{
+			DeviceGlobal_Settings global = new DeviceGlobal_Settings();
+			dev.DeviceGlobal_Settings_Get(global);
+			global.timeUnits = EControlerTimeUnits.time_units_seconds;
+			dev.DeviceGlobal_Settings_Set(global);
 			ProgramsGlobal_Settings settings = new ProgramsGlobal_Settings();
 			dev.ProgramsGlobal_Settings_Get(settings);
 			settings.bRecordInterval = 1;
