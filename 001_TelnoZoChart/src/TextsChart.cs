@@ -266,5 +266,9 @@ namespace TelnoZo.Chart
 		/// </summary>
 		XAXIS_TIMESPAN = LINEAR,
 		AxisTime = LINEAR,
+		/// <summary>
+		/// Seconds from the start, plain numbers.
+		/// </summary>
+		_Sec = LINEAR,
 	}
 }

@@ -1,8 +1,8 @@
 using System.Windows.Forms;
+using TelnoZo.Controlers;
 using TelnoZo.Controlers.R500;
 using Exceptional = TelnoZo.Controlers.Base.Exception_DeviceNotRespond;
 using TextsA = TelnoZo.RxControls.TextsAbout;
-using messagesR = TelnoZo.RxControls.MessagesBoxes;
 
 namespace TelnoZo.RxCommander.R500
 {
@@ -159,5 +159,15 @@ namespace TelnoZo.RxCommander.R500
                 }
             }
         }
+    }
+}
+namespace TelnoZo.RxCommander.R500
+{
+    /// <summary>
+    /// relays of the device
+    /// </summary>
+    public static class OutputsBinary_Constants
+    {
+        public const int Number = TelnoZo.Controlers.R500.ProducerSettings.OutputsBinary_CountMax;
     }
 }

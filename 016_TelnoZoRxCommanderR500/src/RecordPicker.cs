@@ -8,7 +8,6 @@ using TelnoZo.RxCommander.Base;
 using TelnoZo.Controlers;
 using TelnoZo.RxControls;
 using TelnoZo.Controlers.R500;
-using SelnoNex.MessageBoxes;
 using SelnoNex.Clock;
 
 namespace TelnoZo.RxCommander.R500
@@ -154,6 +153,23 @@ namespace TelnoZo.RxCommander.R500
 		private void btnCancel_Click(object sender, System.EventArgs e)
 		{
 			DialogResult = DialogResult.Cancel;
+		}
+
+		/// <summary>
+		/// reads the headers of the record directories of device into the list
+		/// </summary>
+		private void PopulateRecords()
+		{
+			lbRecords.Items.Clear();
+			for (byte bIndex = 0; bIndex < lpsHeader.Length; bIndex++)
+			{
+				ProgramRecord_Directory directory = new ProgramRecord_Directory();
+				device.ProgramRecord_Directory_Get(bIndex, directory);
+				lpsHeader[bIndex] = directory.header;
+				lbRecords.Items.Add(FormatRecord(lpsHeader[bIndex], bIndex));
+			}
+			if (lbRecords.Items.Count > 0)
+				lbRecords.SelectedIndex = 0;
 		}
 
 		/// <summary>
