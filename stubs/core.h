@@ -13,8 +13,8 @@
 
 #define EXPORT __attribute__((visibility("default")))
 
-#define RX_PORTS_MAX	16
-#define RX_UNITS_MAX	64
+#define RX_PORTS_MAX	64
+#define RX_UNITS_MAX	256
 #define RX_LEVELS		6
 #define RX_BROADBAND	0xFF
 

@@ -268,10 +268,10 @@ namespace RxCommander.Tests
 		{
 			DeviceInterfaceR500 dev = Open(12);
 			Login(dev, EAccessLevels.level_producer, "55");
-			ExportImport_Settings form = new ExportImport_Settings(dev);
+			TelnoZo.RxCommander.R500.ExportImport_Settings form = new TelnoZo.RxCommander.R500.ExportImport_Settings(dev);
 			TestSupport.Field<CheckBox>(form, "cbSelectAll").Checked = true;
 			string szFolder = Path.Combine(Path.GetTempPath(), "r500export" + Guid.NewGuid().ToString("N"));
-			Assert.Equal(ExportImport_Settings.EXPORT_IMPORT_ALL_OK, Invoke(form, "SettingsAll_Write", szFolder));
+			Assert.Equal(TelnoZo.RxCommander.R500.ExportImport_Settings.EXPORT_IMPORT_ALL_OK, Invoke(form, "SettingsAll_Write", szFolder));
 
 			DeviceGlobal_Settings global = new DeviceGlobal_Settings();
 			dev.DeviceGlobal_Settings_Get(global);
@@ -282,7 +282,7 @@ namespace RxCommander.Tests
 			group.dimension[0].bIntegrationConstant = 99;
 			dev.ControlParam_Group_Settings_Set(group);
 
-			Assert.Equal(ExportImport_Settings.EXPORT_IMPORT_ALL_OK, Invoke(form, "SettingsAll_Read", szFolder));
+			Assert.Equal(TelnoZo.RxCommander.R500.ExportImport_Settings.EXPORT_IMPORT_ALL_OK, Invoke(form, "SettingsAll_Read", szFolder));
 			dev.DeviceGlobal_Settings_Get(global);
 			Assert.Equal(100, global.keyboard_bWaitForKeyPress);
 			dev.ControlParam_Group_Settings_Get(group);
@@ -298,7 +298,7 @@ namespace RxCommander.Tests
 		{
 			DeviceInterfaceR500 dev = Open(13);
 			Login(dev, EAccessLevels.level_producer, "55");
-			ExportImport_Settings form = new ExportImport_Settings(dev);
+			TelnoZo.RxCommander.R500.ExportImport_Settings form = new TelnoZo.RxCommander.R500.ExportImport_Settings(dev);
 			TestSupport.Field<CheckBox>(form, "cbSelectAll").Checked = true;
 			TestSupport.Field<CheckBox>(form, "cbSelectAll").Checked = false;
 			TestSupport.Field<CheckBox>(form, "cbPrinter").Checked = true;

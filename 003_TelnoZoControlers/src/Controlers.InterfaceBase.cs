@@ -458,6 +458,39 @@ namespace TelnoZo.Controlers.Base
 		/// pointer the way the S* structs are.
 		/// </summary>
 		public Interoperability_ProcesValue_OneBand[] bands;
+
+		/// <summary>
+		/// measured values of the active bands, as 20.5; 79.0
+		/// </summary>
+		public string MeasuredValues_ToString()
+		{
+			return Values_ToString(true);
+		}
+
+		/// <summary>
+		/// target values of the active bands, as 500.0; 79.0
+		/// </summary>
+		public string TargetValues_ToString()
+		{
+			return Values_ToString(false);
+		}
+
+		private string Values_ToString(bool bfMeasured)
+		{
+			System.Text.StringBuilder	szText = new System.Text.StringBuilder();
+
+			if (bands == null)
+				return "";
+			foreach (Interoperability_ProcesValue_OneBand band in bands)
+			{
+				if (!band.bfActive)
+					continue;
+				if (szText.Length > 0)
+					szText.Append("; ");
+				szText.Append((bfMeasured ? band.rValueMeasured : band.rValueTarget).ToString("0.0"));
+			}
+			return szText.ToString();
+		}
 	}
 
 	/// <summary>
