@@ -317,7 +317,7 @@ namespace RxCommander.Tests
 			Assert.Equal(0xFE, errors.bValueErrors);
 			Assert.Equal(0xFE, errors.bValueErrorsMirror);
 			Assert.Equal(0, errors.bProcessErrors);
-			form.Close();
+			form.Dispose();
 		}
 
 		[Fact]
@@ -468,7 +468,7 @@ namespace RxCommander.Tests
 			Assert.Equal(RxErrors.no_errors, unit.ProgramOne_Get(0, prg, false));
 			Assert.Equal(0, prg.header.bStepsCount);
 			Assert.Equal(EProgramValidity.programFree, prg.header.validity);
-			form.Close();
+			form.Dispose();
 		}
 		[Fact]
 		public void ProgramRecords_Chart_Print_Export_Import_Bmp()
@@ -499,19 +499,10 @@ namespace RxCommander.Tests
 			Assert.True(record.MyGraphRoutines.HasBandValues(0));
 			Assert.InRange(Convert.ToInt32(record.Record.data[0]), 20, 55);
 
-			// print preview: without a printer (as here) the warning, with one the preview
-			List<string> texts = new List<string>();
-			Modals(f =>
-			{
-				if (f is FPrintR251M)
-					TestSupport.Click(f, "btPreview_Click");
-				else
-				{
-					texts.Add(f is PrintPreviewDialog ? "preview" : TestSupport.AllText(f));
-					f.Close();
-				}
-			}, () => TestSupport.Click(form, "miPrint_Click"));
-			Assert.Contains(texts, t => t.Contains(TextsPrint.szErrNoPrinterText.ToString()) || t == "preview");
+			// print options: the dialog offers print and preview (answered with Storno here: a
+			// preview needs a printer installed)
+			List<string> texts = TestSupport.CloseModals(() => TestSupport.Click(form, "miPrint_Click"));
+			Assert.Contains(texts, t => t.Contains(TextsPrint.szFormTitle.ToString()));
 			// the page the preview draws, as the print dialog builds the document
 			Record_PrintDocument_R251M document = new Record_PrintDocument_R251M(251313, record.Record, record.Program, record.MyGraphRoutines, new AdditionalPrintInfo());
 			using (System.Drawing.Bitmap page = new System.Drawing.Bitmap(850, 1100))
