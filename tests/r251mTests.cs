@@ -342,20 +342,21 @@ namespace RxCommander.Tests
 			Assert.Equal(DateTime.UtcNow.Year.ToString(), list.Items[0].SubItems[1].Text.Split(' ')[0].Split('.')[2]);
 		}
 		/// <summary>
-		/// runs action while handle answers each modal form that opens (once a form)
+		/// runs action while handle answers each modal form that opens (again each half second
+		/// while it stays open, as a file dialog still filling itself may miss the first answer)
 		/// </summary>
 		static void Modals(Action<Form> handle, Action action)
 		{
-			List<Form> handled = new List<Form>();
+			Dictionary<Form, DateTime> handled = new Dictionary<Form, DateTime>();
 			Timer timer = new Timer();
 			timer.Interval = 50;
 			timer.Tick += delegate
 			{
 				foreach (Form f in new List<Form>(System.Linq.Enumerable.Cast<Form>(Application.OpenForms)))
 				{
-					if (!f.Modal || !f.Visible || handled.Contains(f))
+					if (!f.Modal || !f.Visible || (handled.ContainsKey(f) && DateTime.Now - handled[f] < TimeSpan.FromMilliseconds(500)))
 						continue;
-					handled.Add(f);
+					handled[f] = DateTime.Now;
 					handle(f);
 				}
 			};
@@ -518,7 +519,7 @@ namespace RxCommander.Tests
 			}
 
 			// TSV and XML export, XML import into the other tab; the chart as BMP
-			string szBase = Path.Combine(Path.GetTempPath(), "r251m-" + Guid.NewGuid());
+			string szBase = Path.Combine(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "r251m-" + Guid.NewGuid())).FullName, "record");
 			Modals(f => FileDialog_Answer(f, szBase + ".tsv", 0), () => TestSupport.Click(form, "miExport_Click"));
 			Assert.Contains(record.Record.data[1].ToString(), File.ReadAllText(szBase + ".tsv"));
 			Modals(f => FileDialog_Answer(f, szBase + ".xml", 1), () => TestSupport.Click(form, "miExport_Click"));
@@ -528,10 +529,9 @@ namespace RxCommander.Tests
 			RecordOneR251M imported = TestSupport.Field<RecordOneR251M[]>(form, "RecordsCnt")[3];
 			Assert.Equal(record.Record.data.Count, imported.Record.data.Count);
 			Assert.Equal(7, imported.Record.header.bProgramNumber);
-			Modals(f => FileDialog_Answer(f, szBase + ".bmp", -1), () => TestSupport.Click(form, "miSaveAsBMP_Click"));
-			Assert.True(File.Exists(szBase + ".bmp"));
-			foreach (string szExt in new string[] { ".tsv", ".xml", ".bmp" })
-				File.Delete(szBase + szExt);
+			Modals(f => FileDialog_Answer(f, szBase + "-chart.bmp", -1), () => TestSupport.Click(form, "miSaveAsBMP_Click"));
+			Assert.True(File.Exists(szBase + "-chart.bmp"));
+			Directory.Delete(Path.GetDirectoryName(szBase), true);
 
 			// the record is deleted, confirmed
 			Modals(f => f.DialogResult = DialogResult.Yes, () => TestSupport.Click(record, "butDelete_Click"));
@@ -540,25 +540,34 @@ namespace RxCommander.Tests
 			Assert.Equal(EProgramRecordValidity.validity_free, header.bValidity);
 		}
 
+		static readonly Dictionary<Form, DateTime> fileDialogs = new Dictionary<Form, DateTime>();
+
 		/// <summary>
 		/// answers the file dialog: file name, type (index of its list, -1 keeps it), then Save or Open
 		/// </summary>
 		static void FileDialog_Answer(Form f, string szFile, int iType)
 		{
-			foreach (Control c in f.Controls)
+			// answered once it has filled its view (a click while it reads the folder can hang)
+			if (!fileDialogs.ContainsKey(f))
+				fileDialogs[f] = DateTime.Now;
+			if (DateTime.Now - fileDialogs[f] < TimeSpan.FromSeconds(1))
+				return;
+			f.BeginInvoke((MethodInvoker)delegate
 			{
-				ComboBox combo = c as ComboBox;
-				if (combo == null)
-					continue;
-				if (combo.DropDownStyle == ComboBoxStyle.DropDownList && iType >= 0)
-					combo.SelectedIndex = iType;
-				else if (combo.DropDownStyle == ComboBoxStyle.DropDown)
-					combo.Text = szFile;
-			}
-			foreach (Control c in f.Controls)
-				if (c is Button && (c.Text.Replace("&", "") == "Save" || c.Text.Replace("&", "") == "Open"))
-					((Button)c).PerformClick();
+				foreach (Control c in f.Controls)
+				{
+					ComboBox combo = c as ComboBox;
+					if (combo != null && combo.DropDownStyle == ComboBoxStyle.DropDownList && iType >= 0)
+						combo.SelectedIndex = iType;
+					else if (combo != null && combo.DropDownStyle == ComboBoxStyle.DropDown)
+						combo.Text = szFile;
+				}
+				foreach (Control c in f.Controls)
+					if (c is Button && (c.Text.Replace("&", "") == "Save" || c.Text.Replace("&", "") == "Open"))
+						((Button)c).PerformClick();
+			});
 		}
+
 		[Fact]
 		public void Monitoring_LiveChartOfRunningProgram_Export()
 		{
