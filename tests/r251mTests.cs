@@ -628,5 +628,28 @@ namespace RxCommander.Tests
 			Assert.Contains(texts, t => t.Contains(TextsAccessLevels.szNoPermission.ToString()));
 			File.Delete(szFile);
 		}
+		[Fact]
+		public void ProgramsEditor_RunningProgramIsNotChanged()
+		{
+			DeviceInterfaceR251M unit = Unit(16);
+			Login(unit, 222);
+			Program_Store(unit, 0);
+			Interoperability_ProcessState state = new Interoperability_ProcessState();
+			state.command = EInteroperabilityCommands.eiStartProgNow;
+			Assert.Equal(RxErrors.no_errors, unit.Interoperability_ProcessState_Set(ref state));
+
+			FProgramOne_Editor form = new FProgramOne_Editor(unit);
+			CntProgramOne_Frame frame = TestSupport.Field<CntProgramOne_Frame[]>(form, "cntPrograms")[0];
+			ProgramOne_Step step = frame.Program.steps[0];
+			step.iGoalValue = 77;
+			frame.StepIsChanged(step, EEditType.edit_existing);
+			TestSupport.Click(frame, "buttonSet_Click");
+			Assert.NotEqual(TextsMessages.aszErrorMessages[TextsMessages.eSucess].ToString(), TestSupport.Field<StatusBar>(form, "conStatusBar").Text);
+
+			ProgramOne prg = new ProgramOne();
+			Assert.Equal(RxErrors.no_errors, unit.ProgramOne_Get(0, prg, false));
+			Assert.Equal(55, prg.steps[0].iGoalValue);
+			form.Dispose();
+		}
 	}
 }

@@ -263,13 +263,13 @@ namespace TelnoZo.RxCommander.R251M
             readSave.ReadFrom(this, EMediumType.type_body);
             // prgExists is derived from the data the read put into myProgram. A program with zero
             // steps counts as absent.
-            prgExists = myProgram.header.bStepsCount > 0;
+            prgExists = myProgram != null && myProgram.header.bStepsCount > 0;
         }
 
         private void buttonSet_Click(object sender, System.EventArgs e)
         {
             readSave.SaveTo(this, EMediumType.type_body);
-            prgExists = myProgram.header.bStepsCount > 0;
+            prgExists = myProgram != null && myProgram.header.bStepsCount > 0;
         }
 
         private void buttonDelete_Click(object sender, System.EventArgs e)
