@@ -11,8 +11,7 @@ namespace TelnoZo.Controlers.R251M
 	{
 		all = 0x0,
 		selected,
-		max_index
-		,
+		max_index,
 		/// <summary>
 		/// Names of the program panels: records off, or the record picked at each start.
 		/// </summary>
@@ -27,8 +26,7 @@ namespace TelnoZo.Controlers.R251M
 		/// </summary>
 		programFree = 0x3D,
 		programCorrupted = 0x33,
-		programValid = 0xAE
-		,
+		programValid = 0xAE,
 		ePrgValidity_OK = programValid,
 		ePrgValidity_Empty = programFree,
 		ePrgValidity_Corrupted = programCorrupted,
@@ -50,8 +48,7 @@ namespace TelnoZo.Controlers.R251M
 	{
 		flag_none = 0x0,
 		flag_print,
-		flag_record
-		,
+		flag_record,
 		none = flag_none,
 		print = flag_print,
 		record = flag_record
@@ -64,8 +61,7 @@ namespace TelnoZo.Controlers.R251M
 		step_finish = 0x8,
 		wait = 0xA,
 		start = 0xB,
-		done = 0xFF
-		,
+		done = 0xFF,
 		Start = start,
 		Wait = wait,
 		Done = done,
@@ -204,8 +200,7 @@ namespace TelnoZo.Controlers.R251M
 		validity_free = 0x0,
 		validity_corrupted,
 		validity_finished,
-		validity_running
-		,
+		validity_running,
 		Valid = validity_finished,
 		valid = validity_finished,
 		Valid_Empty = validity_free,
@@ -224,8 +219,7 @@ namespace TelnoZo.Controlers.R251M
 		mode_none = 0x0,
 		mode_rs232,
 		mode_rs485,
-		mode_max_index
-		,
+		mode_max_index,
 		ecmI2C = mode_max_index
 	}
 
@@ -273,8 +267,7 @@ namespace TelnoZo.Controlers.R251M
 		/// </summary>
 		cooler = 0xB,
 		servo = 0x9,
-		watching = 0xA
-		,
+		watching = 0xA,
 		/// <summary>
 		/// Names of the relay editors.
 		/// </summary>

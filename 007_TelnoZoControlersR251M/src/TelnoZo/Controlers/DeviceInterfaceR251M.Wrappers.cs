@@ -585,8 +585,8 @@ namespace TelnoZo.Controlers
 		#region program records
 		/// <summary>
 		/// Free blocks and bytes of the record come from the directory; program number, interval
-		/// and record time from the record's first block (bPosition, dwSteps_times, dwSteps_tick).
-		/// The unit's record being filled is the one of its running process.
+		/// and the start of the run (seconds since 2000) from the record's first block (bPosition,
+		/// dwSteps_times, dwSteps_tick); bit 8 of dwSteps_times tells the record is being filled.
 		/// </summary>
 		public unsafe RxErrors ProgramRecord_Directory_Header_Get(int iRecordIndex, ref ProgramRecord_Directory_Header lpsHeader)
 		{

@@ -66,7 +66,7 @@ namespace TelnoZo.RxCommander
 			for(int i = 0; i < iList.Count; i++) iSettingsArray[i] = (RxMenuItem)iList[i];
 
 			// Menu order is set by this array and not by the menuMain indices, which are used out
-			// of sequence and skip 2 and 5.
+			// of sequence and skip 5.
 			return new RxMenuItem[]
 			{
 				new RxMenuItem(TextsMain.menuMain[0], null, iSettingsArray),
