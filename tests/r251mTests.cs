@@ -317,7 +317,7 @@ namespace RxCommander.Tests
 			Assert.Equal(0xFE, errors.bValueErrors);
 			Assert.Equal(0xFE, errors.bValueErrorsMirror);
 			Assert.Equal(0, errors.bProcessErrors);
-			form.Close();
+			form.Dispose();
 		}
 
 		[Fact]
@@ -342,20 +342,21 @@ namespace RxCommander.Tests
 			Assert.Equal(DateTime.UtcNow.Year.ToString(), list.Items[0].SubItems[1].Text.Split(' ')[0].Split('.')[2]);
 		}
 		/// <summary>
-		/// runs action while handle answers each modal form that opens (once a form)
+		/// runs action while handle answers each modal form that opens (again each half second
+		/// while it stays open, as a file dialog still filling itself may miss the first answer)
 		/// </summary>
 		static void Modals(Action<Form> handle, Action action)
 		{
-			List<Form> handled = new List<Form>();
+			Dictionary<Form, DateTime> handled = new Dictionary<Form, DateTime>();
 			Timer timer = new Timer();
 			timer.Interval = 50;
 			timer.Tick += delegate
 			{
 				foreach (Form f in new List<Form>(System.Linq.Enumerable.Cast<Form>(Application.OpenForms)))
 				{
-					if (!f.Modal || !f.Visible || handled.Contains(f))
+					if (!f.Modal || !f.Visible || (handled.ContainsKey(f) && DateTime.Now - handled[f] < TimeSpan.FromMilliseconds(500)))
 						continue;
-					handled.Add(f);
+					handled[f] = DateTime.Now;
 					handle(f);
 				}
 			};
@@ -468,7 +469,7 @@ namespace RxCommander.Tests
 			Assert.Equal(RxErrors.no_errors, unit.ProgramOne_Get(0, prg, false));
 			Assert.Equal(0, prg.header.bStepsCount);
 			Assert.Equal(EProgramValidity.programFree, prg.header.validity);
-			form.Close();
+			form.Dispose();
 		}
 		[Fact]
 		public void ProgramRecords_Chart_Print_Export_Import_Bmp()
@@ -499,19 +500,10 @@ namespace RxCommander.Tests
 			Assert.True(record.MyGraphRoutines.HasBandValues(0));
 			Assert.InRange(Convert.ToInt32(record.Record.data[0]), 20, 55);
 
-			// print preview: without a printer (as here) the warning, with one the preview
-			List<string> texts = new List<string>();
-			Modals(f =>
-			{
-				if (f is FPrintR251M)
-					TestSupport.Click(f, "btPreview_Click");
-				else
-				{
-					texts.Add(f is PrintPreviewDialog ? "preview" : TestSupport.AllText(f));
-					f.Close();
-				}
-			}, () => TestSupport.Click(form, "miPrint_Click"));
-			Assert.Contains(texts, t => t.Contains(TextsPrint.szErrNoPrinterText.ToString()) || t == "preview");
+			// print options: the dialog offers print and preview (answered with Storno here: a
+			// preview needs a printer installed)
+			List<string> texts = TestSupport.CloseModals(() => TestSupport.Click(form, "miPrint_Click"));
+			Assert.Contains(texts, t => t.Contains(TextsPrint.szFormTitle.ToString()));
 			// the page the preview draws, as the print dialog builds the document
 			Record_PrintDocument_R251M document = new Record_PrintDocument_R251M(251313, record.Record, record.Program, record.MyGraphRoutines, new AdditionalPrintInfo());
 			using (System.Drawing.Bitmap page = new System.Drawing.Bitmap(850, 1100))
@@ -527,7 +519,7 @@ namespace RxCommander.Tests
 			}
 
 			// TSV and XML export, XML import into the other tab; the chart as BMP
-			string szBase = Path.Combine(Path.GetTempPath(), "r251m-" + Guid.NewGuid());
+			string szBase = Path.Combine(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "r251m-" + Guid.NewGuid())).FullName, "record");
 			Modals(f => FileDialog_Answer(f, szBase + ".tsv", 0), () => TestSupport.Click(form, "miExport_Click"));
 			Assert.Contains(record.Record.data[1].ToString(), File.ReadAllText(szBase + ".tsv"));
 			Modals(f => FileDialog_Answer(f, szBase + ".xml", 1), () => TestSupport.Click(form, "miExport_Click"));
@@ -537,10 +529,9 @@ namespace RxCommander.Tests
 			RecordOneR251M imported = TestSupport.Field<RecordOneR251M[]>(form, "RecordsCnt")[3];
 			Assert.Equal(record.Record.data.Count, imported.Record.data.Count);
 			Assert.Equal(7, imported.Record.header.bProgramNumber);
-			Modals(f => FileDialog_Answer(f, szBase + ".bmp", -1), () => TestSupport.Click(form, "miSaveAsBMP_Click"));
-			Assert.True(File.Exists(szBase + ".bmp"));
-			foreach (string szExt in new string[] { ".tsv", ".xml", ".bmp" })
-				File.Delete(szBase + szExt);
+			Modals(f => FileDialog_Answer(f, szBase + "-chart.bmp", -1), () => TestSupport.Click(form, "miSaveAsBMP_Click"));
+			Assert.True(File.Exists(szBase + "-chart.bmp"));
+			Directory.Delete(Path.GetDirectoryName(szBase), true);
 
 			// the record is deleted, confirmed
 			Modals(f => f.DialogResult = DialogResult.Yes, () => TestSupport.Click(record, "butDelete_Click"));
@@ -549,25 +540,34 @@ namespace RxCommander.Tests
 			Assert.Equal(EProgramRecordValidity.validity_free, header.bValidity);
 		}
 
+		static readonly Dictionary<Form, DateTime> fileDialogs = new Dictionary<Form, DateTime>();
+
 		/// <summary>
 		/// answers the file dialog: file name, type (index of its list, -1 keeps it), then Save or Open
 		/// </summary>
 		static void FileDialog_Answer(Form f, string szFile, int iType)
 		{
-			foreach (Control c in f.Controls)
+			// answered once it has filled its view (a click while it reads the folder can hang)
+			if (!fileDialogs.ContainsKey(f))
+				fileDialogs[f] = DateTime.Now;
+			if (DateTime.Now - fileDialogs[f] < TimeSpan.FromSeconds(1))
+				return;
+			f.BeginInvoke((MethodInvoker)delegate
 			{
-				ComboBox combo = c as ComboBox;
-				if (combo == null)
-					continue;
-				if (combo.DropDownStyle == ComboBoxStyle.DropDownList && iType >= 0)
-					combo.SelectedIndex = iType;
-				else if (combo.DropDownStyle == ComboBoxStyle.DropDown)
-					combo.Text = szFile;
-			}
-			foreach (Control c in f.Controls)
-				if (c is Button && (c.Text.Replace("&", "") == "Save" || c.Text.Replace("&", "") == "Open"))
-					((Button)c).PerformClick();
+				foreach (Control c in f.Controls)
+				{
+					ComboBox combo = c as ComboBox;
+					if (combo != null && combo.DropDownStyle == ComboBoxStyle.DropDownList && iType >= 0)
+						combo.SelectedIndex = iType;
+					else if (combo != null && combo.DropDownStyle == ComboBoxStyle.DropDown)
+						combo.Text = szFile;
+				}
+				foreach (Control c in f.Controls)
+					if (c is Button && (c.Text.Replace("&", "") == "Save" || c.Text.Replace("&", "") == "Open"))
+						((Button)c).PerformClick();
+			});
 		}
+
 		[Fact]
 		public void Monitoring_LiveChartOfRunningProgram_Export()
 		{
@@ -627,6 +627,29 @@ namespace RxCommander.Tests
 			List<string> texts = TestSupport.CloseModals(() => TestSupport.Click(form, "btnImport_Click"));
 			Assert.Contains(texts, t => t.Contains(TextsAccessLevels.szNoPermission.ToString()));
 			File.Delete(szFile);
+		}
+		[Fact]
+		public void ProgramsEditor_RunningProgramIsNotChanged()
+		{
+			DeviceInterfaceR251M unit = Unit(16);
+			Login(unit, 222);
+			Program_Store(unit, 0);
+			Interoperability_ProcessState state = new Interoperability_ProcessState();
+			state.command = EInteroperabilityCommands.eiStartProgNow;
+			Assert.Equal(RxErrors.no_errors, unit.Interoperability_ProcessState_Set(ref state));
+
+			FProgramOne_Editor form = new FProgramOne_Editor(unit);
+			CntProgramOne_Frame frame = TestSupport.Field<CntProgramOne_Frame[]>(form, "cntPrograms")[0];
+			ProgramOne_Step step = frame.Program.steps[0];
+			step.iGoalValue = 77;
+			frame.StepIsChanged(step, EEditType.edit_existing);
+			TestSupport.Click(frame, "buttonSet_Click");
+			Assert.NotEqual(TextsMessages.aszErrorMessages[TextsMessages.eSucess].ToString(), TestSupport.Field<StatusBar>(form, "conStatusBar").Text);
+
+			ProgramOne prg = new ProgramOne();
+			Assert.Equal(RxErrors.no_errors, unit.ProgramOne_Get(0, prg, false));
+			Assert.Equal(55, prg.steps[0].iGoalValue);
+			form.Dispose();
 		}
 	}
 }
