@@ -480,8 +480,8 @@ EXPORT uint8_t Interoperability_ProcessState_Write(void *lpcChannel, uint8_t bAd
 		u->process.bProgram = lpsData->bProcessNumber;
 		u->process.bEtap = 0;
 		u->process.bAux = lpsData->bAuxCommand;
-		/* a delayed start waits dwTotalTime seconds */
-		u->process.tStart = time(NULL) + (lpsData->bCommand == CMD_DELAYED_RUN ? lpsData->dwTotalTime : 0);
+		/* a delayed start waits for dwTotalTime, seconds since 2000 on the unit's clock */
+		u->process.tStart = lpsData->bCommand == CMD_DELAYED_RUN ? (time_t)946684800 + lpsData->dwTotalTime - u->lClockOffset : time(NULL);
 		u->process.tEtapStart = u->process.tStart;
 		break;
 	case CMD_STOP:
