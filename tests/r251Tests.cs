@@ -3,11 +3,14 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
+using Timer = System.Windows.Forms.Timer;
 
 using TelnoZo.Controlers;
 using TelnoZo.Controlers.Base;
 using TelnoZo.Controlers.R251;
+using TelnoZo.RxCommander;
 using TelnoZo.RxCommander.Base;
 using TelnoZo.RxCommander.R251;
 using TelnoZo.RxControls;
@@ -261,6 +264,79 @@ namespace RxCommander.Tests
 			Assert.Equal(200, opened.ending.opt1.sValue_FlapSwitchOn);
 			File.Delete(szFile);
 			unit.ComChannel_Close();
+		}
+
+		/// <summary>
+		/// program of one segment (600 reached in 1 min, held 10 min) run on the unit; waiting for
+		/// start and starting take 2 s each
+		/// </summary>
+		static void Program_Run(DeviceInterfaceR251 unit, byte bProgram)
+		{
+			ProgramOne program = new ProgramOne();
+			program.header.validity = EProgramValidity.programValid;
+			program.header.bStepsCount = 1;
+			program.header.bProgramNumber = bProgram;
+			program.segments[0] = new ProgramOne_Segment { sValue = 600, wRiseTime = 1, wHoldTime = 10 };
+			Assert.Equal(RxErrors.no_errors, unit.ProgramOne_Set(bProgram, program));
+			Interoperability_ProcessState state = new Interoperability_ProcessState { command = EInteroperabilityCommands.process_run, bProcessNumber = bProgram };
+			Assert.Equal(RxErrors.no_errors, unit.Interoperability_ProcessState_Set(ref state));
+		}
+
+		[Fact]
+		public void Monitoring_RunningProgram_LiveValuesAndChart_StopsOnClose()
+		{
+			DeviceInterfaceR251 unit = Unit(7);
+			Program_Run(unit, 2);
+			Thread.Sleep(5000);
+			Monitoring form = new Monitoring(unit);
+			form.Show();
+			Assert.False(unit.AutoRefreash_Allow);
+			// the first tick loads the running program's profile (clearing the trace), the next adds to it
+			Call(form, "refreshTimer_Elapsed", null, null);
+			Thread.Sleep(1100);
+			Call(form, "refreshTimer_Elapsed", null, null);
+
+			Assert.Equal("2", TestSupport.Field<Label>(form, "lblPrgNum").Text);
+			Assert.Equal("0", TestSupport.Field<Label>(form, "lblEtap").Text);
+			float rTarget = float.Parse(TestSupport.Field<Label>(form, "lblDestValue").Text);
+			Assert.InRange(rTarget, 5f, 30f);
+			ZedGraph.GraphPane pane = TestSupport.Field<ZedGraph.ZedGraphControl>(form, "zedGraphControl1").GraphPane;
+			Assert.Contains(pane.CurveList, c => c.Label.Text == (string)TelnoZo.Chart.TextsChart.CommonTexts.aszProgram && c.Points[1].Y == 600);
+			Assert.Contains(pane.CurveList, c => c.Label.Text == (string)TelnoZo.Chart.TextsChart.CommonTexts.aszMeasured && c.Points.Count == 1);
+
+			form.Close();
+			Assert.False(TestSupport.Field<System.Timers.Timer>(form, "refreshTimer").Enabled);
+			Assert.True(unit.AutoRefreash_Allow);
+			unit.ComChannel_Close();
+		}
+
+		[Fact]
+		public void Panel_StatusOnRefresh_Version_DateAndTime_Disconnect()
+		{
+			DeviceInterfaceR251 unit = Unit(8);
+			DeviceR251 panel = new DeviceR251(unit, 3);
+			string szOk = TelnoZo.RxCommander.Base.TextsInteroperability.aszProcessState_Errors[0];
+			TestSupport.Click(panel, "Menu_Refresh");
+			Assert.StartsWith(((string)TelnoZo.RxCommander.R251.TextsInteroperability.szProcessState_Done).Split('\n')[0], panel.TextInfo);
+			Assert.EndsWith(szOk, panel.TextInfo);
+
+			Program_Run(unit, 1);
+			TestSupport.Click(panel, "Menu_Refresh");
+			Assert.StartsWith(String.Format(TelnoZo.RxCommander.R251.TextsInteroperability.szProcessState_Wait, 1), panel.TextInfo);
+			Thread.Sleep(2500);
+			TestSupport.Click(panel, "Menu_Refresh");
+			Assert.StartsWith(String.Format(TelnoZo.RxCommander.R251.TextsInteroperability.szProcessState_Start, 1), panel.TextInfo);
+			Thread.Sleep(2500);
+			TestSupport.Click(panel, "Menu_Refresh");
+			Assert.StartsWith(String.Format(TelnoZo.RxCommander.R251.TextsInteroperability.szProcessState_Running, 1, 1, "", "", "").Split('\n')[0], panel.TextInfo);
+
+			Assert.Contains(TestSupport.CloseModals(() => TestSupport.Click(panel, "Menu_Info_DeviceVersion")), t => t.Contains("251008"));
+			Assert.Contains(TestSupport.CloseModals(() => TestSupport.Click(panel, "Menu_Settings_TimeAndDate")), t => t.Contains(DateTime.UtcNow.Year.ToString()));
+
+			int iClosed = -1;
+			panel.CloseDeviceHandler += (sender, iIndex) => iClosed = iIndex;
+			TestSupport.Click(panel, "Menu_File_Close");
+			Assert.Equal(3, iClosed);
 		}
 	}
 }
