@@ -214,6 +214,11 @@ namespace TelnoZo.Chart
 		/// </summary>
 		RECORD_MR51E,		// Zaznam RXana typu MR51
 		/// <summary>
+		/// Names the MR51 charts use: the equiterm curve and the record.
+		/// </summary>
+		MR51_EQUITERM = PROGRAM_MR51E,
+		MR51 = RECORD_MR51E,
+		/// <summary>
 		/// Names of the R251 program frame and monitoring.
 		/// </summary>
 		eR251Watch = PROGRAM_R251,
@@ -242,6 +247,10 @@ namespace TelnoZo.Chart
 		/// allowed by C# and adds no member.
 		/// </summary>
 		DATE_SAME_BASE,
+		/// <summary>
+		/// Name the MR51 equiterm chart uses for plain numbers.
+		/// </summary>
+		eReal = LINEAR,
 		/// <summary>
 		/// Names of the R251 program frame and monitoring: seconds as plain numbers.
 		/// </summary>

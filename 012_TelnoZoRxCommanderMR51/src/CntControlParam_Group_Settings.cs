@@ -260,10 +260,6 @@ namespace TelnoZo.RxCommander.MR51
 			{
 				cntTimeConst.ValueB = value.bTimeConst;
 
-				// This is the inverse of the getter's / 10: a stored 12 is shown as 120.
-				cntAllowedDeviationP.ValueS = (short)(value.wAllowedDeviationP * 10);
-				cntAllowedDeviationN.ValueS = (short)(value.wAllowedDeviationN * 10);
-
 				// ProportionalConstant
 				cntProportionalConstant.ValueB = value.bPropConst;
 	
@@ -285,6 +281,11 @@ namespace TelnoZo.RxCommander.MR51
 				chkSymetricDeviationP.Checked = value.bSymetricDeviation == 0;
 
 				cntAllowedDeviationN.Enabled = !(value.bSymetricDeviation == 0);
+
+				// After the check boxes, whose handlers copy one deviation onto the other. This is
+				// the inverse of the getter's / 10: a stored 12 is shown as 120.
+				cntAllowedDeviationP.ValueS = (short)(value.wAllowedDeviationP * 10);
+				cntAllowedDeviationN.ValueS = (short)(value.wAllowedDeviationN * 10);
 			}
 		}
 
@@ -318,7 +319,7 @@ namespace TelnoZo.RxCommander.MR51
 			// the write.
 			if (ValuesError_Check())
 			{
-				readSave.SaveTo(this, TelnoZo.Controlers.EMediumType.DEVICE_DIRECT);
+				readSave.SaveTo(this, TelnoZo.RxCommander.EMediumType.DEVICE_DIRECT);
 			}
 			else
 			{
@@ -340,7 +341,7 @@ namespace TelnoZo.RxCommander.MR51
 
 		private void buttonRead_Click(object sender, EventArgs e)
 		{
-			readSave.ReadFrom(this, TelnoZo.Controlers.EMediumType.DEVICE_DIRECT);
+			readSave.ReadFrom(this, TelnoZo.RxCommander.EMediumType.DEVICE_DIRECT);
 		}
 
 		private void buttonClose_Click(object sender, EventArgs e)

@@ -15,6 +15,17 @@ namespace TelnoZo.RxCommander.MR51CPR
 		protected DeviceInterfaceMR51CPR device;
 	
 		protected int iTotalIndexCount;
+
+		/// <summary>
+		/// Reads the calendar settings, whose type read() and write() follow, and the first analog
+		/// input, which bounds the items' values
+		/// </summary>
+		public CalendarData_Week( DeviceInterfaceMR51CPR device)
+		{
+			this.device = device;
+			ConstantsReading.Read( delegate { return device.Calendar_Settings_Get( ref settings); });
+			ConstantsReading.Read( delegate { return device.InputsAnalog_ChannelSettings_Get( 0, ref activeInput); });
+		}
 		public int ItemsCount
 		{
 			get
@@ -70,12 +81,11 @@ namespace TelnoZo.RxCommander.MR51CPR
 						days = new CalendarData_OneDay[count];
 					
 						paritalIndex = 0;
+						count = 0;
 						
 						do
 						{
-							// Stores by table index, not by range count, so a range wider than one
-							// day writes past count and throws.
-							days[ paritalIndex] = new CalendarData_OneDay( table.items[ paritalIndex]);
+							days[ count++] = new CalendarData_OneDay( table.items[ paritalIndex]);
 							paritalIndex = table.items[ paritalIndex].bIndex_Last;
 							paritalIndex++;
 						}while( paritalIndex < table.items.Length);
@@ -83,8 +93,8 @@ namespace TelnoZo.RxCommander.MR51CPR
 					break;
 			}
 
-			if( device.CalendarData_Item_Count( out iTotalIndexCount) == RxErrors.DeviceNotResponding)
-				if( device.CalendarData_Item_Count( out iTotalIndexCount) == RxErrors.DeviceNotResponding)
+			if( device.CalendarData_Item_Count( ref iTotalIndexCount) == RxErrors.DeviceNotResponding)
+				if( device.CalendarData_Item_Count( ref iTotalIndexCount) == RxErrors.DeviceNotResponding)
 					throw new Exception_DeviceNotRespond();
 
 			foreach( CalendarData_OneDay day in days)
@@ -159,7 +169,7 @@ namespace TelnoZo.RxCommander.MR51CPR
 					prevItem.Index_Next = 255;
 			}
 			while( iData < iTotalIndexCount)
-				list[ iData++] = CalendarData_Item.Create_FreeItem( iData);
+				list[ iData] = CalendarData_Item.Create_FreeItem( iData++);
 			
 			return list;
 		}
@@ -198,7 +208,7 @@ namespace TelnoZo.RxCommander.MR51CPR
 				prevItem.Index_Next = 255;
 			
 			while( iData < iTotalIndexCount)
-				list[ iData++] = CalendarData_Item.Create_FreeItem( iData);
+				list[ iData] = CalendarData_Item.Create_FreeItem( iData++);
 			
 			return list;
 		}
@@ -229,7 +239,7 @@ namespace TelnoZo.RxCommander.MR51CPR
 			list[ iData++] = item;
 			
 			while( iData < iTotalIndexCount)
-				list[ iData++] = CalendarData_Item.Create_FreeItem( iData);
+				list[ iData] = CalendarData_Item.Create_FreeItem( iData++);
 			
 			return list;
 		}
