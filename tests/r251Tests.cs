@@ -35,7 +35,8 @@ namespace RxCommander.Tests
 				"r251PORT 5 r251 0 251005 1.4",
 				"r251PORT 6 r251 0 251006 1.4",
 				"r251PORT 7 r251 0 251007 1.4",
-				"r251PORT 8 r251 0 251008 1.4");
+				"r251PORT 8 r251 0 251008 1.4",
+				"r251PORT 9 r251 0 251009 1.4");
 		}
 
 		static DeviceInterfaceR251 Unit(byte bAddress)
@@ -337,6 +338,39 @@ namespace RxCommander.Tests
 			panel.CloseDeviceHandler += (sender, iIndex) => iClosed = iIndex;
 			TestSupport.Click(panel, "Menu_File_Close");
 			Assert.Equal(3, iClosed);
+		}
+
+		[Fact]
+		public void Panel_UnitNotAnswering_DialogReportsToHandler()
+		{
+			DeviceInterfaceR251 unit = new DeviceInterfaceR251(TestSupport.Open(PORT, 20));
+			DeviceR251 panel = new DeviceR251(unit, 0);
+			Exception exCaught = null;
+			panel.MenuExceptionHandler = (sender, ex) => exCaught = ex;
+			TestSupport.Click(panel, "Click_ControlSettings");
+			Assert.IsType<Exception_DeviceNotRespond>(exCaught);
+			unit.ComChannel_Close();
+		}
+
+		[Fact]
+		public void ProgramsEditor_ProgramOfOtherModeThanUnit_WrittenOnlyIfConfirmed()
+		{
+			DeviceInterfaceR251 unit = Unit(9);
+			FProgramOne_Editor editor = new FProgramOne_Editor(unit);
+			CntProgramOne_Frame frame = TestSupport.Field<CntProgramOne_Frame[]>(editor, "cntPrograms")[0];
+			TestSupport.Field<ComboBox>(frame, "cntSegmentsCount").SelectedIndex = 1;
+			ProgramsGlobal_Settings global = new ProgramsGlobal_Settings { programType = EProgramTypes.opt2, bTimeOfShutDown = 30 };
+			unit.ProgramsGlobal_Settings_Set(ref global);
+
+			ProgramOne program = new ProgramOne();
+			Assert.Single(Answer(() => TestSupport.Click(frame, "buttonSet_Click"), "No"));
+			unit.ProgramOne_Get(0, program);
+			Assert.Equal(EProgramValidity.programFree, program.header.validity);
+			Assert.Single(Answer(() => TestSupport.Click(frame, "buttonSet_Click"), "Yes"));
+			unit.ProgramOne_Get(0, program);
+			Assert.Equal(EProgramValidity.programValid, program.header.validity);
+			Assert.Equal(EProgramTypes.opt1, program.header.programType);
+			unit.ComChannel_Close();
 		}
 	}
 }
