@@ -552,9 +552,111 @@ namespace RxCommander.Tests
 			System.Threading.Thread.Sleep(2100);
 		}
 
+		[Fact]
+		public void RecordsCharts_ChartDrawn_PrintPagesDrawn_XmlExportedAndImported_Locked()
+		{
+			DeviceInterfaceR500 dev = Open(22);
+			Login(dev, EAccessLevels.level_service, "44");
+			Record_Run(dev, 6, 0);
+			FRecordsAllR500 form = new FRecordsAllR500(dev);
+			form.Show();
+			RecordOneR500 record = TestSupport.Field<RecordOneR500[]>(form, "RecordsCnt")[0];
+			Assert.Equal(6, record.Record.header.bProgramNumber);
+			Assert.True(record.MyGraphRoutines.GraphReference.GraphPane.CurveList.Count > 0);
+
+			// print preview: the document the preview shows
+			System.Drawing.Printing.PrintDocument document = null;
+			Modals_Answer(() => TestSupport.Click(form, "miPrint_Click"), delegate (Form f)
+			{
+				if (!(f is PrintPreviewDialog))
+					return DialogResult.Yes;
+				document = ((PrintPreviewDialog)f).Document;
+				return DialogResult.Cancel;
+			});
+			Assert.IsType<Record_PrintDocument_R500>(document);
+			// no printer here: its pages drawn as a print controller draws them
+			Invoke(document, "OnBeginPrint", new System.Drawing.Printing.PrintEventArgs());
+			int iPages = 0;
+			using (System.Drawing.Bitmap page = new System.Drawing.Bitmap(827, 1169))
+			using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(page))
+			{
+				var texts = TestSupport.CloseModals(delegate
+				{
+					System.Drawing.Printing.PrintPageEventArgs args;
+					do
+					{
+						args = new System.Drawing.Printing.PrintPageEventArgs(g, new System.Drawing.Rectangle(50, 50, 727, 1069), new System.Drawing.Rectangle(0, 0, 827, 1169), null);
+						Invoke(document, "OnPrintPage", args);
+					}
+					while (args.HasMorePages && ++iPages < 20);
+				});
+				Assert.Empty(texts);
+				Assert.InRange(iPages, 0, 19);
+			}
+
+			// export to XML and import, as the menu does once its file dialog is closed
+			string szFile = Path.Combine(Path.GetTempPath(), "r500record" + Guid.NewGuid().ToString("N") + ".xml");
+			RecordExporter.ExportToXML(szFile, record.Record);
+			ProgramRecord_Directory imported = new ProgramRecord_Directory();
+			RecordExporter.ImportFromXML(szFile, ref imported);
+			record.Fill(imported);
+			Assert.Equal(imported.header.dwRecCount, record.Record.header.dwRecCount);
+			Assert.Equal(6, record.RecordHeader.bProgramNumber);
+
+			// lock through the lock dialog
+			Modals_Answer(() => TestSupport.Click(form, "OneRecord_LockRequest"), delegate (Form f)
+			{
+				TestSupport.Field<RxComboBox>(f, "cntLock").Value = (uint)EAccessLevels.level_technology;
+				return DialogResult.OK;
+			});
+			Assert.Equal(EAccessLevels.level_technology, record.RecordHeader.recLock);
+			form.Close();
+		}
+
+		/// <summary>
+		/// runs action while every modal form that opens is answered by answer (it may fill the form first)
+		/// </summary>
+		static void Modals_Answer(Action action, Func<Form, DialogResult> answer)
+		{
+			Timer timer = new Timer();
+			timer.Interval = 50;
+			timer.Tick += delegate
+			{
+				foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+					if (f.Modal && f.Visible)
+					{
+						timer.Stop();
+						try
+						{
+							f.DialogResult = answer(f);
+						}
+						catch (Exception)
+						{
+							f.DialogResult = DialogResult.Abort;
+						}
+						timer.Start();
+					}
+			};
+			timer.Start();
+			try
+			{
+				action();
+			}
+			finally
+			{
+				timer.Stop();
+				timer.Dispose();
+			}
+		}
+
 		static object Invoke(object o, string szMethod, params object[] aoArguments)
 		{
-			return o.GetType().GetMethod(szMethod, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(o, aoArguments);
+			for (Type t = o.GetType(); ; t = t.BaseType)
+			{
+				System.Reflection.MethodInfo mi = t.GetMethod(szMethod, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly);
+				if (mi != null)
+					return mi.Invoke(o, aoArguments);
+			}
 		}
 
 		static void Login(DeviceInterfaceR500 dev, EAccessLevels level, string szPassword)

@@ -149,7 +149,7 @@ namespace TelnoZo.RxCommander.R500
 			// cleared above.
 			RecordHeader = record.header;
 			Record = record;
-			GraphRoutines.SetLabels( (string) TextsProgramsRecords.szRecordValidity.GetValue(0), ( string ) TextsChart.CommonTexts.aszXAxis, ( string ) TextsChart.CommonTexts.aszYAxis );
+			GraphRoutines.SetLabels( (string) TextsProgramsRecords.szRecordValidity[0], ( string ) TextsChart.CommonTexts.aszXAxis, ( string ) TextsChart.CommonTexts.aszYAxis );
 			if( RecordHeader.recValidity == EProgramRecordValidity.Free ) return;
 			f_Program = new TelnoZo.Controlers.R500.ProgramOne();
 			// On NAK the record header stays shown, but the program list and chart stay empty.
