@@ -613,6 +613,27 @@ namespace RxCommander.Tests
 			form.Close();
 		}
 
+		[Fact]
+		public void Monitoring_LiveChartOfRunningProgram_Exported()
+		{
+			DeviceInterfaceR500 dev = Open(23);
+			Program_Write(dev, 8, 500, 600);
+			Run(dev, 8, EInteroperabilityCommands.start_process_without_record);
+			Monitoring form = new Monitoring(dev);
+			Assert.Equal("8", TestSupport.Field<Label>(form, "lblPrgNumber").Text);
+			Assert.Equal("500; 0", TestSupport.Field<Label>(form, "lblDestTemp").Text);
+			Assert.True(TestSupport.Field<TelnoZo.Chart.GraphRoutines>(form, "progressChart").HasBandValues(0));
+
+			// export, as the menu does once its file dialog is closed
+			Invoke(form, "CreateRecordFromChart");
+			ProgramRecord_Directory record = TestSupport.Field<ProgramRecord_Directory>(form, "record");
+			string szFile = Path.Combine(Path.GetTempPath(), "r500monitoring" + Guid.NewGuid().ToString("N") + ".tsv");
+			Assert.True(RecordExporter.Export(szFile, record));
+			Assert.Equal(EProgramRecordValidity.validity_running, record.header.recValidity);
+			Assert.Contains("20", File.ReadAllText(szFile));
+			form.Close();
+		}
+
 		/// <summary>
 		/// runs action while every modal form that opens is answered by answer (it may fill the form first)
 		/// </summary>

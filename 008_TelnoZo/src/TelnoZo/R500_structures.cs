@@ -338,6 +338,15 @@ namespace TelnoZo
         header;
         public ProgramRecord_Directory_OneBand[]
         bands;
+
+        /// <summary>
+        /// empty directory: header with its channel mask and step headers, a band per channel
+        /// </summary>
+        public ProgramRecord_Directory ()
+        {
+          header = new ProgramRecord_Directory_Header (0);
+          bands = new ProgramRecord_Directory_OneBand[ProducerSettings.InputsAnalog_CountMax];
+        }
       }
     }
   }
