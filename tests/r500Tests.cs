@@ -634,6 +634,29 @@ namespace RxCommander.Tests
 			form.Close();
 		}
 
+		[Fact]
+		public void Panel_StatusTextOnRefresh_AccessLevel_Version_DateAndTime_Disconnect()
+		{
+			DeviceInterfaceR500 dev = Open(24);
+			DeviceR500 panel = new DeviceR500(dev, 0);
+			Login(dev, EAccessLevels.level_staff, "11");
+			TestSupport.Click(panel, "Menu_Refresh");
+			Assert.Contains((string)TelnoZo.RxCommander.Base.TextsAccessLevelsBase.aszLoginTypes[1], panel.TextInfo);
+
+			Program_Write(dev, 9, 500, 600);
+			Run(dev, 9, EInteroperabilityCommands.start_process_without_record);
+			TestSupport.Click(panel, "Menu_Refresh");
+			Assert.Contains("500/0", panel.TextInfo);
+			Assert.Contains(TestSupport.CloseModals(() => TestSupport.Click(panel, "Menu_Settings_ControlParam")), t => t.StartsWith(TextsControlParam.szWindowTitle));
+
+			Assert.Contains(TestSupport.CloseModals(() => TestSupport.Click(panel, "Menu_Info_DeviceVersion")), t => t.Contains("500033") && t.Contains("5.010"));
+			Assert.NotEmpty(TestSupport.CloseModals(() => TestSupport.Click(panel, "Menu_Settings_TimeAndDate")));
+
+			TestSupport.Click(panel, "Menu_File_Close");
+			Assert.Null(panel.DeviceInterface.ComChannel_Get());
+			Assert.True(panel.IsDisposed);
+		}
+
 		/// <summary>
 		/// runs action while every modal form that opens is answered by answer (it may fill the form first)
 		/// </summary>

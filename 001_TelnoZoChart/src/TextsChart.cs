@@ -213,6 +213,11 @@ namespace TelnoZo.Chart
 		/// either kind of chart.
 		/// </summary>
 		RECORD_MR51E,		// Zaznam RXana typu MR51
+		/// <summary>
+		/// Names the MR51 charts use: the equiterm curve and the record.
+		/// </summary>
+		MR51_EQUITERM = PROGRAM_MR51E,
+		MR51 = RECORD_MR51E,
 	}
 
 	/// <summary>
@@ -241,5 +246,9 @@ namespace TelnoZo.Chart
 		/// Seconds from the start, plain numbers.
 		/// </summary>
 		_Sec = LINEAR,
+		/// <summary>
+		/// Name the MR51 equiterm chart uses for plain numbers.
+		/// </summary>
+		eReal = LINEAR,
 	}
 }
