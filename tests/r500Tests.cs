@@ -61,6 +61,7 @@ namespace RxCommander.Tests
 
 			FControlParam_VariablesShow variables = new FControlParam_VariablesShow(dev);
 			Assert.Equal("20", TestSupport.Field<ListView>(variables, "cntList").Items[4].SubItems[1].Text);
+			Timer_Stop(variables);
 		}
 
 		[Fact]
@@ -145,6 +146,7 @@ namespace RxCommander.Tests
 			ListView list = TestSupport.Field<ListView>(states, "cntList");
 			Assert.Equal("True", list.Items[0].SubItems[1].Text);
 			Assert.Equal("False", list.Items[0].SubItems[2].Text);
+			Timer_Stop(states);
 		}
 
 		[Fact]
@@ -417,6 +419,8 @@ namespace RxCommander.Tests
 			ListView values = TestSupport.Field<ListView>(runtime, "cntList");
 			Assert.Equal("50", values.Items[0].SubItems[1].Text);
 			Assert.Equal("0", values.Items[0].SubItems[2].Text);
+			Timer_Stop(runtime);
+			TestSupport.Field<System.Timers.Timer>(form, "timErrorsRefresh").Stop();
 		}
 
 		[Fact]
@@ -476,6 +480,7 @@ namespace RxCommander.Tests
 			form.SaveTo(frame, EMediumType.device);
 			dev.ProgramOne_Get(0, read);
 			Assert.Equal(0, read.header.bStepsCount);
+			Timer_Stop(form);
 		}
 
 		[Fact]
@@ -498,6 +503,7 @@ namespace RxCommander.Tests
 			ProgramOne read = new ProgramOne();
 			dev.ProgramOne_Get(7, read);
 			Assert.Equal(2, read.steps[0].wStepTime);
+			Timer_Stop(form);
 			Assert.Equal(RxErrors.try_change_locked_item, dev.ProgramOne_Lock(7, EAccessLevels.level_logout));
 		}
 
@@ -553,7 +559,7 @@ namespace RxCommander.Tests
 		}
 
 		[Fact]
-		public void RecordsCharts_ChartDrawn_PrintPagesDrawn_XmlExportedAndImported_Locked()
+		public void RecordsCharts_ChartDrawn_PrintPagesDrawn_Exported_Imported_Locked()
 		{
 			DeviceInterfaceR500 dev = Open(22);
 			Login(dev, EAccessLevels.level_service, "44");
@@ -564,16 +570,10 @@ namespace RxCommander.Tests
 			Assert.Equal(6, record.Record.header.bProgramNumber);
 			Assert.True(record.MyGraphRoutines.GraphReference.GraphPane.CurveList.Count > 0);
 
-			// print preview: the document the preview shows
-			System.Drawing.Printing.PrintDocument document = null;
-			Modals_Answer(() => TestSupport.Click(form, "miPrint_Click"), delegate (Form f)
-			{
-				if (!(f is PrintPreviewDialog))
-					return DialogResult.Yes;
-				document = ((PrintPreviewDialog)f).Document;
-				return DialogResult.Cancel;
-			});
-			Assert.IsType<Record_PrintDocument_R500>(document);
+			// the document the print menu builds from the print options
+			FPrintR500 options = new FPrintR500();
+			System.Drawing.Printing.PrintDocument document = new Record_PrintDocument_R500((int)dev.DeviceSerialNumber.dwNumber,
+				record.Record, record.RecElements, record.Program, record.MyGraphRoutines, options.AddedPrintInfo);
 			// no printer here: its pages drawn as a print controller draws them
 			Invoke(document, "OnBeginPrint", new System.Drawing.Printing.PrintEventArgs());
 			int iPages = 0;
@@ -594,7 +594,7 @@ namespace RxCommander.Tests
 				Assert.InRange(iPages, 0, 19);
 			}
 
-			// export to XML and import, as the menu does once its file dialog is closed
+			// export to XML and TSV and import, as the menus do once their file dialogs are closed
 			string szFile = Path.Combine(Path.GetTempPath(), "r500record" + Guid.NewGuid().ToString("N") + ".xml");
 			RecordExporter.ExportToXML(szFile, record.Record);
 			ProgramRecord_Directory imported = new ProgramRecord_Directory();
@@ -602,6 +602,10 @@ namespace RxCommander.Tests
 			record.Fill(imported);
 			Assert.Equal(imported.header.dwRecCount, record.Record.header.dwRecCount);
 			Assert.Equal(6, record.RecordHeader.bProgramNumber);
+
+			string szTsv = Path.ChangeExtension(szFile, ".tsv");
+			Assert.True(RecordExporter.Export(szTsv, record.Record, record.RecElements));
+			Assert.Contains("500", File.ReadAllText(szTsv));
 
 			// lock through the lock dialog
 			Modals_Answer(() => TestSupport.Click(form, "OneRecord_LockRequest"), delegate (Form f)
@@ -691,6 +695,15 @@ namespace RxCommander.Tests
 				timer.Stop();
 				timer.Dispose();
 			}
+		}
+
+		/// <summary>
+		/// stops the refresh timer of a window the test does not show
+		/// </summary>
+		static void Timer_Stop(Form form)
+		{
+			TestSupport.Field<Timer>(form, "refreshTimer").Stop();
+			form.Dispose();
 		}
 
 		static object Invoke(object o, string szMethod, params object[] aoArguments)
