@@ -473,6 +473,7 @@ namespace RxCommander.Tests
 			ProgramRecord_Directory directory = new ProgramRecord_Directory();
 			dev.ProgramRecord_Directory_Get(2, directory);
 			Assert.Equal(EProgramRecordValidity.validity_running, directory.header.recValidity);
+			Assert.NotEmpty(TestSupport.CloseModals(() => TestSupport.Click(form, "MenuItem_RunningProgram_StateValues")));
 
 			Invoke(frame, "Stop");
 			frame.ProgramDelete();

@@ -68,9 +68,22 @@ namespace TelnoZo.RxCommander.R500
 				new RxMenuItem(TextsProgramOne.aszMenuFile[0], new System.EventHandler(MenuFile_Close)),
 			};
 
+			RxMenuItem[] SItems = new RxMenuItem[] {
+				new RxMenuItem(TextsProgramOne.aszMenuItems[0], new System.EventHandler(MenuItem_RunningProgram_StateValues)),
+			};
+
 			return new RxMenuItem[] {
 				new RxMenuItem(TextsProgramOne.aszMainMenu[0], null, SMenu),
+				new RxMenuItem(TextsProgramOne.aszMainMenu[1], null, SItems),
 			};
+		}
+
+		/// <summary>
+		/// state values of the running program
+		/// </summary>
+		protected void MenuItem_RunningProgram_StateValues(object sender, EventArgs e)
+		{
+			new FRunningProgram_StateValues_Show(device).ShowDialog(this);
 		}
 
 		/// <summary>
