@@ -662,6 +662,22 @@ namespace RxCommander.Tests
 			Assert.True(panel.IsDisposed);
 		}
 
+		[Fact]
+		public void UnitNotAnswering_PanelShowsReadFailed_SettingsWindowRefused()
+		{
+			DeviceInterfaceR500 dev = Open(99);
+			DeviceR500 panel = new DeviceR500(dev, 0);
+			TestSupport.Click(panel, "Menu_Refresh");
+			Assert.Equal((string)TelnoZo.RxCommander.Base.TextsMessages.szReadDataFail, panel.TextInfo);
+
+			Exception_DeviceNotRespond eNotRespond = null;
+			TestSupport.CloseModals(delegate
+			{
+				eNotRespond = Assert.Throws<Exception_DeviceNotRespond>(() => new FControlParam(dev));
+			});
+			Assert.NotNull(eNotRespond);
+		}
+
 		/// <summary>
 		/// runs action while every modal form that opens is answered by answer (it may fill the form first)
 		/// </summary>
