@@ -12,8 +12,8 @@ namespace TelnoZo
     public partial class DeviceInterfaceR500 : DeviceInterfaceBase
     {
     /// <summary>
-    /// The access log states are read into a local that is dropped when the constructor returns, so
-    /// nothing from that read is kept on the instance.
+    /// The access log states are read into a local that is dropped when the constructor returns;
+    /// the read keeps only the active level of the serial line on the instance.
     /// </summary>
     public DeviceInterfaceR500 (DeviceInterfaceBase lpcCommanderBase) : base (lpcCommanderBase.ComChannel_Get (), true)
     {
