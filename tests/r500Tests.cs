@@ -61,6 +61,7 @@ namespace RxCommander.Tests
 
 			FControlParam_VariablesShow variables = new FControlParam_VariablesShow(dev);
 			Assert.Equal("20", TestSupport.Field<ListView>(variables, "cntList").Items[4].SubItems[1].Text);
+			Timer_Stop(variables);
 		}
 
 		[Fact]
@@ -145,6 +146,7 @@ namespace RxCommander.Tests
 			ListView list = TestSupport.Field<ListView>(states, "cntList");
 			Assert.Equal("True", list.Items[0].SubItems[1].Text);
 			Assert.Equal("False", list.Items[0].SubItems[2].Text);
+			Timer_Stop(states);
 		}
 
 		[Fact]
@@ -417,6 +419,8 @@ namespace RxCommander.Tests
 			ListView values = TestSupport.Field<ListView>(runtime, "cntList");
 			Assert.Equal("50", values.Items[0].SubItems[1].Text);
 			Assert.Equal("0", values.Items[0].SubItems[2].Text);
+			Timer_Stop(runtime);
+			TestSupport.Field<System.Timers.Timer>(form, "timErrorsRefresh").Stop();
 		}
 
 		[Fact]
@@ -469,6 +473,7 @@ namespace RxCommander.Tests
 			ProgramRecord_Directory directory = new ProgramRecord_Directory();
 			dev.ProgramRecord_Directory_Get(2, directory);
 			Assert.Equal(EProgramRecordValidity.validity_running, directory.header.recValidity);
+			Assert.NotEmpty(TestSupport.CloseModals(() => TestSupport.Click(form, "MenuItem_RunningProgram_StateValues")));
 
 			Invoke(frame, "Stop");
 			frame.ProgramDelete();
@@ -476,6 +481,7 @@ namespace RxCommander.Tests
 			form.SaveTo(frame, EMediumType.device);
 			dev.ProgramOne_Get(0, read);
 			Assert.Equal(0, read.header.bStepsCount);
+			Timer_Stop(form);
 		}
 
 		[Fact]
@@ -498,6 +504,7 @@ namespace RxCommander.Tests
 			ProgramOne read = new ProgramOne();
 			dev.ProgramOne_Get(7, read);
 			Assert.Equal(2, read.steps[0].wStepTime);
+			Timer_Stop(form);
 			Assert.Equal(RxErrors.try_change_locked_item, dev.ProgramOne_Lock(7, EAccessLevels.level_logout));
 		}
 
@@ -552,9 +559,178 @@ namespace RxCommander.Tests
 			System.Threading.Thread.Sleep(2100);
 		}
 
+		[Fact]
+		public void RecordsCharts_ChartDrawn_PrintPagesDrawn_Exported_Imported_Locked()
+		{
+			DeviceInterfaceR500 dev = Open(22);
+			Login(dev, EAccessLevels.level_service, "44");
+			Record_Run(dev, 6, 0);
+			FRecordsAllR500 form = new FRecordsAllR500(dev);
+			form.Show();
+			RecordOneR500 record = TestSupport.Field<RecordOneR500[]>(form, "RecordsCnt")[0];
+			Assert.Equal(6, record.Record.header.bProgramNumber);
+			Assert.True(record.MyGraphRoutines.GraphReference.GraphPane.CurveList.Count > 0);
+
+			// the document the print menu builds from the print options
+			FPrintR500 options = new FPrintR500();
+			System.Drawing.Printing.PrintDocument document = new Record_PrintDocument_R500((int)dev.DeviceSerialNumber.dwNumber,
+				record.Record, record.RecElements, record.Program, record.MyGraphRoutines, options.AddedPrintInfo);
+			// no printer here: its pages drawn as a print controller draws them
+			Invoke(document, "OnBeginPrint", new System.Drawing.Printing.PrintEventArgs());
+			int iPages = 0;
+			using (System.Drawing.Bitmap page = new System.Drawing.Bitmap(827, 1169))
+			using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(page))
+			{
+				var texts = TestSupport.CloseModals(delegate
+				{
+					System.Drawing.Printing.PrintPageEventArgs args;
+					do
+					{
+						args = new System.Drawing.Printing.PrintPageEventArgs(g, new System.Drawing.Rectangle(50, 50, 727, 1069), new System.Drawing.Rectangle(0, 0, 827, 1169), null);
+						Invoke(document, "OnPrintPage", args);
+					}
+					while (args.HasMorePages && ++iPages < 20);
+				});
+				Assert.Empty(texts);
+				Assert.InRange(iPages, 0, 19);
+			}
+
+			// export to XML and TSV and import, as the menus do once their file dialogs are closed
+			string szFile = Path.Combine(Path.GetTempPath(), "r500record" + Guid.NewGuid().ToString("N") + ".xml");
+			RecordExporter.ExportToXML(szFile, record.Record);
+			ProgramRecord_Directory imported = new ProgramRecord_Directory();
+			RecordExporter.ImportFromXML(szFile, ref imported);
+			record.Fill(imported);
+			Assert.Equal(imported.header.dwRecCount, record.Record.header.dwRecCount);
+			Assert.Equal(6, record.RecordHeader.bProgramNumber);
+
+			string szTsv = Path.ChangeExtension(szFile, ".tsv");
+			Assert.True(RecordExporter.Export(szTsv, record.Record, record.RecElements));
+			Assert.Contains("500", File.ReadAllText(szTsv));
+
+			// lock through the lock dialog
+			Modals_Answer(() => TestSupport.Click(form, "OneRecord_LockRequest"), delegate (Form f)
+			{
+				TestSupport.Field<RxComboBox>(f, "cntLock").Value = (uint)EAccessLevels.level_technology;
+				return DialogResult.OK;
+			});
+			Assert.Equal(EAccessLevels.level_technology, record.RecordHeader.recLock);
+			form.Close();
+		}
+
+		[Fact]
+		public void Monitoring_LiveChartOfRunningProgram_Exported()
+		{
+			DeviceInterfaceR500 dev = Open(23);
+			Program_Write(dev, 8, 500, 600);
+			Run(dev, 8, EInteroperabilityCommands.start_process_without_record);
+			Monitoring form = new Monitoring(dev);
+			Assert.Equal("8", TestSupport.Field<Label>(form, "lblPrgNumber").Text);
+			Assert.Equal("500; 0", TestSupport.Field<Label>(form, "lblDestTemp").Text);
+			Assert.True(TestSupport.Field<TelnoZo.Chart.GraphRoutines>(form, "progressChart").HasBandValues(0));
+
+			// export, as the menu does once its file dialog is closed
+			Invoke(form, "CreateRecordFromChart");
+			ProgramRecord_Directory record = TestSupport.Field<ProgramRecord_Directory>(form, "record");
+			string szFile = Path.Combine(Path.GetTempPath(), "r500monitoring" + Guid.NewGuid().ToString("N") + ".tsv");
+			Assert.True(RecordExporter.Export(szFile, record));
+			Assert.Equal(EProgramRecordValidity.validity_running, record.header.recValidity);
+			Assert.Contains("20", File.ReadAllText(szFile));
+			form.Close();
+		}
+
+		[Fact]
+		public void Panel_StatusTextOnRefresh_AccessLevel_Version_DateAndTime_Disconnect()
+		{
+			DeviceInterfaceR500 dev = Open(24);
+			DeviceR500 panel = new DeviceR500(dev, 0);
+			Login(dev, EAccessLevels.level_staff, "11");
+			TestSupport.Click(panel, "Menu_Refresh");
+			Assert.Contains((string)TelnoZo.RxCommander.Base.TextsAccessLevelsBase.aszLoginTypes[1], panel.TextInfo);
+
+			Program_Write(dev, 9, 500, 600);
+			Run(dev, 9, EInteroperabilityCommands.start_process_without_record);
+			TestSupport.Click(panel, "Menu_Refresh");
+			Assert.Contains("500/0", panel.TextInfo);
+			Assert.Contains(TestSupport.CloseModals(() => TestSupport.Click(panel, "Menu_Settings_ControlParam")), t => t.StartsWith(TextsControlParam.szWindowTitle));
+
+			Assert.Contains(TestSupport.CloseModals(() => TestSupport.Click(panel, "Menu_Info_DeviceVersion")), t => t.Contains("500033") && t.Contains("5.010"));
+			Assert.NotEmpty(TestSupport.CloseModals(() => TestSupport.Click(panel, "Menu_Settings_TimeAndDate")));
+
+			TestSupport.Click(panel, "Menu_File_Close");
+			Assert.Null(panel.DeviceInterface.ComChannel_Get());
+			Assert.True(panel.IsDisposed);
+		}
+
+		[Fact]
+		public void UnitNotAnswering_PanelShowsReadFailed_SettingsWindowRefused()
+		{
+			DeviceInterfaceR500 dev = Open(99);
+			DeviceR500 panel = new DeviceR500(dev, 0);
+			TestSupport.Click(panel, "Menu_Refresh");
+			Assert.Equal((string)TelnoZo.RxCommander.Base.TextsMessages.szReadDataFail, panel.TextInfo);
+
+			Exception_DeviceNotRespond eNotRespond = null;
+			TestSupport.CloseModals(delegate
+			{
+				eNotRespond = Assert.Throws<Exception_DeviceNotRespond>(() => new FControlParam(dev));
+			});
+			Assert.NotNull(eNotRespond);
+		}
+
+		/// <summary>
+		/// runs action while every modal form that opens is answered by answer (it may fill the form first)
+		/// </summary>
+		static void Modals_Answer(Action action, Func<Form, DialogResult> answer)
+		{
+			Timer timer = new Timer();
+			timer.Interval = 50;
+			timer.Tick += delegate
+			{
+				foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+					if (f.Modal && f.Visible)
+					{
+						timer.Stop();
+						try
+						{
+							f.DialogResult = answer(f);
+						}
+						catch (Exception)
+						{
+							f.DialogResult = DialogResult.Abort;
+						}
+						timer.Start();
+					}
+			};
+			timer.Start();
+			try
+			{
+				action();
+			}
+			finally
+			{
+				timer.Stop();
+				timer.Dispose();
+			}
+		}
+
+		/// <summary>
+		/// stops the refresh timer of a window the test does not show
+		/// </summary>
+		static void Timer_Stop(Form form)
+		{
+			TestSupport.Field<Timer>(form, "refreshTimer").Stop();
+			form.Dispose();
+		}
+
 		static object Invoke(object o, string szMethod, params object[] aoArguments)
 		{
-			return o.GetType().GetMethod(szMethod, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(o, aoArguments);
+			for (Type t = o.GetType(); ; t = t.BaseType)
+			{
+				System.Reflection.MethodInfo mi = t.GetMethod(szMethod, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly);
+				if (mi != null)
+					return mi.Invoke(o, aoArguments);
+			}
 		}
 
 		static void Login(DeviceInterfaceR500 dev, EAccessLevels level, string szPassword)
