@@ -18,6 +18,7 @@
 #define R500_RELAYS		8
 #define R500_INPUTS		4
 #define R500_RECORDS	8
+#define R500_GROUPS		5
 #define R500_BLOCK		32
 #define R500_LEVEL_PRODUCER	5
 #define R500_LOGIN_TRIES	3
@@ -226,10 +227,8 @@ EXPORT uint8_t ControlParam_Group_Function_GetSettings(void *lpcChannel, uint8_t
 
 EXPORT uint8_t ControlParam_Group_Function_SetSettings(void *lpcChannel, uint8_t bAddress, SSerialResult *lpsResult, SControlParam_Group_Settings *lpsData)
 {
-	SControlParam_Settings sControl;
 	UNIT;
-	rx_mem_get(u, "control", 0, &sControl, sizeof(sControl));
-	if (lpsData->bGroupIndex >= sControl.bGroupsCount)
+	if (lpsData->bGroupIndex >= R500_GROUPS)
 	{
 		rx_result(lpsResult, RX_INDEX_RANGE);
 		return 1;
@@ -955,7 +954,7 @@ static void R500_Unit_Init(rx_unit *u)
 	sControl.bGroupsCount = 2;
 	sControl.bConstantDimension = 1;
 	rx_mem_set(u, "control", 0, &sControl, sizeof(sControl));
-	for (int g = 0; g < 5; g++)
+	for (int g = 0; g < R500_GROUPS; g++)
 	{
 		memset(&sGroup, 0, sizeof(sGroup));
 		sGroup.bGroupIndex = (uint8_t)g;
