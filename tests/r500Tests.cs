@@ -651,7 +651,7 @@ namespace RxCommander.Tests
 			Program_Write(dev, 9, 500, 600);
 			Run(dev, 9, EInteroperabilityCommands.start_process_without_record);
 			TestSupport.Click(panel, "Menu_Refresh");
-			Assert.Contains("500/0", panel.TextInfo);
+			Assert.Contains("500.0; 0.0", panel.TextInfo);
 			Assert.Contains(TestSupport.CloseModals(() => TestSupport.Click(panel, "Menu_Settings_ControlParam")), t => t.StartsWith(TextsControlParam.szWindowTitle));
 
 			Assert.Contains(TestSupport.CloseModals(() => TestSupport.Click(panel, "Menu_Info_DeviceVersion")), t => t.Contains("500033") && t.Contains("5.010"));
