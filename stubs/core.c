@@ -476,12 +476,12 @@ EXPORT uint8_t Interoperability_ProcessState_Write(void *lpcChannel, uint8_t bAd
 			rx_result(lpsResult, RX_PROC_RUNNING);
 			return 1;
 		}
-		u->process.bRunning = lpsData->bCommand == CMD_DELAYED_RUN ? 1 : 2;
+		/* a start time (dwTotalTime, seconds since 2000 on the unit's clock) delays the start */
+		u->process.bRunning = lpsData->dwTotalTime ? 1 : 2;
 		u->process.bProgram = lpsData->bProcessNumber;
 		u->process.bEtap = 0;
 		u->process.bAux = lpsData->bAuxCommand;
-		/* a delayed start waits for dwTotalTime, seconds since 2000 on the unit's clock */
-		u->process.tStart = lpsData->bCommand == CMD_DELAYED_RUN ? (time_t)946684800 + lpsData->dwTotalTime - u->lClockOffset : time(NULL);
+		u->process.tStart = lpsData->dwTotalTime ? (time_t)946684800 + lpsData->dwTotalTime - u->lClockOffset : time(NULL);
 		u->process.tEtapStart = u->process.tStart;
 		break;
 	case CMD_STOP:
