@@ -71,6 +71,7 @@ namespace RxCommander.Tests
 			// an address with no unit and a unit of no known family add nothing
 			var texts = TestSupport.CloseModals(() => Connect(form, 8));
 			Assert.Contains(texts, t => t.Contains(String.Format(TextsBase_ConnectDevice.szConnectinError[1], 8)));
+			Assert.Equal(DevicesFamily.none, TestSupport.Open("MAIN1", 9).Device_Get());
 			Assert.Equal(7, Panels(form).Length);
 
 			// disconnect the first: its panel and submenu go, the others move up
@@ -85,12 +86,14 @@ namespace RxCommander.Tests
 			Connect(form, 1);
 			Assert.Equal(7, Panels(form).Select(p => p.RxName).Distinct().Count());
 
-			// exit remembers the units, the next start connects them again
+			// exit remembers the units and the window position, the next start connects them again
+			form.Location = new System.Drawing.Point(77, 66);
 			form.Close();
 			Assert.Empty(Panels(form));
 			FRxCommander next = new FRxCommander();
 			next.Show();
 			Assert.Equal(7, Panels(next).Length);
+			Assert.Equal(new System.Drawing.Point(77, 66), next.Location);
 			next.Close();
 		}
 

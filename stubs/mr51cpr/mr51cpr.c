@@ -255,7 +255,7 @@ EXPORT uint8_t MR51CPR_AccessLevel_LogIn(void *ch, uint8_t bInstance, SAccessLev
 	memcpy(&wPassword, lpsLogin->Password.Password, sizeof(wPassword));
 	if (lpsLogin->Level >= RX_LEVELS)
 		lpsResult->Errors = RX_INDEX_RANGE;
-	else if (lpsLogin->Level != 0 && u->adwPassword[lpsLogin->Level] != wPassword)
+	else if (lpsLogin->Level != 0 && (u->adwPassword[lpsLogin->Level] == 0 || u->adwPassword[lpsLogin->Level] != wPassword))
 		lpsResult->Errors = RX_BAD_PASSWORD;
 	else
 	{
@@ -311,7 +311,7 @@ static float Calendar_Target(rx_unit *u)
 	SCalendarTable_Item sTable;
 	SCalendarData_Item sData;
 	time_t t = rx_clock(u);
-	struct tm *lpsTime = localtime(&t);
+	struct tm *lpsTime = gmtime(&t);
 	int iMinutes = lpsTime->tm_hour * 60 + lpsTime->tm_min, iIndex, iSteps = 0;
 	float rTarget = 0;
 
@@ -415,6 +415,10 @@ static void Names_Set(rx_unit *u, const char *szKey, const char **aszNames, int 
 
 static void Unit_Init(rx_unit *u)
 {
+	/* the unit regulates all the time: to the calendar's value */
+	u->process.bRunning = 2;
+	u->process.tStart = u->process.tEtapStart = time(NULL);
+
 	static const char *aszInputsBinary[] = { "none", "stop", "start", "lock" };
 	static const char *aszOutputsBinary[] = { "none", "heat", "cool", "alarm" };
 	static const char *aszOutputsAnalog[] = { "none", "heat", "cool", "value" };

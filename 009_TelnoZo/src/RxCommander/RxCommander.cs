@@ -192,13 +192,14 @@ namespace TelnoZo.RxCommander
 		{
 			string	szRecord = "";
 
-			// Each unit puts its own text into the record string; a unit whose refresh is inactive
-			// keeps its text.
+			// Each unit puts its own text into the record string; a unit whose refresh is inactive,
+			// or which does not answer, keeps its text.
 			foreach (DeviceBase rx in rxDevicesList){
 				if(rx != null){
 					if(rx.DeviceInterface.AutoRefreash_IsActive){
-						rx.ProcessState_TextAndRecord(ref szRecord);
-						rx.TextInfo = szRecord;
+						szRecord = "";
+						if(rx.ProcessState_TextAndRecord(ref szRecord))
+							rx.TextInfo = szRecord;
 					}
 				}
 			}
