@@ -55,7 +55,26 @@ namespace RxCommander.Tests
 			Assert.Equal(new[] { (string)TextsRxCommnader.mainMenu[0], TextsRxCommnader.mainMenu[1], TextsRxCommnader.mainMenu[2] }, MenuTexts(form).Take(3));
 
 			int iHeight = form.Height;
-			foreach (byte b in new byte[] { 1, 2, 3, 4, 5, 6, 7 })
+			// the first one through Connections > Connect, its dialog answered
+			Timer timer = new Timer { Interval = 50 };
+			timer.Tick += delegate
+			{
+				foreach (Form f in Application.OpenForms)
+					if (f is FDevice_Communication_ConnectDevices)
+					{
+						timer.Stop();
+						TestSupport.Field<TelnoZo.RxControls.RxComboBox>(f, "cntPorts").Value = (uint)TestSupport.Field<TelnoZo.RxControls.RxComboBox>(f, "cntPorts").Items.IndexOf("MAIN1");
+						TestSupport.Field<TelnoZo.RxControls.RxExtEditDW>(f, "cntAddress").ValueDW = 1;
+						TestSupport.Click(f, "cntConnect_Click");
+						return;
+					}
+			};
+			timer.Start();
+			TestSupport.Click(form, "MenuConnections_Connect");
+			SettingsBase settings = TestSupport.Field<SettingsBase>(form, "settingsBase");
+			Assert.Equal("MAIN1", settings.LastCOM);
+			Assert.Equal("1", settings.LastAdr);
+			foreach (byte b in new byte[] { 2, 3, 4, 5, 6, 7 })
 				Connect(form, b);
 			DeviceBase[] panels = Panels(form);
 			Assert.Equal(new[] { "DeviceR500", "DeviceR251", "DeviceR251M", "DeviceMR51", "DeviceMR51", "DeviceMR51", "DeviceMR51CPR" }, panels.Select(p => p.GetType().Name));
