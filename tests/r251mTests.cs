@@ -239,6 +239,24 @@ namespace RxCommander.Tests
 			password.password = 2020;
 			Assert.Equal(RxErrors.no_errors, unit.AccessLevel_Login(ref password, ref result));
 			Assert.Equal(EAccessLevels.level_programs, result.level);
+
+			// changed while a higher level is logged in: the chosen level's password changes, not the logged one's
+			Login(unit, 444);
+			change = new FAccess_PasswordChange(EAccessLevels.level_programs, form);
+			texts = TestSupport.Field<TextBox[]>(change, "texts");
+			texts[0].Text = "2020";
+			texts[1].Text = "3030";
+			texts[2].Text = "3030";
+			TestSupport.Click(change, "buttonOK_Click");
+			Assert.Equal(DialogResult.OK, change.DialogResult);
+			password.password = 2020;
+			Assert.Equal(RxErrors.access_login_incorect_password, unit.AccessLevel_Login(ref password, ref result));
+			password.password = 3030;
+			Assert.Equal(RxErrors.no_errors, unit.AccessLevel_Login(ref password, ref result));
+			Assert.Equal(EAccessLevels.level_programs, result.level);
+			password.password = 444;
+			Assert.Equal(RxErrors.no_errors, unit.AccessLevel_Login(ref password, ref result));
+			Assert.Equal(EAccessLevels.level_service, result.level);
 		}
 
 		static string MenuText(Menu.MenuItemCollection items)

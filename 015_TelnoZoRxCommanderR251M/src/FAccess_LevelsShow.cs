@@ -79,19 +79,18 @@ namespace TelnoZo.RxCommander.R251M
 		public EAccessLevels LevelActive { get { return this.device.LevelActive; } }
 
 		/// <summary>
-		/// Logs in with the old password unless a higher level is logged, then sets the new one.
+		/// Logs in at the level with the old password, then sets the new one: the unit changes the
+		/// password of the level logged in (its native password carries no level), so a higher
+		/// level logged in logs in at this one too.
 		/// </summary>
 		public bool ChangePassword(EAccessLevels level, ushort wPasswordOld, ushort wPasswordNew)
 		{
 			AccessLevelOne_Password password = new AccessLevelOne_Password();
+			AccessLevel_LogResult logResult = new AccessLevel_LogResult();
 			password.level = level;
-			if(this.device.LevelActive <= level)
-			{
-				AccessLevel_LogResult logResult = new AccessLevel_LogResult();
-				password.password = wPasswordOld;
-				if(!RxErrors_Decoder.IsSuccess(device.AccessLevel_Login(ref password, ref logResult)) || logResult.level != level)
-					return false;
-			}
+			password.password = wPasswordOld;
+			if(!RxErrors_Decoder.IsSuccess(device.AccessLevel_Login(ref password, ref logResult)) || logResult.level != level)
+				return false;
 			password.password = wPasswordNew;
 			return RxErrors_Decoder.IsSuccess(device.AccessLevelOne_Password_Set(ref password));
 		}
