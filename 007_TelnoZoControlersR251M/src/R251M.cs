@@ -66,13 +66,15 @@ namespace TelnoZo.Controlers.R251M
 		Wait = wait,
 		Done = done,
 		/// <summary>
-		/// Names of the program editor: below PROGRAM_STARTING a state is the running step.
+		/// Names of the program editor, by the texts it shows for them (none running, finish,
+		/// starting, waiting for start, ending step); it draws progress for the states below
+		/// PROGRAM_STARTING (the steps, the ending step and finish).
 		/// </summary>
 		PROGRAM_IDLE = done,
-		PROGRAM_PAUSED = wait,
-		PROGRAM_RUNNING = step_finish,
-		PROGRAM_STARTING = start,
-		PROGRAM_STOPPED = finish
+		PROGRAM_PAUSED = finish,
+		PROGRAM_RUNNING = start,
+		PROGRAM_STARTING = wait,
+		PROGRAM_STOPPED = step_finish
 	}
 
 	public enum EProgramStepEtap
