@@ -1,5 +1,6 @@
 #region User
 
+using TelnoZo.Controlers.Base;
 using TelnoZo.Controlers.R251M;
 
 #endregion
@@ -23,12 +24,14 @@ namespace TelnoZo.RxCommander.R251M
     public InputsAnalog_ChannelSettings activeInput;
 
     /// <summary>
-    /// Reads the producer settings and analog input 0, which the group controls
+    /// Reads the producer settings and analog input 0, which the group controls; throws
+    /// Exception_DeviceNotRespond when the unit does not answer
     /// </summary>
     public ControlParam_Constants(System.Windows.Forms.Form owner, TelnoZo.Controlers.DeviceInterfaceR251M dev)
     {
-      dev.ProducerSettings_Get(ref mannedDev);
-      dev.InputsAnalog_ChannelSettings_Get(0, ref activeInput);
+      if (dev.ProducerSettings_Get(ref mannedDev) != RxErrors.no_errors
+        || dev.InputsAnalog_ChannelSettings_Get(0, ref activeInput) != RxErrors.no_errors)
+        throw new Exception_DeviceNotRespond();
     }
   };
 }

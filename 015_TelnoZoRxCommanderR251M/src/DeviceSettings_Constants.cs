@@ -30,15 +30,20 @@ namespace TelnoZo.RxCommander.R251M
     public const int knCntProperties_ButtonHeight = 24;
 
     /// <summary>
-    /// Reads the producer settings and the unit's list of baud rates
+    /// Reads the producer settings and the unit's list of baud rates (up to the index it does not
+    /// hold); throws Exception_DeviceNotRespond when the unit does not answer
     /// </summary>
     public DeviceSettings_Constants(System.Windows.Forms.Form owner, TelnoZo.Controlers.DeviceInterfaceR251M dev)
     {
-      dev.ProducerSettings_Get(ref mannedDev);
+      if (dev.ProducerSettings_Get(ref mannedDev) != RxErrors.no_errors)
+        throw new Exception_DeviceNotRespond();
       System.Collections.ArrayList rates = new System.Collections.ArrayList();
       SerialCommunication_BaudRate rate = new SerialCommunication_BaudRate();
-      while (dev.SerialCommunication_BaudRate_Get(rates.Count, ref rate) == RxErrors.no_errors)
+      RxErrors eRet;
+      while ((eRet = dev.SerialCommunication_BaudRate_Get(rates.Count, ref rate)) == RxErrors.no_errors)
         rates.Add(rate);
+      if (eRet != RxErrors.index_out_of_range)
+        throw new Exception_DeviceNotRespond();
       communicationBaudRates = (SerialCommunication_BaudRate[])rates.ToArray(typeof(SerialCommunication_BaudRate));
     }
   };

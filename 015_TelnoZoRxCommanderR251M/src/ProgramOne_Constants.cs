@@ -1,3 +1,4 @@
+using TelnoZo.Controlers.Base;
 using TelnoZo.Controlers.R251M;
 
 namespace TelnoZo.RxCommander.R251M
@@ -28,19 +29,24 @@ namespace TelnoZo.RxCommander.R251M
         public ProgramsGlobal_Settings programSettings;
 
         /// <summary>
-        /// Reads the producer settings, the analog inputs (bands), the relays and the program settings
+        /// Reads the producer settings, the analog inputs (bands), the relays and the program settings;
+        /// throws Exception_DeviceNotRespond when the unit does not answer
         /// </summary>
         public ProgramOne_Constants(TelnoZo.Controlers.DeviceInterfaceR251M dev)
         {
-            dev.ProducerSettings_Get(ref mannedDev);
+            if (dev.ProducerSettings_Get(ref mannedDev) != RxErrors.no_errors)
+                throw new Exception_DeviceNotRespond();
             bands = new InputsAnalog_ChannelSettings[mannedDev.InputsAnalog_Count];
             for (int i = 0; i < bands.Length; i++)
-                dev.InputsAnalog_ChannelSettings_Get(i, ref bands[i]);
+                if (dev.InputsAnalog_ChannelSettings_Get(i, ref bands[i]) != RxErrors.no_errors)
+                    throw new Exception_DeviceNotRespond();
             relays = new OutputsBinary_ChannelSettings[ProducerSettings.OutputsBinary_CountMax];
             for (int i = 0; i < relays.Length; i++)
-                dev.OutputsBinary_ChannelSettings_Get(i, ref relays[i]);
+                if (dev.OutputsBinary_ChannelSettings_Get(i, ref relays[i]) != RxErrors.no_errors)
+                    throw new Exception_DeviceNotRespond();
             programSettings = new ProgramsGlobal_Settings();
-            dev.ProgramsGlobal_Settings_Get(programSettings);
+            if (dev.ProgramsGlobal_Settings_Get(programSettings) != RxErrors.no_errors)
+                throw new Exception_DeviceNotRespond();
         }
     }
 }

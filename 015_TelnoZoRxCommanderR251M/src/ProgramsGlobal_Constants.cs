@@ -1,3 +1,4 @@
+using TelnoZo.Controlers.Base;
 using TelnoZo.Controlers.R251M;
 
 namespace TelnoZo.RxCommander.R251M
@@ -10,11 +11,12 @@ namespace TelnoZo.RxCommander.R251M
         public ProducerSettings mannedDev;
 
         /// <summary>
-        /// Reads the producer settings
+        /// Reads the producer settings; throws Exception_DeviceNotRespond when the unit does not answer
         /// </summary>
         public ProgramsGlobal_Constants(System.Windows.Forms.Form owner, TelnoZo.Controlers.DeviceInterfaceR251M dev)
         {
-            dev.ProducerSettings_Get(ref mannedDev);
+            if (dev.ProducerSettings_Get(ref mannedDev) != RxErrors.no_errors)
+                throw new Exception_DeviceNotRespond();
         }
     }
 }
