@@ -78,6 +78,12 @@ typedef struct {
 	uint32_t dwLength_s;	/* seconds recorded so far */
 } r251m_record;
 
+/* an acquired measured record of the unit: totals since its clear, up to its last read */
+typedef struct {
+	time_t tClear, tLast;
+	uint32_t dwInBounds_s, dwOutOfBounds_s;
+} r251m_acquired;
+
 static const struct { const char *szText; uint16_t wRate; } asBaudRates[] = {
 	{ "2400", 2400 }, { "4800", 4800 }, { "9600", 9600 }, { "19200", 19200 },
 };
@@ -200,11 +206,18 @@ static uint32_t Record_Items(rx_unit *u, r251m_record *lpsRecord)
 	return dwItems > RECORD_BLOCKS * BLOCK_ITEMS ? RECORD_BLOCKS * BLOCK_ITEMS : dwItems;
 }
 
+/* target of the running program; past its last step the program has ended and the unit goes idle */
 static float R251M_Process_Target(rx_unit *u, int iBand, uint32_t dwElapsed, uint8_t *lpbState)
 {
 	(void)iBand;
 	Records_Update(u);
 	float rTarget = Program_Target(u, u->process.bProgram, dwElapsed, lpbState);
+	if (*lpbState == STATE_FINISH)
+	{
+		u->process.bRunning = 0;
+		u->process.bProgram = PROCESS_DONE;
+		*lpbState = PROCESS_DONE;
+	}
 	u->process.bEtap = *lpbState;
 	return rTarget;
 }
@@ -227,7 +240,9 @@ static void R251M_Unit_Init(rx_unit *u)
 	sConfiguration.dwMaximalSerialSpeed = 19200;
 	rx_mem_set(u, "configuration", 0, &sConfiguration, sizeof(sConfiguration));
 	time_t tStarted = time(NULL);
-	rx_mem_set(u, "started", 0, &tStarted, sizeof(tStarted));
+	r251m_acquired sAcquired = { tStarted, tStarted, 0, 0 };
+	rx_mem_set(u, "acquired", 0, &sAcquired, sizeof(sAcquired));
+	rx_mem_set(u, "acquired", 1, &sAcquired, sizeof(sAcquired));
 
 	SDeviceCommunication_Settings sCommunication = { u->bAddress, 2, 1, 240 };
 	rx_mem_set(u, "communication", 0, &sCommunication, sizeof(sCommunication));
@@ -325,13 +340,13 @@ EXPORT uint8_t g(void *lpcChannel, uint8_t bDevice, SAccessLevel_LogsStates *lps
 	if (!u)
 		return 0;
 	SAccessLevelOne_Settings sLevel;
-	int iMinimal = 0;
+	int iMinimal = RX_LEVELS - 1;
 	/* the lowest level that asks for a password on the line bounds what works without login */
 	for (int i = RX_LEVELS - 1; i > 0; i--)
 	{
 		rx_mem_get(u, "level", i | 0x100, &sLevel, sizeof(sLevel));
-		if (!sLevel.enumAccessLevel)
-			iMinimal = i;
+		if (sLevel.enumAccessLevel)
+			iMinimal = i - 1;
 	}
 	memset(lpsData, 0, sizeof(*lpsData));
 	lpsData->logsStates_low.levelActive = 0;
@@ -375,15 +390,8 @@ EXPORT uint8_t i(void *lpcChannel, uint8_t bDevice, SSerialResult *lpsResult, SA
 }
 
 /* ---- acquired values: the total record since the unit started (index 0) and the watching
-   record since the start of its running program (index 1); time and count of values (one a
-   minute) in and out of the input's allowed bounds ---- */
-
-static time_t Unit_Start(rx_unit *u)
-{
-	time_t t;
-	rx_mem_get(u, "started", 0, &t, sizeof(t));
-	return t;
-}
+   record since the start of the last program run (index 1); time in and out of the input's
+   allowed bounds, count of values (one a minute) in bounds ---- */
 
 EXPORT uint8_t v(void *lpcChannel, uint8_t bDevice, SAcquire_MeasuredRecordIndexes *lpsData)
 {
@@ -405,21 +413,34 @@ EXPORT uint8_t t(void *lpcChannel, uint8_t bDevice, SAcquire_MeasuredRecord *lps
 		return 0;
 	memset(lpsData, 0, sizeof(*lpsData));
 	rx_process_elapsed(u);
-	time_t tClear = lpsIndex->wIndex == 1 && u->process.bRunning == 2 ? u->process.tStart : Unit_Start(u);
-	uint32_t dwSeconds = (uint32_t)(time(NULL) - tClear);
+	/* the watching record is cleared when a program starts; the time since the last read goes
+	   in or out of bounds by the measured value */
+	r251m_acquired sAcquired;
+	rx_mem_get(u, "acquired", lpsIndex->wIndex, &sAcquired, sizeof(sAcquired));
+	if (lpsIndex->wIndex == 1 && u->process.bRunning == 2 && sAcquired.tClear != u->process.tStart)
+	{
+		memset(&sAcquired, 0, sizeof(sAcquired));
+		sAcquired.tClear = sAcquired.tLast = u->process.tStart;
+	}
 	SInputsAnalog_ChannelCalibration sBounds;
 	uint8_t bState;
 	rx_mem_get(u, "calibration", 0, &sBounds, sizeof(sBounds));
 	float rTarget = u->process.bRunning == 2 ? Program_Target(u, u->process.bProgram, rx_process_elapsed(u), &bState) : 20.0f;
 	float rMeasured = rx_measured(u, 0, rTarget);
-	int bInBounds = rMeasured >= sBounds.c_wPoint_digital_low && rMeasured <= sBounds.c_wPoint_digital_high;
+	time_t tNow = time(NULL);
+	uint32_t dwTime = (uint32_t)(tNow - sAcquired.tLast);
+	if (rMeasured >= sBounds.c_wPoint_digital_low && rMeasured <= sBounds.c_wPoint_digital_high)
+		sAcquired.dwInBounds_s += dwTime;
+	else
+		sAcquired.dwOutOfBounds_s += dwTime;
+	sAcquired.tLast = tNow;
+	rx_mem_set(u, "acquired", lpsIndex->wIndex, &sAcquired, sizeof(sAcquired));
 	lpsData->dwIndex = lpsIndex->wIndex;
 	/* clear date on the unit's clock, seconds since 2000 */
-	lpsData->dwTime_s = (uint32_t)(rx_clock(u) - time(NULL) + tClear - 946684800);
-	lpsData->constants_voltage_each0p1V = 240;
-	lpsData->dwSequence = bInBounds ? dwSeconds : 0;
-	lpsData->arrwDigitalData[0] = (uint16_t)(bInBounds ? 0 : (dwSeconds > 0xFFFF ? 0xFFFF : dwSeconds));
-	lpsData->arrflValues[0] = bInBounds ? (float)(dwSeconds / ACQUIRE_INTERVAL) : 0.0f;
+	lpsData->dwTime_s = (uint32_t)(rx_clock(u) - tNow + sAcquired.tClear - 946684800);
+	lpsData->dwSequence = sAcquired.dwInBounds_s;
+	lpsData->arrwDigitalData[0] = (uint16_t)(sAcquired.dwOutOfBounds_s > 0xFFFF ? 0xFFFF : sAcquired.dwOutOfBounds_s);
+	lpsData->arrflValues[0] = (float)(sAcquired.dwInBounds_s / ACQUIRE_INTERVAL);
 	return 1;
 }
 

@@ -64,8 +64,8 @@ namespace TelnoZo.RxCommander.R251M
 			this.Controls.Add(valBaudRateIndex);
 			iRow+=28;
 
-			// With no callback there are no buttons, but the button row is still added to the
-			// height. The read in the constructor still goes through readSave.
+			// With no callback there are no buttons and no read at the end of the constructor, but
+			// the button row is still added to the height.
 			if(readSave!=null)
 			{
 				buttons=new System.Windows.Forms.Button[2];
