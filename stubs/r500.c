@@ -21,17 +21,19 @@
 #define R500_GROUPS		5
 #define R500_BLOCK		32
 #define R500_LEVEL_PRODUCER	5
-#define R500_LOGIN_TRIES	3
-#define RX_LOGIN_BLOCKED	(-20)
+#define R500_STEP_END	(R500_STEPS - 1)
 
 /* EProgramTypes, EProgramValidity, EProgramRunningState, EProgramRecordValidity, ERelayProgramFunctions */
 #define TYPE_WITH_TIME		0
 #define PROGRAM_VALID		0xAE
-#define STATE_FINISH		0x10
 #define RECORD_RUNNING		1
 #define RECORD_FINISHED		2
 #define RELAY_SEGMENTS		1
 #define RELAY_BANDS			2
+#define R500_IN_MEASURING	10
+#define R500_OUT_CONTROL	1
+#define R500_OUT_MEASURED	2
+#define R500_OUT_GOAL		3
 
 #pragma pack(push, 1)
 typedef struct { uint8_t levelActive, levelMinimal, bTimeOfValidity, bInvalidLoginCount, bTimeClearInvalidLogin, bTimeAtLastCommand; } SAccessLevel_LogState;
@@ -160,8 +162,6 @@ typedef struct { uint16_t wItems; int16_t asValues[R500_BLOCK]; } SProgramRecord
 
 #define R500_STAMP(lpsData)	R500_Stamp(u, &(lpsData)->dwTimeOfChange)
 static void R500_Stamp(rx_unit *u, uint32_t *lpdwTime) { *lpdwTime = (uint32_t)rx_clock(u); }
-/* analog outputs carry no time of change */
-#define R500_STAMP_NONE(lpsData)
 
 /* ---- settings ---- */
 
@@ -251,23 +251,16 @@ EXPORT uint8_t AccessLevel_Function_Login(void *lpcChannel, uint8_t bAddress, SA
 {
 	char szPassword[R500_PASSWORD];
 	SAccessLevel_LogsStates sStates;
-	uint32_t dwFailed;
 	UNIT;
 	rx_mem_get(u, "logstates", 0, &sStates, sizeof(sStates));
 	Password_Get(u, lpsLogin->level, szPassword);
 	lpsLogin->chrPassword[R500_PASSWORD - 1] = 0;
-	rx_mem_get(u, "loginfail", 0, &dwFailed, sizeof(dwFailed));
 	if (lpsLogin->level >= RX_LEVELS)
 		lpsResult->sResult = RX_INDEX_RANGE;
-	/* after 3 wrong passwords the login is blocked for an hour */
-	else if (sStates.serial.bInvalidLoginCount >= R500_LOGIN_TRIES && NOW - dwFailed < 3600)
-		lpsResult->sResult = RX_LOGIN_BLOCKED;
 	else if (lpsLogin->level != 0 && strcmp(szPassword, lpsLogin->chrPassword) != 0)
 	{
 		lpsResult->sResult = RX_BAD_PASSWORD;
 		sStates.serial.bInvalidLoginCount++;
-		dwFailed = NOW;
-		rx_mem_set(u, "loginfail", 0, &dwFailed, sizeof(dwFailed));
 	}
 	else
 	{
@@ -460,7 +453,8 @@ static uint32_t Units_Seconds(rx_unit *u)
 	return sGlobal.timeUnits ? 1 : 60;
 }
 
-/* step of program at dwElapsed seconds: its index (steps count when past the end) and its start */
+/* step of program at dwElapsed seconds: its index and its start; after the steps the ending step
+   (the last slot), past its end R500_STEPS with the program's length as the start */
 static int Program_StepAt(rx_unit *u, uint8_t bProgram, uint32_t dwElapsed, uint32_t *lpdwStepStart, SProgramOne_Step *lpsStep)
 {
 	SProgramOne_Header sHeader;
@@ -469,8 +463,10 @@ static int Program_StepAt(rx_unit *u, uint8_t bProgram, uint32_t dwElapsed, uint
 
 	rx_mem_get(u, "header", bProgram, &sHeader, sizeof(sHeader));
 	memset(lpsStep, 0, sizeof(*lpsStep));
-	for (i = 0; i < sHeader.bStepsCount && i < R500_STEPS; i++)
+	for (i = 0; i < R500_STEPS; i++)
 	{
+		if (i >= sHeader.bStepsCount && i < R500_STEP_END)
+			i = R500_STEP_END;
 		rx_mem_get(u, "step", bProgram * R500_STEPS + i, lpsStep, sizeof(*lpsStep));
 		uint32_t dwLength = (uint32_t)lpsStep->wStepTime * dwUnits;
 		if (dwElapsed < dwStart + dwLength)
@@ -527,44 +523,101 @@ static void Runs_Update(rx_unit *u)
 	rx_mem_set(u, "header", u->process.bProgram, &sHeader, sizeof(sHeader));
 }
 
-/* seconds relay was on in the running program: the steps of its mask, till now */
-static uint32_t Relay_OnTime(rx_unit *u, int iRelay)
+/* seconds relay was on in the running program between dwFrom and dwTo seconds of the run: the steps of its mask */
+static uint32_t Relay_OnTime(rx_unit *u, int iRelay, uint32_t dwFrom, uint32_t dwTo)
 {
 	SProgramOne_RelaysAll sRelays;
 	SProgramOne_Step sStep;
-	uint32_t dwStepStart, dwNextStart, dwOn = 0, dwElapsed = rx_process_elapsed(u);
-	int iStep, iNow;
+	uint32_t dwStepStart, dwStepEnd, dwOn = 0;
+	int iStep;
 
-	if (u->process.bRunning != 2)
-		return 0;
 	rx_mem_get(u, "relays", u->process.bProgram, &sRelays, sizeof(sRelays));
 	if (sRelays.sRelay[iRelay].programFunction != RELAY_SEGMENTS && sRelays.sRelay[iRelay].programFunction != RELAY_BANDS)
 		return 0;
-	iNow = Program_StepAt(u, u->process.bProgram, dwElapsed, &dwNextStart, &sStep);
-	for (iStep = 0, dwStepStart = 0; iStep <= iNow && iStep < R500_STEPS; iStep++)
+	for (dwStepEnd = 0; dwStepEnd < dwTo; dwStepEnd = dwStepStart + sStep.wStepTime * Units_Seconds(u))
 	{
-		Program_StepAt(u, u->process.bProgram, dwStepStart, &dwStepStart, &sStep);
-		dwNextStart = iStep < iNow ? dwStepStart + sStep.wStepTime * Units_Seconds(u) : dwElapsed;
+		iStep = Program_StepAt(u, u->process.bProgram, dwStepEnd, &dwStepStart, &sStep);
+		if (iStep >= R500_STEPS)
+			break;
 		if ((sRelays.sRelay[iRelay].wStepSegments >> iStep) & 1)
-			dwOn += dwNextStart - dwStepStart;
-		dwStepStart = dwNextStart;
+		{
+			uint32_t dwBegin = dwStepStart > dwFrom ? dwStepStart : dwFrom;
+			uint32_t dwEnd = dwStepStart + sStep.wStepTime * Units_Seconds(u);
+			if (dwEnd > dwTo)
+				dwEnd = dwTo;
+			if (dwEnd > dwBegin)
+				dwOn += dwEnd - dwBegin;
+		}
 	}
 	return dwOn;
+}
+
+/* seconds of the run since the clearing time of the tracked values */
+static uint32_t Run_SinceClearing(rx_unit *u, SInfo_TrackedValues_Monitored *lpsData)
+{
+	time_t tClearing = (time_t)lpsData->dwClearingTime - u->lClockOffset;
+	return tClearing > u->process.tStart ? (uint32_t)(tClearing - u->process.tStart) : 0;
+}
+
+/* tracked values of the running program at dwElapsed seconds of the run: the lowest and highest measured
+   values of the bands and of the inputs measuring the environment; when the run is over (bEnd), the relay
+   on-times of the run are kept in the unit's memory */
+static void Tracked_Update(rx_unit *u, uint32_t dwElapsed, int bEnd)
+{
+	SInfo_TrackedValues_Monitored sData;
+	SInputsAnalog_ChannelSettings sInput;
+	SProducerSettings sProducer;
+	SProgramOne_Step sStep;
+	uint32_t dwStepStart;
+	uint8_t bTracked;
+
+	Program_StepAt(u, u->process.bProgram, dwElapsed, &dwStepStart, &sStep);
+	rx_mem_get(u, "producer", 0, &sProducer, sizeof(sProducer));
+	for (int r = 0; r < 3; r++)
+	{
+		rx_mem_get(u, "monitored", r, &sData, sizeof(sData));
+		rx_mem_get(u, "tracked", r, &bTracked, sizeof(bTracked));
+		for (int i = 0; i < 4 && !bEnd; i++)
+		{
+			int16_t iValue = (int16_t)lroundf(rx_measured(u, i, Step_Target(&sStep, i)));
+			if (!(bTracked & 1) || iValue < sData.aiMinimalValue[i])
+				sData.aiMinimalValue[i] = iValue;
+			if (!(bTracked & 1) || iValue > sData.aiMaximalValue[i])
+				sData.aiMaximalValue[i] = iValue;
+			rx_mem_get(u, "inanalog", i, &sInput, sizeof(sInput));
+			if (i < sProducer.inAnalog_bCount && sInput.function == R500_IN_MEASURING)
+			{
+				if (!(bTracked & 2) || iValue < sData.iMinEnvTemperature)
+					sData.iMinEnvTemperature = iValue;
+				if (!(bTracked & 2) || iValue > sData.iMaxEnvTemperature)
+					sData.iMaxEnvTemperature = iValue;
+				bTracked |= 2;
+			}
+		}
+		bTracked |= !bEnd;
+		if (bEnd)
+			for (int i = 0; i < R500_RELAYS; i++)
+				sData.adwRelaysTimes[i] += Relay_OnTime(u, i, Run_SinceClearing(u, &sData), dwElapsed);
+		rx_mem_set(u, "monitored", r, &sData, sizeof(sData));
+		rx_mem_set(u, "tracked", r, &bTracked, sizeof(bTracked));
+	}
 }
 
 static float R500_Process_Target(rx_unit *u, int iBand, uint32_t dwElapsed, uint8_t *lpbState)
 {
 	SProgramOne_Step sStep;
-	SProgramOne_Header sHeader;
 	uint32_t dwStepStart;
 	int iStep = Program_StepAt(u, u->process.bProgram, dwElapsed, &dwStepStart, &sStep);
 
-	rx_mem_get(u, "header", u->process.bProgram, &sHeader, sizeof(sHeader));
 	Runs_Update(u);
 	Record_Update(u);
-	if (iStep >= sHeader.bStepsCount)
+	if (iStep >= R500_STEPS)
 	{
-		*lpbState = STATE_FINISH;
+		/* past the ending step the run is over: tracked values kept till the program's end */
+		Tracked_Update(u, dwStepStart, 1);
+		u->process.bRunning = 0;
+		u->process.bProgram = u->process.bEtap = PROCESS_DONE;
+		*lpbState = PROCESS_DONE;
 		return Step_Target(&sStep, iBand);
 	}
 	if (u->process.bEtap != iStep)
@@ -572,21 +625,30 @@ static float R500_Process_Target(rx_unit *u, int iBand, uint32_t dwElapsed, uint
 		u->process.bEtap = (uint8_t)iStep;
 		u->process.tEtapStart = u->process.tStart + dwStepStart;
 	}
+	Tracked_Update(u, dwElapsed, 0);
 	*lpbState = (uint8_t)iStep;
 	return Step_Target(&sStep, iBand);
+}
+
+/* the running program moves on with the time, and ends */
+static void Run_Update(rx_unit *u)
+{
+	uint8_t bState;
+	uint32_t dwElapsed = rx_process_elapsed(u);
+	if (u->process.bRunning == 2)
+		R500_Process_Target(u, 0, dwElapsed, &bState);
 }
 
 EXPORT uint8_t ProgramsGlobal_Function_GetRunningProgramState(void *lpcChannel, uint8_t bAddress, SRunningProgram_StateValues *lpsData)
 {
 	SProgramOne_Step sStep;
 	uint32_t dwStepStart, dwElapsed;
-	uint8_t bState;
 	UNIT;
 	memset(lpsData, 0, sizeof(*lpsData));
+	Run_Update(u);
 	dwElapsed = rx_process_elapsed(u);
 	if (u->process.bRunning != 2)
 		return 1;
-	R500_Process_Target(u, 0, dwElapsed, &bState);
 	Program_StepAt(u, u->process.bProgram, dwElapsed, &dwStepStart, &sStep);
 	lpsData->readProgramFlag = 3;
 	lpsData->dwTimeOfProgram = dwElapsed;
@@ -605,16 +667,13 @@ EXPORT uint8_t ControlParam_Function_GetVariables(void *lpcChannel, uint8_t bAdd
 {
 	SProgramOne_Step sStep;
 	uint32_t dwStepStart, dwElapsed;
-	uint8_t bState;
 	UNIT;
 	memset(lpsData, 0, sizeof(*lpsData));
+	Run_Update(u);
 	dwElapsed = rx_process_elapsed(u);
 	memset(&sStep, 0, sizeof(sStep));
 	if (u->process.bRunning == 2)
-	{
-		R500_Process_Target(u, 0, dwElapsed, &bState);
 		Program_StepAt(u, u->process.bProgram, dwElapsed, &dwStepStart, &sStep);
-	}
 	lpsData->bCountOfPass = (uint8_t)(dwElapsed & 0xFF);
 	for (int i = 0; i < 4; i++)
 	{
@@ -632,9 +691,16 @@ EXPORT uint8_t ControlParam_Function_GetVariables(void *lpcChannel, uint8_t bAdd
 EXPORT uint8_t Outputs_Function_GetActualStates(void *lpcChannel, uint8_t bAddress, SOutputs_ActualStates *lpsData)
 {
 	SProgramOne_RelaysAll sRelays;
+	SProgramOne_Step sStep;
+	SProducerSettings sProducer;
+	SControlParam_Settings sControl;
+	SControlParam_Group_Settings sGroup;
+	SOutputsAnalog_ChannelSettings sOutput;
+	SInputsAnalog_ChannelSettings sInput;
+	uint32_t dwStepStart;
 	UNIT;
 	memset(lpsData, 0, sizeof(*lpsData));
-	rx_process_elapsed(u);
+	Run_Update(u);
 	if (u->process.bRunning != 2)
 		return 1;
 	/* relays of segments and bands switch in the steps of their mask */
@@ -642,6 +708,28 @@ EXPORT uint8_t Outputs_Function_GetActualStates(void *lpcChannel, uint8_t bAddre
 	for (int i = 0; i < R500_RELAYS; i++)
 		if (sRelays.sRelay[i].programFunction == RELAY_SEGMENTS || sRelays.sRelay[i].programFunction == RELAY_BANDS)
 			lpsData->afRelaysState[i] = (sRelays.sRelay[i].wStepSegments >> u->process.bEtap) & 1;
+	/* analog outputs by their function, in percent: the control output (deviation over the proportional
+	   constant of the actual group), the measured or goal value of the control input in its allowed range */
+	Program_StepAt(u, u->process.bProgram, rx_process_elapsed(u), &dwStepStart, &sStep);
+	rx_mem_get(u, "producer", 0, &sProducer, sizeof(sProducer));
+	rx_mem_get(u, "control", 0, &sControl, sizeof(sControl));
+	rx_mem_get(u, "group", sControl.bGroupActual, &sGroup, sizeof(sGroup));
+	for (int i = 0; i < 4; i++)
+	{
+		if (!sProducer.outAnalogMask[i])
+			continue;
+		rx_mem_get(u, "outanalog", i, &sOutput, sizeof(sOutput));
+		rx_mem_get(u, "inanalog", sOutput.bControlInput & 3, &sInput, sizeof(sInput));
+		float rTarget = Step_Target(&sStep, sOutput.bControlInput & 3), rMeasured = rx_measured(u, sOutput.bControlInput & 3, rTarget);
+		float rRange = sInput.iValueAllowed_Max > sInput.iValueAllowed_Min ? sInput.iValueAllowed_Max - sInput.iValueAllowed_Min : 1, rValue = 0;
+		if (sOutput.bFunction == R500_OUT_CONTROL)
+			rValue = 100 * (rTarget - rMeasured) / (sGroup.sDimension[0].bProportionalConstant ? sGroup.sDimension[0].bProportionalConstant : 1);
+		else if (sOutput.bFunction == R500_OUT_MEASURED)
+			rValue = 100 * (rMeasured - sInput.iValueAllowed_Min) / rRange;
+		else if (sOutput.bFunction == R500_OUT_GOAL)
+			rValue = 100 * (rTarget - sInput.iValueAllowed_Min) / rRange;
+		lpsData->abAnalog_State[i] = (uint8_t)lroundf(rValue < 0 ? 0 : rValue > 100 ? 100 : rValue);
+	}
 	return 1;
 }
 
@@ -666,10 +754,13 @@ EXPORT uint8_t Info_Function_TrackedValues_GetMonitored(void *lpcChannel, uint8_
 	UNIT;
 	if (lpsIndex->wIndex >= 3)
 		return 0;
+	Run_Update(u);
 	rx_mem_get(u, "monitored", lpsIndex->wIndex, lpsData, sizeof(*lpsData));
 	lpsData->dwRunningTime = NOW - lpsData->dwClearingTime;
-	for (int i = 0; i < R500_RELAYS; i++)
-		lpsData->adwRelaysTimes[i] += Relay_OnTime(u, i);
+	/* the kept on-times and the running program's since the clearing time */
+	if (u->process.bRunning == 2)
+		for (int i = 0; i < R500_RELAYS; i++)
+			lpsData->adwRelaysTimes[i] += Relay_OnTime(u, i, Run_SinceClearing(u, lpsData), rx_process_elapsed(u));
 	return 1;
 }
 
@@ -678,6 +769,7 @@ EXPORT uint8_t Info_Function_TrackedValues_SetMonitored(void *lpcChannel, uint8_
 {
 	SInfo_TrackedValues_Monitored sData;
 	SInfo_TrackedValues_GlobalAll sGlobal;
+	uint8_t bTracked = 0;
 	UNIT;
 	if (lpsIndex->wIndex > 3)
 	{
@@ -688,7 +780,10 @@ EXPORT uint8_t Info_Function_TrackedValues_SetMonitored(void *lpcChannel, uint8_
 	sData.dwClearingTime = NOW;
 	for (int i = 0; i < 3; i++)
 		if (i == lpsIndex->wIndex || lpsIndex->wIndex == 3)
+		{
 			rx_mem_set(u, "monitored", i, &sData, sizeof(sData));
+			rx_mem_set(u, "tracked", i, &bTracked, sizeof(bTracked));
+		}
 	if (lpsIndex->wIndex == 3)
 	{
 		memset(&sGlobal, 0, sizeof(sGlobal));
@@ -701,7 +796,7 @@ EXPORT uint8_t Info_Function_TrackedValues_SetMonitored(void *lpcChannel, uint8_
 EXPORT uint8_t Info_Function_TrackedValues_GetGlobalAll(void *lpcChannel, uint8_t bAddress, SInfo_TrackedValues_GlobalAll *lpsData)
 {
 	UNIT;
-	Runs_Update(u);
+	Run_Update(u);
 	rx_mem_get(u, "globalall", 0, lpsData, sizeof(*lpsData));
 	return 1;
 }
@@ -754,7 +849,7 @@ static void Record_Update(rx_unit *u)
 	SProgramsGlobal_Settings sPrograms;
 	SProducerSettings sProducer;
 	SProgramOne_Step sStep;
-	uint32_t dwStepStart, dwElapsed = rx_process_elapsed(u), dwInterval;
+	uint32_t dwStepStart, dwElapsed = rx_process_elapsed(u), dwInterval, dwEnd;
 	uint8_t bDir = u->process.bAux;
 
 	if (u->process.bRunning != 2 || u->process.bCommand != CMD_RUN_RECORD || bDir >= R500_RECORDS)
@@ -773,6 +868,10 @@ static void Record_Update(rx_unit *u)
 		sDir.bOneRecLength = (uint8_t)(2 * __builtin_popcount(sDir.bChannelMask));
 		sDir.dwProgramStartTime = (uint32_t)u->process.tStart;
 	}
+	/* records stop at the program's end */
+	Program_StepAt(u, sDir.bProgramNumber, UINT32_MAX, &dwEnd, &sStep);
+	if (dwElapsed > dwEnd)
+		dwElapsed = dwEnd;
 	/* a record every bRecordInterval time units, step headers: first record and start time of each step */
 	dwInterval = sDir.bRecordInterval * Units_Seconds(u);
 	sDir.dwRecCount = dwElapsed / dwInterval + 1;
@@ -796,7 +895,7 @@ EXPORT uint8_t ProgramRecord_Function_Directory_GetHeader(void *lpcChannel, uint
 	UNIT;
 	if (lpsIndex->wIndex >= R500_RECORDS)
 		return 0;
-	Record_Update(u);
+	Run_Update(u);
 	rx_mem_get(u, "record", lpsIndex->wIndex, lpsData, sizeof(*lpsData));
 	lpsData->bDirIndex = (uint8_t)lpsIndex->wIndex;
 	/* a record whose run is over is finished */

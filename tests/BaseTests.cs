@@ -19,7 +19,8 @@ namespace RxCommander.Tests
 	{
 		static BaseTests()
 		{
-			TestSupport.Units_Add("BASE1 5 r500 0 510005 4.21 bands=2", "BASE1 6 r251 0 510006 1.5", "BASE1 7 r500 0 510007 1.0");
+			TestSupport.Units_Add("BASE1 5 r500 0 510005 4.21 bands=2", "BASE1 6 r251 0 510006 1.5", "BASE1 7 r500 0 510007 1.0",
+				"BASE1 8 r251 0 510008 1.5 bands=2");
 		}
 
 		[Fact]
@@ -130,7 +131,8 @@ namespace RxCommander.Tests
 		[Fact]
 		public void Process_RunAndStop_StateAndValuesReadBack()
 		{
-			DeviceInterfaceBase unit = TestSupport.Open("BASE1", 5);
+			// a unit whose empty program does not end at once (an R500 ends it after its ending step)
+			DeviceInterfaceBase unit = TestSupport.Open("BASE1", 8);
 			Interoperability_ProcessState state = new Interoperability_ProcessState();
 			state.command = EInteroperabilityCommands.process_run;
 			state.bProcessNumber = 3;

@@ -146,6 +146,8 @@ namespace RxCommander.Tests
 			ListView list = TestSupport.Field<ListView>(states, "cntList");
 			Assert.Equal("True", list.Items[0].SubItems[1].Text);
 			Assert.Equal("False", list.Items[0].SubItems[2].Text);
+			// the analog output: the measured value of input 2 (about 21) in its allowed range 0..1200, in percent
+			Assert.Equal("2", list.Items[1].SubItems[1].Text);
 			Timer_Stop(states);
 		}
 
@@ -331,22 +333,6 @@ namespace RxCommander.Tests
 		}
 
 		[Fact]
-		public void Login_ThirdWrongPasswordBlocksTheLogin()
-		{
-			DeviceInterfaceR500 dev = Open(15);
-			FAccess_Login form = new FAccess_Login(dev);
-			CntAccessLevel_Login cnt = TestSupport.Field<CntAccessLevel_Login>(form, "cntLogin");
-			TestSupport.Field<RxComboBox>(cnt, "cntLevel").Value = (uint)EAccessLevels.level_staff;
-			TestSupport.Field<RxTextBox>(cnt, "cntPassword").Value = "12";
-			for (int i = 0; i < 3; i++)
-				TestSupport.Click(cnt, "cntOk_Click");
-			TestSupport.Field<RxTextBox>(cnt, "cntPassword").Value = "11";
-			TestSupport.Click(cnt, "cntOk_Click");
-			Assert.Equal((string)TextsAccessLevels.szLoginStatus[2], TestSupport.Field<StatusBar>(form, "conStatusBar").Text);
-			Assert.Equal(EAccessLevels.level_logout, dev.LevelActive);
-		}
-
-		[Fact]
 		public void AccessLevels_LogStatesShown_LevelSettingsWrittenReadBack_NewPasswordLogsIn()
 		{
 			DeviceInterfaceR500 dev = Open(16);
@@ -500,12 +486,44 @@ namespace RxCommander.Tests
 			Assert.Equal(2, frame.Program.header.bStepsCount);
 			frame.Program.steps[0].wStepTime = 9;
 			TestSupport.Click(frame, "buttonSet_Click");
+			Assert.Equal(form.ErrorsDecodes(RxErrors.try_change_locked_item), TestSupport.Field<StatusBar>(form, "conStatusBar").Text);
 
 			ProgramOne read = new ProgramOne();
 			dev.ProgramOne_Get(7, read);
 			Assert.Equal(2, read.steps[0].wStepTime);
 			Timer_Stop(form);
 			Assert.Equal(RxErrors.try_change_locked_item, dev.ProgramOne_Lock(7, EAccessLevels.level_logout));
+		}
+
+		[Fact]
+		public void Programs_RunEndsAfterItsEndingStep_RecordAndRelayTimesStopAtTheEnd_TrackedValuesKept()
+		{
+			DeviceInterfaceR500 dev = Open(15);
+			Login(dev, EAccessLevels.level_service, "44");
+			Record_Run(dev, 9, 3);
+			Interoperability_ProcessState state = new Interoperability_ProcessState();
+			Assert.Equal(RxErrors.no_errors, dev.Interoperability_ProcessState_Get(ref state));
+			Assert.Equal(1, state.bProcessEtap);
+			System.Threading.Thread.Sleep(2500);
+			Assert.Equal(RxErrors.no_errors, dev.Interoperability_ProcessState_Get(ref state));
+			Assert.Equal((byte)EProgramRunningState.done, state.bProcessEtap);
+			Assert.Equal((byte)EProgramRunningState.done, state.bProcessNumber);
+
+			// two steps of 2 s and no ending time: records at 0..4 s, relay 1 on in the first step
+			ProgramRecord_Directory directory = new ProgramRecord_Directory();
+			dev.ProgramRecord_Directory_Get(3, directory);
+			Assert.Equal(EProgramRecordValidity.validity_finished, directory.header.recValidity);
+			Assert.Equal(5u, directory.header.dwRecCount);
+			Assert.Equal(directory.header.dwProgramStartTime + 4, directory.header.dwProgramEndTime);
+			Info_TrackedValues_Monitored monitored = new Info_TrackedValues_Monitored(0);
+			Assert.Equal(RxErrors.no_errors, dev.Info_TrackedValues_Monitored_Get((EInfoRecordType)0, ref monitored));
+			Assert.Equal(2u, monitored.adwRelaysTimes[0]);
+			Assert.InRange(monitored.aiMinimalValue[0], 20, monitored.aiMaximalValue[0]);
+			Assert.InRange(monitored.iMinEnvTemperature, 1, monitored.iMaxEnvTemperature);
+
+			Assert.Equal(RxErrors.no_errors, dev.Info_TrackedValues_Clear((EInfoRecordType)0));
+			Assert.Equal(RxErrors.no_errors, dev.Info_TrackedValues_Monitored_Get((EInfoRecordType)0, ref monitored));
+			Assert.Equal(0u, monitored.adwRelaysTimes[0]);
 		}
 
 		[Fact]

@@ -140,7 +140,11 @@ namespace TelnoZo.RxCommander.R500
 			{
 				try
 				{
-					eError = device.ProgramOne_Set(cntProgram.ProgramNumber, cntProgram.MyData);
+					ProgramOne sData = cntProgram.MyData;
+					eError = device.ProgramOne_Set(cntProgram.ProgramNumber, sData);
+					// a refused header: the unit's answer to it
+					if (eError == RxErrors.Device_CommandError)
+						eError = sData.header.errors;
 				}
 				catch (Exception_DeviceNotRespond)
 				{

@@ -858,7 +858,9 @@ namespace TelnoZo.Controlers
 			sData.prgLock = (byte)lpcHeader.prgLock;
 			sData.programType = (byte)lpcHeader.programType;
 			sData.bStepsCount = lpcHeader.bStepsCount;
-			return lpcHeader.errors = Result_Get(R500Module.ProgramOne_Function_SetName(lpsComChannel, bAddress, &sResult, &sData), sResult);
+			lpcHeader.errors = Result_Get(R500Module.ProgramOne_Function_SetName(lpsComChannel, bAddress, &sResult, &sData), sResult);
+			// a header the unit refuses (a locked program) is a command error: ProgramOne_Set skips the steps and relays
+			return lpcHeader.errors == RxErrors.try_change_locked_item ? RxErrors.Device_CommandError : lpcHeader.errors;
 		}
 
 		public unsafe RxErrors ProgramOne_Step_Get(byte bProgramIndex, byte bStepIndex, ref ProgramOne_Step lpcStep)
