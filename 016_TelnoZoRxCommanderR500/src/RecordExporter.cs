@@ -13,17 +13,17 @@ namespace TelnoZo.RxCommander.R500
 			System.Text.StringBuilder output = new System.Text.StringBuilder();
 			output.Append(" ----------------------------- Contoso, spol. s r.o. -----------------------------\n" );
 			output.Append( "\n" );
-			output.Append( ( string ) ( TextsProgramsRecords.szRecordHeader_Items.GetValue( 0 ) ) + "\t" + TextsProgramsRecords.RecordValidityToString( record.header.recValidity ) + "\n" );
+			output.Append( ( string ) TextsProgramsRecords.szRecordHeader_Items[ 0 ] + "\t" + TextsProgramsRecords.RecordValidityToString( record.header.recValidity ) + "\n" );
 			// A Free record writes only the validity line. The other header fields are skipped.
 			if ( record.header.recValidity != TelnoZo.Controlers.R500.EProgramRecordValidity.Free )
 				{
-				output.Append( ( string ) ( TextsProgramsRecords.szRecordHeader_Items.GetValue( 4 ) ) + "\t" + record.header.bProgramNumber.ToString() + "\n" );
-				output.Append( ( string ) ( TextsProgramsRecords.szRecordHeader_Items.GetValue( 2 ) ) + "\t" + record.header.bRecordInterval.ToString() + " min\n" );
-				output.Append( ( string ) ( TextsProgramsRecords.szRecordHeader_Items.GetValue( 10 ) ) + "\t" + record.header.dwRecCount.ToString() + TextsProgramsRecords.szRecordLengthUnit + "\n" );
-				output.Append( ( string ) ( TextsProgramsRecords.szRecordHeader_Items.GetValue( 6 ) ) + "\t" + SelnoNex.Clock.ClockConvertors.ConvertSecondsToTime( record.header.dwProgramStartTime ) + "\n" );
-				output.Append( ( string ) ( TextsProgramsRecords.szRecordHeader_Items.GetValue( 7 ) ) + "\t" + SelnoNex.Clock.ClockConvertors.ConvertSecondsToTime( record.header.dwProgramEndTime ) + "\n" );
-				output.Append( ( string ) ( TextsProgramsRecords.szRecordHeader_Items.GetValue( 8 ) ) + "\t" + TextsProgramsRecords.ErrorType( record.header.errors ) + "\n" );
-				output.Append( ( string ) ( TextsProgramsRecords.szRecordHeader_Items.GetValue( 1 ) ) + "\t" + TelnoZo.RxCommander.Base.TextsAccessLevelsBase.LockToString( record.header.recLock ) + "\n\n" );
+				output.Append( ( string ) TextsProgramsRecords.szRecordHeader_Items[ 4 ] + "\t" + record.header.bProgramNumber.ToString() + "\n" );
+				output.Append( ( string ) TextsProgramsRecords.szRecordHeader_Items[ 2 ] + "\t" + record.header.bRecordInterval.ToString() + " min\n" );
+				output.Append( ( string ) TextsProgramsRecords.szRecordHeader_Items[ 10 ] + "\t" + record.header.dwRecCount.ToString() + TextsProgramsRecords.szRecordLengthUnit + "\n" );
+				output.Append( ( string ) TextsProgramsRecords.szRecordHeader_Items[ 6 ] + "\t" + SelnoNex.Clock.ClockConvertors.ConvertSecondsToTime( record.header.dwProgramStartTime ) + "\n" );
+				output.Append( ( string ) TextsProgramsRecords.szRecordHeader_Items[ 7 ] + "\t" + SelnoNex.Clock.ClockConvertors.ConvertSecondsToTime( record.header.dwProgramEndTime ) + "\n" );
+				output.Append( ( string ) TextsProgramsRecords.szRecordHeader_Items[ 8 ] + "\t" + TextsProgramsRecords.ErrorType( record.header.errors ) + "\n" );
+				output.Append( ( string ) TextsProgramsRecords.szRecordHeader_Items[ 1 ] + "\t" + TelnoZo.RxCommander.Base.TextsAccessLevelsBase.LockToString( record.header.recLock ) + "\n\n" );
 				}
 			return output.ToString();
 			}
@@ -44,7 +44,7 @@ namespace TelnoZo.RxCommander.R500
 
 			// The first header row holds the time caption and the channel caption, and the second
 			// holds the channel numbers.
-			output.Append( TextsProgramsRecords.szTSVExportTime + "\t" + ( string ) ( TextsProgramsRecords.szRecordHeader_Items.GetValue( 3 ) ) + "\n" + "\t" + line + "\n" );
+			output.Append( TextsProgramsRecords.szTSVExportTime + "\t" + ( string ) TextsProgramsRecords.szRecordHeader_Items[ 3 ] + "\n" + "\t" + line + "\n" );
 			uint stepIndex = 0;
 			for( uint j=0; j < record.header.dwRecCount; j++ )
 				{

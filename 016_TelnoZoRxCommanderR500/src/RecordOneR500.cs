@@ -169,14 +169,14 @@ namespace TelnoZo.RxCommander.R500
 				f_RecordHeader = value;
 				lbRecordHeader.Items.Clear();
 
-				lbRecordHeader.Items.Add(  ( string ) TextsProgramsRecords.szRecordHeader_Items.GetValue( 0 ) + TextsProgramsRecords.RecordValidityToString( value.recValidity ) );
+				lbRecordHeader.Items.Add(  ( string ) TextsProgramsRecords.szRecordHeader_Items[ 0 ] + TextsProgramsRecords.RecordValidityToString( value.recValidity ) );
 				if( f_RecordHeader.recValidity != EProgramRecordValidity.Free )
 					{
-					lbRecordHeader.Items.Add( ( string ) TextsProgramsRecords.szRecordHeader_Items.GetValue( 4 ) + value.bProgramNumber.ToString() );
-					lbRecordHeader.Items.Add( ( string ) TextsProgramsRecords.szRecordHeader_Items.GetValue( 2 ) + value.bRecordInterval.ToString() + " min" );
-					lbRecordHeader.Items.Add( ( string ) TextsProgramsRecords.szRecordHeader_Items.GetValue( 10 ) + value.dwRecCount.ToString() + TextsProgramsRecords.szRecordLengthUnit );
-					lbRecordHeader.Items.Add( ( string ) TextsProgramsRecords.szRecordHeader_Items.GetValue( 6 ) + ClockConvertors.ConvertSecondsToTime( value.dwProgramStartTime ));
-					lbRecordHeader.Items.Add( ( string ) TextsProgramsRecords.szRecordHeader_Items.GetValue( 7 ) + ClockConvertors.ConvertSecondsToTime( value.dwProgramEndTime ));
+					lbRecordHeader.Items.Add( ( string ) TextsProgramsRecords.szRecordHeader_Items[ 4 ] + value.bProgramNumber.ToString() );
+					lbRecordHeader.Items.Add( ( string ) TextsProgramsRecords.szRecordHeader_Items[ 2 ] + value.bRecordInterval.ToString() + " min" );
+					lbRecordHeader.Items.Add( ( string ) TextsProgramsRecords.szRecordHeader_Items[ 10 ] + value.dwRecCount.ToString() + TextsProgramsRecords.szRecordLengthUnit );
+					lbRecordHeader.Items.Add( ( string ) TextsProgramsRecords.szRecordHeader_Items[ 6 ] + ClockConvertors.ConvertSecondsToTime( value.dwProgramStartTime ));
+					lbRecordHeader.Items.Add( ( string ) TextsProgramsRecords.szRecordHeader_Items[ 7 ] + ClockConvertors.ConvertSecondsToTime( value.dwProgramEndTime ));
 
 					//ChannelMask to string
 					string channelMask="";
@@ -188,9 +188,9 @@ namespace TelnoZo.RxCommander.R500
 							channelMask += ( i + 1 ).ToString();
 						channelMask += "; ";
 						}
-					lbRecordHeader.Items.Add( ( string ) TextsProgramsRecords.szRecordHeader_Items.GetValue( 3 ) + channelMask.ToString() );
-					lbRecordHeader.Items.Add( ( string ) TextsProgramsRecords.szRecordHeader_Items.GetValue( 8 ) + TextsProgramsRecords.ErrorType( value.errors ) );
-					lbRecordHeader.Items.Add( ( string ) TextsProgramsRecords.szRecordHeader_Items.GetValue( 1 ) + TextsAccessLevelsBase.LockToString( value.recLock ));
+					lbRecordHeader.Items.Add( ( string ) TextsProgramsRecords.szRecordHeader_Items[ 3 ] + channelMask.ToString() );
+					lbRecordHeader.Items.Add( ( string ) TextsProgramsRecords.szRecordHeader_Items[ 8 ] + TextsProgramsRecords.ErrorType( value.errors ) );
+					lbRecordHeader.Items.Add( ( string ) TextsProgramsRecords.szRecordHeader_Items[ 1 ] + TextsAccessLevelsBase.LockToString( value.recLock ));
 					}
 				}
 			}
@@ -211,12 +211,12 @@ namespace TelnoZo.RxCommander.R500
 						lbProgramHeader.Items.Add( TextsProgramOne.szValidity_Free );
 						break;
 					case EProgramValidity.Valid:
-						lbProgramHeader.Items.Add( ( string ) TextsProgramOne.szHeaderValidProgramItems.GetValue( 0 ) + TextsProgramsRecords.ProgramType( f_ProgramHeader.programType ) );
-						lbProgramHeader.Items.Add( ( string ) TextsProgramOne.szHeaderValidProgramItems.GetValue( 1 ) + f_ProgramHeader.dwRunCount.ToString() );
-						lbProgramHeader.Items.Add( ( string ) TextsProgramOne.szHeaderValidProgramItems.GetValue( 2 ) + ClockConvertors.ConvertSecondsToTime( f_ProgramHeader.dwLastModify ) );
-						lbProgramHeader.Items.Add( ( string ) TextsProgramOne.szHeaderValidProgramItems.GetValue( 3 ) + ClockConvertors.ConvertSecondsToTime( f_ProgramHeader.dwLastRunning ) );
-						lbProgramHeader.Items.Add( ( string ) TextsProgramOne.szHeaderValidProgramItems.GetValue( 4 ) + TextsAccessLevelsBase.LockToString( f_ProgramHeader.prgLock ) );
-						lbProgramHeader.Items.Add( ( string ) TextsProgramOne.szHeaderValidProgramItems.GetValue( 5 ) + TextsProgramsRecords.ErrorType( f_ProgramHeader.errors ) );
+						lbProgramHeader.Items.Add( ( string ) TextsProgramOne.szHeaderValidProgramItems[ 0 ] + TextsProgramsRecords.ProgramType( f_ProgramHeader.programType ) );
+						lbProgramHeader.Items.Add( ( string ) TextsProgramOne.szHeaderValidProgramItems[ 1 ] + f_ProgramHeader.dwRunCount.ToString() );
+						lbProgramHeader.Items.Add( ( string ) TextsProgramOne.szHeaderValidProgramItems[ 2 ] + ClockConvertors.ConvertSecondsToTime( f_ProgramHeader.dwLastModify ) );
+						lbProgramHeader.Items.Add( ( string ) TextsProgramOne.szHeaderValidProgramItems[ 3 ] + ClockConvertors.ConvertSecondsToTime( f_ProgramHeader.dwLastRunning ) );
+						lbProgramHeader.Items.Add( ( string ) TextsProgramOne.szHeaderValidProgramItems[ 4 ] + TextsAccessLevelsBase.LockToString( f_ProgramHeader.prgLock ) );
+						lbProgramHeader.Items.Add( ( string ) TextsProgramOne.szHeaderValidProgramItems[ 5 ] + TextsProgramsRecords.ErrorType( f_ProgramHeader.errors ) );
 						break;
 					default:
 						lbProgramHeader.Items.Add( TextsProgramOne.szValidity_Corrupted );
@@ -434,7 +434,7 @@ namespace TelnoZo.RxCommander.R500
 			{
 			// Menu items are relabelled by position. The menu must hold at least as many items as
 			// the text table.
-			for( int i=0; i < ZedGraphContextMenu.szContextMenu_Items.Length; i++ ) menu.Items[ i ].Text = ( string ) ZedGraphContextMenu.szContextMenu_Items.GetValue( i );
+			for( int i=0; i < ZedGraphContextMenu.szContextMenu_Items.Length; i++ ) menu.Items[ i ].Text = ( string ) ZedGraphContextMenu.szContextMenu_Items[ i ];
 			}
 		}
 	}

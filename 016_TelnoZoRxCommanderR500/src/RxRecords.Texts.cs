@@ -63,7 +63,7 @@ namespace TelnoZo.RxCommander.R500
         /// These are label prefixes that end with ": ", and the value is placed straight after
         /// them. The order is the order the header items are listed in.
         /// </summary>
-        public static readonly string[] szRecordHeader_Items = {
+        public static readonly RxTexts[] szRecordHeader_Items = {
             new RxTexts("platnost záznamu: ", "record validity: "),
             new RxTexts("zámek: ", "lock: "),
             new RxTexts("interval záznamu: ", "record interval: "),

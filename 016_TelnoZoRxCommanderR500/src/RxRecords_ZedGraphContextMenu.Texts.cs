@@ -8,7 +8,7 @@ namespace TelnoZo.RxCommander.R500
     /// </summary>
     public class ZedGraphContextMenu
     {
-        public static readonly string[] szContextMenu_Items =
+        public static readonly RxTexts[] szContextMenu_Items =
         {
             new RxTexts("Kopírovat", "Copy"),
             new RxTexts("Uložit obrázek jako...", "Save Image As..."),

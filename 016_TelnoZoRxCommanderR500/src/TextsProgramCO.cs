@@ -33,7 +33,7 @@ namespace TelnoZo.RxCommander.R500
 		/// <summary>
 		/// The trailing ": " on each label lets the caller append the value directly after it.
 		/// </summary>
-		public static readonly string[] szHeaderValidProgramItems = new string[] {
+		public static readonly RxTexts[] szHeaderValidProgramItems = new RxTexts[] {
 			new RxTexts( "typ programu: ", "program type: " ),
 			new RxTexts( "počet spuštění: ", "run count: " ),
 			new RxTexts( "poslední změna: ", "last modifycation: " ),
