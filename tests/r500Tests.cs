@@ -439,6 +439,15 @@ namespace RxCommander.Tests
 			Assert.Equal(450, read.steps[0].valuesWithTime.aiGoalValues[0]);
 			Assert.Equal(1, read.relays.relays[1].segments.wStepSegments);
 
+			// saved to a .prg file and loaded back through the File menu, its file dialogs answered
+			string szFile = Path.Combine(Path.GetTempPath(), "r500program" + Guid.NewGuid().ToString("N") + ".prg");
+			TestSupport.Field<SaveFileDialog>(form, "dlgSaveProgram").FileName = szFile;
+			Modals_Answer(() => TestSupport.Click(form, "MenuFile_Save"), FileDialog_Accept);
+			frame.MyData = new ProgramOne();
+			TestSupport.Field<OpenFileDialog>(form, "dlgOpenProgram").FileName = szFile;
+			Modals_Answer(() => TestSupport.Click(form, "MenuFile_Load"), FileDialog_Accept);
+			Assert.Equal(450, frame.Program.steps[0].valuesWithTime.aiGoalValues[0]);
+
 			Assert.True(form.LockChange(frame, EAccessLevels.level_programs));
 			dev.ProgramOne_Get(0, read);
 			Assert.Equal(EAccessLevels.level_programs, read.header.prgLock);
@@ -735,6 +744,21 @@ namespace RxCommander.Tests
 		/// <summary>
 		/// stops the refresh timer of a window the test does not show
 		/// </summary>
+		/// <summary>
+		/// a file dialog's open or save button clicked, with the file name it was given
+		/// </summary>
+		static DialogResult FileDialog_Accept(Control c)
+		{
+			foreach (Control child in c.Controls)
+			{
+				if (child is Button && (child.Text == "Save" || child.Text == "Open"))
+					((Button)child).PerformClick();
+				else
+					FileDialog_Accept(child);
+			}
+			return DialogResult.OK;
+		}
+
 		static void Timer_Stop(Form form)
 		{
 			TestSupport.Field<Timer>(form, "refreshTimer").Stop();

@@ -7,6 +7,7 @@ using TelnoZo.Chart;
 using TelnoZo.Controlers;
 using TelnoZo.Controlers.Base;
 using TelnoZo.Controlers.R500;
+using TelnoZo.ExportImport;
 using TelnoZo.RxCommander.Base;
 using TelnoZo.RxControls;
 using TelnoZo.RxTypes;
@@ -26,6 +27,8 @@ namespace TelnoZo.RxCommander.R500
 		protected CntProgramOne_Frame[] cntPrograms = null;
 		protected TabPage[] pages = null;
 		private System.Windows.Forms.Timer refreshTimer;
+		private SaveFileDialog dlgSaveProgram;
+		private OpenFileDialog dlgOpenProgram;
 		protected ProgramOne_Constants constants;
 
 		public FProgramOne_Editor(DeviceInterfaceR500 device)
@@ -65,6 +68,8 @@ namespace TelnoZo.RxCommander.R500
 		protected override RxMenuItem[] MenuItems_GetAll()
 		{
 			RxMenuItem[] SMenu = new RxMenuItem[] {
+				new RxMenuItem(TextsProgramOne.aszMenuFile[1], new System.EventHandler(MenuFile_Load)),
+				new RxMenuItem(TextsProgramOne.aszMenuFile[2], new System.EventHandler(MenuFile_Save)),
 				new RxMenuItem(TextsProgramOne.aszMenuFile[0], new System.EventHandler(MenuFile_Close)),
 			};
 
@@ -240,12 +245,24 @@ namespace TelnoZo.RxCommander.R500
 		{
 			this.components = new System.ComponentModel.Container();
 			this.refreshTimer = new System.Windows.Forms.Timer(this.components);
+			this.dlgSaveProgram = new System.Windows.Forms.SaveFileDialog();
+			this.dlgOpenProgram = new System.Windows.Forms.OpenFileDialog();
 			this.SuspendLayout();
 			// 
 			// refreshTimer
 			// 
 			this.refreshTimer.Interval = 5000;
 			this.refreshTimer.Tick += new System.EventHandler(this.refreshTimer_Tick);
+			// 
+			// dlgSaveProgram
+			// 
+			this.dlgSaveProgram.DefaultExt = "prg";
+			this.dlgSaveProgram.Filter = "Programs (*.prg)|*.prg|All files (*.*)|*.*";
+			// 
+			// dlgOpenProgram
+			// 
+			this.dlgOpenProgram.DefaultExt = "prg";
+			this.dlgOpenProgram.Filter = "Programs (*.prg)|*.prg|All files (*.*)|*.*";
 			// 
 			// FProgramOne_Editor
 			// 
@@ -272,6 +289,41 @@ namespace TelnoZo.RxCommander.R500
 			if (sValues.header.bActiveProccess == tabControl.SelectedIndex && sState.bProcessEtap < (byte)EProgramRunningState.finish)
 				cntProgram.prgGraph.AddProgressPoint(sValues, sState.dwTotalTime, constants.mannedDev.inAnalog.bCount);
 			cntProgram.Interoperability_ProcessState_Get();
+		}
+
+		/// <summary>
+		/// program of the selected tab into a .prg file
+		/// </summary>
+		private void MenuFile_Save(object sender, EventArgs e)
+		{
+			dlgSaveProgram.Filter = TextsProgramOne.szFileDialogFilter + "|*.prg";
+			if (dlgSaveProgram.ShowDialog() == DialogResult.Cancel)
+				return;
+			if (!new FileOperations().Serialize_Write(ProgramFrame.MyData, dlgSaveProgram.FileName))
+				MessageBox.Show(TextsMain.szfile_errors[1], TextsMessages.aszErrorMessages[0], MessageBoxButtons.OK, MessageBoxIcon.Error);
+		}
+
+		/// <summary>
+		/// program of a .prg file into the selected tab, as the program of its slot
+		/// </summary>
+		private void MenuFile_Load(object sender, EventArgs e)
+		{
+			ProgramOne prg = new ProgramOne();
+
+			dlgOpenProgram.Filter = TextsProgramOne.szFileDialogFilter + "|*.prg";
+			if (dlgOpenProgram.ShowDialog() == DialogResult.Cancel)
+				return;
+			try
+			{
+				prg = (ProgramOne)new FileOperations().Serialize_Read(prg, dlgOpenProgram.FileName);
+			}
+			catch (Exception)
+			{
+				MessageBox.Show(TextsMain.szfile_errors[0], TextsMessages.aszErrorMessages[0], MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return;
+			}
+			prg.header.bProgramNumber = (byte)tabControl.SelectedIndex;
+			ProgramFrame.MyData = prg;
 		}
 
 		private void FProgramOne_Editor_Closing(object sender, CancelEventArgs e)
