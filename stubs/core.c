@@ -465,6 +465,9 @@ EXPORT uint8_t Interoperability_ProcessState_Write(void *lpcChannel, uint8_t bAd
 	if (!u)
 		return 0;
 	Process_Update(u);
+	rx_family *lpsFamily = Family_Get(u->wFamily);
+	if (lpsFamily && lpsFamily->Process_Command)
+		lpsFamily->Process_Command(u, lpsData->bCommand);
 	switch (lpsData->bCommand)
 	{
 	case CMD_RUN:

@@ -132,6 +132,8 @@ typedef struct rx_family {
 	/* new unit from settings, to set its defaults */
 	void (*Unit_Init)(rx_unit *lpsUnit);
 	struct rx_family *next;
+	/* before a process command (EInteroperabilityCommands) is carried out, may be NULL */
+	void (*Process_Command)(rx_unit *lpsUnit, uint8_t bCommand);
 } rx_family;
 
 EXPORT void rx_family_register(rx_family *lpsFamily);

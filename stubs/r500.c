@@ -1164,7 +1164,15 @@ static void R500_Unit_Init(rx_unit *u)
 	rx_mem_set(u, "configuration", 0, &sConfiguration, sizeof(sConfiguration));
 }
 
-static rx_family sR500 = { R500_FAMILY, R500_Process_Target, R500_Unit_Init, NULL };
+/* a run past its end is over before a command; a run stopped keeps its relay on-times till now */
+static void R500_Process_Command(rx_unit *u, uint8_t bCommand)
+{
+	Run_Update(u);
+	if (u->process.bRunning == 2 && (bCommand == CMD_STOP || bCommand == CMD_TERMINATE))
+		Tracked_Update(u, rx_process_elapsed(u), 1);
+}
+
+static rx_family sR500 = { R500_FAMILY, R500_Process_Target, R500_Unit_Init, NULL, R500_Process_Command };
 
 __attribute__((constructor)) static void R500_Register(void)
 {

@@ -377,8 +377,15 @@ namespace RxCommander.Tests
 			Assert.True(TestSupport.Field<RxConsumptionItem>(consumption, "ciRe1").Time > 0);
 			Assert.Equal(0u, TestSupport.Field<RxConsumptionItem>(consumption, "ciRe2").Time);
 
+			// a stopped run's on-times are kept, erase clears them
+			Run(dev, 4, EInteroperabilityCommands.end_of_process);
+			Info_TrackedValues_Monitored monitored = new Info_TrackedValues_Monitored(0);
+			dev.Info_TrackedValues_Monitored_Get((EInfoRecordType)0, ref monitored);
+			Assert.True(monitored.adwRelaysTimes[0] > 0);
 			TestSupport.Click(form, "MenuItem_EraseGlobal");
 			Assert.Equal("0", TestSupport.Field<RxLabel>(items[0], "cntCountOfTurnOn").Value);
+			dev.Info_TrackedValues_Monitored_Get((EInfoRecordType)0, ref monitored);
+			Assert.Equal(0u, monitored.adwRelaysTimes[0]);
 		}
 
 		[Fact]
