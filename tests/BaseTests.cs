@@ -81,6 +81,39 @@ namespace RxCommander.Tests
 		}
 
 		[Fact]
+		public void NumberBoxes_OnShownForm_LieInsideAfterScaling_KeepValueOverMessageBox_ClearedWhenEnabled()
+		{
+			FBaseForm form = new FBaseForm();
+			RxExtEditDW cntNumber = new RxExtEditDW();
+			cntNumber.Size = new Size(360, 28);
+			cntNumber.ValueBoxWidth = 180;
+			cntNumber.ValueDW = 123;
+			RxLabel cntLabel = new RxLabel();
+			cntLabel.Location = new Point(0, 32);
+			cntLabel.Width = 360;
+			cntLabel.ValueBoxWidth = 120;
+			form.Controls.Add(cntNumber);
+			form.Controls.Add(cntLabel);
+			form.Show();
+			Application.DoEvents();
+
+			// the box and the value label end inside their control, however the form scaled
+			TextBox textBox = TestSupport.Field<TextBox>(cntNumber, "textBoxNumber");
+			Assert.InRange(textBox.Right, cntNumber.Width - 24, cntNumber.Width);
+			Assert.InRange(TestSupport.Field<Label>(cntLabel, "labelValue").Right, 0, cntLabel.Width);
+
+			// a message box over the form disables and enables it again: the value stays
+			TestSupport.CloseModals(() => MessageBox.Show(form, "message"));
+			Assert.Equal(123u, cntNumber.ValueDW);
+
+			// the program enabling the field clears it
+			cntNumber.Enabled = false;
+			cntNumber.Enabled = true;
+			Assert.Equal("", textBox.Text);
+			form.Close();
+		}
+
+		[Fact]
 		public void BasicSettings_AreKeptInSettingsFile_WithWindowPosition()
 		{
 			FSettingsBase_Settings form = new FSettingsBase_Settings(new SettingsBase());

@@ -134,6 +134,7 @@ namespace RxCommander.Tests
 		{
 			DeviceInterfaceMR51 unit = Unit(4);
 			FControlParam_Group_Settings form = new FControlParam_Group_Settings(unit);
+			form.Show();
 			CntControlParam_Group_Settings cnt = TestSupport.Field<CntControlParam_Group_Settings>(form, "cntSettings");
 			RxExtEditDW cntTimeConst = TestSupport.Field<RxExtEditDW>(cnt, "cntTimeConst");
 			Assert.Equal(10, cntTimeConst.ValueB);
@@ -153,10 +154,12 @@ namespace RxCommander.Tests
 			cntTimeConst.ValueB = 0;
 			List<string> texts = TestSupport.CloseModals(() => TestSupport.Click(cnt, "buttonWrite_Click"));
 			Assert.Contains(texts, t => t.Contains(TelnoZo.RxCommander.Base.TextsMessages.aszErrorMessages[16]));
+			Assert.Equal(20, TestSupport.Field<RxExtEditDW>(cnt, "cntProportionalConstant").ValueB);
 			RegulationConstants sConstants = new RegulationConstants();
 			unit.RegulationConstants_Get(ref sConstants);
 			Assert.Equal(42, sConstants.bTimeConst);
 			File.Delete(szFile);
+			form.Close();
 			unit.ComChannel_Close();
 		}
 

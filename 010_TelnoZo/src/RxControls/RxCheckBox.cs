@@ -50,6 +50,16 @@ namespace TelnoZo.RxControls
 			this.CorrectSize();
 		}
 
+		/// <summary>
+		/// Scaling sizes the control before its children (Mono), so the layout is done again with
+		/// the children's scaled sizes.
+		/// </summary>
+		protected override void ScaleCore(float dx, float dy)
+		{
+			base.ScaleCore(dx, dy);
+			this.CorrectSize();
+		}
+
 		protected void CorrectSize()
 		{
             int iWidth;

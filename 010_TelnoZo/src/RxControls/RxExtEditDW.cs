@@ -19,6 +19,11 @@ namespace TelnoZo.RxControls
 
         protected RxDWORD rxNumber;
 
+        /// <summary>
+        /// The box was last disabled with its whole form.
+        /// </summary>
+        private bool bDisabledWithForm = false;
+
         public event DValueIsChanged RxValueIsChanged = null;
 
         private System.ComponentModel.Container components = null;
@@ -96,6 +101,16 @@ namespace TelnoZo.RxControls
 
         private void RxExtEditDW_SizeChanged(object sender, System.EventArgs e)
         {
+            this.CorrectSize();
+        }
+
+        /// <summary>
+        /// Scaling sizes the control before its children (Mono), so the layout is done again with
+        /// the children's scaled sizes.
+        /// </summary>
+        protected override void ScaleCore(float dx, float dy)
+        {
+            base.ScaleCore(dx, dy);
             this.CorrectSize();
         }
 
@@ -371,11 +386,13 @@ namespace TelnoZo.RxControls
             { 
                 // if disabled then set valid
                 this.errorProviderNumber.SetError(this.textBoxNumber, "");
+                this.bDisabledWithForm = (this.FindForm() != null) && !this.FindForm().Enabled;
             }
             else
             {
-                // Enabling again clears the box, and the empty text then shows the format hint.
-                this.ValueString = "";
+                // Enabling again clears the box, and the empty text then shows the format hint. A box
+                // enabled with its form again (Mono disables the owner of a modal dialog) keeps its text.
+                this.ValueString = this.bDisabledWithForm ? this.textBoxNumber.Text : "";
             }
         }
     }

@@ -62,6 +62,19 @@ namespace TelnoZo.RxControls
 		{
 			CorrectSize();
 		}
+
+		/// <summary>
+		/// Scaling sizes the control before its children (Mono), so the layout is done again with
+		/// the children's scaled sizes. The value label is not laid out while it is being scaled,
+		/// as Mono would then put it back where scaling moved it.
+		/// </summary>
+		protected override void ScaleCore(float dx, float dy)
+		{
+			this.labelValue.SizeChanged -= new System.EventHandler(this.labelValue_SizeChanged);
+			base.ScaleCore(dx, dy);
+			this.labelValue.SizeChanged += new System.EventHandler(this.labelValue_SizeChanged);
+			CorrectSize();
+		}
 		
 		
 		#region Dispose

@@ -96,6 +96,16 @@ namespace TelnoZo.RxControls
 		}
 
 		/// <summary>
+		/// Scaling sizes the control before its children (Mono), so the layout is done again with
+		/// the children's scaled sizes.
+		/// </summary>
+		protected override void ScaleCore(float dx, float dy)
+		{
+			base.ScaleCore(dx, dy);
+			CorrectSize();
+		}
+
+		/// <summary>
 		/// Lays out label and text box: 4 pixel margin, label, 4 pixel gap, text box, with 24
 		/// pixels reserved besides the text box width.
 		/// </summary>
