@@ -523,7 +523,6 @@ EXPORT uint8_t Interoperability_ProcessValues_PC_Read(void *lpcChannel, uint8_t 
 	memset(lpsData, 0, sizeof(*lpsData));
 	uint32_t dwElapsed = rx_process_elapsed(u);
 	rx_family *lpsFamily = Family_Get(u->wFamily);
-	lpsData->dwSecTime = dwElapsed;
 	lpsData->bActiveProccess = u->process.bProgram;
 	lpsData->bProcessState = u->process.bEtap;
 	lpsData->bBandsCount = u->bBands;
@@ -537,9 +536,11 @@ EXPORT uint8_t Interoperability_ProcessValues_PC_Read(void *lpcChannel, uint8_t 
 			if (i == 0)
 				lpsData->bProcessState = bState;
 		}
-		lpsData->sBands[i].bfActive = u->process.bRunning == 2;
+		lpsData->sBands[i].bfActive = 1;
 		lpsData->sBands[i].rValueTarget = rTarget;
 		lpsData->sBands[i].rValueMeasured = rx_measured(u, i, rTarget);
 	}
+	/* time of the run, the unit's clock (seconds since 2000) when none runs */
+	lpsData->dwSecTime = u->process.bRunning ? dwElapsed : (uint32_t)(rx_clock(u) - 946684800);
 	return 1;
 }
