@@ -215,6 +215,7 @@ static void Process_Update(rx_unit *u)
 	{
 		u->process.bRunning = 2;
 		u->process.tEtapStart = u->process.tStart;
+		u->process.bEtap = 0;
 	}
 }
 
@@ -482,7 +483,7 @@ EXPORT uint8_t Interoperability_ProcessState_Write(void *lpcChannel, uint8_t bAd
 		/* a start time (dwTotalTime, seconds since 2000 on the unit's clock) delays the start */
 		u->process.bRunning = lpsData->dwTotalTime ? 1 : 2;
 		u->process.bProgram = lpsData->bProcessNumber;
-		u->process.bEtap = 0;
+		u->process.bEtap = lpsData->dwTotalTime && lpsFamily ? lpsFamily->bStateWait : 0;
 		u->process.bAux = lpsData->bAuxCommand;
 		u->process.tStart = lpsData->dwTotalTime ? (time_t)946684800 + lpsData->dwTotalTime - u->lClockOffset : time(NULL);
 		u->process.tEtapStart = u->process.tStart;

@@ -90,7 +90,7 @@ typedef struct {
 	uint8_t bRunning;		/* 0 idle, 1 waiting for delayed start, 2 running */
 	uint8_t bCommand;		/* last command */
 	uint8_t bProgram;		/* running program, PROCESS_DONE when idle */
-	uint8_t bEtap;			/* running step, PROCESS_DONE when idle */
+	uint8_t bEtap;			/* running step, the family's waiting state before a delayed start, PROCESS_DONE when idle */
 	uint8_t bAux;			/* aux command of start (record, print choice) */
 	time_t tStart;			/* start of process (after delay) */
 	time_t tEtapStart;		/* start of running step */
@@ -134,6 +134,8 @@ typedef struct rx_family {
 	struct rx_family *next;
 	/* before a process command (EInteroperabilityCommands) is carried out, may be NULL */
 	void (*Process_Command)(rx_unit *lpsUnit, uint8_t bCommand);
+	/* step state while a run sent with a start time waits for it */
+	uint8_t bStateWait;
 } rx_family;
 
 EXPORT void rx_family_register(rx_family *lpsFamily);

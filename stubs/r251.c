@@ -280,7 +280,7 @@ static void Unit_Init(rx_unit *u)
 	}
 }
 
-static rx_family sFamily = { R251_FAMILY, Process_Target, Unit_Init, NULL };
+static rx_family sFamily = { R251_FAMILY, Process_Target, Unit_Init, NULL, NULL, STATE_WAIT };
 
 __attribute__((constructor)) static void Family_Register(void)
 {

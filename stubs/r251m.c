@@ -31,6 +31,7 @@
 
 #define VALIDITY_VALID		0xAE
 #define STATE_FINISH		9
+#define STATE_WAIT			0x0A
 #define STATE_DONE			0xFF
 #define RECORD_NONE			0xFF
 
@@ -283,7 +284,7 @@ static void R251M_Unit_Init(rx_unit *u)
 	}
 }
 
-static rx_family sFamily = { R251M_FAMILY, R251M_Process_Target, R251M_Unit_Init, NULL };
+static rx_family sFamily = { R251M_FAMILY, R251M_Process_Target, R251M_Unit_Init, NULL, NULL, STATE_WAIT };
 
 __attribute__((constructor)) static void R251M_Register(void)
 {

@@ -26,6 +26,7 @@
 /* EProgramTypes, EProgramValidity, EProgramRunningState, EProgramRecordValidity, ERelayProgramFunctions */
 #define TYPE_WITH_TIME		0
 #define PROGRAM_VALID		0xAE
+#define STATE_WAIT			0x11
 #define RECORD_RUNNING		1
 #define RECORD_FINISHED		2
 #define RELAY_SEGMENTS		1
@@ -1172,7 +1173,7 @@ static void R500_Process_Command(rx_unit *u, uint8_t bCommand)
 		Tracked_Update(u, rx_process_elapsed(u), 1);
 }
 
-static rx_family sR500 = { R500_FAMILY, R500_Process_Target, R500_Unit_Init, NULL, R500_Process_Command };
+static rx_family sR500 = { R500_FAMILY, R500_Process_Target, R500_Unit_Init, NULL, R500_Process_Command, STATE_WAIT };
 
 __attribute__((constructor)) static void R500_Register(void)
 {
