@@ -55,7 +55,8 @@ static uint16_t Family_Parse(const char *szName)
 
 /*
  * Line of settings: port address family derivation serial version [key=value ...]
- * keys: bands=N, passN=P (password of level N), clock=S (unit clock ahead of PC, seconds)
+ * keys: bands=N, passN=P (password of level N), clock=S (unit clock ahead of PC, seconds),
+ * made=YYYY-MM-DDTHH:MM (time of manufacture)
  * Units already known (port and serial number) keep their memory.
  */
 static void Settings_Load(void)
@@ -70,6 +71,7 @@ static void Settings_Load(void)
 	{
 		char szPort[32], szFamily[32], szVersion[32];
 		unsigned uAddress, uDerivation, uSerial;
+		struct tm tm = { 0 };
 		int n = 0;
 
 		if (szLine[0] == '#' || sscanf(szLine, "%31s %u %31s %u %u %31s %n", szPort, &uAddress, szFamily, &uDerivation, &uSerial, szVersion, &n) < 6)
@@ -115,6 +117,8 @@ static void Settings_Load(void)
 				u->adwPassword[atoi(szKey + 4)] = (uint32_t)strtoul(szValue, NULL, 10);
 			else if (strcmp(szKey, "clock") == 0)
 				u->lClockOffset = atol(szValue);
+			else if (strcmp(szKey, "made") == 0 && strptime(szValue, "%Y-%m-%dT%H:%M", &tm))
+				u->dwMade = (uint32_t)(timegm(&tm) - 946684800);
 		}
 		if (u->bBands > RX_BANDS_MAX)
 			u->bBands = RX_BANDS_MAX;
@@ -329,7 +333,7 @@ EXPORT uint8_t Identification_SerialNumber_Read(void *lpcChannel, uint8_t bAddre
 	if (!u)
 		return 0;
 	lpsData->dwNumber = u->dwSerial;
-	lpsData->dwTime = 0;
+	lpsData->dwTime = u->dwMade;
 	return 1;
 }
 

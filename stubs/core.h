@@ -106,6 +106,7 @@ typedef struct rx_unit {
 	uint16_t wVersionMinor;
 	uint8_t bBands;				/* bands (zones) of process values */
 	long lClockOffset;			/* unit clock minus PC clock, seconds */
+	uint32_t dwMade;			/* time of manufacture, seconds since 2000 */
 	uint32_t adwPassword[RX_LEVELS];	/* password of each level, 0 none */
 	uint8_t bLevel;				/* logged level */
 	rx_process process;
