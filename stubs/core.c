@@ -55,7 +55,8 @@ static uint16_t Family_Parse(const char *szName)
 
 /*
  * Line of settings: port address family derivation serial version [key=value ...]
- * keys: bands=N, passN=P (password of level N), clock=S (unit clock ahead of PC, seconds)
+ * keys: bands=N, passN=P (password of level N), clock=S (unit clock ahead of PC, seconds),
+ * made=YYYY-MM-DDTHH:MM (time of manufacture)
  * Units already known (port and serial number) keep their memory.
  */
 static void Settings_Load(void)
@@ -70,6 +71,7 @@ static void Settings_Load(void)
 	{
 		char szPort[32], szFamily[32], szVersion[32];
 		unsigned uAddress, uDerivation, uSerial;
+		struct tm tm = { 0 };
 		int n = 0;
 
 		if (szLine[0] == '#' || sscanf(szLine, "%31s %u %31s %u %u %31s %n", szPort, &uAddress, szFamily, &uDerivation, &uSerial, szVersion, &n) < 6)
@@ -115,6 +117,8 @@ static void Settings_Load(void)
 				u->adwPassword[atoi(szKey + 4)] = (uint32_t)strtoul(szValue, NULL, 10);
 			else if (strcmp(szKey, "clock") == 0)
 				u->lClockOffset = atol(szValue);
+			else if (strcmp(szKey, "made") == 0 && strptime(szValue, "%Y-%m-%dT%H:%M", &tm))
+				u->dwMade = (uint32_t)(timegm(&tm) - 946684800);
 		}
 		if (u->bBands > RX_BANDS_MAX)
 			u->bBands = RX_BANDS_MAX;
@@ -215,6 +219,7 @@ static void Process_Update(rx_unit *u)
 	{
 		u->process.bRunning = 2;
 		u->process.tEtapStart = u->process.tStart;
+		u->process.bEtap = 0;
 	}
 }
 
@@ -328,7 +333,7 @@ EXPORT uint8_t Identification_SerialNumber_Read(void *lpcChannel, uint8_t bAddre
 	if (!u)
 		return 0;
 	lpsData->dwNumber = u->dwSerial;
-	lpsData->dwTime = 0;
+	lpsData->dwTime = u->dwMade;
 	return 1;
 }
 
@@ -482,7 +487,7 @@ EXPORT uint8_t Interoperability_ProcessState_Write(void *lpcChannel, uint8_t bAd
 		/* a start time (dwTotalTime, seconds since 2000 on the unit's clock) delays the start */
 		u->process.bRunning = lpsData->dwTotalTime ? 1 : 2;
 		u->process.bProgram = lpsData->bProcessNumber;
-		u->process.bEtap = 0;
+		u->process.bEtap = lpsData->dwTotalTime && lpsFamily ? lpsFamily->bStateWait : 0;
 		u->process.bAux = lpsData->bAuxCommand;
 		u->process.tStart = lpsData->dwTotalTime ? (time_t)946684800 + lpsData->dwTotalTime - u->lClockOffset : time(NULL);
 		u->process.tEtapStart = u->process.tStart;
@@ -523,7 +528,6 @@ EXPORT uint8_t Interoperability_ProcessValues_PC_Read(void *lpcChannel, uint8_t 
 	memset(lpsData, 0, sizeof(*lpsData));
 	uint32_t dwElapsed = rx_process_elapsed(u);
 	rx_family *lpsFamily = Family_Get(u->wFamily);
-	lpsData->dwSecTime = dwElapsed;
 	lpsData->bActiveProccess = u->process.bProgram;
 	lpsData->bProcessState = u->process.bEtap;
 	lpsData->bBandsCount = u->bBands;
@@ -537,9 +541,11 @@ EXPORT uint8_t Interoperability_ProcessValues_PC_Read(void *lpcChannel, uint8_t 
 			if (i == 0)
 				lpsData->bProcessState = bState;
 		}
-		lpsData->sBands[i].bfActive = u->process.bRunning == 2;
+		lpsData->sBands[i].bfActive = 1;
 		lpsData->sBands[i].rValueTarget = rTarget;
 		lpsData->sBands[i].rValueMeasured = rx_measured(u, i, rTarget);
 	}
+	/* time of the run, the unit's clock (seconds since 2000) when none runs */
+	lpsData->dwSecTime = u->process.bRunning ? dwElapsed : (uint32_t)(rx_clock(u) - 946684800);
 	return 1;
 }
