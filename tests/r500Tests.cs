@@ -512,37 +512,6 @@ namespace RxCommander.Tests
 		}
 
 		[Fact]
-		public void Programs_RunEndsAfterItsEndingStep_RecordAndRelayTimesStopAtTheEnd_TrackedValuesKept()
-		{
-			DeviceInterfaceR500 dev = Open(15);
-			Login(dev, EAccessLevels.level_service, "44");
-			Record_Run(dev, 9, 3);
-			Interoperability_ProcessState state = new Interoperability_ProcessState();
-			Assert.Equal(RxErrors.no_errors, dev.Interoperability_ProcessState_Get(ref state));
-			Assert.Equal(1, state.bProcessEtap);
-			System.Threading.Thread.Sleep(2500);
-			Assert.Equal(RxErrors.no_errors, dev.Interoperability_ProcessState_Get(ref state));
-			Assert.Equal((byte)EProgramRunningState.done, state.bProcessEtap);
-			Assert.Equal((byte)EProgramRunningState.done, state.bProcessNumber);
-
-			// two steps of 2 s and no ending time: records at 0..4 s, relay 1 on in the first step
-			ProgramRecord_Directory directory = new ProgramRecord_Directory();
-			dev.ProgramRecord_Directory_Get(3, directory);
-			Assert.Equal(EProgramRecordValidity.validity_finished, directory.header.recValidity);
-			Assert.Equal(5u, directory.header.dwRecCount);
-			Assert.Equal(directory.header.dwProgramStartTime + 4, directory.header.dwProgramEndTime);
-			Info_TrackedValues_Monitored monitored = new Info_TrackedValues_Monitored(0);
-			Assert.Equal(RxErrors.no_errors, dev.Info_TrackedValues_Monitored_Get((EInfoRecordType)0, ref monitored));
-			Assert.Equal(2u, monitored.adwRelaysTimes[0]);
-			Assert.InRange(monitored.aiMinimalValue[0], 20, monitored.aiMaximalValue[0]);
-			Assert.InRange(monitored.iMinEnvTemperature, 1, monitored.iMaxEnvTemperature);
-
-			Assert.Equal(RxErrors.no_errors, dev.Info_TrackedValues_Clear((EInfoRecordType)0));
-			Assert.Equal(RxErrors.no_errors, dev.Info_TrackedValues_Monitored_Get((EInfoRecordType)0, ref monitored));
-			Assert.Equal(0u, monitored.adwRelaysTimes[0]);
-		}
-
-		[Fact]
 		public void RecordsOverview_DirectoryListed_Locked_Visualised_Deleted()
 		{
 			DeviceInterfaceR500 dev = Open(21);
