@@ -135,7 +135,10 @@ typedef struct { uint16_t wItems; int16_t asValues[R500_BLOCK]; } SProgramRecord
 #pragma pack(pop)
 
 #define UNIT	rx_unit *u = rx_unit_get(lpcChannel, bAddress); if (!u) return 0
-#define NOW		((uint32_t)rx_clock(u))
+/* times the unit keeps are seconds since 2000 on its clock, as the program reads them */
+#define SECONDS_2000	946684800
+#define NOW			((uint32_t)(rx_clock(u) - SECONDS_2000))
+#define RUN_START	((uint32_t)(u->process.tStart + u->lClockOffset - SECONDS_2000))
 
 /* a plain setting: Get returns what the unit holds, Set stores it with the time of change */
 #define R500_SETTING(szKey, TYPE, GetName, SetName) \
@@ -161,7 +164,7 @@ typedef struct { uint16_t wItems; int16_t asValues[R500_BLOCK]; } SProgramRecord
 	{ UNIT; rx_mem_get(u, szKey, lpsIndex->wIndex, lpsData, sizeof(*lpsData)); return 1; }
 
 #define R500_STAMP(lpsData)	R500_Stamp(u, &(lpsData)->dwTimeOfChange)
-static void R500_Stamp(rx_unit *u, uint32_t *lpdwTime) { *lpdwTime = (uint32_t)rx_clock(u); }
+static void R500_Stamp(rx_unit *u, uint32_t *lpdwTime) { *lpdwTime = NOW; }
 
 /* ---- settings ---- */
 
@@ -519,7 +522,7 @@ static void Runs_Update(rx_unit *u)
 	rx_mem_set(u, "globalall", 0, &sGlobal, sizeof(sGlobal));
 	rx_mem_get(u, "header", u->process.bProgram, &sHeader, sizeof(sHeader));
 	sHeader.dwRunCount++;
-	sHeader.dwLastRunning = dwStart;
+	sHeader.dwLastRunning = RUN_START;
 	rx_mem_set(u, "header", u->process.bProgram, &sHeader, sizeof(sHeader));
 }
 
@@ -555,7 +558,7 @@ static uint32_t Relay_OnTime(rx_unit *u, int iRelay, uint32_t dwFrom, uint32_t d
 /* seconds of the run since the clearing time of the tracked values */
 static uint32_t Run_SinceClearing(rx_unit *u, SInfo_TrackedValues_Monitored *lpsData)
 {
-	time_t tClearing = (time_t)lpsData->dwClearingTime - u->lClockOffset;
+	time_t tClearing = (time_t)lpsData->dwClearingTime + SECONDS_2000 - u->lClockOffset;
 	return tClearing > u->process.tStart ? (uint32_t)(tClearing - u->process.tStart) : 0;
 }
 
@@ -855,7 +858,7 @@ static void Record_Update(rx_unit *u)
 	if (u->process.bRunning != 2 || u->process.bCommand != CMD_RUN_RECORD || bDir >= R500_RECORDS)
 		return;
 	rx_mem_get(u, "record", bDir, &sDir, sizeof(sDir));
-	if (sDir.recValidity != RECORD_RUNNING || sDir.dwProgramStartTime != (uint32_t)u->process.tStart)
+	if (sDir.recValidity != RECORD_RUNNING || sDir.dwProgramStartTime != RUN_START)
 	{
 		rx_mem_get(u, "programs", 0, &sPrograms, sizeof(sPrograms));
 		rx_mem_get(u, "producer", 0, &sProducer, sizeof(sProducer));
@@ -866,7 +869,7 @@ static void Record_Update(rx_unit *u)
 		sDir.bRecordInterval = sPrograms.bRecordInterval ? sPrograms.bRecordInterval : 1;
 		sDir.bChannelMask = (uint8_t)((1 << (sProducer.inAnalog_bCount ? sProducer.inAnalog_bCount : 1)) - 1);
 		sDir.bOneRecLength = (uint8_t)(2 * __builtin_popcount(sDir.bChannelMask));
-		sDir.dwProgramStartTime = (uint32_t)u->process.tStart;
+		sDir.dwProgramStartTime = RUN_START;
 	}
 	/* records stop at the program's end */
 	Program_StepAt(u, sDir.bProgramNumber, UINT32_MAX, &dwEnd, &sStep);
@@ -900,7 +903,7 @@ EXPORT uint8_t ProgramRecord_Function_Directory_GetHeader(void *lpcChannel, uint
 	lpsData->bDirIndex = (uint8_t)lpsIndex->wIndex;
 	/* a record whose run is over is finished */
 	if (lpsData->recValidity == RECORD_RUNNING && !(u->process.bRunning == 2 && u->process.bAux == lpsIndex->wIndex
-		&& lpsData->dwProgramStartTime == (uint32_t)u->process.tStart))
+		&& lpsData->dwProgramStartTime == RUN_START))
 		lpsData->recValidity = RECORD_FINISHED;
 	return 1;
 }
@@ -1141,10 +1144,10 @@ static void R500_Unit_Init(rx_unit *u)
 	/* the unit was turned on when it came on the line */
 	memset(&sGlobalAll, 0, sizeof(sGlobalAll));
 	sGlobalAll.dwCountOfTurnOn = 1;
-	sGlobalAll.adwTurnOnOff[0] = (uint32_t)rx_clock(u);
+	sGlobalAll.adwTurnOnOff[0] = NOW;
 	rx_mem_set(u, "globalall", 0, &sGlobalAll, sizeof(sGlobalAll));
 	memset(&sMonitored, 0, sizeof(sMonitored));
-	sMonitored.dwClearingTime = (uint32_t)rx_clock(u);
+	sMonitored.dwClearingTime = NOW;
 	for (int i = 0; i < 3; i++)
 		rx_mem_set(u, "monitored", i, &sMonitored, sizeof(sMonitored));
 
