@@ -84,19 +84,29 @@ _Static_assert(sizeof(SAcquire_Settings_Unit) == 20, "C# layout");
 #define KEY_PRODUCER	"mr51cpr.producer"
 
 #define KEY_INIT		"mr51cpr.init"
+#define KEY_CALLS		"mr51cpr.calls"		/* the unit's clock at this call and at the one before */
 
 static void Unit_Init(rx_unit *u);
 
 /*
  * unit on channel; the core reads the units before this library is loaded (and registers the
- * family), so a unit not set up yet gets its defaults at its first call
+ * family), so a unit not set up yet gets its defaults at its first call; each call is a command
+ * to the unit, which keeps its clock at it
  */
 static rx_unit *Unit(void *lpcChannel)
 {
 	rx_unit *u = lpcChannel ? rx_unit_get(lpcChannel, ((rx_channel *)lpcChannel)->bAddress) : NULL;
 	uint8_t bInit;
+	time_t atCalls[2];
 	if (u && u->wFamily == MR51CPR_FAMILY && !rx_mem_get(u, KEY_INIT, 0, &bInit, sizeof(bInit)))
 		Unit_Init(u);
+	if (u)
+	{
+		rx_mem_get(u, KEY_CALLS, 0, atCalls, sizeof(atCalls));
+		atCalls[1] = atCalls[0];
+		atCalls[0] = rx_clock(u);
+		rx_mem_set(u, KEY_CALLS, 0, atCalls, sizeof(atCalls));
+	}
 	return u;
 }
 
@@ -286,18 +296,31 @@ EXPORT uint8_t MR51CPR_AccessLevelOne_Password_Set(void *ch, uint8_t bInstance, 
 	return 1;
 }
 
-/* serial line: the level logged in, its validity from the level's settings; user: as held */
+/*
+ * serial line: the level logged in, its validity from the level's settings, the minimal level (below
+ * the lowest level that asks for a password on the line), the seconds on the unit's clock since the
+ * command before this one (a byte: at most 255); user: as held
+ */
 EXPORT uint8_t MR51CPR_AccessLevel_LogState_Get(void *ch, uint8_t bInstance, SAccessLevel_LogsStates *lpsStates)
 {
 	rx_unit *u = Unit(ch);
 	SAccessLevelOne_Settings sLevel;
+	time_t atCalls[2];
+	int iMinimal = RX_LEVELS - 1;
 	if (!u || !lpsStates)
 		return 0;
+	for (int i = RX_LEVELS - 1; i > 0; i--)
+	{
+		rx_mem_get(u, KEY_LEVEL, i, &sLevel, sizeof(sLevel));
+		if (sLevel.Serial_UsePassword)
+			iMinimal = i - 1;
+	}
+	rx_mem_get(u, KEY_CALLS, 0, atCalls, sizeof(atCalls));
 	rx_mem_get(u, KEY_LEVEL ".user", 0, &lpsStates->User, sizeof(lpsStates->User));
 	rx_mem_get(u, KEY_LEVEL, u->bLevel, &sLevel, sizeof(sLevel));
 	lpsStates->Serial.LevelActive = u->bLevel;
-	lpsStates->Serial.LevelMinimal = 0;
-	lpsStates->Serial.TimeAtLastCommand = 0;
+	lpsStates->Serial.LevelMinimal = (uint8_t)iMinimal;
+	lpsStates->Serial.TimeAtLastCommand = (uint8_t)(atCalls[0] - atCalls[1] < 255 ? atCalls[0] - atCalls[1] : 255);
 	lpsStates->Serial.TimeOfValidity = sLevel.Serial_TimeOfValidity;
 	return 1;
 }
