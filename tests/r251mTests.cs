@@ -339,6 +339,15 @@ namespace RxCommander.Tests
 		}
 
 		[Fact]
+		public void TestsDialog_ClosedFromTheMenu_StopsPolling()
+		{
+			DeviceR251M panel = new DeviceR251M(Unit(17), 0);
+			TelnoZo.RxCommander.R251M.tests.Tests form = null;
+			Modals(f => { form = (TelnoZo.RxCommander.R251M.tests.Tests)f; TestSupport.Click(f, "btRunTests_Click"); f.Close(); }, () => TestSupport.Click(panel, "Menu_Tests"));
+			Assert.False(TestSupport.Field<Timer>(form, "timErrorsRefresh").Enabled);
+		}
+
+		[Fact]
 		public void InformationAndMeasuredRecords_ShownFromUnit()
 		{
 			DeviceInterfaceR251M unit = Unit(11);

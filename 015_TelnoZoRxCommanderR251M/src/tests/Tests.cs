@@ -197,6 +197,7 @@ namespace TelnoZo.RxCommander.R251M.tests
 			this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
 			this.Name = "Tests";
 			this.Text = "Tests";
+			this.Closing += new System.ComponentModel.CancelEventHandler(this.Tests_Closing);
 			this.tcErrorTabs.ResumeLayout(false);
 			this.ResumeLayout(false);
 
@@ -208,6 +209,12 @@ namespace TelnoZo.RxCommander.R251M.tests
 		{
 			Errors_Get();
 		
+		}
+
+		private void Tests_Closing(object sender, System.ComponentModel.CancelEventArgs e)
+		{
+			// no tick polls the unit once the dialog is closed
+			timErrorsRefresh.Enabled = false;
 		}
 
 		private void btRunTests_Click(object sender, System.EventArgs e)
