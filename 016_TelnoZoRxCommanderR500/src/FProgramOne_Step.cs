@@ -117,7 +117,7 @@ namespace TelnoZo.RxCommander.R500
 			this.Controls.Add( this.buttonCancel );
 			this.AcceptButton = this.buttonOK;
 			this.CancelButton = this.buttonCancel;
-			this.ClientSize = new Size( RxControl.Width_2x + 2 * RxControl.SpaceSize, iTop + RxControl.Button_Height + 2 * RxControl.SpaceSize );
+			this.WindowClientSizeSet( RxControl.Width_2x, iTop + RxControl.Button_Height );
 
 			if ( this.cntExitStepEtap != null )
 				this.cntExitStepEtap_SelectedIndexChanged( this, EventArgs.Empty );
