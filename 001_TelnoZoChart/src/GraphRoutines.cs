@@ -219,8 +219,9 @@ namespace TelnoZo.Chart
                     }
                 case eAxisType.DATE_SAME_BASE:
                     {
-                        // The handler is added on each call, while the DATE case removes it, so
-                        // repeated DATE_SAME_BASE calls stack duplicate handlers.
+                        // Any earlier handler is removed before adding, so at most one is attached
+                        // and the DATE case removes it with a single call.
+                        MyGraph.GraphPane.XAxis.ScaleFormatEvent -= new Axis.ScaleFormatHandler(this.XScaleFormatEvent_RecordSameBase);
                         MyGraph.GraphPane.XAxis.ScaleFormatEvent += new Axis.ScaleFormatHandler(this.XScaleFormatEvent_RecordSameBase);
 
                         break;
@@ -512,11 +513,10 @@ namespace TelnoZo.Chart
         /// </summary>
         private void CheckEndSegment(int lastVal)
         {
-            // Only EndSegmentList[0] is stretched. This relies on a never-ending end segment
-            // having at least one point, because an empty list would throw on index -1. The end
+            // Only EndSegmentList[0] is stretched, and only when it has at least one point. The end
             // segment grows with the latest progress time, so it always reaches the newest
             // measurement.
-            if (IsEndSegmentNeverEnding)
+            if (IsEndSegmentNeverEnding && EndSegmentList[0].Count > 0)
                 if (lastVal > EndSegmentList[0][EndSegmentList[0].Count - 1].X)
                     EndSegmentList[0][EndSegmentList[0].Count - 1].X = lastVal;
         }
@@ -645,9 +645,8 @@ namespace TelnoZo.Chart
                         previousSegmentTemp = prg.steps[x - 1].valuesWithSlope.iGoalValue;
                     // Ramp time is the temperature difference divided by the slope per minute,
                     // giving seconds. For example, going from 20 to 80 at a slope of 2 gives 60 /
-                    // (2/60) = 1800. A slope of 0 divides by zero and produces an infinite or
-                    // undefined value before the int cast.
-                    stepTime = (int)(Math.Abs(prg.steps[x].valuesWithSlope.iGoalValue - previousSegmentTemp) / (prg.steps[x].valuesWithSlope.iSlope / 60.0F));
+                    // (2/60) = 1800. A slope of 0 means a jump and gives a ramp time of 0.
+                    stepTime = (prg.steps[x].valuesWithSlope.iSlope == 0) ? 0 : (int)(Math.Abs(prg.steps[x].valuesWithSlope.iGoalValue - previousSegmentTemp) / (prg.steps[x].valuesWithSlope.iSlope / 60.0F));
                     //pokud v segmentu skoci teplota, resp. neroste pomalu
                     AddSegment(prg.steps[x].valuesWithSlope.iGoalValue, stepTime * bTimeMultiplier, 0, (int)sValues.bands[0].rValueMeasured);
                     // Each slope step adds two points: the ramp to the goal, then a hold at the
@@ -656,7 +655,7 @@ namespace TelnoZo.Chart
                 }
             }
             lastStep = prg.steps[prg.steps.Length - 1];
-            if (lastStep.stepEtap == EProgramStepEtap.BBSE)
+            if (prg.header.bStepsCount > 0 && lastStep.stepEtap == EProgramStepEtap.BBSE)
             {
                 SetEndSegmentVisible(true, RxCommander.Base.TextsPrograms.aszProgramExitTypes[(int)EProgramStepEtap.BBSE]);
                 AddEndSegment(prg.steps[prg.header.bStepsCount - 1].valuesWithSlope.iGoalValue, prg.steps[prg.header.bStepsCount - 1].wStepTime * bTimeMultiplier, 0);
