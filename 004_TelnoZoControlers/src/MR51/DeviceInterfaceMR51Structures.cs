@@ -148,6 +148,7 @@ namespace TelnoZo.Controlers.MR51.equiterm
 	/// One point of a correction schedule; bPrevIndex and bNextIndex refer to other records by
 	/// index, forming a linked list inside the fixed record array.
 	/// </summary>
+	[Serializable]
 	public struct SVRecord
 	{
 		public byte bIndex;
@@ -162,6 +163,7 @@ namespace TelnoZo.Controlers.MR51.equiterm
 	/// A block of days from bFirstDay to bLastDay that share one schedule; only the first
 	/// bRecordCount entries of sRecord hold data.
 	/// </summary>
+	[Serializable]
 	public struct SVEquiterm_Day
 	{
 		public byte bFirstDay;
