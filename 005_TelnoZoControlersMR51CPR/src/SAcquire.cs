@@ -48,21 +48,21 @@ namespace TelnoZo.Controlers.MR51CPR
     public struct SAcquire_MeasuredRecordIndexes
     {
         /// <summary>
-        /// Each UInt32 is marshalled as U2, so indexes above 65535 are truncated on the way to
-        /// native code and native values occupy two bytes each; the struct is 8 bytes packed.
+        /// Each UInt32 is marshalled as U4, so native values occupy four bytes each; the struct
+        /// is 16 bytes packed.
         /// </summary>
-        [MarshalAs( UnmanagedType.U2 )]
+        [MarshalAs( UnmanagedType.U4 )]
         public UInt32 Interval_1_first;
-        [MarshalAs( UnmanagedType.U2 )]
+        [MarshalAs( UnmanagedType.U4 )]
         public UInt32 Interval_1_last;
 
         /// <summary>
         /// Interval 2 is shown as events (Eve) in the debugger display, interval 1 as records
         /// (Rec).
         /// </summary>
-        [MarshalAs( UnmanagedType.U2 )]
+        [MarshalAs( UnmanagedType.U4 )]
         public UInt32 Interval_2_first;
-        [MarshalAs( UnmanagedType.U2 )]
+        [MarshalAs( UnmanagedType.U4 )]
         public UInt32 Interval_2_last;
     }
 
@@ -113,9 +113,9 @@ namespace TelnoZo.Controlers.MR51CPR
     public struct SAcquire_Event_Diagnostics
     {
         /// <summary>
-        /// Marshalled as two bytes, so only the low 16 event bits can reach native code.
+        /// Marshalled as four bytes, so all 32 event bits can reach native code.
         /// </summary>
-        [MarshalAs( UnmanagedType.U2 )]
+        [MarshalAs( UnmanagedType.U4 )]
         public UInt32 Bits;
     }
 
@@ -126,7 +126,7 @@ namespace TelnoZo.Controlers.MR51CPR
     [StructLayout( LayoutKind.Sequential , Pack = 4 )]
     public struct SAcquire_Event_Information
     {
-        [MarshalAs( UnmanagedType.U2 )]
+        [MarshalAs( UnmanagedType.U4 )]
         public UInt32 Bits;
     }
     #endregion
@@ -291,9 +291,9 @@ namespace TelnoZo.Controlers.MR51CPR
         [MarshalAs( UnmanagedType.U1 )]
         public Byte FilesSettings_Limits;
         /// <summary>
-        /// EventCount is marshalled as U2, so only values up to 65535 survive.
+        /// EventCount is marshalled as U4, so the full 32-bit value survives.
         /// </summary>
-        [MarshalAs( UnmanagedType.U2 )]
+        [MarshalAs( UnmanagedType.U4 )]
         public UInt32 EventCount;
 
         /// <summary>
