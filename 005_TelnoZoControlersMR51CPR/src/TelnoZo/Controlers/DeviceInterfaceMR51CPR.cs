@@ -65,11 +65,10 @@ namespace TelnoZo.Controlers
             {
                 lpsTable.items[count] = new MR51CPR.CalendarTable_Item();
 
-                // Only an invalid-address error stops the read; other errors per item are ignored,
-                // and that item stays default.
-                if (CalendarTable_Item_Get(count, lpsTable.items[count]) == RxErrors.MODBUS_ERROR_INVALID_ADDRESS)
+                // Any error per item stops the read and is returned to the caller.
+                if ((err = CalendarTable_Item_Get(count, lpsTable.items[count])) != RxErrors.NONE)
                 {
-                    return RxErrors.MODBUS_ERROR_INVALID_ADDRESS;
+                    return err;
                 }
             }
 
