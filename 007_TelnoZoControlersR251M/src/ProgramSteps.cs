@@ -83,17 +83,18 @@ namespace TelnoZo.Controlers.R251M
 			lpcStep.iSlope			= this.iSlope;
 			lpcStep.wRiseTime		= this.wRiseTime;
 
+			lpcStep.stepType		= this.stepType;
 			lpcStep.stepEtap		= this.stepEtap;
 			lpcStep.bSignalization	= this.bSignalization;
 			lpcStep.errors			= this.errors;
 		}
 		/// <summary>
-		/// clear() resets bStepNumber to 0, so the iStep stored here does not survive.
+		/// clear() resets bStepNumber to 0, so iStep is stored after the common reset.
 		/// </summary>
 		public void				clear(int iStep)
 		{
-			this.bStepNumber		= (byte)iStep;
 			this.clear ();
+			this.bStepNumber		= (byte)iStep;
 		}
 		public void			clear ()
 		{
