@@ -106,9 +106,9 @@ namespace TelnoZo
         if (err == RxErrors.Other_TimeOut_Error)
           throw new Exception_DeviceNotRespond ();
       }
-      // A command error on the header skips the steps and relays, and that error is returned to
+      // Any failure on the header skips the steps and relays, and that error is returned to
       // the caller.
-      if (err != RxErrors.Device_CommandError)
+      if (RxErrors_Decoder.IsSuccess(err))
       {
         runningOp.Value = 1;
         for (d=0; d<16; d++)
