@@ -225,9 +225,11 @@ namespace TelnoZo.Colors
             Settings.Colors.Graph1 = ColorGraphBG1;
             Settings.Colors.Graph2 = ColorGraphBG2;
             Settings.Colors.UseGradient = ColorUseGradient;
-            // The angle is parsed last. If the text does not parse, the band colours, both
-            // backgrounds and the gradient flag have already been written to the shared settings.
-            Settings.Colors.GradientAngle = ColorGradientAngle;
+            // The angle is written last, and only when its text parses; otherwise the stored
+            // angle stays as it was.
+            int iAngle;
+            if (int.TryParse(tbGradientAngle.Text, out iAngle))
+                Settings.Colors.GradientAngle = iAngle;
         }
 
         /// <summary>
