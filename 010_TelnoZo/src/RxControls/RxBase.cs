@@ -54,6 +54,7 @@ namespace TelnoZo.RxControls
 		{
 			ComChannel_Close();
 			Dispose(true);
+			GC.SuppressFinalize(this);
 		}
 
 		public virtual RxMenuItem[] MenuItems_GetAll()
