@@ -57,9 +57,8 @@ namespace TelnoZo.RxControls
 			this.Size = new System.Drawing.Size(180, 28);
 			this.SizeChanged+=new EventHandler(RxComboBox_SizeChanged);
 			this.ResumeLayout(false);
-			// Starts at 0, so a first user pick of index 0 raises no event unless Value was set
-			// before.
-			dwActualValue = 0;
+			// Starts at the not-set marker, so the first user pick always raises an event.
+			dwActualValue = 0xFFFFFFFF;
 		}
 
 		#region EventHandlers
