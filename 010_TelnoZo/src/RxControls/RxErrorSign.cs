@@ -14,6 +14,7 @@ namespace TelnoZo.RxControls
         private Label lNo;
         private PictureBox pbYes;
         private System.ComponentModel.Container components = null;
+        private bool bValue = true;
 
 		public RxErrorSign()
 		{
@@ -81,13 +82,14 @@ namespace TelnoZo.RxControls
 		#endregion
 
 		/// <summary>
-		/// Two 16x16 indicators overlap at the same spot. The getter reads pbYes.Visible, which is
-		/// false while this control or a parent is hidden, even after setting true.
+		/// Two 16x16 indicators overlap at the same spot. The getter returns the stored state,
+		/// independent of whether this control or a parent is currently shown.
 		/// </summary>
 		public bool Value
 		{
-			get { return pbYes.Visible; }
+			get { return bValue; }
 			set { 
+                    bValue = value;
                     if (value)
                     {
                         lNo.Visible = false;
