@@ -32,8 +32,9 @@ namespace TelnoZo.RxControls
 			textBoxTime_1.TabIndex = 0;
 			textBoxTime_0.TabIndex = 1;
 
-			// Clears the designer's placeholder error on the minutes box only.
+			// Clears the designer's placeholder error on both boxes.
 			errorProviderTimers.SetError(textBoxTime_0, "");
+			errorProviderTimers.SetError(textBoxTime_1, "");
 		}
 
 		/// <summary>
@@ -82,7 +83,7 @@ namespace TelnoZo.RxControls
 			{
 				// Either check throws on bad input, which lands in the same catch and replaces the
 				// minutes error text; TimeChanged is raised whether or not input is valid.
-				if (Time_0_Check() + Time_1_Check() < MinVal)
+				if (Time_0_Check() + Time_1_Check()*60 < MinVal)
 				{
 					throw new OverflowException();
 				}
@@ -152,7 +153,7 @@ namespace TelnoZo.RxControls
 		{
 			try
 			{
-				if (Time_0_Check() + Time_1_Check() < MinVal)
+				if (Time_0_Check() + Time_1_Check()*60 < MinVal)
 				{
 					throw new OverflowException();
 				}
