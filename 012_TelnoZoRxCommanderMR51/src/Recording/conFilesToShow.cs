@@ -175,6 +175,7 @@ namespace TelnoZo.RxCommander.MR51.Recording
 		}
 		private void btnAdd_Click(object sender, System.EventArgs e)
 		{
+			if (chkFiles.Items.Count >= list.Length) return;
 			if (dlgOpen.ShowDialog () != System.Windows.Forms.DialogResult.OK) return;
 
 			// The new slot is the current item count, so parsed data lines up with the entry that
