@@ -27,7 +27,7 @@ namespace TelnoZo.RxCommander.MR51.equiterm
 		private System.Windows.Forms.GroupBox grpInfo;
 		private System.Windows.Forms.Button btnSet;
 		private System.Windows.Forms.Button btnClose;
-		private Equiterm_Settings sEquiterm_Settings;
+		private Equiterm_Settings sEquiterm_Settings = new Equiterm_Settings();
 		private RxLabel lblOutTemp;
 		private System.Windows.Forms.OpenFileDialog dlgOpen;
 		private System.Windows.Forms.SaveFileDialog dlgSave;
