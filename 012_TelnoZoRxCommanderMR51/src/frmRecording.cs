@@ -70,6 +70,7 @@ namespace TelnoZo.RxCommander.MR51
 			{
                 if (components != null)
                     components.Dispose();
+                refreshTimer.Dispose();
 			}
 			base.Dispose( disposing );
 		}
