@@ -318,8 +318,7 @@ namespace TelnoZo.RxCommander.MR51CPR
 			if (!item.IsFirstInNode)
 			{
 				// check
-				item= MyData;	// reload my data
-				if (0 == item.wTimeAt)
+				if (0 == cntTimeAt.Value)	// check the time box before writing into the item
 				{
 					StatusBar_Text(TextCalendar.szDataItem_TimeError);
 					// The dialog stays open so the user can correct the time; DialogResult stays
