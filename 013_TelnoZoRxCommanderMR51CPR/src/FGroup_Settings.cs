@@ -128,9 +128,9 @@ namespace TelnoZo.RxCommander.MR51CPR
 					case EMediumType.File_Ini:
 						break;
 				}
-				// Only a timeout and the not-supported errors keep the old field values. Every
-				// other code, including UNDEFINED from media without a device read, still loads
-				// myData into the panel and returns true.
+				// Only a successful read loads myData into the panel and returns true. Every
+				// other code, including UNDEFINED from media without a device read, keeps the old
+				// field values.
 				switch (error)
 				{
 					case RxErrors.ERR_OP_TIMEOUT:
@@ -141,10 +141,13 @@ namespace TelnoZo.RxCommander.MR51CPR
 						// Ještì pro tento typ pøístroje nebo pro tyto podmínky nelze pou¾ít
 						StatusBar_OpNotImplemented();
 						break;
-					default:
+					case RxErrors.NONE:
 						cnt.MyData = myData;
 						StatusBar_OpReadOk(error);
 						return true;
+					default:
+						StatusBar_OperationState(error);
+						break;
 				}
 			}
 			return false;
