@@ -356,7 +356,8 @@ namespace TelnoZo.RxCommander.R251
 				{
 					ProgramOne prg = new ProgramOne();
 					// The tab index serves as the program number.
-					device.ProgramOne_Get(tabControl_Programs.SelectedIndex, prg);
+					if (device.ProgramOne_Get(tabControl_Programs.SelectedIndex, prg) != RxErrors.NoError)
+						return false;
 						
 					FileOperations	oper = new FileOperations();	
 					fs = new FileStream(dlgSaveFile.FileName,FileMode.Create);
