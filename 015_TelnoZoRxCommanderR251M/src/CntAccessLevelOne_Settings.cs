@@ -68,7 +68,7 @@ namespace TelnoZo.RxCommander.R251M
 
 			++iItemIndex;
 			// With no callback there are no buttons, but the height still reserves a button row.
-			// The read at the end of the constructor still calls readSave.
+			// The read at the end of the constructor runs only when readSave is given.
 			if(readSave!=null)
 			{
 				cntButtons=new System.Windows.Forms.Button[3];
@@ -101,7 +101,8 @@ namespace TelnoZo.RxCommander.R251M
 
 			// The device values load right away, so the constructor talks to the device before the
 			// control is shown.
-			MenuFile_ReadFromDev(this, null);
+			if(readSave!=null)
+				MenuFile_ReadFromDev(this, null);
 		}
 
 		/// <summary>
