@@ -112,9 +112,8 @@ namespace TelnoZo.RxCommander.R251M {
 			}
 			set {
 				iStepIndex = value; 
-				// The returned name is not kept, so setting the index leaves the displayed texts
-				// unchanged.
-				TextsR251M.StepName(value);
+				// The step name becomes the group box caption.
+				this.Text = TextsR251M.StepName(value);
 			}
 		}
 
