@@ -71,14 +71,17 @@ namespace TelnoZo.RxCommander.R251M
 
 #endregion
             // This must run before the tab control is sized, because the size below is taken from
-            // the frame that ChangePage creates for slot 0.
+            // the frame that ChangePage creates for slot 0, or from a temporary one when none is built.
             ChangePage( 0 );
                     
             // This replaces the 1000 ms set in InitializeComponent, so the running state is polled
             // every 5 seconds.
             refreshTimer.Interval = 5000;
                         
-            tabControl.Size = RxControl.Tab_Size( cntPrograms[0].Size.Width, cntPrograms[0].Size.Height );
+            CntProgramOne_Frame cntSize = cntPrograms[0];
+            if( cntSize == null) cntSize = new CntProgramOne_Frame(0, constants, this, device);
+            tabControl.Size = RxControl.Tab_Size( cntSize.Size.Width, cntSize.Size.Height );
+            if( cntSize != cntPrograms[0]) cntSize.Dispose();
 
             ResumeLayout( false );
             WindowClientSizeSet( tabControl.Size.Width, tabControl.Size.Height );
@@ -408,7 +411,9 @@ namespace TelnoZo.RxCommander.R251M
                 // belongs to the tab that is open.
                 prg.header.bProgramNumber = (byte)tabControl.SelectedIndex;
                 CntProgramOne_Frame cntProgram = cntPrograms[ tabControl.SelectedIndex];
-                cntProgram.MyData = prg;
+                if( cntProgram != null)
+                    cntProgram.MyData = prg;
+                else MessageBox.Show( TextsMain.szfile_errors[0], TextsMessages.aszErrorMessages[0], MessageBoxButtons.OK, MessageBoxIcon.Error);
             } else MessageBox.Show( TextsMain.szfile_errors[0], TextsMessages.aszErrorMessages[0], MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
         private void FProgramOne_Editor_Closing(object sender, CancelEventArgs e)
