@@ -85,6 +85,8 @@ namespace TelnoZo.RxCommander.R251M
 			// Record points are added after the program outline, using the band count of the
 			// connected device.
 			this.FillRecordData(record, sConstants.mannedDev.bInputsAnalog_Count);
+			this.miExport.Enabled = true;
+			this.miPrint.Enabled = true;
 		}
 
 		private System.ComponentModel.Container components;
