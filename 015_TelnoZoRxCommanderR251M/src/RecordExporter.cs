@@ -125,7 +125,7 @@ else
 			Array.Copy(aiValues,0,aiFinish,0,aiValues.Length);
 			// complete recipe by end steps
 			if(program.steps[program.steps.Length-1].stepEtap==EProgramStepEtap.etape_timer) {
-				if(record.data.Count*record.header.bRecordInterval>aiValues.Length) {
+				if(record.data!=null && record.data.Count*record.header.bRecordInterval>aiValues.Length) {
 					int[] aiFinish2 = new int[record.data.Count*record.header.bRecordInterval-aiValues.Length];
 					for(int i=0;i<record.data.Count*record.header.bRecordInterval-aiValues.Length;i++)
 						aiFinish2[i] = aiValues[iTotalTime];
@@ -135,7 +135,7 @@ else
 				}
 			}
 			else if(program.steps[program.steps.Length-1].stepEtap==EProgramStepEtap.etape_value) {
-				if(record.data.Count*record.header.bRecordInterval>aiValues.Length) {
+				if(record.data!=null && record.data.Count*record.header.bRecordInterval>aiValues.Length) {
 					int iOtHoldTime = program.steps[program.steps.Length-1].wHoldTime;
 					int[] aiFinish2 = new int[iOtHoldTime];
 					for(int i=0;i<aiFinish2.Length;i++)
