@@ -81,7 +81,7 @@ namespace TelnoZo.RxCommander.R251M
             {
                 // Resets the floating-point control word and retries once. A second
                 // ArithmeticException propagates out of the constructor.
-                _controlfp(524319, 16);
+                _controlfp(524319, 524319);
                 InitializeComponent();
             }
             
