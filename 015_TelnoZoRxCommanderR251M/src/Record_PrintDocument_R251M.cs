@@ -266,7 +266,7 @@ namespace TelnoZo.RxCommander.R251M
 			// Duration is (samples - 1) × interval; N samples span N-1 intervals. For example, 11
 			// samples at 5 give 50. An empty or invalid record shows zero.
 			uint val=(record.header.wLength>0 && record.header.bValidity==EProgramRecordValidity.valid)?(uint)(record.header.wLength-1):0;
-			g.DrawString(ClockConvertors.ConvertSecondsToElapsedShortTime((ushort)(val * record.header.bRecordInterval)).ToString(), 
+			g.DrawString(ClockConvertors.ConvertSecondsToElapsedTimeHMS(val * record.header.bRecordInterval * 60), 
 				fontStd, Brushes.Black, new Point(xCol3, curY));
 
 			curY += newLine1;
@@ -356,8 +356,8 @@ namespace TelnoZo.RxCommander.R251M
 			g.DrawString(TextsPrint.szValue, fontStdBold, Brushes.Black, new Point(xEnd, curY), sfCenter);
 			curY += newLine1;
 			int xMiddleHeaderDash = curY+9;
-			// Goal values are indexed by elapsed seconds, not by row; a seconds value past the
-			// array prints "-".
+			// Goal values are indexed by elapsed minutes, not by row; a time past the array prints
+			// "-".
 			int[] goalValuesInCelcius = RecordExporter.EnumerateGoalValues(record, program);
 			int seconds=0;
 			/* This interval won't be printed if there is no record
@@ -365,12 +365,12 @@ namespace TelnoZo.RxCommander.R251M
 			
 			if (record.data.Count>0) do
 			{
-				seconds = record.header.bRecordInterval * this.counterRecordLine;			
+				seconds = record.header.bRecordInterval * 60 * this.counterRecordLine;			
 				curY += newLine1;
-				g.DrawString(ClockConvertors.ConvertSecondsToElapsedShortTime((ushort)seconds).ToString(), fontStd, Brushes.Black, 
+				g.DrawString(ClockConvertors.ConvertSecondsToElapsedTimeHMS((uint)seconds), fontStd, Brushes.Black, 
 					new Point(xHalf, curY), sfCenter);
-				if (seconds < goalValuesInCelcius.Length)
-					g.DrawString(goalValuesInCelcius[seconds].ToString(), fontStd, Brushes.Black, new Point(xThird, curY), sfCenter);
+				if (seconds / 60 < goalValuesInCelcius.Length)
+					g.DrawString(goalValuesInCelcius[seconds / 60].ToString(), fontStd, Brushes.Black, new Point(xThird, curY), sfCenter);
 				else
 					g.DrawString("-", fontStd, Brushes.Black, new Point(xThird, curY), sfCenter);
 				
