@@ -94,6 +94,11 @@ namespace TelnoZo.RxCommander.R251M
 				ShowResult(Text_SettingsBackup.szSettingsBackup_IOWriteError, true);
 				return false;
 			}
+			catch(System.UnauthorizedAccessException)
+			{
+				ShowResult(Text_SettingsBackup.szSettingsBackup_IOWriteError, true);
+				return false;
+			}
 			catch(SerializationException)
 			{
 				ShowResult(Text_SettingsBackup.szSettingsBackup_SerializationError, true);
