@@ -96,8 +96,8 @@ namespace TelnoZo.RxCommander.R251M.tests
 			}
 			
 			etAll.FillErrorSigns(Errors);
-			// The Values tab takes its bits from the mirror byte, not from bValueErrors.
-			etValues.FillErrorSigns(Errors.bValueErrorsMirror);
+			// The Values tab takes its bits from bValueErrors, not from the mirror byte.
+			etValues.FillErrorSigns(Errors.bValueErrors);
 			etSettings.FillErrorSigns(Errors.bSettingsErrors);
 			etProcess.FillErrorSigns(Errors.bProcessErrors);				
 		}
