@@ -31,7 +31,7 @@ namespace TelnoZo.RxCommander.R500
 		/// <summary>
 		/// thisLevel is the level these settings belong to, actualLevel is the level the user has
 		/// now. readSave may be null, and then no buttons are made, but the constructor still calls
-		/// MenuFile_ReadFromDev, which goes through readSave.
+		/// MenuFile_ReadFromDev, which reads only when readSave is set.
 		/// </summary>
 		public CntAccessLevelOne_Settings(EAccessLevels thisLevel, EAccessLevels actualLevel, ICallbackPassword readSave)
 		{
@@ -182,7 +182,8 @@ namespace TelnoZo.RxCommander.R500
 		#region Menu "File"
 		private void MenuFile_ReadFromDev(object sender, EventArgs e)
 		{
-			readSave.ReadFrom(this, EMediumType.DEVICE);
+			if(readSave!=null)
+				readSave.ReadFrom(this, EMediumType.DEVICE);
 		}
 
 		private void MenuFile_ChangePassword(object sender, EventArgs e)
