@@ -287,10 +287,13 @@ namespace TelnoZo.RxCommander.R500
 		// Выдает false - если ошибка значений. Нет - если значения корректные. 
 		private bool ValuesError_Check()
 		{
-			// Only the first column of each array is checked before a write.
-			return cntDerivationConstant[0].IsOK() && cntAllovedDeviation[0].IsOK() &&
-				cntIntegrationConstant[0].IsOK() && cntTimeConstant.IsOK() && 
-				cntProportionalConstant[0].IsOK();
+			// Every column of each array is checked before a write.
+			if(!cntTimeConstant.IsOK())	return false;
+			for(int i=0; i<iDimensionActual; i++)
+				if(!(cntDerivationConstant[i].IsOK() && cntAllovedDeviation[i].IsOK() &&
+					cntIntegrationConstant[i].IsOK() && cntProportionalConstant[i].IsOK()))
+					return false;
+			return true;
 		}
 
 
