@@ -69,9 +69,7 @@ namespace TelnoZo.RxCommander.R500
 			cntDimension.Text=TextsControlParam.szGlobalSettings[iTabIndex].Text;
 			// Dimension is limited to 1 up to the number of analog inputs the device reports.
 			cntDimension.Value=new RxDWORD((uint)1, (uint)1, (uint)constants.mannedDev.inAnalog.bCount);
-			// The dimension edit uses the group count handler, so a change in dimension rebuilds
-			// the active group list from the raw edit value.
-			cntDimension.RxValueIsChanged+=new DValueIsChanged(cntGroupCount_RxValueIsChanged);
+			// A change in dimension leaves the active group list as it is.
 			cntDimension.TabIndex=iTabIndex++;
 			Controls.Add(cntDimension);
 			iTop+=28;
@@ -177,9 +175,9 @@ namespace TelnoZo.RxCommander.R500
 			get {return bActualGroupCount=(byte)(cntGroupCount.ValueB+1);}
 			set 
 			{
-				// GroupCountChange gets the 1-based count, unlike the combo handler, which passes
-				// the 0-based index, so the active group list has one more entry here.
-				GroupCountChange(value);
+				// GroupCountChange gets the 0-based index, as from the combo handler; a count of 0
+				// lists one group.
+				GroupCountChange((byte)Math.Max(value-1, 0));
 				cntGroupCount.ValueB=(byte)(value-1);
 			}
 		}
