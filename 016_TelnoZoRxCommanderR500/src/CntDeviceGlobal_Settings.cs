@@ -90,6 +90,8 @@ namespace TelnoZo.RxCommander.R500
 			valWaitingForPowerControl.Text			= TextsDeviceSettings.aszGlobalItems[i];
 			valWaitingForPowerControl.Value			= new RxDWORD((ushort)DeviceGlobal_Settings.WaitingForPowerControl.Min, DeviceGlobal_Settings.WaitingForPowerControl);
 			valWaitingForPowerControl.TabIndex		= i++;
+			this.Controls.Add(valWaitingForPowerControl);
+			iVPos			+= RxControl.Cnt_Height;
 			
 			valWaitForRelaySwitchOn = new RxExtEditDW();
 			valWaitForRelaySwitchOn.Location		= new Point(RxControl.Cnt_Left, iVPos);
@@ -98,6 +100,8 @@ namespace TelnoZo.RxCommander.R500
 			valWaitForRelaySwitchOn.Text			= TextsDeviceSettings.aszGlobalItems[i];
 			valWaitForRelaySwitchOn.Value			= new RxDWORD((ushort)DeviceGlobal_Settings.WaitForRelaySwitchOn.Min, DeviceGlobal_Settings.WaitForRelaySwitchOn);
 			valWaitForRelaySwitchOn.TabIndex		= i++;
+			this.Controls.Add(valWaitForRelaySwitchOn);
+			iVPos			+= RxControl.Cnt_Height;
 			
 			valTimeOfKeyPressRepeating = new RxExtEditDW();
 			valTimeOfKeyPressRepeating.Location		= new Point(RxControl.Cnt_Left, iVPos);
@@ -106,6 +110,8 @@ namespace TelnoZo.RxCommander.R500
 			valTimeOfKeyPressRepeating.Text			= TextsDeviceSettings.aszGlobalItems[i];
 			valTimeOfKeyPressRepeating.Value		= new RxDWORD((ushort)DeviceGlobal_Settings.TimeOfKeyPressRepeating.Min, DeviceGlobal_Settings.TimeOfKeyPressRepeating);
 			valTimeOfKeyPressRepeating.TabIndex		= i++;
+			this.Controls.Add(valTimeOfKeyPressRepeating);
+			iVPos			+= RxControl.Cnt_Height;
 			
 			valWaitForKeyPress = new RxExtEditDW();
 			valWaitForKeyPress.Location		= new Point(RxControl.Cnt_Left, iVPos);
@@ -114,6 +120,8 @@ namespace TelnoZo.RxCommander.R500
 			valWaitForKeyPress.Text			= TextsDeviceSettings.aszGlobalItems[i];
 			valWaitForKeyPress.Value		= new RxDWORD((ushort)DeviceGlobal_Settings.WaitForKeyPress.Min, DeviceGlobal_Settings.WaitForKeyPress);
 			valWaitForKeyPress.TabIndex		= i++;
+			this.Controls.Add(valWaitForKeyPress);
+			iVPos			+= RxControl.Cnt_Height;
 
 			buttons = new Button[2];
 			// The two buttons split the full control width equally, so with a width of 300 each
