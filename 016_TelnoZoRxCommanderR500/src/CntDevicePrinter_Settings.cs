@@ -229,7 +229,7 @@ namespace TelnoZo.RxCommander.R500
 
 
 			// Pokusime se nacist aktualni data zarizeni
-			readSave.ReadFrom(this, EMediumType.ST_DEVICE);
+			if(readSave != null)	readSave.ReadFrom(this, EMediumType.ST_DEVICE);
 		}
 
 
