@@ -249,9 +249,10 @@ namespace TelnoZo.RxCommander.R500
 
       private void btConsumption_Click(object sender, System.EventArgs e)
       {
-         // fCon is set only by Refresh, so Refresh must have succeeded at least once before this
-         // button is used.
-         this.fCon.ShowDialog();
+         // fCon is set only by Refresh, so the button does nothing until Refresh has succeeded at
+         // least once.
+         if ( this.fCon != null )
+            this.fCon.ShowDialog();
       }
 
       #endregion
