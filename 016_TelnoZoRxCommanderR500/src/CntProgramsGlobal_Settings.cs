@@ -49,8 +49,8 @@ namespace TelnoZo.RxCommander.R500
         ProgramsGlobal_Settings programsSettings = null;
 
         /// <summary>
-        /// Both arguments are dereferenced in the constructor: constants for the record and print
-        /// checks, readSave for the initial read.
+        /// Arguments used in the constructor: constants for the record and print checks, readSave
+        /// (when given) for the initial read.
         /// </summary>
         public CntProgramsGlobal_Settings(ICallbackReadSave readSave, ProgramsGlobal_Constants constants)
         {
@@ -210,7 +210,8 @@ namespace TelnoZo.RxCommander.R500
             this.Size = new System.Drawing.Size(CntProgramsGlobal_Settings.Control_Width, this.Control_Height);
             this.ResumeLayout(false);
             // Read Values
-            this.readSave.ReadFrom(this, EMediumType.DeviceMemory);
+            if (this.readSave != null)
+                this.readSave.ReadFrom(this, EMediumType.DeviceMemory);
         }
 
         /// <summary>
