@@ -581,7 +581,11 @@ namespace TelnoZo.RxCommander.R500
             // Creates a folder with the name chosen in the save dialog. The group file names are
             // appended to this path by plain concatenation, so each entry of Filenames.aszFilename
             // has to begin with its own path separator.
-            System.IO.Directory.CreateDirectory(filename);
+            // If the folder cannot be created, the first checked group fails to open its file and
+            // its code is returned.
+            try { System.IO.Directory.CreateDirectory(filename); }
+            catch (System.IO.IOException) { }
+            catch (UnauthorizedAccessException) { }
             if (cbBands.Checked)
             {
                 // The number of analog channels comes from the device description in constants, so
