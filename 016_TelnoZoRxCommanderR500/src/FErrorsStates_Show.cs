@@ -347,12 +347,22 @@ namespace TelnoZo.RxCommander.R500
 		{
 			if (disposing)
 			{
+				timErrorsRefresh.Dispose();
 				if (components != null)
 				{
 					components.Dispose();
 				}
 			}
 			base.Dispose( disposing );
+		}
+
+		/// <summary>
+		/// The refresh timer ends with the window (a dialog is closed, not disposed).
+		/// </summary>
+		protected override void OnClosed(EventArgs e)
+		{
+			timErrorsRefresh.Stop();
+			base.OnClosed(e);
 		}
 
 		#region Windows Form Designer generated code
