@@ -66,9 +66,12 @@ namespace TelnoZo.RxCommander.R500
                 cntChannels[i] = new CntInputsBinary_ChannelSettings(i, this, constants);
                 page.Controls.Add(cntChannels[i]);
                 // The last fitted channel is used to measure the size. If no channel has a sensor,
-                // CMeas stays null and the size calculation throws.
+                // CMeas stays null and the dialog is refused below.
                 CMeas = cntChannels[i];
             }
+
+			if (CMeas == null)
+				throw new Controlers.Base.Exception_FeatureIsNotManned();
 
 			tabControl.Size = RxControl.Tab_Size(CMeas.Size.Width, CMeas.Size.Height);
 				
