@@ -211,6 +211,10 @@ namespace TelnoZo.RxCommander.R500
 		private void btnStart_Click(object sender, System.EventArgs e)
 		{			
 			bfRecordsEnabled = chkRecordEnable.Checked;
+			if (bfRecordsEnabled && (lbRecords.SelectedIndex < 0))
+			{
+				return;
+			}
 			// With nothing selected SelectedIndex is -1, which the byte cast turns into 255.
 			bSelectedRecord = (byte) lbRecords.SelectedIndex;
 			// Access and overwrite checks apply only when recording is enabled; otherwise the
