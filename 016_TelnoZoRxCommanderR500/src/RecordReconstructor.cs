@@ -221,10 +221,10 @@ namespace TelnoZo.RxCommander.R500
                                         (Math.Abs(program.steps[step].valuesWithSlope.iGoalValue - startValue) /
                                         (((float)(program.steps[step].valuesWithSlope.iSlope) / 60)));
 
-                                    // After the ramp plus the step hold time the goal is the
-                                    // target value.
+                                    // After the ramp, and through the step hold time, the goal
+                                    // is the target value.
                                     if ((uint)recEl.TimeFromStepStart_Sec >
-                                        (iTimeForStepChange_Sec + program.steps[step].wStepTime) * time_factor)
+                                        iTimeForStepChange_Sec * time_factor)
                                     {
                                         for (int b = 0; b < recEl.ReachedValues.Length; b++)
                                             recEl.GoalValues[b] = program.steps[step].valuesWithSlope.iGoalValue;
