@@ -400,9 +400,10 @@ namespace TelnoZo.RxCommander.R500
             //
             // Velikost se odvozuje od prvniho pouziteho CntOutputsBinary_ChannelSettings
             CntOutputsBinary_ChannelSettings refChannelSettings = channels[ aiRealysMaskTable[ 0]];
-            tabControl.Size = RxControl.Tab_Size(
-                refChannelSettings.Size.Width,
-                refChannelSettings.Size.Height);
+            if( null != refChannelSettings)
+                tabControl.Size = RxControl.Tab_Size(
+                    refChannelSettings.Size.Width,
+                    refChannelSettings.Size.Height);
             
             WindowClientSizeSet( tabControl.Size.Width, tabControl.Size.Height);
         }
