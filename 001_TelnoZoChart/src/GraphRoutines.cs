@@ -671,8 +671,8 @@ namespace TelnoZo.Chart
             {
                 SetEndSegmentVisible(true, RxCommander.Base.TextsPrograms.aszProgramExitTypes[(int)EProgramStepEtap.BBSA]);
                 // This uses the absolute goal value rather than a difference from the previous
-                // temperature, so the ramp is measured from zero.
-                stepTime = (int)(lastStep.valuesWithSlope.iGoalValue / (lastStep.valuesWithSlope.iSlope / 60.0F));
+                // temperature, so the ramp is measured from zero. A slope of 0 means a jump.
+                stepTime = (lastStep.valuesWithSlope.iSlope == 0) ? 0 : (int)(lastStep.valuesWithSlope.iGoalValue / (lastStep.valuesWithSlope.iSlope / 60.0F));
                 //pokud v segmentu skoci teplota, resp. neroste pomalu
                 AddEndSegment(lastStep.valuesWithSlope.iGoalValue, stepTime * bTimeMultiplier, 0);
                 IsEndSegmentNeverEnding = false;

@@ -216,8 +216,8 @@ namespace TelnoZo.RxCommander.R500
                                     else
                                         startValue = program.steps[step - 1].valuesWithSlope.iGoalValue;
 
-                                    // How many seconds will change taje
-                                    int iTimeForStepChange_Sec = (int)
+                                    // How many seconds will change taje; a slope of 0 is a jump
+                                    int iTimeForStepChange_Sec = (program.steps[step].valuesWithSlope.iSlope == 0) ? 0 : (int)
                                         (Math.Abs(program.steps[step].valuesWithSlope.iGoalValue - startValue) /
                                         (((float)(program.steps[step].valuesWithSlope.iSlope) / 60)));
 
