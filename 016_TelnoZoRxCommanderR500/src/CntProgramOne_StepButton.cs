@@ -122,9 +122,8 @@ namespace TelnoZo.RxCommander.R500
 		public int StepIndex
 		{
 			get {return this.iStepIndex;}
-			// The result of StepName is not used here, so setting StepIndex does not change the
-			// caption.
-			set { this.iStepIndex = value; TextsProgramOne.StepName(value);}
+			// The step name becomes the caption.
+			set { this.iStepIndex = value; this.Text = TextsProgramOne.StepName(value);}
 		}
 
 		//============================================================================================
