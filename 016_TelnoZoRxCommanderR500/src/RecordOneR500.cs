@@ -108,7 +108,7 @@ namespace TelnoZo.RxCommander.R500
 				}
 			catch( ArithmeticException )
 				{
-				_controlfp( 0x8001F, 0x10 );
+				_controlfp( 0x8001F, 0x8001F );
 				InitializeComponent();
 				}
 			this.Dock = DockStyle.Fill;
