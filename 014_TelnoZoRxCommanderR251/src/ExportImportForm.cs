@@ -301,7 +301,11 @@ namespace TelnoZo.RxCommander.R251
 		/// </summary>
 		private byte SettingsAll_Write(string filename)
 		{
-			Directory.CreateDirectory(filename);
+			// If the folder cannot be created, the first checked group fails to open its file and
+			// its code is returned.
+			try { Directory.CreateDirectory(filename); }
+			catch (IOException) { }
+			catch (UnauthorizedAccessException) { }
 
 
 			if (this.chkControlSettings.Checked)

@@ -236,6 +236,10 @@ namespace TelnoZo.RxCommander.R251M
             {
                 StatusBar_Text(TextsProgramsRecords.szRecordExportWriteFailed);
             }
+            catch (UnauthorizedAccessException)
+            {
+                StatusBar_Text(TextsProgramsRecords.szRecordExportWriteFailed);
+            }
             catch (System.Runtime.Serialization.SerializationException)
             {
                 StatusBar_Text(TextsProgramsRecords.szRecordExportSerializeFailed);

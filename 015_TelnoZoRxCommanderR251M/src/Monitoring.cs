@@ -588,6 +588,11 @@ namespace TelnoZo.RxCommander.R251M
 					MessageBox.Show(this, TextsProgramsRecords.szRecordExportWriteFailed, TextsProgramsRecords.szErrorMsgBoxCaption,
 							MessageBoxButtons.OK, MessageBoxIcon.Error);
 				}
+				catch (UnauthorizedAccessException)
+				{
+					MessageBox.Show(this, TextsProgramsRecords.szRecordExportWriteFailed, TextsProgramsRecords.szErrorMsgBoxCaption,
+							MessageBoxButtons.OK, MessageBoxIcon.Error);
+				}
 				catch (SerializationException)
 				{
 					MessageBox.Show(this, TextsProgramsRecords.szRecordExportSerializeFailed, TextsProgramsRecords.szErrorMsgBoxCaption,

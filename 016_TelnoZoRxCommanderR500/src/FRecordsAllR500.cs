@@ -229,6 +229,8 @@ namespace TelnoZo.RxCommander.R500
                         RecordExporter.ExportToXML(dlgSave.FileName, RecordsCnt[tabRecords.SelectedIndex].Record);
                 } catch (System.IO.IOException) {
                     StatusBar_Text(TextsProgramsRecords.szRecordExportWriteFailed);
+                } catch (UnauthorizedAccessException) {
+                    StatusBar_Text(TextsProgramsRecords.szRecordExportWriteFailed);
                 } catch (System.Runtime.Serialization.SerializationException) {
                     StatusBar_Text(TextsProgramsRecords.szRecordExportSerializeFailed);
                 }

@@ -620,6 +620,10 @@ namespace TelnoZo.RxCommander.R500
 				{
 					MessageBox.Show(this, TextsProgramsRecords.szRecordExportWriteFailed, TextsProgramsRecords.szErrorMsgBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
 				}
+				catch (UnauthorizedAccessException)
+				{
+					MessageBox.Show(this, TextsProgramsRecords.szRecordExportWriteFailed, TextsProgramsRecords.szErrorMsgBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				}
 				catch (System.Runtime.Serialization.SerializationException)
 				{
 					MessageBox.Show(this, TextsProgramsRecords.szRecordExportSerializeFailed, TextsProgramsRecords.szErrorMsgBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
