@@ -415,6 +415,7 @@ namespace RxCommander.Tests
 			FProgramOne_Editor form = new FProgramOne_Editor(unit);
 			CntProgramOne_Frame frame = TestSupport.Field<CntProgramOne_Frame[]>(form, "cntPrograms")[0];
 			Assert.Equal(EProgramValidity.programFree, frame.Program.header.validity);
+			Assert.Equal(TelnoZo.RxCommander.R251M.TextsProgramOne.StepName(1), TestSupport.Field<CntProgramOne_StepButton[]>(frame, "cntSteps")[1].Text);
 
 			// two steps and relay 0 on in step 2, as the step and relay editors return them
 			for (byte i = 0; i < 2; i++)

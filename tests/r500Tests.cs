@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -43,6 +44,9 @@ namespace RxCommander.Tests
 			settings.bGroupActual = 2;
 			cntSettings.MyData = settings;
 			TestSupport.Click(cntSettings, "MenuFile_WriteToDev");
+			// read again with the same count: the active group list holds the three groups once
+			TestSupport.Click(cntSettings, "MenuFile_ReadFromDev");
+			Assert.Equal(3, TestSupport.Field<RxComboBox>(cntSettings, "cntActiveGroup").Items.Count);
 
 			TestSupport.Field<TabControl>(form, "tabControl").SelectedIndex = 3;
 			TestSupport.Click(form, "tabControl_SelectedIndexChanged");
@@ -62,6 +66,29 @@ namespace RxCommander.Tests
 			FControlParam_VariablesShow variables = new FControlParam_VariablesShow(dev);
 			Assert.Equal("20", TestSupport.Field<ListView>(variables, "cntList").Items[4].SubItems[1].Text);
 			Timer_Stop(variables);
+		}
+
+		[Fact]
+		public void ControlParam_ValueOutOfRangeInSecondColumnIsRefused()
+		{
+			DeviceInterfaceR500 dev = Open(25);
+			ControlParam_Settings settings = new ControlParam_Settings();
+			dev.ControlParam_Settings_Get(settings);
+			settings.bConstantDimension = 2;
+			Assert.Equal(RxErrors.no_errors, dev.ControlParam_Settings_Set(settings));
+			FControlParam form = new FControlParam(dev);
+			TestSupport.Field<TabControl>(form, "tabControl").SelectedIndex = 1;
+			TestSupport.Click(form, "tabControl_SelectedIndexChanged");
+			CntControlParam_Group_Settings cntGroup = TestSupport.Field<CntControlParam_Group_Settings[]>(form, "groups")[0];
+			RxExtEditDW[] cntProportional = TestSupport.Field<RxExtEditDW[]>(cntGroup, "cntProportionalConstant");
+			Assert.Equal(2, cntProportional.Length);
+			cntProportional[1].ValueString = "300";
+
+			List<string> texts = TestSupport.CloseModals(() => TestSupport.Click(cntGroup, "MenuFile_WriteToDev"));
+			Assert.Single(texts);
+			ControlParam_Group_Settings group = new ControlParam_Group_Settings(0);
+			Assert.Equal(RxErrors.no_errors, dev.ControlParam_Group_Settings_Get(group));
+			Assert.Equal(20, group.dimension[1].bProportionalConstant);
 		}
 
 		[Fact]
@@ -157,6 +184,7 @@ namespace RxCommander.Tests
 			DeviceInterfaceR500 dev = Open(6);
 			FDeviceGlobal_Settings form = new FDeviceGlobal_Settings(dev);
 			CntDeviceGlobal_Settings cnt = TestSupport.Field<CntDeviceGlobal_Settings>(form, "settings");
+			Assert.Contains(TestSupport.Field<RxExtEditDW>(cnt, "valWaitForKeyPress"), cnt.Controls.Cast<Control>());
 			DeviceGlobal_Settings data = cnt.MyData;
 			Assert.Equal(100, data.keyboard_bWaitForKeyPress);
 			data.keyboard_bWaitForKeyPress = 120;
@@ -413,6 +441,9 @@ namespace RxCommander.Tests
 			Assert.Equal("50", values.Items[0].SubItems[1].Text);
 			Assert.Equal("0", values.Items[0].SubItems[2].Text);
 			Timer_Stop(runtime);
+			// the dialog closed, its refresh timer polls the unit no more
+			TestSupport.CloseModals(() => form.ShowDialog());
+			Assert.False(TestSupport.Field<System.Timers.Timer>(form, "timErrorsRefresh").Enabled);
 			TestSupport.Field<System.Timers.Timer>(form, "timErrorsRefresh").Stop();
 		}
 
