@@ -216,15 +216,15 @@ namespace TelnoZo.RxCommander.R500
                                     else
                                         startValue = program.steps[step - 1].valuesWithSlope.iGoalValue;
 
-                                    // How many seconds will change taje
-                                    int iTimeForStepChange_Sec = (int)
+                                    // How many seconds will change taje; a slope of 0 is a jump
+                                    int iTimeForStepChange_Sec = (program.steps[step].valuesWithSlope.iSlope == 0) ? 0 : (int)
                                         (Math.Abs(program.steps[step].valuesWithSlope.iGoalValue - startValue) /
                                         (((float)(program.steps[step].valuesWithSlope.iSlope) / 60)));
 
-                                    // After the ramp plus the step hold time the goal is the
-                                    // target value.
+                                    // After the ramp, and through the step hold time, the goal
+                                    // is the target value.
                                     if ((uint)recEl.TimeFromStepStart_Sec >
-                                        (iTimeForStepChange_Sec + program.steps[step].wStepTime) * time_factor)
+                                        iTimeForStepChange_Sec * time_factor)
                                     {
                                         for (int b = 0; b < recEl.ReachedValues.Length; b++)
                                             recEl.GoalValues[b] = program.steps[step].valuesWithSlope.iGoalValue;
