@@ -527,9 +527,8 @@ namespace TelnoZo.Chart
         private void RefactorXScale()
         {
             const int t3days = 259200;
-            // Despite its name, this equals 36 hours. It marks the boundary between the 3 h and 6
-            // h grid steps.
-            const int t12hr = 129600;
+            // The boundary between the 3 h and 6 h grid steps.
+            const int t36h = 129600;
             const int t12h = 43200;
             const int t6h = 21600;
             const int t3h = 10800;
@@ -550,12 +549,12 @@ namespace TelnoZo.Chart
                 mjrStp = 1 * 24 * 60 * 60;
                 mnrStp = 3 * 60 * 60;
             }
-            else if (timeTotal >= t12hr && timeTotal < t3days)
+            else if (timeTotal >= t36h && timeTotal < t3days)
             {
                 mjrStp = 6 * 60 * 60;
                 mnrStp = 1 * 60 * 60;
             }
-            else if (timeTotal >= t12h && timeTotal < t12hr)
+            else if (timeTotal >= t12h && timeTotal < t36h)
             {
                 mjrStp = 3 * 60 * 60;
                 mnrStp = 0.5 * 60 * 60;

@@ -355,7 +355,7 @@ namespace TelnoZo.RxCommander.R251M
 			g.DrawString(TextsPrint.szValue, fontStdBold, Brushes.Black, new Point(xThird, curY), sfCenter);
 			g.DrawString(TextsPrint.szValue, fontStdBold, Brushes.Black, new Point(xEnd, curY), sfCenter);
 			curY += newLine1;
-			int xMiddleHeaderDash = curY+9;
+			int yMiddleHeaderDash = curY+9;
 			// Goal values are indexed by elapsed minutes, not by row; a time past the array prints
 			// "-".
 			int[] goalValuesInCelcius = RecordExporter.EnumerateGoalValues(record, program);
@@ -382,9 +382,8 @@ namespace TelnoZo.RxCommander.R251M
 			g.DrawRectangle(linePen2, xInterval, yTableHeight, xRight-xInterval, curY-yTableHeight);
 			g.DrawLine(linePen1, new Point(xThreeCols, yTableHeight), new Point(xThreeCols, curY));
 			g.DrawLine(linePen1, new Point(xOrigin, yTableHeight), new Point(xOrigin, curY));
-			// The first argument is a y position, even though the variable name begins with x. It
-			// marks the line under the two-row column header.
-			g.DrawLine(linePen2, new Point(xInterval, xMiddleHeaderDash), new Point(xRight, xMiddleHeaderDash));
+			// The line under the two-row column header.
+			g.DrawLine(linePen2, new Point(xInterval, yMiddleHeaderDash), new Point(xRight, yMiddleHeaderDash));
 				
 			return curY - yOrigin + gap;
 		}
