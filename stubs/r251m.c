@@ -67,7 +67,7 @@ typedef struct { uint8_t bProgramNumber, bStepIndex; } SProgramOne_Step_Request;
 typedef struct { uint32_t dwTotalSteps_tick, dwTotalSteps_times; uint8_t bArrSettedSteps[PRG_STEPS]; uint8_t bValidNotPossible; } SProgramOne_Relay;
 typedef struct { uint8_t bProgramNumber, bRelayIndex; } SProgramOne_RelayRequest;
 typedef struct { uint8_t constants_outputsCount, constants_acquiredRecordsCount; float rounding_stepRise_s, rounding_stepDecline_s, rounding_stepsValues_percent; uint8_t stepsCount, digitalOutputsCount, analogOutputsCount; } SProgramsSettings_Constants;
-typedef struct { uint32_t bEmptyBlocksCount, dwEmptyBytesCount; } SProgramRecord_Directory_Header;
+typedef struct { uint32_t dwEmptyBlocksCount, dwEmptyBytesCount; } SProgramRecord_Directory_Header;
 typedef struct { char arrchrName[PRG_NAME_LENGTH]; uint32_t dwSteps_tick, dwSteps_times; uint8_t bPosition; int16_t asBody[BLOCK_ITEMS]; } SProgramRecord_DataBlock;
 typedef struct { uint8_t bBlockIndex, bOffsetInBlock; } SProgramRecord_DataBlockAddress;
 #pragma pack(pop)
@@ -825,7 +825,7 @@ EXPORT uint8_t ct(void *lpcChannel, uint8_t bDevice, SProgramRecord_Directory_He
 	r251m_record sRecord;
 	rx_mem_get(u, "record", lpsIndex->wIndex, &sRecord, sizeof(sRecord));
 	uint32_t dwItems = lpsIndex->wIndex < RECORDS ? Record_Items(u, &sRecord) : 0;
-	lpsData->bEmptyBlocksCount = RECORD_BLOCKS - (dwItems + BLOCK_ITEMS - 1) / BLOCK_ITEMS;
+	lpsData->dwEmptyBlocksCount = RECORD_BLOCKS - (dwItems + BLOCK_ITEMS - 1) / BLOCK_ITEMS;
 	lpsData->dwEmptyBytesCount = RECORD_BLOCKS * BLOCK_BODY - dwItems * 2;
 	return 1;
 }

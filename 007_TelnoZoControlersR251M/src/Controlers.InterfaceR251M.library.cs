@@ -380,12 +380,12 @@ namespace TelnoZo.Controlers.R251M
 	} //struct SProgramsSettings_Constants
 
 	/// <summary>
-	/// The first field is a 4-byte uint despite its name, so the header is 8 bytes.
+	/// Two 4-byte counts, so the header is 8 bytes.
 	/// </summary>
 	[StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Ansi)]
 	unsafe public struct SProgramRecord_Directory_Header
 	{
-		public uint bEmptyBlocksCount;
+		public uint dwEmptyBlocksCount;
 		public uint dwEmptyBytesCount;
 	} //struct SProgramRecord_Directory_Header
 

@@ -608,7 +608,7 @@ namespace TelnoZo.Controlers
 			lpsHeader.bProgramNumber = sBlock.bPosition;
 			lpsHeader.bRecordInterval = (byte)sBlock.dwSteps_times;
 			lpsHeader.dwRecordTime = sBlock.dwSteps_tick;
-			if(sData.bEmptyBlocksCount >= SConstants.Communication.RecordBlocksCount)
+			if(sData.dwEmptyBlocksCount >= SConstants.Communication.RecordBlocksCount)
 				lpsHeader.bValidity = EProgramRecordValidity.validity_free;
 			else
 				lpsHeader.bValidity = (sBlock.dwSteps_times >> 8) != 0 ? EProgramRecordValidity.validity_running : EProgramRecordValidity.validity_finished;
