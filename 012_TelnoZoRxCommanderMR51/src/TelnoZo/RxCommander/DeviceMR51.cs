@@ -32,7 +32,7 @@ public class DeviceMR51 : DeviceBase
 	private DeviceInterfaceMR51 device;
 	
 	/// <summary>
-	/// set refresh rate of device window (milliseconds)
+	/// set refresh rate of device window (seconds)
 	/// </summary>
 	private int refreshTime;
 
