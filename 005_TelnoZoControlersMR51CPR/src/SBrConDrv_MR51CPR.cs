@@ -80,8 +80,8 @@ namespace TelnoZo.Controlers.MR51CPR
 
         
         /// <summary>
-        /// Reads the valid record intervals into SAcquire_MeasuredRecordIndexes, whose fields are
-        /// two bytes each on the native side despite being UInt32 here.
+        /// Reads the valid record intervals into SAcquire_MeasuredRecordIndexes, four bytes a
+        /// field.
         /// </summary>
         [DllImport(BrConDrvMR51CPR, CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, PreserveSig = true)]
         [return: MarshalAs(UnmanagedType.U1)]
