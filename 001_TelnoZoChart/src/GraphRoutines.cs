@@ -200,7 +200,7 @@ namespace TelnoZo.Chart
             // bTimeMultiplier 60, a value of 5430 gives 90 minutes, shown as "1:30". With
             // multiplier 1, the raw value is already taken as minutes.
             m = (int)(val / bTimeMultiplier);
-            h = (int)m / 60;
+            h = m / 60;
             m -= (h * 60);
             return (fIsNegative ? "-" : "") + h.ToString() + ":" + m.ToString("00");
         }
@@ -426,21 +426,19 @@ namespace TelnoZo.Chart
 
         public void AddProgressPoint(Interoperability_ProcesValues sValues, UInt32 dwTotalTime, byte bBandCount)
         {
-            int iX1min = 1;
-
             for (byte i = 0; i < bBandCount; i++)
             {
                 if (sValues.bands[i].bfActive)
-                    if (ProgressList[i].Count == 0 || (UInt32)(ProgressList[i][ProgressList[i].Count - 1].X) != (dwTotalTime / iX1min))
-                        ProgressList[i].Add((double)(dwTotalTime / iX1min), (double)(int)sValues.bands[i].rValueMeasured);
+                    if (ProgressList[i].Count == 0 || (UInt32)(ProgressList[i][ProgressList[i].Count - 1].X) != dwTotalTime)
+                        ProgressList[i].Add((double)dwTotalTime, (double)(int)sValues.bands[i].rValueMeasured);
             }
-            CheckEndSegment((int)(dwTotalTime / iX1min));
+            CheckEndSegment((int)dwTotalTime);
             RefreshGraph();
         }
 
         private void Clear_Program()
         {
-            for (byte i = 0; i < 4; i++)
+            for (byte i = 0; i < BAND_COUNT; i++)
             {
                 SegmentList[i].Clear();
                 EndSegmentList[i].Clear();
@@ -449,7 +447,7 @@ namespace TelnoZo.Chart
 
         public void Clear_All()
         {
-            for (byte i = 0; i < 4; i++)
+            for (byte i = 0; i < BAND_COUNT; i++)
             {
                 SegmentList[i].Clear();
                 EndSegmentList[i].Clear();
@@ -460,7 +458,7 @@ namespace TelnoZo.Chart
 
         public void Clear_Progress()
         {
-            for (byte i = 0; i < 4; i++)
+            for (byte i = 0; i < BAND_COUNT; i++)
             {
                 ProgressList[i].Clear();
             }
@@ -474,17 +472,17 @@ namespace TelnoZo.Chart
             segments.Add(SegmentList);
             segments.Add(EndSegmentList);
 
-            PointPairList[] en;
+            PointPairList[] lists;
             foreach (object item in segments)
             {
-                en = ((PointPairList[])item);
+                lists = ((PointPairList[])item);
 
-                foreach (PointPairList ss in en)
+                foreach (PointPairList list in lists)
                 {
-                    if (ss.Count != 0)
+                    if (list.Count != 0)
                     {
-                        foreach (PointPair ppp in ss)
-                            ppp.X += (double)this._iFirstSegmentOffset / 60;
+                        foreach (PointPair point in list)
+                            point.X += (double)this._iFirstSegmentOffset / 60;
                     }
                 }
             }
@@ -590,7 +588,7 @@ namespace TelnoZo.Chart
         {
             // For each active band, the goal value and duration of every step are appended. The
             // ending type of the last array element then decides the extra end segment.
-            ProgramOne_Step lastStep = new ProgramOne_Step();
+            ProgramOne_Step lastStep;
             for (byte i = 0; i < bBandCount; i++)
             {
                 for (int x = 0; x < prg.header.bStepsCount; x++)
@@ -631,7 +629,7 @@ namespace TelnoZo.Chart
         /// </summary>
         private void PopulateChart_Slope(ProgramOne prg, Interoperability_ProcesValues sValues, byte bBandCount)
         {
-            ProgramOne_Step lastStep = new ProgramOne_Step();
+            ProgramOne_Step lastStep;
             int stepTime = 0;
             // For the first step, the starting temperature is the measured value of band 0. Later
             // steps start from the previous step's goal. Only band 0 is drawn.
@@ -704,13 +702,11 @@ namespace TelnoZo.Chart
         /// </summary>
         public short[] GetBandTemperaturesR500(byte bBand)
         {
-            ArrayList aslTime = new ArrayList();
             ArrayList aslRetVal = new ArrayList();
             int nextValue = 0;
             int i = 0;
             for (i = 0; i < ProgressList[bBand].Count; i++)
             {
-                aslTime.Add(ProgressList[bBand][i].X);
                 // One value is taken at the first point past each 60-unit boundary, so the sample
                 // rate depends on point spacing. When there are gaps, the result is not evenly
                 // spaced.
@@ -723,8 +719,7 @@ namespace TelnoZo.Chart
 
             // The ArrayList holds boxed shorts, so ToArray with Int16 succeeds. Any other boxed
             // type would throw here.
-            short[] retVal = (short[])aslRetVal.ToArray(typeof(System.Int16));
-            return retVal;
+            return (short[])aslRetVal.ToArray(typeof(System.Int16));
         }
 
         #endregion
@@ -752,8 +747,8 @@ namespace TelnoZo.Chart
             {
                 // The relay lines span the X range of the band 0 program. With no program, both
                 // ends sit at 0 and the lines collapse to a point.
-                iWidthRight = (int)SegmentList[0][SegmentList[0].Count - 1].X;
-                iWidthLeft = (int)SegmentList[0][0].X;
+                iWidthRight = (int)SegmentList[BAND_1][SegmentList[BAND_1].Count - 1].X;
+                iWidthLeft = (int)SegmentList[BAND_1][0].X;
             }
 
             RelayOffList.Add(iWidthLeft, iValueOff);
@@ -762,7 +757,7 @@ namespace TelnoZo.Chart
             RelayOnList.Add(iWidthRight, iValueOn);
         }
 
-        public void Populate_Chart_R251(TelnoZo.Controlers.R251.ProgramOne prg, TelnoZo.Controlers.R251.EProgramTypes bProgramType, byte bBandCount)
+        public void Populate_Chart_R251(TelnoZo.Controlers.R251.ProgramOne prg, TelnoZo.Controlers.R251.EProgramTypes programType, byte bBandCount)
         {
             Clear_Program();
 
@@ -776,7 +771,7 @@ namespace TelnoZo.Chart
                     AddSegment((int)prg.segments[x].sValue, (int)prg.segments[x].wHoldTime * bTimeMultiplier, BAND_1);
                 }
 
-                switch (bProgramType)
+                switch (programType)
                 {
                     case TelnoZo.Controlers.R251.EProgramTypes.OptionOne:
                         // The maximum program time is added as a duration without the
@@ -856,7 +851,7 @@ namespace TelnoZo.Chart
         /// </summary>
         public ArrayList GetBandTemperaturesR251M(byte bBand)
         {
-            ArrayList aslTime = new ArrayList();
+            ArrayList aslTemperatures = new ArrayList();
 
             int iEndOfNonValue = 0;
 
@@ -865,10 +860,10 @@ namespace TelnoZo.Chart
             // One zero is added per X unit before the first measured point, so the result is
             // indexed by time from 0. A negative first X adds no padding.
             for (int i = 0; i < iEndOfNonValue; i++)
-                aslTime.Add((short)0);
+                aslTemperatures.Add((short)0);
             for (int i = 0; i < ProgressList[bBand].Count; i++)
-                aslTime.Add((short)ProgressList[bBand][i].Y);
-            return aslTime;
+                aslTemperatures.Add((short)ProgressList[bBand][i].Y);
+            return aslTemperatures;
         }
 
         #endregion
@@ -894,15 +889,15 @@ namespace TelnoZo.Chart
             Relay_Visualize(iLow, iHigh);
         }
 
-        public void Populate_Chart_MR51e(Equiterm_Settings setings)
+        public void Populate_Chart_MR51e(Equiterm_Settings settings)
         {
             Clear_All();
             // Points are added from the last stored entry to the first, and the stored values are
             // divided by 10 into whole degrees, with the outside temperature on X.
-            for (int i = setings.bTempCount - 1; i >= 0; i--)
-                AddSegment_absolute(setings.stTemps[i].sWaterTemp / 10, setings.stTemps[i].sOutsideTemp / 10, BAND_1);
+            for (int i = settings.bTempCount - 1; i >= 0; i--)
+                AddSegment_absolute(settings.stTemps[i].sWaterTemp / 10, settings.stTemps[i].sOutsideTemp / 10, BAND_1);
 
-            Limits_Set(setings.sMaxTemp / 10, setings.sMinTemp / 10);
+            Limits_Set(settings.sMaxTemp / 10, settings.sMinTemp / 10);
 
             RefreshGraph();
         }
@@ -963,13 +958,13 @@ namespace TelnoZo.Chart
         /// </summary>
         public string XScaleFormatEvent_RecordSameBase(GraphPane pane, Axis axis, double val, int index)
         {
-            XDate ss = new XDate(val);
+            XDate date = new XDate(val);
             // The label for index 0 sets the base, and later labels show the time elapsed since
             // it. This depends on labels being formatted in index order.
             if (index == 0)
-                lSameBaseOffset = (ss.DateTime).Ticks;
+                lSameBaseOffset = (date.DateTime).Ticks;
 
-            TimeSpan t = new TimeSpan((ss.DateTime).Ticks - lSameBaseOffset);
+            TimeSpan t = new TimeSpan((date.DateTime).Ticks - lSameBaseOffset);
             return "days: " + t.Days.ToString() + " " + t.Hours.ToString() + ":" + t.Minutes.ToString() + ":" + t.Seconds.ToString();
         }
         #endregion

@@ -23,7 +23,7 @@ internal class Module
 	/// </summary>
 	[DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public static extern unsafe uint Access_Login(CommunicationChannel* channel, uint toulPassword);
+	public static extern unsafe uint Access_Login(CommunicationChannel* channel, uint dwPassword);
 
 	[DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]

@@ -61,7 +61,7 @@ namespace TelnoZo.Controlers
 			if (wFamily == (ushort)DevicesFamily.mr51)
 			{
 				SIdentification_DeviceVersion_MR51 sVersionMR51;
-				if (!Module.Identification_Device_Get(lpsComChannel, (byte)lpsComChannelEnvelope.DeviceAddress, &sVersionMR51))
+				if (!Module.Identification_Device_Get(lpsComChannel, lpsComChannelEnvelope.DeviceAddress, &sVersionMR51))
 					return RxErrors.operation_time_out;
 				lpsVersion = new Identification_DeviceVersion();
 				lpsVersion.bVersionMajor = sVersionMR51.bVersionMajor;
@@ -72,7 +72,7 @@ namespace TelnoZo.Controlers
 			}
 
 			SIdentification_DeviceVersion sVersion;
-			if (!Module.Identification_Device_Get(lpsComChannel, (byte)lpsComChannelEnvelope.DeviceAddress, &sVersion))
+			if (!Module.Identification_Device_Get(lpsComChannel, lpsComChannelEnvelope.DeviceAddress, &sVersion))
 				return RxErrors.operation_time_out;
 			lpsVersion.bVersionMajor = sVersion.bVersionMajor;
 			lpsVersion.wVersionMinor = sVersion.wVersionMinor;
@@ -88,7 +88,7 @@ namespace TelnoZo.Controlers
 		{
 			SIdentification_DeviceConfiguration sData;
 
-			if (!Module.Identification_Configuration_Read(lpsComChannel, (byte)lpsComChannelEnvelope.DeviceAddress, &sData))
+			if (!Module.Identification_Configuration_Read(lpsComChannel, lpsComChannelEnvelope.DeviceAddress, &sData))
 				return RxErrors.operation_time_out;
 			lpsConfiguration.bInputsAnalog_Count_Min = sData.bInputsAnalog_Count_Min;
 			lpsConfiguration.bInputsAnalog_Count_Max = sData.bInputsAnalog_Count_Max;
@@ -112,7 +112,7 @@ namespace TelnoZo.Controlers
 		{
 			SIdentification_SerialNumber sData;
 
-			if (!Module.Identification_SerialNumber_Read(lpsComChannel, (byte)lpsComChannelEnvelope.DeviceAddress, &sData))
+			if (!Module.Identification_SerialNumber_Read(lpsComChannel, lpsComChannelEnvelope.DeviceAddress, &sData))
 				return RxErrors.operation_time_out;
 			lpsSerialNumber.dwNumber = sData.dwNumber;
 			lpsSerialNumber.dwTime = sData.dwTime;
@@ -130,7 +130,7 @@ namespace TelnoZo.Controlers
 			sData.sSerialNumber.dwNumber = lpsSerialNumber.dwNumber;
 			sData.sSerialNumber.dwTime = lpsSerialNumber.dwTime;
 			sData.bAddress = lpsAddress.bAddress;
-			bool bfOk = Module.DeviceNetAddress_Set(lpsComChannel, (byte)lpsComChannelEnvelope.DeviceAddress, &sResult, &sData);
+			bool bfOk = Module.DeviceNetAddress_Set(lpsComChannel, lpsComChannelEnvelope.DeviceAddress, &sResult, &sData);
 			// nobody answers on wrong serial number
 			if (!bfOk)
 				return RxErrors.SerialNumber_Invalid;
@@ -141,7 +141,7 @@ namespace TelnoZo.Controlers
 		{
 			SInfo_DateTime_Get sData;
 
-			if (!Module.DateTime_Get(lpsComChannel, (byte)lpsComChannelEnvelope.DeviceAddress, &sData))
+			if (!Module.DateTime_Get(lpsComChannel, lpsComChannelEnvelope.DeviceAddress, &sData))
 				return RxErrors.operation_time_out;
 			lpsDateTime.bSecond = sData.sDateTime.bSecond;
 			lpsDateTime.bMinute = sData.sDateTime.bMinute;
@@ -163,14 +163,14 @@ namespace TelnoZo.Controlers
 			sData.bDay = lpsDateTime.bDay;
 			sData.bMonth = lpsDateTime.bMonth;
 			sData.wYear = lpsDateTime.wYear;
-			return Result_Get(Module.DateTime_Set(lpsComChannel, (byte)lpsComChannelEnvelope.DeviceAddress, &sResult, &sData), sResult);
+			return Result_Get(Module.DateTime_Set(lpsComChannel, lpsComChannelEnvelope.DeviceAddress, &sResult, &sData), sResult);
 		}
 
 		public unsafe RxErrors Interoperability_ProcessState_Get(ref Interoperability_ProcessState lpsState)
 		{
 			SInteroperability_ProcessState sData;
 
-			if (!Module.Interoperability_ProcessState_Read(lpsComChannel, (byte)lpsComChannelEnvelope.DeviceAddress, &sData))
+			if (!Module.Interoperability_ProcessState_Read(lpsComChannel, lpsComChannelEnvelope.DeviceAddress, &sData))
 				return RxErrors.read_data_fail;
 			lpsState.command = (EInteroperabilityCommands)sData.bCommand;
 			lpsState.bAuxCommand = sData.bAuxCommand;
@@ -199,7 +199,7 @@ namespace TelnoZo.Controlers
 			sData.bReserved = lpsState.bReserved;
 			sData.dwTotalTime = lpsState.dwTotalTime;
 			sData.dwEtapTime = lpsState.dwEtapTime;
-			return Result_Get(Module.Interoperability_ProcessState_Write(lpsComChannel, (byte)lpsComChannelEnvelope.DeviceAddress, &sResult, &sData), sResult);
+			return Result_Get(Module.Interoperability_ProcessState_Write(lpsComChannel, lpsComChannelEnvelope.DeviceAddress, &sResult, &sData), sResult);
 		}
 
 		/// <summary>
@@ -209,7 +209,7 @@ namespace TelnoZo.Controlers
 		{
 			SInteroperability_ProcesValuesPC sData;
 
-			if (!Module.Interoperability_ProcessValues_PC_Read(lpsComChannel, (byte)lpsComChannelEnvelope.DeviceAddress, &sData))
+			if (!Module.Interoperability_ProcessValues_PC_Read(lpsComChannel, lpsComChannelEnvelope.DeviceAddress, &sData))
 				return RxErrors.read_data_fail;
 			lpsValues.header.dwSecTime = sData.dwSecTime;
 			lpsValues.header.errors = (RxErrors)sData.sErrors;

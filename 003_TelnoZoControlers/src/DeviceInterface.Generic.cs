@@ -141,8 +141,7 @@ namespace TelnoZo.Controlers
             {
                 // The struct is copied on return, so callers cannot change the stored version
                 // through this property.
-                Identification_DeviceVersion ret = deviceVersion;
-                return ret;
+                return deviceVersion;
             }
         }
         /// <summary>
@@ -152,8 +151,7 @@ namespace TelnoZo.Controlers
         {
             get
             {
-                Identification_DeviceConfiguration ret = deviceConfiguration;
-                return ret;
+                return deviceConfiguration;
             }
         }
         /// <summary>
@@ -163,8 +161,7 @@ namespace TelnoZo.Controlers
         {
             get
             {
-                Identification_SerialNumber ret = deviceSerialNumber;
-                return ret;
+                return deviceSerialNumber;
             }
         }
         /// <summary>
@@ -174,8 +171,7 @@ namespace TelnoZo.Controlers
         {
             get
             {
-                EAccessLevels eRet = levelActive;
-                return eRet;
+                return levelActive;
             }
         }
 

@@ -23,7 +23,7 @@ namespace TelnoZo.Controlers
 			TelnoZo.Controlers.Base.RxErrors rxError;
 			// Reads value block 50 directly into the caller's buffer; sValues must point to pinned
 			// memory of the full record size.
-			if (!Module.ValueGet((CommunicationChannel*)this.lpsComChannel, 50, sValues))
+			if (!Module.ValueGet(this.lpsComChannel, 50, sValues))
 			{
 				// Any failure of the read is reported as a transaction failure, without a more
 				// specific cause.
@@ -43,7 +43,7 @@ namespace TelnoZo.Controlers
 		private unsafe TelnoZo.Controlers.Base.RxErrors MeasuredValues_MR51_Get(TelnoZo.Controlers.MR51.SMeasuredAndGoalValue* sValues)
 		{
 			TelnoZo.Controlers.Base.RxErrors rxError;
-			if (!Module.ValueGet((CommunicationChannel*)this.lpsComChannel, 50, sValues))
+			if (!Module.ValueGet(this.lpsComChannel, 50, sValues))
 			{
 				rxError = TelnoZo.Controlers.Base.RxErrors.SERIAL_GENERAL_TRANSACTION_FAIL;
 			}
@@ -105,14 +105,14 @@ namespace TelnoZo.Controlers
 
 			sData.bReserved = lpsValue.bReserved;
 			sData.wGoalValue = lpsValue.wGoalValue;
-			return Result_Get(Module.MR51_GoalValue_Set(lpsComChannel, (byte)lpsComChannelEnvelope.DeviceAddress, &sResult, &sData), sResult);
+			return Result_Get(Module.MR51_GoalValue_Set(lpsComChannel, lpsComChannelEnvelope.DeviceAddress, &sResult, &sData), sResult);
 		}
 
 		public unsafe TelnoZo.Controlers.Base.RxErrors ServiceSettings_Values_Get(ref ServiceSettings_Values lpsValues)
 		{
 			SServiceSettings_Values sData;
 
-			if (!Module.MR51_ServiceSettings_Get(lpsComChannel, (byte)lpsComChannelEnvelope.DeviceAddress, &sData))
+			if (!Module.MR51_ServiceSettings_Get(lpsComChannel, lpsComChannelEnvelope.DeviceAddress, &sData))
 				return TelnoZo.Controlers.Base.RxErrors.SERIAL_GENERAL_TRANSACTION_FAIL;
 			lpsValues.bCellType = sData.bCellType;
 			lpsValues.bControlType = sData.bControlType;
@@ -140,14 +140,14 @@ namespace TelnoZo.Controlers
 			sData.wHighLimit = lpsValues.wHighLimit;
 			sData.wLowLimit = lpsValues.wLowLimit;
 			sData.bOutputType = lpsValues.bOutputType;
-			return Result_Get(Module.MR51_ServiceSettings_Set(lpsComChannel, (byte)lpsComChannelEnvelope.DeviceAddress, &sResult, &sData), sResult);
+			return Result_Get(Module.MR51_ServiceSettings_Set(lpsComChannel, lpsComChannelEnvelope.DeviceAddress, &sResult, &sData), sResult);
 		}
 
 		public unsafe TelnoZo.Controlers.Base.RxErrors RegulationConstants_Get(ref RegulationConstants lpsValues)
 		{
 			SRegulationConstants sData;
 
-			if (!Module.MR51_RegulationConstants_Get(lpsComChannel, (byte)lpsComChannelEnvelope.DeviceAddress, &sData))
+			if (!Module.MR51_RegulationConstants_Get(lpsComChannel, lpsComChannelEnvelope.DeviceAddress, &sData))
 				return TelnoZo.Controlers.Base.RxErrors.SERIAL_GENERAL_TRANSACTION_FAIL;
 			lpsValues.bTimeConst = sData.bTimeConst;
 			lpsValues.bPropConst = sData.bPropConst;
@@ -173,7 +173,7 @@ namespace TelnoZo.Controlers
 			sData.wAllowedDeviationP = lpsValues.wAllowedDeviationP;
 			sData.wAllowedDeviationN = lpsValues.wAllowedDeviationN;
 			sData.bSymetricDeviation = lpsValues.bSymetricDeviation;
-			return Result_Get(Module.MR51_RegulationConstants_Set(lpsComChannel, (byte)lpsComChannelEnvelope.DeviceAddress, &sResult, &sData), sResult);
+			return Result_Get(Module.MR51_RegulationConstants_Set(lpsComChannel, lpsComChannelEnvelope.DeviceAddress, &sResult, &sData), sResult);
 		}
 
 		/// <summary>
@@ -183,7 +183,7 @@ namespace TelnoZo.Controlers
 		{
 			SEquiterm_Settings sData;
 
-			if (!Module.MR51_Equiterm_Settings_Get(lpsComChannel, (byte)lpsComChannelEnvelope.DeviceAddress, &sData))
+			if (!Module.MR51_Equiterm_Settings_Get(lpsComChannel, lpsComChannelEnvelope.DeviceAddress, &sData))
 				return TelnoZo.Controlers.Base.RxErrors.SERIAL_GENERAL_TRANSACTION_FAIL;
 			lpcSettings.bTempCount = sData.bTempCount;
 			lpcSettings.bSeason = sData.bSeason;
@@ -217,7 +217,7 @@ namespace TelnoZo.Controlers
 				lpsTemp[i].sOutsideTemp = lpcSettings.stTemps[i].sOutsideTemp;
 				lpsTemp[i].sWaterTemp = lpcSettings.stTemps[i].sWaterTemp;
 			}
-			return Result_Get(Module.MR51_Equiterm_Settings_Set(lpsComChannel, (byte)lpsComChannelEnvelope.DeviceAddress, &sResult, &sData), sResult);
+			return Result_Get(Module.MR51_Equiterm_Settings_Set(lpsComChannel, lpsComChannelEnvelope.DeviceAddress, &sResult, &sData), sResult);
 		}
 
 		/// <summary>
@@ -233,7 +233,7 @@ namespace TelnoZo.Controlers
 			for (int iDay = 0; iDay < lpcCorrection.Day.Length; iDay++)
 			{
 				sIndex.wIndex = (ushort)iDay;
-				if (!Module.MR51_Equiterm_Day_Get(lpsComChannel, (byte)lpsComChannelEnvelope.DeviceAddress, &sDay, &sIndex))
+				if (!Module.MR51_Equiterm_Day_Get(lpsComChannel, lpsComChannelEnvelope.DeviceAddress, &sDay, &sIndex))
 					return TelnoZo.Controlers.Base.RxErrors.SERIAL_GENERAL_TRANSACTION_FAIL;
 				lpcCorrection.Day[iDay].bFirstDay = sDay.bFirstDay;
 				lpcCorrection.Day[iDay].bLastDay = sDay.bLastDay;
@@ -242,7 +242,7 @@ namespace TelnoZo.Controlers
 				sIndex.wIndex = sDay.bIndex;
 				for (int i = 0; i < sDay.bRecordCount && i < lpcCorrection.Day[iDay].sRecord.Length; i++)
 				{
-					if (!Module.MR51_Equiterm_Record_Get(lpsComChannel, (byte)lpsComChannelEnvelope.DeviceAddress, &sRecord, &sIndex))
+					if (!Module.MR51_Equiterm_Record_Get(lpsComChannel, lpsComChannelEnvelope.DeviceAddress, &sRecord, &sIndex))
 						return TelnoZo.Controlers.Base.RxErrors.SERIAL_GENERAL_TRANSACTION_FAIL;
 					lpcCorrection.Day[iDay].sRecord[i].bIndex = sRecord.bIndex;
 					lpcCorrection.Day[iDay].sRecord[i].wTemperature = sRecord.wTemperature;
@@ -275,7 +275,7 @@ namespace TelnoZo.Controlers
 				sDay.bIndex = lpcCorrection.Day[iDay].bIndex;
 				sDay.bRecordCount = lpcCorrection.Day[iDay].bRecordCount;
 				sIndex.wIndex = (ushort)iDay;
-				rxError = Result_Get(Module.MR51_Equiterm_Day_Set(lpsComChannel, (byte)lpsComChannelEnvelope.DeviceAddress, &sResult, &sDay, &sIndex), sResult);
+				rxError = Result_Get(Module.MR51_Equiterm_Day_Set(lpsComChannel, lpsComChannelEnvelope.DeviceAddress, &sResult, &sDay, &sIndex), sResult);
 				if (rxError != TelnoZo.Controlers.Base.RxErrors.NONE)
 					return rxError;
 				for (int i = 0; i < sDay.bRecordCount; i++)
@@ -287,7 +287,7 @@ namespace TelnoZo.Controlers
 					sRecord.bNextIndex = lpcCorrection.Day[iDay].sRecord[i].bNextIndex;
 					sRecord.bRegulation = lpcCorrection.Day[iDay].sRecord[i].bRegulation;
 					sIndex.wIndex = sRecord.bIndex;
-					rxError = Result_Get(Module.MR51_Equiterm_Record_Set(lpsComChannel, (byte)lpsComChannelEnvelope.DeviceAddress, &sResult, &sRecord, &sIndex), sResult);
+					rxError = Result_Get(Module.MR51_Equiterm_Record_Set(lpsComChannel, lpsComChannelEnvelope.DeviceAddress, &sResult, &sRecord, &sIndex), sResult);
 					if (rxError != TelnoZo.Controlers.Base.RxErrors.NONE)
 						return rxError;
 				}
@@ -299,7 +299,7 @@ namespace TelnoZo.Controlers
 		{
 			SEquiterm_DateTime sData;
 
-			if (!Module.MR51_Equiterm_DateTime_Get(lpsComChannel, (byte)lpsComChannelEnvelope.DeviceAddress, &sData))
+			if (!Module.MR51_Equiterm_DateTime_Get(lpsComChannel, lpsComChannelEnvelope.DeviceAddress, &sData))
 				return TelnoZo.Controlers.Base.RxErrors.SERIAL_GENERAL_TRANSACTION_FAIL;
 			lpcDateTime.bMinute = sData.bMinute;
 			lpcDateTime.bHour = sData.bHour;
@@ -321,7 +321,7 @@ namespace TelnoZo.Controlers
 			sData.bDate = lpcDateTime.bDate;
 			sData.bMonth = lpcDateTime.bMonth;
 			sData.bYear = lpcDateTime.bYear;
-			return Result_Get(Module.MR51_Equiterm_DateTime_Set(lpsComChannel, (byte)lpsComChannelEnvelope.DeviceAddress, &sResult, &sData), sResult);
+			return Result_Get(Module.MR51_Equiterm_DateTime_Set(lpsComChannel, lpsComChannelEnvelope.DeviceAddress, &sResult, &sData), sResult);
 		}
 	}
 }

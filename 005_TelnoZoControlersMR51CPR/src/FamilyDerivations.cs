@@ -19,28 +19,28 @@ namespace TelnoZo.Controlers.MR51CPR
         {
             // Only bits 0 to 2 are taken, so values 5 to 7 can come back with no matching named
             // member.
-            return (EFamilyDerivationsControl)((int)this.bFamilyDerivation & 0x7);
+            return (EFamilyDerivationsControl)(this.bFamilyDerivation & 0x7);
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         public bool CanAcquire()
         {
             // Bit 3 (0x08) marks support for acquiring measurements.
-            return (byte)(((this.bFamilyDerivation & 0x8) != 0) ? 1 : 0) != 0;
+            return (this.bFamilyDerivation & 0x8) != 0;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         public bool CanRecordRelayTimes()
         {
             // Bit 4 (0x10) marks support for recording relay times.
-            return (byte)(((this.bFamilyDerivation & 0x10) != 0) ? 1 : 0) != 0;
+            return (this.bFamilyDerivation & 0x10) != 0;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         public bool CanRecordProcessState()
         {
             // Bit 5 (0x20) marks support for recording the process state.
-            return (byte)(((this.bFamilyDerivation & 0x20) != 0) ? 1 : 0) != 0;
+            return (this.bFamilyDerivation & 0x20) != 0;
         }
     }
 }

@@ -112,12 +112,8 @@ namespace TelnoZo.Controlers.MR51CPR
 
         public static Acquire_MeasuredValue operator +(Acquire_MeasuredValue val1, Acquire_MeasuredValue val2)
         {
-            Acquire_MeasuredValue valueOut = new Acquire_MeasuredValue();
-
             // Sums are unchecked, so they wrap on overflow.
-            valueOut = new Acquire_MeasuredValue((val1.dwTime + val2.dwTime), (val1.qwQuantum + val2.qwQuantum));
-
-            return valueOut;
+            return new Acquire_MeasuredValue(val1.dwTime + val2.dwTime, val1.qwQuantum + val2.qwQuantum);
         }
     }
 

@@ -66,9 +66,7 @@ namespace TelnoZo.Controlers.MR51CPR
         /// </summary>
         public virtual Object Clone()
         {
-            CalendarTable_Item item = null;
-
-            item = new CalendarTable_Item();
+            CalendarTable_Item item = new CalendarTable_Item();
             item.errors = errors;
             item.bIndex_This = bIndex_This;
             item.bIndex_Last = bIndex_Last;
@@ -117,9 +115,7 @@ namespace TelnoZo.Controlers.MR51CPR
 
         public override string ToString()
         {
-            System.Text.StringBuilder szBuffer = null;
-
-            szBuffer = new System.Text.StringBuilder();
+            System.Text.StringBuilder szBuffer = new System.Text.StringBuilder();
             // Shows the time and the value on two lines.
             szBuffer.AppendFormat("{0}\n{1}", TimeAtToString(), sValue.ToString());
 
@@ -128,9 +124,7 @@ namespace TelnoZo.Controlers.MR51CPR
 
         public virtual Object Clone()
         {
-            CalendarData_Item item = null;
-
-            item = new CalendarData_Item(bIndex_This);
+            CalendarData_Item item = new CalendarData_Item(bIndex_This);
             item.errors = errors;
             item.bIndex_This = bIndex_This;
             item.bIndex_Prev = bIndex_Prev;
@@ -214,9 +208,7 @@ namespace TelnoZo.Controlers.MR51CPR
         /// </summary>
         public static CalendarData_Item Create_FreeItem(int iIndex)
         {
-            CalendarData_Item item = null;
-
-            item = new CalendarData_Item(iIndex);
+            CalendarData_Item item = new CalendarData_Item(iIndex);
 
             item.bIndex_Prev = InvalidIndex;
             item.bIndex_Next = InvalidIndex;

@@ -29,10 +29,7 @@ namespace TelnoZo.Controlers.MR51CPR
             public byte bCalibrationIndex;
             public byte bResistanceMultiplicator;
             public byte bConvertionIndex;
-            /// <summary>
-            /// Spelled as it stands; rename it only together with every code that reads it.
-            /// </summary>
-            public byte bFlotingPoint;
+            public byte bFloatingPoint;
         }
 
         /// <summary>

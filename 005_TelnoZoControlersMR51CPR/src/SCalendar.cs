@@ -98,7 +98,7 @@ namespace TelnoZo.Controlers.MR51CPR
         {
             // DataItem and DataItem_Activated are cast to their enums without validation, so any
             // byte value passes through.
-            return new MR51CPR_Programming_Calendar_TableItem( (Byte)Settings.Index , Settings.Start_Month , Settings.Start_Day , Settings.End_Month , Settings.End_Day , (SCalendarTable_Item_DataItem)Settings.DataItem , (SCalendarTable_Item_DataItem_Activated)Settings.DataItem_Activated , DeviceInstance );
+            return new MR51CPR_Programming_Calendar_TableItem( Settings.Index , Settings.Start_Month , Settings.Start_Day , Settings.End_Month , Settings.End_Day , (SCalendarTable_Item_DataItem)Settings.DataItem , (SCalendarTable_Item_DataItem_Activated)Settings.DataItem_Activated , DeviceInstance );
         }
     }
 
@@ -147,7 +147,7 @@ namespace TelnoZo.Controlers.MR51CPR
         {
             // Alternate_Setting_Selector is cast to its enum unchecked, so undefined values are
             // carried over.
-            return new MR51CPR_Programming_Calendar_DataItem( (Byte)Settings.Index , Settings.Setting_Selector , Settings.Starting_Active_Hour , Settings.Starting_Active_Min , Settings.Ending_Active_Hour , Settings.Ending_Active_Min , (SCalendarData_Item_Alternate_Setting_Selector_Options)Settings.Alternate_Setting_Selector , DeviceInstance );
+            return new MR51CPR_Programming_Calendar_DataItem( Settings.Index , Settings.Setting_Selector , Settings.Starting_Active_Hour , Settings.Starting_Active_Min , Settings.Ending_Active_Hour , Settings.Ending_Active_Min , (SCalendarData_Item_Alternate_Setting_Selector_Options)Settings.Alternate_Setting_Selector , DeviceInstance );
         }
     }
 

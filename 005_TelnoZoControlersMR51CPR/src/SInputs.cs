@@ -197,7 +197,7 @@ namespace TelnoZo.Controlers.MR51CPR
         /// </summary>
         public string GetString()
         {
-            return (String.Format( "{0:}.{1:}.{2:}.{3:} , {4:}..{5:}" , (Char)TagArray[0] , (Char)TagArray[1] , (Char)TagArray[2] , (Char)TagArray[3] , (Single)LowLimit , (Single)UpperLimit ));
+            return (String.Format( "{0:}.{1:}.{2:}.{3:} , {4:}..{5:}" , (Char)TagArray[0] , (Char)TagArray[1] , (Char)TagArray[2] , (Char)TagArray[3] , LowLimit , UpperLimit ));
         }
 
     }

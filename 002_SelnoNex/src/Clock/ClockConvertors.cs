@@ -16,12 +16,9 @@ namespace SelnoNex.Clock
 
 		public override string ToString()
 		{
-			System.Text.StringBuilder lpcsbBuilder = null;
-			object[]				  lpsArguments = null;
+			System.Text.StringBuilder lpcsbBuilder = new System.Text.StringBuilder();
+			object[]				  lpsArguments = new object[ 5 ];
 			
-			lpsArguments = null;
-			lpcsbBuilder = new System.Text.StringBuilder();
-            lpsArguments = new object[ 5 ];
             // The hour and minute are padded to two digits but day and month are not, so 5 March
             // 2010 09:07 reads "09:07 5.3.2010".
             lpsArguments[ 0 ] = bHour.ToString().PadLeft( 2, '0' );
@@ -30,39 +27,27 @@ namespace SelnoNex.Clock
 			lpsArguments[ 3 ] = bMonth.ToString();
 			lpsArguments[ 4 ] = wYear.ToString();
 			lpcsbBuilder.AppendFormat( "{0}:{1} {2}.{3}.{4}", lpsArguments );
-			string szTime = lpcsbBuilder.ToString();
-
-			return szTime;
+			return lpcsbBuilder.ToString();
 		}
 
 		public string ToStringHMS()
 		{
-			System.Text.StringBuilder lpcsbBuilder = null;
-			object[]				  lpsArguments = null;
+			System.Text.StringBuilder lpcsbBuilder = new System.Text.StringBuilder();
+			object[]				  lpsArguments = new object[3];
 			
-			lpsArguments = null;
-			lpcsbBuilder = new System.Text.StringBuilder();
-			lpsArguments = new object[3];
 			// The hour is left unpadded here, unlike ToString.
 			lpsArguments[0] = bHour.ToString();
 			lpsArguments[1] = bMinute.ToString().PadLeft( 2, '0' );
 			lpsArguments[2] = bSecond.ToString().PadLeft( 2, '0' );
 			lpcsbBuilder.AppendFormat( "{0}:{1}:{2}", lpsArguments );
-			string szTime = lpcsbBuilder.ToString();
-
-			return szTime;
+			return lpcsbBuilder.ToString();
 		}
 
 		public DateTime ToSysDateTime()
 		{
-			DateTime	lpsDateTime;
-
 			// The DateTime constructor throws if any field is out of range, including the all-zero
 			// default struct with day 0.
-			lpsDateTime = new DateTime( wYear, bMonth, bDay, bHour, bMinute, bSecond );
-			DateTime	lpsRetVal = lpsDateTime;
-
-			return lpsRetVal;
+			return new DateTime( wYear, bMonth, bDay, bHour, bMinute, bSecond );
 		}
 
 		public void FromSysDateTime( ref DateTime dt )
@@ -80,9 +65,7 @@ namespace SelnoNex.Clock
 		public UInt16 HoursInMinutes_Get()
 		{
 			// The sum is cast back to UInt16; a full day's value is at most 23*60+59 = 1439.
-			UInt16	wRetVal = (UInt16)( (UInt16)(bHour*60) + bMinute );
-
-			return wRetVal;
+			return (UInt16)( (UInt16)(bHour*60) + bMinute );
 		}
 
 		public void HoursInMinutes_Set( UInt16 wMinutes )
@@ -104,9 +87,9 @@ namespace SelnoNex.Clock
 	[ Serializable ]
 	public class ClockConvertors
 	{
-		protected static uint[]	sgc_adwDaysInYears;
-		protected static uint[]	sgc_adwDaysInYearsLeap;
-		protected static uint[]	sgc_adwYears;
+		protected static uint[]	sgc_adwDaysBeforeMonth;
+		protected static uint[]	sgc_adwDaysBeforeMonthLeap;
+		protected static uint[]	sgc_adwDaysInCycleYear;
 		protected const  uint	sgc_dwFirstYear = 2000;
 
 		/// <summary>
@@ -115,47 +98,47 @@ namespace SelnoNex.Clock
 		/// </summary>
 		static ClockConvertors()
 		{
-			sgc_adwDaysInYears = new uint[ 13 ];
-			sgc_adwDaysInYears.Initialize();
-			sgc_adwDaysInYears[ 0 ] = 0;
-			sgc_adwDaysInYears[ 1 ] = 31;
-			sgc_adwDaysInYears[ 2 ] = 31 + 28;
-			sgc_adwDaysInYears[ 3 ] = 31 + 28 + 31;
-			sgc_adwDaysInYears[ 4 ] = 31 + 28 + 31 + 30;
-			sgc_adwDaysInYears[ 5 ] = 31 + 28 + 31 + 30 + 31;
-			sgc_adwDaysInYears[ 6 ] = 31 + 28 + 31 + 30 + 31 + 30;
-			sgc_adwDaysInYears[ 7 ] = 31 + 28 + 31 + 30 + 31 + 30 + 31;
-			sgc_adwDaysInYears[ 8 ] = 31 + 28 + 31 + 30 + 31 + 30 + 31 + 31;
-			sgc_adwDaysInYears[ 9 ] = 31 + 28 + 31 + 30 + 31 + 30 + 31 + 31 + 30;
-			sgc_adwDaysInYears[ 10 ] = 31 + 28 + 31 + 30 + 31 + 30 + 31 + 31 + 30 + 31;
-			sgc_adwDaysInYears[ 11 ] = 31 + 28 + 31 + 30 + 31 + 30 + 31 + 31 + 30 + 31 + 30;
-			sgc_adwDaysInYears[ 12 ] = 31 + 28 + 31 + 30 + 31 + 30 + 31 + 31 + 30 + 31 + 30 + 31;
+			sgc_adwDaysBeforeMonth = new uint[ 13 ];
+			sgc_adwDaysBeforeMonth.Initialize();
+			sgc_adwDaysBeforeMonth[ 0 ] = 0;
+			sgc_adwDaysBeforeMonth[ 1 ] = 31;
+			sgc_adwDaysBeforeMonth[ 2 ] = 31 + 28;
+			sgc_adwDaysBeforeMonth[ 3 ] = 31 + 28 + 31;
+			sgc_adwDaysBeforeMonth[ 4 ] = 31 + 28 + 31 + 30;
+			sgc_adwDaysBeforeMonth[ 5 ] = 31 + 28 + 31 + 30 + 31;
+			sgc_adwDaysBeforeMonth[ 6 ] = 31 + 28 + 31 + 30 + 31 + 30;
+			sgc_adwDaysBeforeMonth[ 7 ] = 31 + 28 + 31 + 30 + 31 + 30 + 31;
+			sgc_adwDaysBeforeMonth[ 8 ] = 31 + 28 + 31 + 30 + 31 + 30 + 31 + 31;
+			sgc_adwDaysBeforeMonth[ 9 ] = 31 + 28 + 31 + 30 + 31 + 30 + 31 + 31 + 30;
+			sgc_adwDaysBeforeMonth[ 10 ] = 31 + 28 + 31 + 30 + 31 + 30 + 31 + 31 + 30 + 31;
+			sgc_adwDaysBeforeMonth[ 11 ] = 31 + 28 + 31 + 30 + 31 + 30 + 31 + 31 + 30 + 31 + 30;
+			sgc_adwDaysBeforeMonth[ 12 ] = 31 + 28 + 31 + 30 + 31 + 30 + 31 + 31 + 30 + 31 + 30 + 31;
 
-			sgc_adwDaysInYearsLeap = new uint[ 13 ];
-			sgc_adwDaysInYearsLeap.Initialize();
-			sgc_adwDaysInYearsLeap[ 0 ] = 0;
-			sgc_adwDaysInYearsLeap[ 1 ] = 31;
-			sgc_adwDaysInYearsLeap[ 2 ] = 31 + 29;
-			sgc_adwDaysInYearsLeap[ 3 ] = 31 + 29 + 31;
-			sgc_adwDaysInYearsLeap[ 4 ] = 31 + 29 + 31 + 30;
-			sgc_adwDaysInYearsLeap[ 5 ] = 31 + 29 + 31 + 30 + 31;
-			sgc_adwDaysInYearsLeap[ 6 ] = 31 + 29 + 31 + 30 + 31 + 30;
-			sgc_adwDaysInYearsLeap[ 7 ] = 31 + 29 + 31 + 30 + 31 + 30 + 31;
-			sgc_adwDaysInYearsLeap[ 8 ] = 31 + 29 + 31 + 30 + 31 + 30 + 31 + 31;
-			sgc_adwDaysInYearsLeap[ 9 ] = 31 + 29 + 31 + 30 + 31 + 30 + 31 + 31 + 30;
-			sgc_adwDaysInYearsLeap[ 10 ] = 31 + 29 + 31 + 30 + 31 + 30 + 31 + 31 + 30 + 31;
-			sgc_adwDaysInYearsLeap[ 11 ] = 31 + 29 + 31 + 30 + 31 + 30 + 31 + 31 + 30 + 31 + 30;
-			sgc_adwDaysInYearsLeap[ 12 ] = 31 + 29 + 31 + 30 + 31 + 30 + 31 + 31 + 30 + 31 + 30 + 31;
+			sgc_adwDaysBeforeMonthLeap = new uint[ 13 ];
+			sgc_adwDaysBeforeMonthLeap.Initialize();
+			sgc_adwDaysBeforeMonthLeap[ 0 ] = 0;
+			sgc_adwDaysBeforeMonthLeap[ 1 ] = 31;
+			sgc_adwDaysBeforeMonthLeap[ 2 ] = 31 + 29;
+			sgc_adwDaysBeforeMonthLeap[ 3 ] = 31 + 29 + 31;
+			sgc_adwDaysBeforeMonthLeap[ 4 ] = 31 + 29 + 31 + 30;
+			sgc_adwDaysBeforeMonthLeap[ 5 ] = 31 + 29 + 31 + 30 + 31;
+			sgc_adwDaysBeforeMonthLeap[ 6 ] = 31 + 29 + 31 + 30 + 31 + 30;
+			sgc_adwDaysBeforeMonthLeap[ 7 ] = 31 + 29 + 31 + 30 + 31 + 30 + 31;
+			sgc_adwDaysBeforeMonthLeap[ 8 ] = 31 + 29 + 31 + 30 + 31 + 30 + 31 + 31;
+			sgc_adwDaysBeforeMonthLeap[ 9 ] = 31 + 29 + 31 + 30 + 31 + 30 + 31 + 31 + 30;
+			sgc_adwDaysBeforeMonthLeap[ 10 ] = 31 + 29 + 31 + 30 + 31 + 30 + 31 + 31 + 30 + 31;
+			sgc_adwDaysBeforeMonthLeap[ 11 ] = 31 + 29 + 31 + 30 + 31 + 30 + 31 + 31 + 30 + 31 + 30;
+			sgc_adwDaysBeforeMonthLeap[ 12 ] = 31 + 29 + 31 + 30 + 31 + 30 + 31 + 31 + 30 + 31 + 30 + 31;
 
 
 			// Year lengths inside a four-year cycle that begins with a leap year, matching the
 			// first year 2000.
-			sgc_adwYears = new uint[ 4 ];
-			sgc_adwYears.Initialize();
-			sgc_adwYears[ 0 ] = 366;
-			sgc_adwYears[ 1 ] = 365;
-			sgc_adwYears[ 2 ] = 365;
-			sgc_adwYears[ 3 ] = 365;
+			sgc_adwDaysInCycleYear = new uint[ 4 ];
+			sgc_adwDaysInCycleYear.Initialize();
+			sgc_adwDaysInCycleYear[ 0 ] = 366;
+			sgc_adwDaysInCycleYear[ 1 ] = 365;
+			sgc_adwDaysInCycleYear[ 2 ] = 365;
+			sgc_adwDaysInCycleYear[ 3 ] = 365;
 		}
 
 		public static uint ConvertTimeToSeconds( ref DateTime sTime )
@@ -169,9 +152,9 @@ namespace SelnoNex.Clock
 			dwSeconds	+= (uint)( sTime.Day - 1 );
 			// Every fourth year counts as leap, which holds for 2000 through 2099 only.
 			if ( (uint)sTime.Year % 4 == 0 )
-				dwSeconds += sgc_adwDaysInYearsLeap[ sTime.Month - 1 ];
+				dwSeconds += sgc_adwDaysBeforeMonthLeap[ sTime.Month - 1 ];
 			else
-				dwSeconds += sgc_adwDaysInYears[ sTime.Month - 1 ];
+				dwSeconds += sgc_adwDaysBeforeMonth[ sTime.Month - 1 ];
 			// The count is a uint, so it overflows after about 136 years from 2000.
 			dwSeconds *= 86400;
 			dwSeconds += (uint)sTime.Second + (uint)( ( sTime.Minute + ( sTime.Hour * 60 ) ) * 60 );
@@ -198,9 +181,7 @@ namespace SelnoNex.Clock
 
 			lpsTime = new Info_DateTime();
 			ConvertSecondsToTime( dwTime, ref lpsTime );
-			string szTime = lpsTime.ToString();
-
-			return szTime;
+			return lpsTime.ToString();
 		}
 
 		public static void ConvertSecondsToTime( uint dwTime, ref Info_DateTime lpsDateTime )
@@ -221,11 +202,11 @@ namespace SelnoNex.Clock
 			// A leap year is 366 days, so 400 days moves to 2001 with 34 days left.
 			for ( uint dwIndex = 0; dwIndex < 4; dwIndex++ )
 			{
-				if ( dwTime < sgc_adwYears[ dwIndex ] )
+				if ( dwTime < sgc_adwDaysInCycleYear[ dwIndex ] )
 					break;
 				else
 				{
-					dwTime -= sgc_adwYears[ dwIndex ];
+					dwTime -= sgc_adwDaysInCycleYear[ dwIndex ];
 					lpsDateTime.wYear ++;
 				}
 			}
@@ -237,28 +218,27 @@ namespace SelnoNex.Clock
 			{
 				// This stops at the first month whose running total reaches the day; day 35 gives
 				// February and then day 4.
-				while ( dwTime > sgc_adwDaysInYearsLeap[ lpsDateTime.bMonth ] )
+				while ( dwTime > sgc_adwDaysBeforeMonthLeap[ lpsDateTime.bMonth ] )
 				{
 					lpsDateTime.bMonth++;
 				}
-				dwTime -= sgc_adwDaysInYearsLeap[ lpsDateTime.bMonth - 1 ];	
+				dwTime -= sgc_adwDaysBeforeMonthLeap[ lpsDateTime.bMonth - 1 ];	
 			}
 			else
 			{
-				while ( dwTime > sgc_adwDaysInYears[ lpsDateTime.bMonth ] )
+				while ( dwTime > sgc_adwDaysBeforeMonth[ lpsDateTime.bMonth ] )
 				{
 					lpsDateTime.bMonth++;
 				}
-				dwTime -= sgc_adwDaysInYears[ lpsDateTime.bMonth - 1 ];
+				dwTime -= sgc_adwDaysBeforeMonth[ lpsDateTime.bMonth - 1 ];
 			}
 			lpsDateTime.bDay = (byte)dwTime;
 		}
 
 		public static string ConvertSecondsToElapsedTime( uint dwTime )
 		{
-			System.Text.StringBuilder 	lpcsbBuilder = null;
-			object[]					lpsArguments = null;
-			lpsArguments = null;
+			System.Text.StringBuilder 	lpcsbBuilder = new System.Text.StringBuilder();
+			object[]					lpsArguments = new object[ 4 ];
 			uint	dwSecs, dwMins, dwHrs, dwDays;
 
 			// Days are shown in front of the time, so 90061 seconds gives "1-01:01:01".
@@ -268,40 +248,31 @@ namespace SelnoNex.Clock
 			dwTime = dwTime / 60;
 			dwHrs = dwTime % 24;
 			dwTime = dwTime / 24;
-			dwDays = (uint)dwTime;
-			lpcsbBuilder = new System.Text.StringBuilder();
-			lpsArguments = new object[ 4 ];
+			dwDays = dwTime;
 			lpsArguments[ 0 ] = dwHrs.ToString().PadLeft( 2, '0' );
 			lpsArguments[ 1 ] = dwMins.ToString().PadLeft( 2, '0' );
 			lpsArguments[ 2 ] = dwSecs.ToString().PadLeft( 2, '0' );
 			lpsArguments[ 3 ] = dwDays.ToString();
 			lpcsbBuilder.AppendFormat( "{3}-{0}:{1}:{2}", lpsArguments );
-			string szTime = lpcsbBuilder.ToString();
-
-			return szTime;
+			return lpcsbBuilder.ToString();
 		}
 
 		public static string ConvertSecondsToElapsedTimeHMS( uint dwTime )
 		{
-			System.Text.StringBuilder 	lpcsbBuilder = null;
-			object[]					lpsArguments = null;
-			lpsArguments = null;
+			System.Text.StringBuilder 	lpcsbBuilder = new System.Text.StringBuilder();
+			object[]					lpsArguments = new object[ 3 ];
 			uint	dwSecs, dwMins;
 
 			dwSecs = dwTime % 60;
 			dwTime = dwTime / 60;
 			dwMins = dwTime % 60;
 			dwTime = dwTime / 60;
-			lpcsbBuilder = new System.Text.StringBuilder();
-			lpsArguments = new object[ 3 ];
 			// The hours are not wrapped, so 90061 seconds gives "25:01:01".
 			lpsArguments[ 0 ] = dwTime.ToString();
 			lpsArguments[ 1 ] = dwMins.ToString().PadLeft( 2, '0' );
 			lpsArguments[ 2 ] = dwSecs.ToString().PadLeft( 2, '0' );
 			lpcsbBuilder.AppendFormat( "{0}:{1}:{2}", lpsArguments );
-			string szTime = lpcsbBuilder.ToString();
-
-			return szTime;
+			return lpcsbBuilder.ToString();
 		}
 
 		/// <summary>
@@ -336,9 +307,8 @@ namespace SelnoNex.Clock
 
 		public static string ConvertSecondsToElapsedTimeWithoutDays( uint dwTime )
 		{
-			System.Text.StringBuilder 	lpcsbBuilder = null;
-			object[]					lpsArguments = null;
-			lpsArguments = null;
+			System.Text.StringBuilder 	lpcsbBuilder = new System.Text.StringBuilder();
+			object[]					lpsArguments = new object[ 3 ];
 			uint	dwSecs, dwMins, dwHrs;
 
 			dwSecs = dwTime % 60;
@@ -347,16 +317,11 @@ namespace SelnoNex.Clock
 			dwTime = dwTime / 60;
 			dwHrs = dwTime % 24;
 			// Whole days are dropped and only the hour within the day is shown.
-			dwTime = dwHrs;
-			lpcsbBuilder = new System.Text.StringBuilder();
-			lpsArguments = new object[ 3 ];
-			lpsArguments[ 0 ] = dwTime.ToString();
+			lpsArguments[ 0 ] = dwHrs.ToString();
 			lpsArguments[ 1 ] = dwMins.ToString().PadLeft( 2, '0' );
 			lpsArguments[ 2 ] = dwSecs.ToString().PadLeft( 2, '0' );
 			lpcsbBuilder.AppendFormat( "{0}:{1}:{2}", lpsArguments );
-			string szTime = lpcsbBuilder.ToString();
-
-			return szTime;
+			return lpcsbBuilder.ToString();
 		}
 	}
 }

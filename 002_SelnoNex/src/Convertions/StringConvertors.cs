@@ -13,9 +13,7 @@ namespace SelnoNex.Convertions
 			// The text must end with a zero byte or this reads past the buffer.
 			while ( lpcArray[ iLength ] != 0 )
 				iLength++;
-			string szRetVal = ConvertTextToString( lpcArray, iLength );
-
-			return szRetVal;
+			return ConvertTextToString( lpcArray, iLength );
 		}
 
 		unsafe public static string ConvertTextToString( sbyte* lpcArray, int iLength )
@@ -30,9 +28,7 @@ namespace SelnoNex.Convertions
 				// out sign-extended.
 				lpcsbBuilder.Append( (char)lpcArray[ iIndex ] );
 			}
-			string szRetVal = lpcsbBuilder.ToString();
-
-			return szRetVal;
+			return lpcsbBuilder.ToString();
 		}
 
 		unsafe public static sbyte* ConvertStringToText( string szString )
@@ -75,9 +71,7 @@ namespace SelnoNex.Convertions
 					break;
 				lpcsbBuilder.Append( (char)lpcArray[ iIndex ] );
 			}
-			string szRetVal = lpcsbBuilder.ToString();
-
-			return szRetVal;
+			return lpcsbBuilder.ToString();
 		}
 
 		unsafe public static int ConvertStringToTextA( string szString, sbyte* lpcArray, int iLength )

@@ -226,7 +226,7 @@ namespace TelnoZo.Controlers.MR51.equiterm
 		/// The curve points default to zero when created; entries at or beyond bTempCount are not
 		/// used.
 		/// </summary>
-		public SVEquitermTemp[] stTemps = new SVEquitermTemp[4];
+		public SVEquitermTemp[] stTemps = new SVEquitermTemp[SEquiterm_Settings.TempsCount];
 	}
 
 	[Serializable]

@@ -19,23 +19,23 @@ namespace TelnoZo.Controlers.R251
 	public struct ControlParam_Group_Settings
 	{
 		/// Time constant for constant value
-		public readonly static MinMaxBYTE TimeConstant = new MinMaxBYTE( (byte) 1U, (byte) 250U );
+		public readonly static MinMaxBYTE TimeConstant = new MinMaxBYTE(1, 250);
 		/// Allowed channel deviation from target
-		public readonly static MinMaxBYTE AllowedDeviation = new MinMaxBYTE( (byte) 1U, (byte) 250U );
+		public readonly static MinMaxBYTE AllowedDeviation = new MinMaxBYTE(1, 250);
 		/// Proportional constant "P"
-		public readonly static MinMaxBYTE ProportionalConstant = new MinMaxBYTE( (byte) 1U, (byte) 250U );
+		public readonly static MinMaxBYTE ProportionalConstant = new MinMaxBYTE(1, 250);
 		/// Derivative (Differential) constant "D"
-		public readonly static MinMaxBYTE DerivateConstant = new MinMaxBYTE( (byte) 0U, (byte) 250U );
+		public readonly static MinMaxBYTE DerivateConstant = new MinMaxBYTE(0, 250);
 		/// <summary>
 		/// Integration constant "I"; its range starts at 0 like the derivative constant, so a zero
 		/// value is allowed here while P must be at least 1.
 		/// </summary>
-		public readonly static MinMaxBYTE IntegrationConstant = new MinMaxBYTE( (byte) 0U, (byte) 250U );
+		public readonly static MinMaxBYTE IntegrationConstant = new MinMaxBYTE(0, 250);
 		/// <summary>
 		/// Limit pair for a fall delay, 0 to 9999; it is a short range, unlike the byte ranges
 		/// above, and no field in this struct is checked against it.
 		/// </summary>
-		public readonly static MinMaxSHORT AllowedValueDelay_Fall = new MinMaxSHORT( (short) 0U, (short) 9999U );
+		public readonly static MinMaxSHORT AllowedValueDelay_Fall = new MinMaxSHORT(0, 9999);
 		/// <summary>
 		/// Each byte field below is meant to stay within the matching static MinMaxBYTE range
 		/// above, 1 to 250 for this one.

@@ -17,7 +17,7 @@ namespace TelnoZo.Controlers.R251
 	    /// <summary>
 	    /// Allowed range for bTimeOfShutDown, 0 to 250 minutes.
 	    /// </summary>
-	    public static readonly MinMaxBYTE TimeOfShutDown = new MinMaxBYTE((byte)0, (byte)250);
+	    public static readonly MinMaxBYTE TimeOfShutDown = new MinMaxBYTE(0, 250);
 	    public EProgramTypes programType			    /* [ Description("Program Type") ] */;
 	    public byte bTimeOfShutDown					    /* [ Description("Time before shutdown [min]") ]*/;
         /// <summary>

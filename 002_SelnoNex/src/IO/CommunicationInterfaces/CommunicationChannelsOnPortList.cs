@@ -23,9 +23,7 @@ namespace SelnoNex.IO.CommunicationInterfaces
 		{
 			get
 			{
-				CommunicationOnChannelEnvelope	lpcRetVal = lpcBroadBandChannel;
-
-				return lpcRetVal;
+				return lpcBroadBandChannel;
 			}
 		}
 
@@ -37,9 +35,7 @@ namespace SelnoNex.IO.CommunicationInterfaces
 			{
 				// The key must match the one the list was filled with; an address that is absent
 				// gives null.
-				CommunicationOnChannelEnvelope lpcRetVal = (CommunicationOnChannelEnvelope)lpcChannelList[ bAddress.ToString() ];
-
-				return lpcRetVal;
+				return (CommunicationOnChannelEnvelope)lpcChannelList[ bAddress.ToString() ];
 			}
 		}
 	}

@@ -29,17 +29,13 @@ namespace SelnoNex.IO.CommunicationInterfaces
 		{
 			// The port must already be listed; this returns its shared broadband channel and does
 			// not open a new one.
-			CommunicationOnChannelEnvelope	lpcRetVal = get_Item( szPortName ).BroadBandChannel;
-
-			return lpcRetVal;
+			return get_Item( szPortName ).BroadBandChannel;
 		}
 
 		public static CommunicationOnChannelEnvelope Channel_Open( string szPortName, Byte bAddress )
 		{
 			// A new channel is added on the port for this device address.
-			CommunicationOnChannelEnvelope lpsRetVal = get_Item( szPortName ).ChannelAdd( bAddress );
-
-			return lpsRetVal;
+			return get_Item( szPortName ).ChannelAdd( bAddress );
 		}
 
 	}

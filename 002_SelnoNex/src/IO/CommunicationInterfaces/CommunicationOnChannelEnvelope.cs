@@ -41,9 +41,7 @@ namespace SelnoNex.IO.CommunicationInterfaces
 			get
 			{
 				// There is no null check here, unlike PortName.
-				Byte	bRetVal = CommunicationInterfacesManager.CommunicationInterfaceChannel_Address_Get( lpcChannel );
-
-				return bRetVal;
+				return CommunicationInterfacesManager.CommunicationInterfaceChannel_Address_Get( lpcChannel );
 			}
 		}
 	}

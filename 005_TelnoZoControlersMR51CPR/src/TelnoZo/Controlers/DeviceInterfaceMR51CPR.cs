@@ -128,8 +128,8 @@ namespace TelnoZo.Controlers
             RxErrors err;
             MR51CPR.CalendarData_Item item;
 
-            // -1 becomes 0xff, the invalid index, so the request is a count probe.
-            item = new MR51CPR.CalendarData_Item(-1);
+            // The request is a count probe.
+            item = new MR51CPR.CalendarData_Item(MR51CPR.CalendarData_Item.InvalidIndex);
 
             err = this.CalendarData_Item_Get(item);
             if (err == RxErrors.BAD_ARG_INDEX)
