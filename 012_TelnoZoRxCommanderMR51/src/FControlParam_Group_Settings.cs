@@ -75,7 +75,7 @@ namespace TelnoZo.RxCommander.MR51
 			if(!(oCaller is CntControlParam_Group_Settings))
 				return false;
 			CntControlParam_Group_Settings cnt = (CntControlParam_Group_Settings)oCaller;
-			RegulationConstants regulationConstants = (RegulationConstants)cnt.MyData;
+			RegulationConstants regulationConstants = cnt.MyData;
 			// Only the interface bits pick the case; any other flags in eMedium are ignored. FILE,
 			// PRINTER and SETTINGS leave eRet at FAILED, so the status bar reports failure.
 			switch(eMedium&TelnoZo.RxCommander.EMediumType.MEDIMUM_INTERFACE_MASK)
@@ -215,8 +215,7 @@ namespace TelnoZo.RxCommander.MR51
 				// FileMode.Create overwrites an existing file.
 				fsFile = new FileStream(filename, FileMode.Create);
 				
-				RegulationConstants regConst = new RegulationConstants();
-				regConst = cntSettings.MyData;
+				RegulationConstants regConst = cntSettings.MyData;
 				foOperations.Serialize_Write(regConst, fsFile);
 				return true;
 			}

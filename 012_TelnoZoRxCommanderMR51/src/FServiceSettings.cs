@@ -436,8 +436,7 @@ namespace TelnoZo.RxCommander.MR51
 					if (passF.DialogResult==DialogResult.OK)
 					{
 						this.conStatusBar.Text			= TextsMessages.szWriteDataOk[2];
-						ServiceSettings_Values Values = new ServiceSettings_Values();
-						Values = MyData;
+						ServiceSettings_Values Values = MyData;
 						// Passed by ref, so the device call may change Values. The fields are not
 						// refreshed from it afterwards.
 						RxErrors err= device.ServiceSettings_Values_Set( ref Values);

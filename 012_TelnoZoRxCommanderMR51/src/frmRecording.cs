@@ -199,8 +199,9 @@ namespace TelnoZo.RxCommander.MR51
         }
 
         private void conFilesToShow1_FileListChanged(object sender) {
-            // An invalid interval field falls back to 1 s. Otherwise the entered value is in
-            // seconds and becomes timer milliseconds, e.g. 5 gives 5000.
+            // An invalid interval field falls back to 1 s. rxTime.Value is the record interval in
+            // minutes (RxTimeEdit.Value = hours*60 + minutes); its number is used here as seconds:
+            // 5 gives 5000 ms.
             if (conSettings1.rxTime.IsOK() == false )
                 refreshTimer.Interval = 1000;
             else refreshTimer.Interval = conSettings1.rxTime.Value * 1000;
@@ -228,12 +229,11 @@ namespace TelnoZo.RxCommander.MR51
         private void menuExport_Click(object sender, EventArgs e) {
             // The status bar shows this error if the export data is null and nothing is written.
             RxErrors rxError = RxErrors.INTERNAL_CONSTANT;
-            ArrayList list = new ArrayList();
 
             // A cancelled dialog returns early and leaves the status bar unchanged.
             if (dlgExport.ShowDialog() != DialogResult.OK)
                 return;
-            list = conFilesToShow1.ExportToFileData;
+            ArrayList list = conFilesToShow1.ExportToFileData;
             if (list != null) {
                 rxError = Record.RecordsExport(dlgExport.FileName, list);
             }

@@ -150,7 +150,7 @@ namespace TelnoZo.RxCommander.MR51.Recording
 		private ArrayList ParseRecordsFromFile(string filename)
 		{
 			bool eof = false;
-			Controlers.MR51.sProtocol tmp = new Controlers.MR51.sProtocol ();
+			Controlers.MR51.sProtocol record = new Controlers.MR51.sProtocol ();
 
 			ArrayList list	= new ArrayList ();
 
@@ -160,8 +160,8 @@ namespace TelnoZo.RxCommander.MR51.Recording
 				oFile = new FileStream ( filename, FileMode.Open, FileAccess.Read );
 				do
 				{
-					tmp = (Controlers.MR51.sProtocol)ExportImport.FileOperations.ReadRecord ( oFile, tmp, out eof );
-					if (!eof) list.Add ( tmp );
+					record = (Controlers.MR51.sProtocol)ExportImport.FileOperations.ReadRecord ( oFile, record, out eof );
+					if (!eof) list.Add ( record );
 				}
 				while (!eof);
 			}

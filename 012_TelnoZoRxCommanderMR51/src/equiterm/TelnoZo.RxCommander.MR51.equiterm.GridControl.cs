@@ -31,11 +31,11 @@ namespace TelnoZo.RxCommander.MR51.equiterm
 		{
 			get
 			{
-				for(byte iRow = 0; iRow < Rows_Count; iRow++)
+				for(byte bRow = 0; bRow < Rows_Count; bRow++)
 				{
-					this.localDayData.sRecord[iRow].wTime = (UInt16)this.CellValue_Get(iRow, 0);
+					this.localDayData.sRecord[bRow].wTime = (UInt16)this.CellValue_Get(bRow, 0);
 					// Tenths wrap into UInt16. For example, -1.0 is stored as -10, which is 65526.
-					this.localDayData.sRecord[iRow].wTemperature = (UInt16)this.CellValue_Get(iRow, 1);
+					this.localDayData.sRecord[bRow].wTemperature = (UInt16)this.CellValue_Get(bRow, 1);
 				}
 				this.localDayData.bRecordCount = this.Rows_Count;
 				return this.localDayData;
@@ -109,8 +109,7 @@ namespace TelnoZo.RxCommander.MR51.equiterm
 		{
 			try
 			{
-				DataTable dtTable = new DataTable();
-				dtTable = (DataTable)this.DataSource;
+				DataTable dtTable = (DataTable)this.DataSource;
 				dtTable.Rows[iRowID].Delete();
 				this.DataSource = dtTable;
 			}
@@ -151,7 +150,7 @@ namespace TelnoZo.RxCommander.MR51.equiterm
 			{
 				return bRow;
 			}
-			return 255;//No error
+			return ERRORS_NO_ERRORS;//No error
 		}
 
         /// <summary>
@@ -176,8 +175,7 @@ namespace TelnoZo.RxCommander.MR51.equiterm
 		public byte Table_Check()
 		{
 			byte byResult = 0;
-			DataTable  dtMyTable = new DataTable();
-			dtMyTable = (DataTable )DataSource;
+			DataTable  dtMyTable = (DataTable )DataSource;
 
 			if(dtMyTable.Rows.Count > MAX_ITEMS)
 			{
@@ -188,17 +186,16 @@ namespace TelnoZo.RxCommander.MR51.equiterm
 
 			for(byte bRow = 0; bRow < Rows_Count; bRow ++)
 			{
-				if((byResult = Row_Check(bRow)) != 255) return byResult;
+				if((byResult = Row_Check(bRow)) != ERRORS_NO_ERRORS) return byResult;
 			}
-			return 255;
+			return ERRORS_NO_ERRORS;
 		}
 
 		public const int MAX_TEMP_CORRECTION =990;
 
 		private bool EmptyTable_Check()
 		{
-			DataTable  dtMyTable = new DataTable();
-			dtMyTable = (DataTable )DataSource;
+			DataTable  dtMyTable = (DataTable )DataSource;
 			return dtMyTable.Rows.Count == 0;
 		}
 
@@ -227,8 +224,7 @@ namespace TelnoZo.RxCommander.MR51.equiterm
 		private int CellValue_Get(byte bRow, byte bCol)
 		{
 
-			DataTable  dtMyTable = new DataTable();
-			dtMyTable = (DataTable )DataSource;
+			DataTable  dtMyTable = (DataTable )DataSource;
 			switch(bCol)
 			{
 				case 0:
@@ -245,24 +241,23 @@ namespace TelnoZo.RxCommander.MR51.equiterm
 		/// </summary>
 		private bool RowEmpty_Check(byte bRow)
 		{
-			DataTable  dtMyTable = new DataTable();
-			dtMyTable = (DataTable )DataSource;
+			DataTable  dtMyTable = (DataTable )DataSource;
 			return (dtMyTable.Rows[bRow].ItemArray[0].ToString() == "" ||
 				   dtMyTable.Rows[bRow].ItemArray[1].ToString() == "");
 		}
 
         public struct cRowValues
         {
-            public int iHour;
+            public int iMinutes;
             public int iTemp;
         }
 
 		public cRowValues RowValue_Get(byte bRow)
 		{
-			cRowValues iRetValue = new cRowValues();
-			iRetValue.iHour = CellValue_Get(bRow, 0);
-			iRetValue.iTemp = CellValue_Get(bRow, 1);
-			return iRetValue ;
+			cRowValues rowValues = new cRowValues();
+			rowValues.iMinutes = CellValue_Get(bRow, 0);
+			rowValues.iTemp = CellValue_Get(bRow, 1);
+			return rowValues ;
 		}
 
 		private void miDeleteRow_Click(object sender, System.EventArgs e)

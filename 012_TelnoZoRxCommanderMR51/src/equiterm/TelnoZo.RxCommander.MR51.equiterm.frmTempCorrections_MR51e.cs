@@ -14,7 +14,7 @@ namespace TelnoZo.RxCommander.MR51.equiterm
 	/// </summary>
 	public class frmTempCorrections_MR51e : TelnoZo.RxControls.FBaseForm
 	{
-		const byte MIN_FORM_SIZE = 170;
+		const byte MIN_FORM_WIDTH = 170;
 		private conWeekTemperaturesTable weekTemperaturesTable1;
 		private System.Windows.Forms.Button btnGet;
 		private System.Windows.Forms.Button btnSet;
@@ -157,7 +157,7 @@ namespace TelnoZo.RxCommander.MR51.equiterm
 
 			Equiterm_TempCorrection teParam = new Equiterm_TempCorrection();
 			device.AutoRefreash_Allow = false;
-			this.conStatusBar.Text = (string)TelnoZo.RxCommander.Base.TextsMessages.szWriteDataOk[2];
+			this.conStatusBar.Text = (string)TelnoZo.RxCommander.Base.TextsMessages.szWriteDataOk[(byte)eStatusMessage.READ];
 			ControlButtonsEnabled = false;
 			RxErrors eResult = device.Equiterm_TempCorrection_Get(teParam);
 			this.conStatusBar.Text = ErrorsDecodes(eResult);
@@ -178,18 +178,18 @@ namespace TelnoZo.RxCommander.MR51.equiterm
 		/// </summary>
 		private void btnSet_Click(object sender, System.EventArgs e)
 		{
-			int bResult = weekTemperaturesTable1.Check_All();
-			this.conStatusBar.Text = weekTemperaturesTable1.RowErrors_Decoder(bResult);
-			if(bResult != 255)
+			int iResult = weekTemperaturesTable1.Check_All();
+			this.conStatusBar.Text = weekTemperaturesTable1.RowErrors_Decoder(iResult);
+			if(iResult != GridControl.ERRORS_NO_ERRORS)
 			{
-				MessageBox.Show(weekTemperaturesTable1.RowErrors_Decoder(bResult),
-					(string) TelnoZo.RxCommander.Base.TextsMessages.aszErrorMessages[0],
+				MessageBox.Show(weekTemperaturesTable1.RowErrors_Decoder(iResult),
+					(string) TelnoZo.RxCommander.Base.TextsMessages.aszErrorMessages[(int)SoftwareErrors.caption_Error],
 					MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return;
 			}
 			device.AutoRefreash_Allow = false;
 			ControlButtonsEnabled = false;
-			this.conStatusBar.Text = (string)TelnoZo.RxCommander.Base.TextsMessages.szWriteDataOk[2];
+			this.conStatusBar.Text = (string)TelnoZo.RxCommander.Base.TextsMessages.szWriteDataOk[(byte)eStatusMessage.READ];
 			RxErrors eResult = device.Equiterm_TempCorrection_Set(weekTemperaturesTable1.MyData);
 			this.ControlButtonsEnabled = true;
 			this.conStatusBar.Text = ErrorsDecodes(eResult);
@@ -197,8 +197,8 @@ namespace TelnoZo.RxCommander.MR51.equiterm
 			if(eResult != RxErrors.OK)
 			{
 
-				MessageBox.Show((string) TelnoZo.RxCommander.Base.TextsMessages.szWriteDataOk[1],
-					(string) TelnoZo.RxCommander.Base.TextsMessages.aszErrorMessages[0],
+				MessageBox.Show((string) TelnoZo.RxCommander.Base.TextsMessages.szWriteDataOk[(byte)eStatusMessage.FAIL],
+					(string) TelnoZo.RxCommander.Base.TextsMessages.aszErrorMessages[(int)SoftwareErrors.caption_Error],
 					MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 		}
@@ -211,9 +211,9 @@ namespace TelnoZo.RxCommander.MR51.equiterm
 		private void SetWindowScale()
 		{
 			int iWidth = weekTemperaturesTable1.TablesWidth + 8;
-			if(iWidth < MIN_FORM_SIZE)
+			if(iWidth < MIN_FORM_WIDTH)
 			{
-				iWidth = MIN_FORM_SIZE;
+				iWidth = MIN_FORM_WIDTH;
 				pnlTables.Left = iWidth / 2 - weekTemperaturesTable1.TablesWidth / 2;
 			}
             else pnlTables.Left = 4;

@@ -121,22 +121,22 @@ namespace TelnoZo.RxCommander.MR51.equiterm
 					data.Day[i].bLastDay = i;
 					data.Day[i].bIndex = i;
 				}
-				byte iTableFirstDay = 0; 
+				byte bTableFirstDay = 0; 
 				foreach(GridControl oneDayTable in Tables)
 				{
 					if(oneDayTable != null)
 					{
 						// A grid ending before the running first day covers nothing new.
-						if(iTableFirstDay > oneDayTable.MyData.bLastDay)
+						if(bTableFirstDay > oneDayTable.MyData.bLastDay)
 							continue;
-						for(j = iTableFirstDay; j <= oneDayTable.MyData.bLastDay; j++)
+						for(j = bTableFirstDay; j <= oneDayTable.MyData.bLastDay; j++)
 						{
 							data.Day[j] = oneDayTable.MyData;
 							// The run start comes from the running position, not the grid's own
 							// bFirstDay, so the runs stay contiguous.
-							data.Day[j].bFirstDay = iTableFirstDay;
+							data.Day[j].bFirstDay = bTableFirstDay;
 						}
-						iTableFirstDay = (byte)(oneDayTable.MyData.bLastDay+1);
+						bTableFirstDay = (byte)(oneDayTable.MyData.bLastDay+1);
 					}
 				}
 				Equiterm_SortItemsToDeviceMemory(ref data);
@@ -163,19 +163,19 @@ namespace TelnoZo.RxCommander.MR51.equiterm
 				{
 					err = col.Table_Check();
 					// 0xFF means no error. The first other code from a grid is returned.
-					if(err != 0xFF)
+					if(err != GridControl.ERRORS_NO_ERRORS)
 						return err;
 				}
-			return 0xFF;
+			return GridControl.ERRORS_NO_ERRORS;
 		}
 		public string RowErrors_Decoder(int iError)
 		{
 			switch(iError)
 			{
-				case 0xFF : return TextsTempCorr.szErrors[0];
-				case 0xFE : return TextsTempCorr.szErrors[1];
-				case 0xFD : return TextsTempCorr.szErrors[3];
-				case 0xFC : return TextsTempCorr.szErrors[4];
+				case GridControl.ERRORS_NO_ERRORS : return TextsTempCorr.szErrors[0];
+				case GridControl.ERRORS_TOO_MANY_LINES : return TextsTempCorr.szErrors[1];
+				case GridControl.ERRORS_EMPTY_TABLE : return TextsTempCorr.szErrors[3];
+				case GridControl.ERRORS_START_HOUR : return TextsTempCorr.szErrors[4];
 				// Any code not listed is a 0-based row, shown 1-based: 2 shows as 3.
 				default : return String.Format(TextsTempCorr.szErrors[2],(iError + 1).ToString());
 			}
@@ -200,7 +200,7 @@ namespace TelnoZo.RxCommander.MR51.equiterm
 			if(frm.DialogResult == DialogResult.OK)
 			{
 				// Captured before the grid takes the edited range.
-				byte iOldLastday = ((GridControl)sender).MyData.bLastDay;
+				byte bOldLastDay = ((GridControl)sender).MyData.bLastDay;
 				((GridControl)sender).MyData = frm.tableData;
 				Equiterm_TempCorrection tempCorr = MyData;
 
@@ -208,23 +208,23 @@ namespace TelnoZo.RxCommander.MR51.equiterm
 				// freed days become their own run, and the days after them that had been joined on
 				// are moved to start after the old last day. With No, the freed days join the
 				// following run.
-				if(iOldLastday < 6 && iOldLastday > frm.tableData.bLastDay)
+				if(bOldLastDay < 6 && bOldLastDay > frm.tableData.bLastDay)
 				{
 					DialogResult dlgRes = MessageBox.Show("Vlozit novy usek?","",MessageBoxButtons.YesNo);
 					if(dlgRes == DialogResult.Yes)
 					{
 						byte i;
-						for(i = (byte)(frm.tableData.bLastDay + 1);i <= iOldLastday;i++)
+						for(i = (byte)(frm.tableData.bLastDay + 1);i <= bOldLastDay;i++)
 						{
 							tempCorr.Day[i].bFirstDay = (byte)(frm.tableData.bLastDay + 1);
-							tempCorr.Day[i].bLastDay = iOldLastday;
+							tempCorr.Day[i].bLastDay = bOldLastDay;
 
 						}
 						for(; i < tempCorr.Day.Length;i++)
 						{
 							if(tempCorr.Day[i].bFirstDay != (frm.tableData.bLastDay + 1))
 								break;
-							tempCorr.Day[i].bFirstDay = (byte)(iOldLastday + 1);
+							tempCorr.Day[i].bFirstDay = (byte)(bOldLastDay + 1);
 						}
 					}
 				}

@@ -70,17 +70,17 @@ namespace TelnoZo.RxCommander.MR51.equiterm
 				Equiterm_DateTime ret = new Equiterm_DateTime();
 				// Only the date part of the picker is used. Hour and minute come from the time
 				// editor.
-				DateTime now			= dateTimePicker.Value;
-					ret.bDate    	 	= (byte)now.Date.Day ;
+				DateTime dtPicked			= dateTimePicker.Value;
+					ret.bDate    	 	= (byte)dtPicked.Date.Day ;
 					ret.bHour 	        =  rxTimeEdit.Hour;
 					ret.bMinute 		=  rxTimeEdit.Minute;
-					ret.bMonth          = (byte)now.Month;
+					ret.bMonth          = (byte)dtPicked.Month;
 					// The year is stored as an offset from 2000 in one byte. For example, 2024
 					// becomes 24. Years before 2000 or after 2255 wrap around.
-					ret.bYear 			= (byte)(now.Year - 2000);
+					ret.bYear 			= (byte)(dtPicked.Year - 2000);
 					// Shifts the .NET weekday (Sunday = 0) so that Monday = 0 and Sunday = 6. For
 					// example, Sunday: (0 + 6) % 7 = 6.
-					ret.bDay            = (byte)(((int)now.DayOfWeek + 6) % 7) ;
+					ret.bDay            = (byte)(((int)dtPicked.DayOfWeek + 6) % 7) ;
 				return ret;
 			}
 
@@ -92,7 +92,7 @@ namespace TelnoZo.RxCommander.MR51.equiterm
 
 				// bDay is ignored when loading, because the picker works the weekday out from the
 				// date. A month or day the calendar cannot hold throws here.
-				dateTimePicker.Value = new DateTime(value.bYear + 2000, (byte)value.bMonth, value.bDate);
+				dateTimePicker.Value = new DateTime(value.bYear + 2000, value.bMonth, value.bDate);
 			}
 		}
 		#endregion
@@ -191,7 +191,7 @@ namespace TelnoZo.RxCommander.MR51.equiterm
 
 		private void btnRead_Click(object sender, System.EventArgs e)
 		{
-			conStatusBar.Text=TextsMessages.szWriteDataOk[2];
+			conStatusBar.Text=TextsMessages.szWriteDataOk[(byte)eStatusMessage.READ];
 			Equiterm_DateTime Values = new Equiterm_DateTime();
 			RxErrors rxErr= device.Equiterm_DateTime_Get(Values);
 			conStatusBar.Text=ErrorsDecodes(rxErr);
@@ -201,7 +201,7 @@ namespace TelnoZo.RxCommander.MR51.equiterm
 		}
 		private void btnWrite_Click(object sender, System.EventArgs e)
 		{
-			conStatusBar.Text=TextsMessages.szWriteDataOk[2];
+			conStatusBar.Text=TextsMessages.szWriteDataOk[(byte)eStatusMessage.READ];
 			conStatusBar.Text=ErrorsDecodes(device.Equiterm_DateTime_Set(MyData));
 		}
 

@@ -284,14 +284,14 @@ namespace TelnoZo.RxCommander.MR51.equiterm
 				// The outside temperature is in tenths of a degree.
 				lblOutTemp.Value = (value.sOutsideTemp / 10.0f).ToString() + " C";
 
-				byte iConpv = 0;
+				byte bEditor = 0;
 				MinMaxSHORT mmTemp = new MinMaxSHORT(value.sMinTemp,value.sMaxTemp);
 				// Filled in reverse. With bTempCount 4, editor 0 shows stTemps[3] and editor 3
 				// shows stTemps[0].
 				for(int i = value.bTempCount-1; i >= 0; i--)
 				{
-					conPointValues[iConpv].MediumValuesRange = mmTemp; 
-					conPointValues[iConpv++].MyData = value.stTemps[i];
+					conPointValues[bEditor].MediumValuesRange = mmTemp; 
+					conPointValues[bEditor++].MyData = value.stTemps[i];
 				}
 			}
 		}
@@ -332,10 +332,10 @@ namespace TelnoZo.RxCommander.MR51.equiterm
 		{
 			// The chart is redrawn only when all four points are valid. Set stays disabled while
 			// any point is invalid.
-			bool bChange = PointValues_CheckAll();
-			if(bChange)
+			bool bAllValid = PointValues_CheckAll();
+			if(bAllValid)
 				myChartControll.MyData = MyData;
-			btnSet.Enabled = bChange;
+			btnSet.Enabled = bAllValid;
 		}
 
 		private void btnSet_Click(object sender, System.EventArgs e)

@@ -43,7 +43,7 @@ public class DeviceMR51 : DeviceBase
 	/// <summary>
 	/// Counter of time elapsed since the last record
 	/// </summary>
-	private uint iRecordIntervalCounter = 0;
+	private uint dwRecordIntervalCounter = 0;
 	/// <summary>
 	/// array of ArrayLists, in list[0] is always actually measured data rest is recorded
 	/// </summary>
@@ -396,14 +396,12 @@ public class DeviceMR51 : DeviceBase
 		/// <returns></returns>
 		private string ProcessText(Interoperability_ProcesValues_MR51 sValues)
 		{
-			string TextRegimes="";
-			string TextMeasured="";
 			string TextStates="";
 
-			TextRegimes = TextsInteroperability.aszProcessState[0] +
+			string TextRegimes = TextsInteroperability.aszProcessState[0] +
 				TextsInteroperability.aszProcessState[1] + sValues.TargetValues_ToString();
 
-			TextMeasured = TextsInteroperability.aszProcessState[2] +
+			string TextMeasured = TextsInteroperability.aszProcessState[2] +
 				TextsInteroperability.aszProcessState[3] + sValues.MeasuredValues_ToString()
 				+ "\n";
 
@@ -412,7 +410,7 @@ public class DeviceMR51 : DeviceBase
 		}
 
 		/// <summary>
-		/// Implementation this function is obligatory by FormSharedParent, gets all additional text to regular parameters
+		/// Overrides DeviceBase.ProcessState_TextAndRecord; gets all additional text to regular parameters
 		/// it uses Interoperability_ProcesValues_Get to get robust structure and then makes a text with selected software parameters
 		/// </summary>
 		/// <param name="szProcessedText"></param>
@@ -440,15 +438,14 @@ public class DeviceMR51 : DeviceBase
                     // refreshTime is added on every call, while the threshold is RecordInterval *
                     // 60. This makes the counter's unit sixty times finer than RecordInterval's
                     // unit.
-                    iRecordIntervalCounter += ((uint)refreshTime);
+                    dwRecordIntervalCounter += ((uint)refreshTime);
                     // An empty file name means recording is off. The counter keeps growing
                     // meanwhile, so a record is written on the first call after a name is set.
                     if ((szRecordFilename.Length != 0)
-                        && (iRecordIntervalCounter >= (device.RecordInterval * 60)))
+                        && (dwRecordIntervalCounter >= (device.RecordInterval * 60)))
                     {
-                        iRecordIntervalCounter = 0;
-                        sProtocol protocol = new sProtocol();
-                        protocol = Record.PrepareProtocol(sValues);
+                        dwRecordIntervalCounter = 0;
+                        sProtocol protocol = Record.PrepareProtocol(sValues);
                         Record.RecordedData_Add(ref this.RecordedData, protocol);
                         // Only the disk write can stop recording. The sample is already in memory,
                         // so RecordedData still grows.
@@ -463,7 +460,7 @@ public class DeviceMR51 : DeviceBase
                     }
                     // Remaining time in RecordInterval units, using integer division. With an
                     // interval of 5 and the counter at 130, the result is 5 - 2 = 3.
-                    int preset = device.RecordInterval - (int)(iRecordIntervalCounter / 60);
+                    int preset = device.RecordInterval - (int)(dwRecordIntervalCounter / 60);
                     int actual = 0;
                     // The shown count is the number of live samples in slot 0, or 0 before the
                     // first record.
