@@ -27,7 +27,7 @@ namespace TelnoZo.RxCommander.MR51CPR
 		/// for iteration
 		/// </summary>
 		/// 
-		protected System.Collections.IEnumerator eunumerator;
+		protected System.Collections.IEnumerator enumerator;
 		#endregion
 
 		#region properties
@@ -96,21 +96,21 @@ namespace TelnoZo.RxCommander.MR51CPR
 		{
 			// The object is its own enumerator, so two loops over the same day at once share a
 			// single position.
-			eunumerator= items.GetEnumerator();
+			enumerator= items.GetEnumerator();
 			return this;
 		}
 
 		public void Reset()
 		{
-			eunumerator.Reset();
+			enumerator.Reset();
 		}
 
 		// pro objekt
-		public object Current { get { return ((DictionaryEntry)eunumerator.Current).Value;}		}
+		public object Current { get { return ((DictionaryEntry)enumerator.Current).Value;}		}
 		/// <summary>
 		/// GetEnumerator must be called first; before that the inner enumerator is null.
 		/// </summary>
-		public bool MoveNext() { return eunumerator.MoveNext(); }
+		public bool MoveNext() { return enumerator.MoveNext(); }
 		#endregion
 	}
 	#endregion

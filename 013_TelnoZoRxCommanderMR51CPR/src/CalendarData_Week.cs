@@ -70,25 +70,25 @@ namespace TelnoZo.RxCommander.MR51CPR
 				case ECalendarType.Weekly:
 					{
 						int count = 0;
-						int paritalIndex = 0;
+						int rangeStart = 0;
 						do
 						{
 							count++;
-							paritalIndex = table.items[ paritalIndex].bIndex_Last;
-							paritalIndex++;
-						}while( paritalIndex < table.items.Length);
+							rangeStart = table.items[ rangeStart].bIndex_Last;
+							rangeStart++;
+						}while( rangeStart < table.items.Length);
 
 						days = new CalendarData_OneDay[count];
 					
-						paritalIndex = 0;
+						rangeStart = 0;
 						count = 0;
 						
 						do
 						{
-							days[ count++] = new CalendarData_OneDay( table.items[ paritalIndex]);
-							paritalIndex = table.items[ paritalIndex].bIndex_Last;
-							paritalIndex++;
-						}while( paritalIndex < table.items.Length);
+							days[ count++] = new CalendarData_OneDay( table.items[ rangeStart]);
+							rangeStart = table.items[ rangeStart].bIndex_Last;
+							rangeStart++;
+						}while( rangeStart < table.items.Length);
 					}
 					break;
 			}
@@ -100,7 +100,7 @@ namespace TelnoZo.RxCommander.MR51CPR
 			foreach( CalendarData_OneDay day in days)
 			{
 				int itemIndex = 0;
-				int iFirstItemIndex = day.Root_DataIndex;
+				int iNextItemIndex = day.Root_DataIndex;
 
 				CalendarData_Item item = null;
 				// Follows the Index_Next chain from the day's root; the iTotalIndexCount cap stops
@@ -112,7 +112,7 @@ namespace TelnoZo.RxCommander.MR51CPR
 					{ 
 						break;
 					}
-					item = new CalendarData_Item( iFirstItemIndex);
+					item = new CalendarData_Item( iNextItemIndex);
 				
 					if( device.CalendarData_Item_Get( item) == RxErrors.DeviceNotResponding)
 						if( device.CalendarData_Item_Get( item) == RxErrors.DeviceNotResponding)
@@ -121,7 +121,7 @@ namespace TelnoZo.RxCommander.MR51CPR
 					// Keyed by wTimeAt, so two items with the same time keep only the later one.
 					day[ item.wTimeAt] = item;
 					
-					iFirstItemIndex = item.Index_Next;
+					iNextItemIndex = item.Index_Next;
 				} while( ! item.IsLastInNode);
 			}
 		}
@@ -150,7 +150,7 @@ namespace TelnoZo.RxCommander.MR51CPR
 			foreach( CalendarData_OneDay day in days)
 			{
 				day.Root_DataIndex = iData;
-				int iFirstItemIndex = CalendarData_Item.MakeRootIndex( day.Root_Index);
+				int iRootIndex = CalendarData_Item.MakeRootIndex( day.Root_Index);
 	
 				CalendarData_Item prevItem = null;
 				
@@ -158,7 +158,7 @@ namespace TelnoZo.RxCommander.MR51CPR
 				{
 					// Every item in a day points back to the day root rather than to the item
 					// before it.
-					item.Index_Prev = iFirstItemIndex;
+					item.Index_Prev = iRootIndex;
 					item.Index_This = iData;
 					item.Index_Next = iData + 1;
 					
@@ -192,13 +192,13 @@ namespace TelnoZo.RxCommander.MR51CPR
 			
 			CalendarData_OneDay day = days[ 0];
 			day.Root_DataIndex = iData;
-			int iFirstItemIndex = CalendarData_Item.MakeRootIndex( day.Root_Index);
+			int iRootIndex = CalendarData_Item.MakeRootIndex( day.Root_Index);
 
 			CalendarData_Item prevItem = null;
 			
 			foreach( CalendarData_Item item in day)
 			{
-				item.Index_Prev = iFirstItemIndex;
+				item.Index_Prev = iRootIndex;
 				item.Index_This = iData;
 				item.Index_Next = iData + 1;
 				

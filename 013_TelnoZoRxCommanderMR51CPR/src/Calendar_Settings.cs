@@ -72,19 +72,19 @@ namespace TelnoZo.RxCommander.MR51CPR
 
 			buttons = new System.Windows.Forms.Button[ 2];
 			// Two buttons share the 360-pixel row, 180 pixels each, placed left to right.
-			int bwi = 360 / buttons.Length;
-			int bhe = 28;
-			int le = 0;
+			int iButtonWidth = 360 / buttons.Length;
+			int iButtonHeight = 28;
+			int iButtonLeft = 0;
 			for ( int ii = 0; ii < buttons.Length; ii++)
 			{
 				System.Windows.Forms.Button btn = buttons[ ii] = new System.Windows.Forms.Button();
-				btn.Location = new System.Drawing.Point( le, iTop);
-					le += bwi;
+				btn.Location = new System.Drawing.Point( iButtonLeft, iTop);
+					iButtonLeft += iButtonWidth;
 				// Uses the shared counter, so the first button is named "button3" and takes tab
 				// index 3.
 				btn.Name = "button" + i;
 				btn.TabIndex = i++;
-				btn.Size = new System.Drawing.Size( bwi, bhe);
+				btn.Size = new System.Drawing.Size( iButtonWidth, iButtonHeight);
 				Controls.Add( btn);
 			}
 			buttons[ 0].Text = TextsButtons.szGet;
@@ -166,7 +166,6 @@ namespace TelnoZo.RxCommander.MR51CPR
 		{
 			components = null;
 			cntSettings = null;
-			this.device = null;
 
 			this.device = device;
 			

@@ -137,15 +137,15 @@ namespace TelnoZo.RxCommander.MR51CPR
 				cntButtons = new System.Windows.Forms.Button[3];
 				// The 360-pixel row is split evenly, so each of the three buttons is 120 wide, at
 				// x = 4, 124 and 244.
-				int bs= 360/cntButtons.Length, bx= 4;	// button size and position
+				int iButtonWidth= 360/cntButtons.Length, iButtonX= 4;
 				for (int i=0; i<cntButtons.Length; i++)
 				{
 					System.Windows.Forms.Button button = cntButtons[i] = new System.Windows.Forms.Button();
-					button.Location = new System.Drawing.Point(bx, y);
-					bx+= bs;
+					button.Location = new System.Drawing.Point(iButtonX, y);
+					iButtonX+= iButtonWidth;
 					button.Name = "button" + nTabIndex.ToString();
 					button.TabIndex = nTabIndex++;
-					button.Size = new System.Drawing.Size(bs, 24);
+					button.Size = new System.Drawing.Size(iButtonWidth, 24);
 					Controls.Add(button);
 				}
 				cntButtons[0].Text = (string)TextsButtons.szGet;

@@ -55,9 +55,9 @@ namespace TelnoZo.RxCommander.MR51CPR
                 this.cntLevel.ItemsAdd( TextsAccessLevelsBase.aszLoginTypes );
                 // When no level is active the list preselects item 3; otherwise item 0.
                 if ( level == EAccessLevels.Level_0 )
-                    this.cntLevel.Value = 3;
+                    this.cntLevel.Value = (uint)EAccessLevels.level_technology;
                 else
-                    this.cntLevel.Value = 0;
+                    this.cntLevel.Value = (uint)EAccessLevels.level_logout;
                 this.Controls.Add( this.cntLevel );
                 y += 28;
             }

@@ -34,15 +34,15 @@ namespace TelnoZo.RxCommander.MR51CPR
 
 		// VARIABLES :
 
-		int iCommandCounter = 0;
+		int iTabIndex = 0;
 		int iYpos = 4;
 
 		cntUnits = new RxComboBox();
 		cntUnits.Location = new Point(4, iYpos);
 		cntUnits.Size = new Size(360, 28);
 		cntUnits.ValueBoxWidth = 180;
-		cntUnits.Text = TextAcquire.aszSettingItems[iCommandCounter];
-		cntUnits.TabIndex = iCommandCounter++;
+		cntUnits.Text = TextAcquire.aszSettingItems[iTabIndex];
+		cntUnits.TabIndex = iTabIndex++;
 		// nastaveni hodnot
 		for(int i = 0; i < constants.settingsUnits.Length; i++) cntUnits.Items.Add(constants.settingsUnits[i].szName);
 		cntUnits.RxValueIsChanged += new DValueIsChanged(this.cntUnits_RxValueIsChanged);
@@ -53,9 +53,9 @@ namespace TelnoZo.RxCommander.MR51CPR
 		cntAlarmValueBound_Low.Location = new Point(4, iYpos);
 		cntAlarmValueBound_Low.Size = new Size(360, 28);
 		cntAlarmValueBound_Low.ValueBoxWidth = 180;
-		cntAlarmValueBound_Low.Text = TextAcquire.aszSettingItems[iCommandCounter];
+		cntAlarmValueBound_Low.Text = TextAcquire.aszSettingItems[iTabIndex];
 		cntAlarmValueBound_Low.Value = new RxLONG( 0, Acquire_Settings.AlarmValueBound);
-		cntAlarmValueBound_Low.TabIndex = iCommandCounter++;
+		cntAlarmValueBound_Low.TabIndex = iTabIndex++;
         base.Controls.Add(cntAlarmValueBound_Low);
 		iYpos += 28;
 		// ----------------------------
@@ -63,8 +63,8 @@ namespace TelnoZo.RxCommander.MR51CPR
 		cntAlarmValueBound_High.Location = new Point(4, iYpos);
 		cntAlarmValueBound_High.Size = new Size(360, 28);
 		cntAlarmValueBound_High.ValueBoxWidth = 180;
-		cntAlarmValueBound_High.Text = TextAcquire.aszSettingItems[iCommandCounter];
-		cntAlarmValueBound_High.TabIndex = iCommandCounter++;
+		cntAlarmValueBound_High.Text = TextAcquire.aszSettingItems[iTabIndex];
+		cntAlarmValueBound_High.TabIndex = iTabIndex++;
 		cntAlarmValueBound_High.Value = new RxLONG( 0, Acquire_Settings.AlarmValueBound);
         base.Controls.Add(cntAlarmValueBound_High);
 		iYpos += 28;
@@ -73,8 +73,8 @@ namespace TelnoZo.RxCommander.MR51CPR
 		cntSignalQuantity.Location = new Point(4, iYpos);
 		cntSignalQuantity.Size = new Size(360, 28);
 		cntSignalQuantity.ValueBoxWidth = 180;
-		cntSignalQuantity.Text = TextAcquire.aszSettingItems[iCommandCounter];
-		cntSignalQuantity.TabIndex = iCommandCounter++;
+		cntSignalQuantity.Text = TextAcquire.aszSettingItems[iTabIndex];
+		cntSignalQuantity.TabIndex = iTabIndex++;
 		cntSignalQuantity.Value = new RxLONG( 0, Acquire_Settings.SignalQuantity);
         base.Controls.Add(cntSignalQuantity);
 		iYpos += 28;
@@ -83,8 +83,8 @@ namespace TelnoZo.RxCommander.MR51CPR
 		cntSignalDurationTime.Location = new Point(4, iYpos);
 		cntSignalDurationTime.Size = new Size(360, 28);
 		cntSignalDurationTime.ValueBoxWidth = 180;
-		cntSignalDurationTime.Text = TextAcquire.aszSettingItems[iCommandCounter];
-		cntSignalDurationTime.TabIndex = iCommandCounter++;
+		cntSignalDurationTime.Text = TextAcquire.aszSettingItems[iTabIndex];
+		cntSignalDurationTime.TabIndex = iTabIndex++;
 		cntSignalDurationTime.Value = new RxDWORD( Acquire_Settings.SignalDurationTime);
         base.Controls.Add(cntSignalDurationTime);
 		iYpos += 28;
@@ -97,8 +97,8 @@ namespace TelnoZo.RxCommander.MR51CPR
 			Button b = buttons[i] = new Button();
 			b.Location = new Point(x, iYpos);
 			x += iButtonDistance;
-			b.Name = "button" + iCommandCounter.ToString();
-			b.TabIndex = iCommandCounter++;
+			b.Name = "button" + iTabIndex.ToString();
+			b.TabIndex = iTabIndex++;
 			b.Size = new Size( iButtonDistance, 28);
 	        base.Controls.Add( b);
 			}

@@ -259,17 +259,17 @@ namespace TelnoZo.RxCommander.MR51CPR
 			// possible for internal ?
 			buttons = new System.Windows.Forms.Button[2];
 			// Two buttons share the 270-pixel row, 135 wide each, at x = 0 and 135.
-			int bs= 270/buttons.Length, bx= 0;	// button size and position
+			int iButtonWidth= 270/buttons.Length, iButtonX= 0;
 			for (int l=0; l<buttons.Length; l++)
 			{
 				System.Windows.Forms.Button button= buttons[l]= new System.Windows.Forms.Button();
-				button.Location = new System.Drawing.Point(bx, y);
-				bx+= bs;
+				button.Location = new System.Drawing.Point(iButtonX, y);
+				iButtonX+= iButtonWidth;
 				// i continues from the field indexes, so the buttons are named and tab-ordered
 				// after the three fields.
 				button.Name = "button" + i.ToString();
 				button.TabIndex = i++;
-				button.Size = new System.Drawing.Size(bs, 28);
+				button.Size = new System.Drawing.Size(iButtonWidth, 28);
 				Controls.Add(button);
 			}
 			buttons[0].Text = (string)TelnoZo.RxControls.TextsButtons.szOk;
@@ -413,17 +413,17 @@ namespace TelnoZo.RxCommander.MR51CPR
 			buttons = new System.Windows.Forms.Button[2];
 			// The width is taken from 360 rather than Control_Size_Width, so the two buttons are
 			// 180 wide each.
-			int bs= 360/buttons.Length, bx= 0;	// button size and position
+			int iButtonWidth= 360/buttons.Length, iButtonX= 0;
 			for (int i=0; i<buttons.Length; i++)
 			{
 				System.Windows.Forms.Button button= buttons[i]= new System.Windows.Forms.Button();
 				// Buttons sit at the bottom of the 520-pixel control area, just above its lower
 				// edge.
-				button.Location = new System.Drawing.Point(bx, 496);
-				bx+= bs;
+				button.Location = new System.Drawing.Point(iButtonX, 496);
+				iButtonX+= iButtonWidth;
 				button.Name = "button" + nTabIndex.ToString();
 				button.TabIndex = nTabIndex++;
-				button.Size = new System.Drawing.Size(bs, 28);
+				button.Size = new System.Drawing.Size(iButtonWidth, 28);
 				Controls.Add(button);
 			}
 			buttons[0].Text = (string)TelnoZo.RxControls.TextsButtons.szGet;
@@ -565,7 +565,6 @@ namespace TelnoZo.RxCommander.MR51CPR
 		{
 			// The week model is built from the device before the child control exists, because the
 			// child's constructor reads through this form right away.
-			this.device= null;
 			this.device = device;
 			week= new CalendarData_Week( device);
 

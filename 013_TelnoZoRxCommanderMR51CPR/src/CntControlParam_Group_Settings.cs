@@ -51,19 +51,19 @@ namespace TelnoZo.RxCommander.MR51CPR
 			SuspendLayout();
 
 			// i is the tab index and the caption index, so every control must take the next entry
-			// of aszGroup_SettingsItems in creation order. j is the y coordinate of the next row.
+			// of aszGroup_SettingsItems in creation order.
 			int i = 0;
-			int j = 4;
+			int iTop = 4;
 
 			cntTimeConstant = new RxExtEditDW();
-			cntTimeConstant.Location = new System.Drawing.Point(4, j);
+			cntTimeConstant.Location = new System.Drawing.Point(4, iTop);
 			cntTimeConstant.Size = new System.Drawing.Size(360, 28);
 			cntTimeConstant.ValueBoxWidth = 180;
 			cntTimeConstant.Text = TextsControlParam.aszGroup_SettingsItems[i];
 			cntTimeConstant.TabIndex = i++;
 			cntTimeConstant.Value = new RxDWORD(ControlParam_Group_Settings.TimeConstant);
 			Controls.Add(cntTimeConstant);
-			j += 28;
+			iTop += 28;
 
 			ushort wMin = 0;
 			// The deviation and hysteresis limits are a quarter of the allowed input span. For
@@ -72,7 +72,7 @@ namespace TelnoZo.RxCommander.MR51CPR
 			ushort wMax = (ushort)(Math.Abs(constants.activeInput.iValueAllowed_Max - constants.activeInput.iValueAllowed_Min) / 4);
 
 			cntAllowedDeviation = new RxExtEditDW();
-			cntAllowedDeviation.Location = new System.Drawing.Point(4, j);
+			cntAllowedDeviation.Location = new System.Drawing.Point(4, iTop);
 			cntAllowedDeviation.Size = new System.Drawing.Size(360, 28);
 			cntAllowedDeviation.ValueBoxWidth = 180;
 			cntAllowedDeviation.Text = TextsControlParam.aszGroup_SettingsItems[i];
@@ -82,60 +82,60 @@ namespace TelnoZo.RxCommander.MR51CPR
 			// stays below the deviation.
 			cntAllowedDeviation.RxValueIsChanged += new RxControls.DValueIsChanged(cntAllowedDeviation_RxValueIsChanged);
 			Controls.Add(cntAllowedDeviation);
-			j += 28;
+			iTop += 28;
 			
 			cntProportionalConstant = new RxExtEditDW();
-			cntProportionalConstant.Location = new System.Drawing.Point(4, j);
+			cntProportionalConstant.Location = new System.Drawing.Point(4, iTop);
 			cntProportionalConstant.Size = new System.Drawing.Size(360, 28);
 			cntProportionalConstant.ValueBoxWidth = 180;
 			cntProportionalConstant.Text = TextsControlParam.aszGroup_SettingsItems[i];
 			cntProportionalConstant.TabIndex = i++;
 			cntProportionalConstant.Value = new RxDWORD(ControlParam_Group_Settings.ProportionalConstant);
 			Controls.Add(cntProportionalConstant);
-			j += 28;
+			iTop += 28;
 			
 			cntDerivateConstant = new RxExtEditDW();
-			cntDerivateConstant.Location = new System.Drawing.Point(4, j);
+			cntDerivateConstant.Location = new System.Drawing.Point(4, iTop);
 			cntDerivateConstant.Size = new System.Drawing.Size(360, 28);
 			cntDerivateConstant.ValueBoxWidth = 180;
 			cntDerivateConstant.Text = TextsControlParam.aszGroup_SettingsItems[i];
 			cntDerivateConstant.TabIndex = i++;
 			cntDerivateConstant.Value = new RxDWORD(ControlParam_Group_Settings.DerivateConstant);
 			Controls.Add(cntDerivateConstant);
-			j += 28;
+			iTop += 28;
 			
 			cntIntegrationConstant = new RxExtEditDW();
-			cntIntegrationConstant.Location = new System.Drawing.Point(4, j);
+			cntIntegrationConstant.Location = new System.Drawing.Point(4, iTop);
 			cntIntegrationConstant.Size = new System.Drawing.Size(360, 28);
 			cntIntegrationConstant.ValueBoxWidth = 180;
 			cntIntegrationConstant.Text = TextsControlParam.aszGroup_SettingsItems[i];
 			cntIntegrationConstant.TabIndex = i++;
 			cntIntegrationConstant.Value = new RxDWORD(ControlParam_Group_Settings.IntegrationConstant);
 			Controls.Add(cntIntegrationConstant);
-			j += 28;
+			iTop += 28;
 						
 			cntAllowedValueDelay_Rise = new RxExtEditDW();
-			cntAllowedValueDelay_Rise.Location = new System.Drawing.Point(4, j);
+			cntAllowedValueDelay_Rise.Location = new System.Drawing.Point(4, iTop);
 			cntAllowedValueDelay_Rise.Size = new System.Drawing.Size(360, 28);
 			cntAllowedValueDelay_Rise.ValueBoxWidth = 180;
 			cntAllowedValueDelay_Rise.Text = TextsControlParam.aszGroup_SettingsItems[i];
 			cntAllowedValueDelay_Rise.TabIndex = i++;
 			cntAllowedValueDelay_Rise.Value = new RxDWORD(ControlParam_Group_Settings.AllowedValueDelay);
 			Controls.Add(cntAllowedValueDelay_Rise);
-			j += 28;
+			iTop += 28;
 			
 			cntAllowedValueDelay_Fall = new RxExtEditDW();
-			cntAllowedValueDelay_Fall.Location = new System.Drawing.Point(4, j);
+			cntAllowedValueDelay_Fall.Location = new System.Drawing.Point(4, iTop);
 			cntAllowedValueDelay_Fall.Size = new System.Drawing.Size(360, 28);
 			cntAllowedValueDelay_Fall.ValueBoxWidth = 180;
 			cntAllowedValueDelay_Fall.Text = TextsControlParam.aszGroup_SettingsItems[i];
 			cntAllowedValueDelay_Fall.TabIndex = i++;
 			cntAllowedValueDelay_Fall.Value = new RxDWORD(ControlParam_Group_Settings.AllowedValueDelay);
 			Controls.Add(cntAllowedValueDelay_Fall);
-			j += 28;
+			iTop += 28;
 						
 			cntAllowedDeviationHysteresis = new RxExtEditDW();			
-			cntAllowedDeviationHysteresis.Location = new System.Drawing.Point(4, j);
+			cntAllowedDeviationHysteresis.Location = new System.Drawing.Point(4, iTop);
 			cntAllowedDeviationHysteresis.Size = new System.Drawing.Size(360, 28);
 			cntAllowedDeviationHysteresis.ValueBoxWidth = 180;
 			cntAllowedDeviationHysteresis.Text = TextsControlParam.aszGroup_SettingsItems[i];
@@ -143,17 +143,17 @@ namespace TelnoZo.RxCommander.MR51CPR
 			cntAllowedDeviationHysteresis.Value = new RxDWORD(wMin,
 				(ushort)0, wMax);
 			Controls.Add(cntAllowedDeviationHysteresis);
-			j += 28;
+			iTop += 28;
 
 			cntControlType = new RxComboBox();
-			cntControlType.Location = new System.Drawing.Point(4, j);
+			cntControlType.Location = new System.Drawing.Point(4, iTop);
 			cntControlType.Size = new System.Drawing.Size(360, 28);
 			cntControlType.ValueBoxWidth = 180;
 			cntControlType.Text = TextsControlParam.aszGroup_SettingsItems[i];
 			cntControlType.TabIndex = i++;
 			cntControlType.ItemsAdd(TextsControlParam.szControlTypes);
 			Controls.Add(cntControlType);
-			j += 28;
+			iTop += 28;
 
 			buttons = new System.Windows.Forms.Button[2];
 			// Two buttons split the 360 pixel width, 180 each. Their tab indices follow the editor
@@ -163,7 +163,7 @@ namespace TelnoZo.RxCommander.MR51CPR
 			for (int iBtn = 0; iBtn < buttons.Length; iBtn++)
 			{
 				System.Windows.Forms.Button btn = buttons[iBtn] = new System.Windows.Forms.Button();
-				btn.Location = new System.Drawing.Point(iBtn_X, j);
+				btn.Location = new System.Drawing.Point(iBtn_X, iTop);
 				iBtn_X += iBtn_Width;
 				btn.Name = "button" + i.ToString();
 				btn.TabIndex = i++;
@@ -176,10 +176,10 @@ namespace TelnoZo.RxCommander.MR51CPR
 			buttons[1].Click += new System.EventHandler(MenuFile_WriteToDev);
 			// Only 24 pixels are added after the 28 pixel button row, so the control's height
 			// crops the buttons by 4 pixels.
-			j += 24;
+			iTop += 24;
 
 			ResumeLayout(false);
-			Size = RxControl.Cnt_Size(360, j);
+			Size = RxControl.Cnt_Size(360, iTop);
 			// The first device read happens inside the constructor, before the panel is added to
 			// its form.
 			readSave.ReadFrom(this, EMediumType.Device);

@@ -37,22 +37,22 @@ namespace TelnoZo.RxCommander.MR51CPR
 			SuspendLayout();
 
 			int i = 0;
-			int j = 0;
+			int iTop = 0;
 
 			// Síová adresa
 			valNetAddress = new RxExtEditDW();
-			valNetAddress.Location = new System.Drawing.Point(4, j);
+			valNetAddress.Location = new System.Drawing.Point(4, iTop);
 			valNetAddress.Size = new System.Drawing.Size(360, 28);
 			valNetAddress.ValueBoxWidth = 180;
 			valNetAddress.Text = TextsDeviceSettings.aszCommunicationItems[i];
 			valNetAddress.Value = new RxDWORD((ushort)Identification_NetAddress.AddressRange.Min, Identification_NetAddress.AddressRange);
 			valNetAddress.TabIndex = i++;
 			Controls.Add(valNetAddress);
-			j += 28;
+			iTop += 28;
 
 			// Rychlost komunikace
 			valBaudRateIndex = new RxComboBox();
-			valBaudRateIndex.Location = new System.Drawing.Point(4, j);
+			valBaudRateIndex.Location = new System.Drawing.Point(4, iTop);
 			valBaudRateIndex.Size = new System.Drawing.Size(360, 28);
 			valBaudRateIndex.ValueBoxWidth = 180;
 			valBaudRateIndex.Text = TextsDeviceSettings.aszCommunicationItems[i];
@@ -63,7 +63,7 @@ namespace TelnoZo.RxCommander.MR51CPR
 			for (int icbx = 0; icbx < constants.communicationBaudRates.Length; icbx++)
 				valBaudRateIndex.Items.Add(constants.communicationBaudRates[icbx].szText);
 			Controls.Add(valBaudRateIndex);
-			j += 28;
+			iTop += 28;
 
 			if (readSave != null)
 			{
@@ -75,7 +75,7 @@ namespace TelnoZo.RxCommander.MR51CPR
 				for (int iBtn = 0; iBtn < buttons.Length; iBtn++)
 				{
 					System.Windows.Forms.Button btn = buttons[iBtn] = new System.Windows.Forms.Button();
-					btn.Location = new System.Drawing.Point(iBtn_X, j);
+					btn.Location = new System.Drawing.Point(iBtn_X, iTop);
 					iBtn_X += iBtn_Width;
 					btn.Name = "button" + i.ToString();
 					btn.TabIndex = i++;
@@ -89,10 +89,10 @@ namespace TelnoZo.RxCommander.MR51CPR
 			}
 			// Space for the button row is reserved even when no buttons are made, so the panel
 			// height stays the same.
-			j += 24;
+			iTop += 24;
 
 			ResumeLayout(false);
-			Size = RxControl.Cnt_Size(360, j);
+			Size = RxControl.Cnt_Size(360, iTop);
 			if (readSave != null)
 				readSave.ReadFrom(this, EMediumType.Device);
 		}

@@ -42,15 +42,15 @@ namespace TelnoZo.RxCommander.MR51CPR
 
 		// VARIABLES :
 
-		int iCommandCounter = 0;
+		int iTabIndex = 0;
 		int iYpos = 4;
 
 		valSensor = new RxComboBox();
 		valSensor.Location = new Point(4, iYpos);
 		valSensor.Size = new Size(360, 28);
 		valSensor.ValueBoxWidth = 80;
-		valSensor.Text = TextsInputsAnalog.aszItems[iCommandCounter];
-		valSensor.TabIndex = iCommandCounter++;
+		valSensor.Text = TextsInputsAnalog.aszItems[iTabIndex];
+		valSensor.TabIndex = iTabIndex++;
 		// nastaveni hodnot
 		for(int i = 0; i < constants.sensorTable.Length; i++) valSensor.Items.Add(constants.sensorTable[i].szName);
 		valSensor.RxValueIsChanged += new DValueIsChanged(this.Sensor_IsChanged);
@@ -61,8 +61,8 @@ namespace TelnoZo.RxCommander.MR51CPR
 		valValueMin.Location = new Point(4, iYpos);
 		valValueMin.Size = new Size(360, 28);
 		valValueMin.ValueBoxWidth = 80;
-		valValueMin.Text = TextsInputsAnalog.aszItems[iCommandCounter];
-		valValueMin.TabIndex = iCommandCounter++;
+		valValueMin.Text = TextsInputsAnalog.aszItems[iTabIndex];
+		valValueMin.TabIndex = iTabIndex++;
         base.Controls.Add( valValueMin);
 		iYpos += 28;
 		// ----------------------------
@@ -70,8 +70,8 @@ namespace TelnoZo.RxCommander.MR51CPR
 		valValueMax.Location = new Point(4, iYpos);
 		valValueMax.Size = new Size(360, 28);
 		valValueMax.ValueBoxWidth = 80;
-		valValueMax.Text = TextsInputsAnalog.aszItems[iCommandCounter];
-		valValueMax.TabIndex = iCommandCounter++;
+		valValueMax.Text = TextsInputsAnalog.aszItems[iTabIndex];
+		valValueMax.TabIndex = iTabIndex++;
         base.Controls.Add( valValueMax);
 		iYpos += 28;
 		// ----------------------------
@@ -79,8 +79,8 @@ namespace TelnoZo.RxCommander.MR51CPR
 		valValueOffset.Location = new Point(4, iYpos);
 		valValueOffset.Size = new Size(360, 28);
 		valValueOffset.ValueBoxWidth = 80;
-		valValueOffset.Text = TextsInputsAnalog.aszItems[iCommandCounter];
-		valValueOffset.TabIndex = iCommandCounter++;
+		valValueOffset.Text = TextsInputsAnalog.aszItems[iTabIndex];
+		valValueOffset.TabIndex = iTabIndex++;
         base.Controls.Add( valValueOffset);
 		iYpos += 28;
 		// ----------------------------
@@ -88,8 +88,8 @@ namespace TelnoZo.RxCommander.MR51CPR
 		valCompensation.Location = new Point(4, iYpos);
 		valCompensation.Size = new Size(360, 28);
 		valCompensation.ValueBoxWidth = 80;
-		valCompensation.Text = TextsInputsAnalog.aszItems[iCommandCounter];
-		valCompensation.TabIndex = iCommandCounter++;
+		valCompensation.Text = TextsInputsAnalog.aszItems[iTabIndex];
+		valCompensation.TabIndex = iTabIndex++;
         base.Controls.Add( valCompensation);
 		iYpos += 28;
 		// ----------------------------
@@ -97,8 +97,8 @@ namespace TelnoZo.RxCommander.MR51CPR
 		valBoundLower.Location = new Point(4, iYpos);
 		valBoundLower.Size = new Size(360, 28);
 		valBoundLower.ValueBoxWidth = 80;
-		valBoundLower.Text = TextsInputsAnalog.aszItems[iCommandCounter];
-		valBoundLower.TabIndex = iCommandCounter++;
+		valBoundLower.Text = TextsInputsAnalog.aszItems[iTabIndex];
+		valBoundLower.TabIndex = iTabIndex++;
 		valBoundLower.Value = new RxLONG( 0, -9999, 9999);
 		valBoundLower.RxValueIsChanged += new LValueIsChanged( this.valBoundLower_RxValueIsChanged);
         base.Controls.Add( valBoundLower);
@@ -108,8 +108,8 @@ namespace TelnoZo.RxCommander.MR51CPR
 		valBoundUpper.Location = new Point(4, iYpos);
 		valBoundUpper.Size = new Size(360, 28);
 		valBoundUpper.ValueBoxWidth = 80;
-		valBoundUpper.Text = TextsInputsAnalog.aszItems[iCommandCounter];
-		valBoundUpper.TabIndex = iCommandCounter++;
+		valBoundUpper.Text = TextsInputsAnalog.aszItems[iTabIndex];
+		valBoundUpper.TabIndex = iTabIndex++;
 		valBoundUpper.Value = new RxLONG( 0, -9999, 9999);
 		valBoundUpper.RxValueIsChanged += new LValueIsChanged( this.valBoundUpper_RxValueIsChanged);
         base.Controls.Add( valBoundUpper);
@@ -119,8 +119,8 @@ namespace TelnoZo.RxCommander.MR51CPR
 		valConverType.Location = new Point(4, iYpos);
 		valConverType.Size = new Size(360, 28);
 		valConverType.ValueBoxWidth = 80;
-		valConverType.Text = TextsInputsAnalog.aszItems[iCommandCounter];
-		valConverType.TabIndex = iCommandCounter++;
+		valConverType.Text = TextsInputsAnalog.aszItems[iTabIndex];
+		valConverType.TabIndex = iTabIndex++;
 		valConverType.ItemsAdd(TextBase_InputsAnalog.aszConvertionTypes);
         base.Controls.Add( valConverType);
 		iYpos += 28;
@@ -133,8 +133,8 @@ namespace TelnoZo.RxCommander.MR51CPR
 			Button b = buttons[i] = new Button();
 			b.Location = new Point(x, iYpos);
 			x += iButtonDistance;
-			b.Name = "button" + iCommandCounter.ToString();
-			b.TabIndex = iCommandCounter++;
+			b.Name = "button" + iTabIndex.ToString();
+			b.TabIndex = iTabIndex++;
 			b.Size = new Size( iButtonDistance, 28);
 	        base.Controls.Add( b);
 			}

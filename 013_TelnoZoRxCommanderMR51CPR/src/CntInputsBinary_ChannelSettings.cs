@@ -43,15 +43,15 @@ namespace TelnoZo.RxCommander.MR51CPR
 
 		// VARIABLES :
 
-		int iCommandCounter = 0;
+		int iTabIndex = 0;
 		int iYpos = 4;
 
 		valFunction = new RxComboBox();
 		valFunction.Location = new Point(4, iYpos);
 		valFunction.Size = new Size(360, 28);
 		valFunction.ValueBoxWidth = 180;
-		valFunction.Text = TextsInputsBinary.aszItems[iCommandCounter];
-		valFunction.TabIndex = iCommandCounter++;
+		valFunction.Text = TextsInputsBinary.aszItems[iTabIndex];
+		valFunction.TabIndex = iTabIndex++;
 		// nastaveni hodnot
 		for(int i = 0; i < constants.binaryFunction.Length; i++) valFunction.Items.Add(constants.binaryFunction[i].szName);
         base.Controls.Add( valFunction);
@@ -61,8 +61,8 @@ namespace TelnoZo.RxCommander.MR51CPR
 		valLogic.Location = new Point(4, iYpos);
 		valLogic.Size = new Size(360, 28);
 		valLogic.ValueBoxWidth = 180;
-		valLogic.Text = TextsInputsBinary.aszItems[iCommandCounter];
-		valLogic.TabIndex = iCommandCounter++;
+		valLogic.Text = TextsInputsBinary.aszItems[iTabIndex];
+		valLogic.TabIndex = iTabIndex++;
 		valLogic.ItemsAdd(TextsInputsBinary.aszLogic);
         base.Controls.Add( valLogic);
 		iYpos += 28;
@@ -79,8 +79,8 @@ namespace TelnoZo.RxCommander.MR51CPR
 			x += iButtonDistance;
 			// The counter continues after the two combo boxes, so the buttons are named "button2"
 			// and "button3" and get tab indexes 2 and 3.
-			b.Name = "button" + iCommandCounter.ToString();
-			b.TabIndex = iCommandCounter++;
+			b.Name = "button" + iTabIndex.ToString();
+			b.TabIndex = iTabIndex++;
 			b.Size = new Size( iButtonDistance, 28);
 	        base.Controls.Add( b);
 			}

@@ -34,17 +34,17 @@ namespace TelnoZo.RxCommander.MR51CPR
             this.constants = constants;
             InitializeComponent();
             this.SuspendLayout();
-            // s is the running tab index and also picks the caption from aszChannelItems. Entry 0
+            // iTabIndex is the running tab index and also picks the caption from aszChannelItems. Entry 0
             // labels the function combo and entry 1 labels the logic combo, so the order of
             // controls must match the text table.
-            int s = 0;
+            int iTabIndex = 0;
             int iX = 4;
             int iY = 4;
             valFunction = new TelnoZo.RxControls.RxComboBox();
             valFunction.Location = new System.Drawing.Point(iX, iY); valFunction.Size = new System.Drawing.Size(360, 28);
             valFunction.ValueBoxWidth = 180;
-            valFunction.Text = TelnoZo.RxCommander.MR51CPR.TextsOutputsBinary.aszChannelItems[s];
-            valFunction.TabIndex = s++;
+            valFunction.Text = TelnoZo.RxCommander.MR51CPR.TextsOutputsBinary.aszChannelItems[iTabIndex];
+            valFunction.TabIndex = iTabIndex++;
             // Function entries are added in the order of constants.binaryChannelFunctions, so the
             // combo index corresponds to the position in that array.
             for (int i = 0; i < constants.binaryChannelFunctions.Length; i++)
@@ -54,8 +54,8 @@ namespace TelnoZo.RxCommander.MR51CPR
             valLogic = new TelnoZo.RxControls.RxComboBox();
             valLogic.Location = new System.Drawing.Point(iX, iY); valLogic.Size = new System.Drawing.Size(360, 28);
             valLogic.ValueBoxWidth = 180;
-            valLogic.Text = TelnoZo.RxCommander.MR51CPR.TextsOutputsBinary.aszChannelItems[s];
-            valLogic.TabIndex = s++;
+            valLogic.Text = TelnoZo.RxCommander.MR51CPR.TextsOutputsBinary.aszChannelItems[iTabIndex];
+            valLogic.TabIndex = iTabIndex++;
             for (int i = 0; i < TelnoZo.RxCommander.MR51CPR.TextsOutputsBinary.aszLogic.Length; i++)
                 valLogic.Items.Add(TelnoZo.RxCommander.MR51CPR.TextsOutputsBinary.aszLogic[i].Text);
             this.Controls.Add(valLogic);
@@ -70,8 +70,8 @@ namespace TelnoZo.RxCommander.MR51CPR
                 System.Windows.Forms.Button button = buttons[i] = new System.Windows.Forms.Button();
                 button.Location = new System.Drawing.Point(iX, iY);
                 iX += iW;
-                button.Name = "button" + s;
-                button.TabIndex = s++;
+                button.Name = "button" + iTabIndex;
+                button.TabIndex = iTabIndex++;
                 button.Size = new System.Drawing.Size(iW, 24);
                 this.Controls.Add(button);
             }
@@ -122,10 +122,10 @@ namespace TelnoZo.RxCommander.MR51CPR
             // copy do not reach the UI.
             get
             {
-                TelnoZo.Controlers.MR51CPR.OutputsBinary_ChannelSettings rux = new TelnoZo.Controlers.MR51CPR.OutputsBinary_ChannelSettings();
-                rux.bFunction = valFunction.ValueB;
-                rux.bLogic = valLogic.ValueB;
-                return rux;
+                TelnoZo.Controlers.MR51CPR.OutputsBinary_ChannelSettings settings = new TelnoZo.Controlers.MR51CPR.OutputsBinary_ChannelSettings();
+                settings.bFunction = valFunction.ValueB;
+                settings.bLogic = valLogic.ValueB;
+                return settings;
             }
             set
             {

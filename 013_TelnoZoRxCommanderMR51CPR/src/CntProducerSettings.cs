@@ -181,8 +181,8 @@ namespace TelnoZo.RxCommander.MR51CPR
 		#endregion
 
 		/// <summary>
-		/// Each read creates a new ProducerSettings from the edits. The casts to byte keep only the
-		/// low 8 bits of each edit value.
+		/// Each read creates a new ProducerSettings from the edits. ValueB keeps only the low 8
+		/// bits of each edit value.
 		/// </summary>
 		public ProducerSettings MyData
 		{
@@ -190,10 +190,10 @@ namespace TelnoZo.RxCommander.MR51CPR
 			{
 				ProducerSettings setts = new ProducerSettings();
 
-				setts.bInputsAnalog_Count = (byte) cntInAnalogCount.ValueB;
-				setts.bInputsBinary_Count = (byte) cntInputsBinary.ValueB;
-				setts.bOutputsBinary_Count = (byte) cntOutputsBinary.ValueB;
-				setts.bOutputsAnalog_Count = (byte) cntOutputsAnalog.ValueB;
+				setts.bInputsAnalog_Count = cntInAnalogCount.ValueB;
+				setts.bInputsBinary_Count = cntInputsBinary.ValueB;
+				setts.bOutputsBinary_Count = cntOutputsBinary.ValueB;
+				setts.bOutputsAnalog_Count = cntOutputsAnalog.ValueB;
 				setts.conectionType = (ECommunicationMode) cntConectionType.Value;
 
 				return setts;

@@ -46,10 +46,10 @@ namespace TelnoZo.RxCommander.MR51CPR
             this.Controls.Add (this.tabControl);
 
             // create control arrays for level settings
-            this.cntLevels = new CntAccessLevelOne_Settings[6]; // not using level no 0 - only log state
+            this.cntLevels = new CntAccessLevelOne_Settings[(int)EAccessLevels.level_max_index]; // not using level no 0 - only log state
 
             // creating tab pages
-            this.pages = new TabPage[6];
+            this.pages = new TabPage[(int)EAccessLevels.level_max_index];
             // Tabs are added in index order, so tab index i is pages[i] and maps to access level
             // i; PageChange depends on this.
             for ( int i = 0; i < this.pages.Length; i ++ )
@@ -142,16 +142,16 @@ namespace TelnoZo.RxCommander.MR51CPR
             RxErrors eRet = RxErrors.CommandErrorSequence;
 
             // try to login if access is not high enough
-            AccessLevelOne_Password passLoginOld = new AccessLevelOne_Password();
+            AccessLevelOne_Password password = new AccessLevelOne_Password();
             // Login with the old password is only needed when the active level is not above the
             // target level; a higher active level sets the password directly.
             if ( this.device.LevelActive <= level )
             {
-                passLoginOld.level    = level;
-                passLoginOld.password = wPasswordOld;
+                password.level    = level;
+                password.password = wPasswordOld;
                 AccessLevel_LogResult logState = new AccessLevel_LogResult();
 
-                eRet = device.AccessLevel_Login( ref passLoginOld, ref logState );
+                eRet = device.AccessLevel_Login( ref password, ref logState );
                 if ( ! RxErrors_Decoder.IsSuccess( eRet ) )
                     return false;
 
@@ -162,10 +162,10 @@ namespace TelnoZo.RxCommander.MR51CPR
             }
 
             // set new password
-            passLoginOld.level    = level;
-            passLoginOld.password = wPasswordNew;
+            password.level    = level;
+            password.password = wPasswordNew;
             // The same structure is reused; only the password field changes to the new value.
-            return RxErrors_Decoder.IsSuccess( device.AccessLevelOne_Password_Set( ref passLoginOld ) );
+            return RxErrors_Decoder.IsSuccess( device.AccessLevelOne_Password_Set( ref password ) );
         }
 
         /// <summary>

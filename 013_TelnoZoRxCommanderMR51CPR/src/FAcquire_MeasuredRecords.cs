@@ -47,9 +47,6 @@ namespace TelnoZo.RxCommander.MR51CPR
 			this.pages = null;
 			this.cntItems = null;
 
-			this.device = null;
-			this.constants = null;
-
 			this.device = device;
 			// The constants are built before the tabs because the record list decides how many
 			// pages exist.
@@ -148,7 +145,7 @@ namespace TelnoZo.RxCommander.MR51CPR
 		#region Commands
 		public bool Acquire_Settings_SaveTo( CntAcquire_Settings source, EMediumType eMedium)
 		{
-			RxErrors eErrorCode = RxErrors.FRAME_OK - 1;
+			RxErrors eErrorCode = RxErrors.NotImplemented;
 
 			// The form's shared settings are overwritten before the write, so the unit conversion
 			// for records changes even if the write fails.
@@ -170,7 +167,7 @@ namespace TelnoZo.RxCommander.MR51CPR
 		}
 		public bool Acquire_Settings_ReadFrom( CntAcquire_Settings source, EMediumType eMedium)
 		{
-			RxErrors eErrorCode = RxErrors.FRAME_OK - 1;
+			RxErrors eErrorCode = RxErrors.NotImplemented;
 			switch( eMedium & EMediumType.EXTMED_TYPE_MASK)
 			{
 				case EMediumType.RO_INPUT_MASK_DEVICE:
@@ -185,12 +182,12 @@ namespace TelnoZo.RxCommander.MR51CPR
 				case EMediumType.RO_INPUT_MASK_MEMORY:
 					break;
 			}
-			// FRAME_OK - 1 means no medium handled the request. FRAME_ERR_FREAD means the read
+			// NotImplemented means no medium handled the request. FRAME_ERR_FREAD means the read
 			// failed. FREAD - 1 and FREAD - 2 fail without a status message. Every other code is
 			// taken as success.
 			switch( eErrorCode)
 			{
-				case RxErrors.FRAME_OK - 1:
+				case RxErrors.NotImplemented:
 					StatusBar_OpNotImplemented();
 					break;
 				case RxErrors.FRAME_ERR_FREAD:
@@ -209,7 +206,7 @@ namespace TelnoZo.RxCommander.MR51CPR
 
 		public bool Acquire_MeasuredRecord_SaveTo( CntAcquire_MeasuredRecord source, EMediumType eMedium)
 		{
-			RxErrors eErrorCode = RxErrors.FRAME_OK - 1;
+			RxErrors eErrorCode = RxErrors.NotImplemented;
 
 			switch( eMedium & EMediumType.EXTMED_TYPE_MASK)
 			{
@@ -232,7 +229,7 @@ namespace TelnoZo.RxCommander.MR51CPR
 		}
 		public bool Acquire_MeasuredRecord_ReadFrom( CntAcquire_MeasuredRecord source, EMediumType eMedium)
 		{
-			RxErrors eErrorCode = RxErrors.FRAME_OK - 1;
+			RxErrors eErrorCode = RxErrors.NotImplemented;
 			Acquire_MeasuredRecord record = new Acquire_MeasuredRecord();
 
 			switch( eMedium & EMediumType.EXTMED_TYPE_MASK)
@@ -249,7 +246,7 @@ namespace TelnoZo.RxCommander.MR51CPR
 			}
 			switch( eErrorCode)
 			{
-				case RxErrors.FRAME_OK - 1:
+				case RxErrors.NotImplemented:
 					StatusBar_OpNotImplemented();
 					break;
 				case RxErrors.FRAME_ERR_FREAD:

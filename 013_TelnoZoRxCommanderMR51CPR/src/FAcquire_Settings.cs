@@ -61,7 +61,7 @@ namespace TelnoZo.RxCommander.MR51CPR
 		{
 		// -1 is the result for any medium that is not handled, so those cases show as failed, not
 		// as OK.
-		RxErrors	eErr = (RxErrors)(-1);
+		RxErrors	eErr = RxErrors.NotImplemented;
 
 		if( !( oCaller is CntAcquire_Settings)) { return false; }
 		CntAcquire_Settings		cnt  = (CntAcquire_Settings)oCaller;
@@ -76,12 +76,12 @@ namespace TelnoZo.RxCommander.MR51CPR
 			case EMediumType.Clipper: break;
 			}
 		StatusBar_OperationState( eErr);
-		return eErr == 0;
+		return eErr == RxErrors.OK;
 		}
 
 		public bool ReadFrom(object oCaller, EMediumType eMedium	)
 		{
-		RxErrors	eErr = (RxErrors)(-1);
+		RxErrors	eErr = RxErrors.NotImplemented;
 
 		if( !( oCaller is CntAcquire_Settings)) { return false; }
 		CntAcquire_Settings			cnt  = (CntAcquire_Settings)oCaller;

@@ -28,7 +28,6 @@ namespace TelnoZo.RxCommander.MR51CPR
 		public FDeviceCommunication_Settings(DeviceInterfaceMR51CPR device)
 		{
 			components = null;
-			this.device = null;
 			this.device = device;
 
 			// The baud rate list in the constants must exist before the panel fills its combo.

@@ -39,8 +39,6 @@ namespace TelnoZo.RxCommander.MR51CPR
 			//
 			this.components = null;
 
-			this.device = null;
-
 			this.device = device;
 
 			InitializeComponent();
@@ -65,13 +63,13 @@ namespace TelnoZo.RxCommander.MR51CPR
 		#region Methods
 		/// <summary>
 		/// A caller of any other type is refused without touching the device. File, SQL and memory
-		/// media leave the code at FRAME_OK - 1, which StatusBar_OperationState receives as not
+		/// media leave the code at NotImplemented, which StatusBar_OperationState receives as not
 		/// done.
 		/// </summary>
 		public bool SaveTo( System.Object oCaller, EMediumType eMedium)
 		{
-			// FRAME_OK - 1 is the "nothing performed" value that the reporting code tests for.
-			RxErrors			eErrorCode = RxErrors.FRAME_OK - 1;
+			// NotImplemented is the "nothing performed" value that the reporting code tests for.
+			RxErrors			eErrorCode = RxErrors.NotImplemented;
 			CntProducerSettings	cntSource;
 			ProducerSettings	setts;
 
@@ -96,7 +94,7 @@ namespace TelnoZo.RxCommander.MR51CPR
 		}
 		public bool ReadFrom( System.Object oCaller, EMediumType eMedium)
 		{
-			RxErrors eErrorCode = RxErrors.FRAME_OK - 1;
+			RxErrors eErrorCode = RxErrors.NotImplemented;
 			// cntSource is null if the caller is the wrong type. The empty catch below then
 			// swallows the resulting exception, and the method returns false.
 			CntProducerSettings cntSource = oCaller as CntProducerSettings;

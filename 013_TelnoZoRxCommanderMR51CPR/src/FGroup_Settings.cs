@@ -28,7 +28,6 @@ namespace TelnoZo.RxCommander.MR51CPR
 		public FGroup_Settings(DeviceInterfaceMR51CPR device)
 		{
 			components = null;
-			this.device = null;
 			this.device = device;
 
 			// The constants are built before the panel, because the panel's deviation limits are

@@ -107,7 +107,7 @@ namespace TelnoZo.RxCommander.MR51CPR
             TelnoZo.Controlers.MR51CPR.InputsAnalog_ChannelSettings data = source.MyData;
             // Only the medium bits are kept before matching. File mediums leave the error as
             // UNKNOWN, so they report through the status bar without touching data.
-            switch ((TelnoZo.RxCommander.EMediumType)eMedium & TelnoZo.RxCommander.EMediumType.ALL)
+            switch (eMedium & TelnoZo.RxCommander.EMediumType.ALL)
             {
                 case TelnoZo.RxCommander.EMediumType.DEVICE: error = device.InputsAnalog_ChannelSettings_Set(source.ChannelIndex, ref data); break;
                 case TelnoZo.RxCommander.EMediumType.COMPUTER_XML_ALL: break;
@@ -124,7 +124,7 @@ namespace TelnoZo.RxCommander.MR51CPR
         {
             TelnoZo.Controlers.Base.RxErrors error = TelnoZo.Controlers.Base.RxErrors.UNKNOWN;
             TelnoZo.Controlers.MR51CPR.InputsAnalog_ChannelSettings data = new TelnoZo.Controlers.MR51CPR.InputsAnalog_ChannelSettings();
-            switch ((TelnoZo.RxCommander.EMediumType)eMedium & TelnoZo.RxCommander.EMediumType.ALL)
+            switch (eMedium & TelnoZo.RxCommander.EMediumType.ALL)
             {
                 case TelnoZo.RxCommander.EMediumType.DEVICE: error = device.InputsAnalog_ChannelSettings_Get(source.ChannelIndex, ref data); break;
                 case TelnoZo.RxCommander.EMediumType.COMPUTER_XML_ALL: break;
@@ -149,7 +149,7 @@ namespace TelnoZo.RxCommander.MR51CPR
         {
             TelnoZo.Controlers.Base.RxErrors error = TelnoZo.Controlers.Base.RxErrors.UNKNOWN;
             TelnoZo.Controlers.MR51CPR.InputsBinary_ChannelSettings data = source.MyData;
-            switch ((TelnoZo.RxCommander.EMediumType)eMedium & TelnoZo.RxCommander.EMediumType.ALL)
+            switch (eMedium & TelnoZo.RxCommander.EMediumType.ALL)
             {
                 case TelnoZo.RxCommander.EMediumType.DEVICE: error = device.InputsBinary_ChannelSettings_Set(source.ChannelIndex, ref data); break;
                 case TelnoZo.RxCommander.EMediumType.COMPUTER_XML_ALL: break;
@@ -164,7 +164,7 @@ namespace TelnoZo.RxCommander.MR51CPR
         {
             TelnoZo.Controlers.Base.RxErrors error = TelnoZo.Controlers.Base.RxErrors.UNKNOWN;
             TelnoZo.Controlers.MR51CPR.InputsBinary_ChannelSettings data = new TelnoZo.Controlers.MR51CPR.InputsBinary_ChannelSettings();
-            switch ((TelnoZo.RxCommander.EMediumType)eMedium & TelnoZo.RxCommander.EMediumType.ALL)
+            switch (eMedium & TelnoZo.RxCommander.EMediumType.ALL)
             {
                 case TelnoZo.RxCommander.EMediumType.DEVICE: error = device.InputsBinary_ChannelSettings_Get(source.ChannelIndex, ref data); break;
                 case TelnoZo.RxCommander.EMediumType.COMPUTER_XML_ALL: break;

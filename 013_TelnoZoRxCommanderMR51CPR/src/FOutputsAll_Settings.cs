@@ -109,7 +109,7 @@ namespace TelnoZo.RxCommander.MR51CPR
             TelnoZo.Controlers.MR51CPR.OutputsAnalog_ChannelSettings data = source.MyData;
             // Only the medium bits are kept before matching. File mediums leave the error as
             // UNKNOWN, so they report through the status bar without touching data.
-            switch ((TelnoZo.RxCommander.EMediumType)eMedium & TelnoZo.RxCommander.EMediumType.ALL)
+            switch (eMedium & TelnoZo.RxCommander.EMediumType.ALL)
             {
                 case TelnoZo.RxCommander.EMediumType.DEVICE: error = device.OutputsAnalog_ChannelSettings_Set(source.ChannelIndex, ref data); break;
                 case TelnoZo.RxCommander.EMediumType.COMPUTER_XML_ALL: break;
@@ -126,7 +126,7 @@ namespace TelnoZo.RxCommander.MR51CPR
         {
             TelnoZo.Controlers.Base.RxErrors error = TelnoZo.Controlers.Base.RxErrors.UNKNOWN;
             TelnoZo.Controlers.MR51CPR.OutputsAnalog_ChannelSettings data = new TelnoZo.Controlers.MR51CPR.OutputsAnalog_ChannelSettings();
-            switch ((TelnoZo.RxCommander.EMediumType)eMedium & TelnoZo.RxCommander.EMediumType.ALL)
+            switch (eMedium & TelnoZo.RxCommander.EMediumType.ALL)
             {
                 case TelnoZo.RxCommander.EMediumType.DEVICE: error = device.OutputsAnalog_ChannelSettings_Get(source.ChannelIndex, ref data); break;
                 case TelnoZo.RxCommander.EMediumType.COMPUTER_XML_ALL: break;
@@ -151,7 +151,7 @@ namespace TelnoZo.RxCommander.MR51CPR
         {
             TelnoZo.Controlers.Base.RxErrors error = TelnoZo.Controlers.Base.RxErrors.UNKNOWN;
             TelnoZo.Controlers.MR51CPR.OutputsBinary_ChannelSettings data = source.MyData;
-            switch ((TelnoZo.RxCommander.EMediumType)eMedium & TelnoZo.RxCommander.EMediumType.ALL)
+            switch (eMedium & TelnoZo.RxCommander.EMediumType.ALL)
             {
                 case TelnoZo.RxCommander.EMediumType.DEVICE: error = device.OutputsBinary_ChannelSettings_Set(source.ChannelIndex, ref data); break;
                 case TelnoZo.RxCommander.EMediumType.COMPUTER_XML_ALL: break;
@@ -166,7 +166,7 @@ namespace TelnoZo.RxCommander.MR51CPR
         {
             TelnoZo.Controlers.Base.RxErrors error = TelnoZo.Controlers.Base.RxErrors.UNKNOWN;
             TelnoZo.Controlers.MR51CPR.OutputsBinary_ChannelSettings data = new TelnoZo.Controlers.MR51CPR.OutputsBinary_ChannelSettings();
-            switch ((TelnoZo.RxCommander.EMediumType)eMedium & TelnoZo.RxCommander.EMediumType.ALL)
+            switch (eMedium & TelnoZo.RxCommander.EMediumType.ALL)
             {
                 case TelnoZo.RxCommander.EMediumType.DEVICE: error = device.OutputsBinary_ChannelSettings_Get(source.ChannelIndex, ref data); break;
                 case TelnoZo.RxCommander.EMediumType.COMPUTER_XML_ALL: break;
