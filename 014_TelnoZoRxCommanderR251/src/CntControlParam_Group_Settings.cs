@@ -51,97 +51,96 @@ namespace TelnoZo.RxCommander.R251
 			InitializeComponent();
 
             SuspendLayout();
-            // iUp is the y position of the next row. x indexes aszControlParam_Items and also sets
-            // the tab order, so the rows must stay in the same order as that text array.
-            int iUp=4;
-            int x=0;
+            // The rows must stay in the same order as aszControlParam_Items.
+            int iTop=4;
+            int iTabIndex=0;
             cntTimeConst				= new RxExtEditDW();
             {
                 cntTimeConst.Name		= "cntTimeConst";
-                cntTimeConst.Location	= new Point(4,iUp);
+                cntTimeConst.Location	= new Point(4,iTop);
                 cntTimeConst.Size		= new Size(360,28);
                 cntTimeConst.ValueBoxWidth=180;
-                cntTimeConst.Text		= TextControlParam.aszControlParam_Items[x];
+                cntTimeConst.Text		= TextControlParam.aszControlParam_Items[iTabIndex];
                 cntTimeConst.Value		= new RxDWORD(1,ControlParam_Group_Settings.TimeConstant);
-                cntTimeConst.TabIndex	= x++;
+                cntTimeConst.TabIndex	= iTabIndex++;
                 Controls.Add(cntTimeConst);
             }
-            iUp+=28;
+            iTop+=28;
             
             cntAllowedDeviation			= new RxExtEditDW();
             {
                 cntAllowedDeviation.Name		= "cntAllowedDeviation";
-                cntAllowedDeviation.Location	= new Point(4,iUp);
+                cntAllowedDeviation.Location	= new Point(4,iTop);
                 cntAllowedDeviation.Size		= new Size(360,28);
                 cntAllowedDeviation.ValueBoxWidth=180;
-                cntAllowedDeviation.Text		= TextControlParam.aszControlParam_Items[x];
+                cntAllowedDeviation.Text		= TextControlParam.aszControlParam_Items[iTabIndex];
                 cntAllowedDeviation.Value		= new RxDWORD(1,ControlParam_Group_Settings.AllowedDeviation);
-                cntAllowedDeviation.TabIndex	= x++;
+                cntAllowedDeviation.TabIndex	= iTabIndex++;
                 Controls.Add(cntAllowedDeviation);
             }
-            iUp+=28;
+            iTop+=28;
 
             cntProportionalConstant		= new RxExtEditDW();
             {
                 cntProportionalConstant.Name		= "cntProportionalConstant";
-                cntProportionalConstant.Location	= new Point(4,iUp);
+                cntProportionalConstant.Location	= new Point(4,iTop);
                 cntProportionalConstant.Size		= new Size(360,28);
                 cntProportionalConstant.ValueBoxWidth= 180;
-                cntProportionalConstant.Text		= TextControlParam.aszControlParam_Items[x];
+                cntProportionalConstant.Text		= TextControlParam.aszControlParam_Items[iTabIndex];
                 cntProportionalConstant.Value		= new RxDWORD(1,ControlParam_Group_Settings.ProportionalConstant);
-                cntProportionalConstant.TabIndex	= x++;
+                cntProportionalConstant.TabIndex	= iTabIndex++;
                 Controls.Add(cntProportionalConstant);
             }
-            iUp+=28;
+            iTop+=28;
 
             cntDerivationConstant		= new RxExtEditDW();
             {
                 cntDerivationConstant.Name		= "cntDerivationConstant";
-                cntDerivationConstant.Location	= new Point(4,iUp);
+                cntDerivationConstant.Location	= new Point(4,iTop);
                 cntDerivationConstant.Size		= new Size(360,28);
                 cntDerivationConstant.ValueBoxWidth= 180;
-                cntDerivationConstant.Text		= TextControlParam.aszControlParam_Items[x];
+                cntDerivationConstant.Text		= TextControlParam.aszControlParam_Items[iTabIndex];
                 cntDerivationConstant.Value		= new RxDWORD(1,ControlParam_Group_Settings.DerivateConstant);
-                cntDerivationConstant.TabIndex	= x++;
+                cntDerivationConstant.TabIndex	= iTabIndex++;
                 Controls.Add(cntDerivationConstant);
             }
-            iUp+=28;
+            iTop+=28;
 
             cntIntegrationConstant		= new RxExtEditDW();
             {
                 cntIntegrationConstant.Name		= "cntIntegrationConstant";
-                cntIntegrationConstant.Location	= new Point(4,iUp);
+                cntIntegrationConstant.Location	= new Point(4,iTop);
                 cntIntegrationConstant.Size		= new Size(360,28);
                 cntIntegrationConstant.ValueBoxWidth= 180;
-                cntIntegrationConstant.Text		= TextControlParam.aszControlParam_Items[x];
+                cntIntegrationConstant.Text		= TextControlParam.aszControlParam_Items[iTabIndex];
                 cntIntegrationConstant.Value	= new RxDWORD(1,ControlParam_Group_Settings.IntegrationConstant);
-                cntIntegrationConstant.TabIndex	= x++;
+                cntIntegrationConstant.TabIndex	= iTabIndex++;
                 Controls.Add(cntIntegrationConstant);
             }
-            iUp+=28;
+            iTop+=28;
 
             cntControlType			= new RxComboBox();
             {
                 cntControlType.Name		= "cntControlType";
-                cntControlType.Location	= new Point(4,iUp);
+                cntControlType.Location	= new Point(4,iTop);
                 cntControlType.Size		= new Size(360,28);
                 cntControlType.ValueBoxWidth=180;
-                cntControlType.Text		= TextControlParam.aszControlParam_Items[x];
+                cntControlType.Text		= TextControlParam.aszControlParam_Items[iTabIndex];
                 cntControlType.ItemsAdd(TextControlParam.aszControlTypes);
                 // Index 0 is valid only because the type list was added on the line above.
                 cntControlType.Value	= (uint)0;
-                cntControlType.TabIndex	= x++;
+                cntControlType.TabIndex	= iTabIndex++;
                 Controls.Add(cntControlType);
             }
-            iUp+=28;
+            iTop+=28;
             
             cntMaxRedPower			= new RxExtEditREAL();
             {
                 cntMaxRedPower.Name		= "cntMaxRedPower";
-                cntMaxRedPower.Location	= new Point(4,iUp);
+                cntMaxRedPower.Location	= new Point(4,iTop);
                 cntMaxRedPower.Size		= new Size(360,28);
                 cntMaxRedPower.ValueBoxWidth=180;
-                cntMaxRedPower.Text		= TextControlParam.aszControlParam_Items[x];
+                cntMaxRedPower.Text		= TextControlParam.aszControlParam_Items[iTabIndex];
                 // The value starts at 0. Its lower bound comes from the sensor parameters and its
                 // upper bound from inSet.sMaxValue.
                 cntMaxRedPower.Value	= new RxREAL(
@@ -149,41 +148,41 @@ namespace TelnoZo.RxCommander.R251
 					constants.sensorParameters.table.bFlotingPoint,
 					constants.sensorParameters.allowed.Min,
 					constants.inSet.sMaxValue);
-                cntMaxRedPower.TabIndex	= x++;
+                cntMaxRedPower.TabIndex	= iTabIndex++;
                 Controls.Add(cntMaxRedPower);
             }
-            iUp+=28;
+            iTop+=28;
 
             buttonRead			= new Button();
             {
-                buttonRead.Location	= new Point(4,iUp);
+                buttonRead.Location	= new Point(4,iTop);
                 buttonRead.Size		= new Size(180,24);
                 buttonRead.Name		= "buttonRead";
                 // The buttons continue the tab order after the seven rows: read is 7 and write is
                 // 8.
-                buttonRead.TabIndex	= x++;
+                buttonRead.TabIndex	= iTabIndex++;
                 buttonRead.Text		= TextsButtons.szGet;
                 buttonRead.Click	+=new EventHandler(buttonRead_Click);
                 Controls.Add(buttonRead);
             }
             buttonWrite			= new Button();
             {
-                buttonWrite.Location=new Point(184,iUp);
+                buttonWrite.Location=new Point(184,iTop);
                 buttonWrite.Size	= new Size(180,24);
                 buttonWrite.Name	= "buttonWrite";
-                buttonWrite.TabIndex= x++;
+                buttonWrite.TabIndex= iTabIndex++;
                 buttonWrite.Text	= TextsButtons.szSet;
                 buttonWrite.Click	+=new EventHandler(buttonWrite_Click);
                 Controls.Add(buttonWrite);
             }
             // Seven 28-pixel rows starting at 4, plus the 24-pixel button row, give a height of 4
             // + 7*28 + 24 = 224.
-            iUp+=24;
+            iTop+=24;
 
             // Positions are absolute, so no layout pass is forced here.
             ResumeLayout(false);
 
-            Size=RxControl.Cnt_Size(360,iUp);
+            Size=RxControl.Cnt_Size(360,iTop);
 
             // Loads the device's current values as soon as the control exists. This runs inside
             // the constructor, before the owning form has stored the control in its field, so

@@ -48,18 +48,16 @@ namespace TelnoZo.RxCommander.R251
 			InitializeComponent();
 
             SuspendLayout();
-            // Here iUp indexes aszInputsAnalog_Items and sets the tab order, and x is the y
-            // position of the next row.
-            int iUp=0;
-            int x=4;
+            int iTabIndex=0;
+            int iTop=4;
             cntSenrorType				= new RxComboBox();
             {
                 cntSenrorType.Name		= "cntSenrorType";
-                cntSenrorType.Location	= new Point(4,x);
+                cntSenrorType.Location	= new Point(4,iTop);
                 cntSenrorType.Size		= new Size(360,28);
                 cntSenrorType.ValueBoxWidth=180;
-                cntSenrorType.Text		= TextInputsAnalog.aszInputsAnalog_Items[iUp];
-                cntSenrorType.TabIndex	= iUp++;
+                cntSenrorType.Text		= TextInputsAnalog.aszInputsAnalog_Items[iTabIndex];
+                cntSenrorType.TabIndex	= iTabIndex++;
                 // The combo lists the table in order, so a combo index is also an index into
                 // constants.inputsTable.
                 foreach(InputsAnalog_SensorParametersTable table in constants.inputsTable)
@@ -67,57 +65,57 @@ namespace TelnoZo.RxCommander.R251
                 cntSenrorType.RxValueIsChanged+=new TelnoZo.RxControls.DValueIsChanged(cntSenrorType_RxValueIsChanged);
                 Controls.Add(cntSenrorType);
             }
-            x+=28;
+            iTop+=28;
             
             cntInputRange				= new RxLabel();
             {
                 cntInputRange.Name		= "cntInputRange";
-                cntInputRange.Location	= new Point(4,x);
+                cntInputRange.Location	= new Point(4,iTop);
                 cntInputRange.Size		= new Size(360,16);
                 cntInputRange.ValueBoxWidth=180;
-                cntInputRange.Text		= TextInputsAnalog.aszInputsAnalog_Items[iUp];
-                cntInputRange.TabIndex	= iUp++;
+                cntInputRange.Text		= TextInputsAnalog.aszInputsAnalog_Items[iTabIndex];
+                cntInputRange.TabIndex	= iTabIndex++;
                 Controls.Add(cntInputRange);
             }
             // The range row is a 16-pixel label, not a 28-pixel edit.
-            x+=16;
+            iTop+=16;
 
             // No value or bounds are given here. They come from the sensor table when a sensor
             // type is loaded or chosen.
             cntMaxValue			= new RxExtEditREAL();
             {
                 cntMaxValue.Name		= "cntMaxValue";
-                cntMaxValue.Location	= new Point(4,x);
+                cntMaxValue.Location	= new Point(4,iTop);
                 cntMaxValue.Size		= new Size(360,28);
                 cntMaxValue.ValueBoxWidth= 180;
-                cntMaxValue.Text		= TextInputsAnalog.aszInputsAnalog_Items[iUp];
-                cntMaxValue.TabIndex	= iUp++;
+                cntMaxValue.Text		= TextInputsAnalog.aszInputsAnalog_Items[iTabIndex];
+                cntMaxValue.TabIndex	= iTabIndex++;
                 Controls.Add(cntMaxValue);
             }
-            x+=28;
+            iTop+=28;
 
             cntValueOffset				= new RxExtEditLONG();
             {
                 cntValueOffset.Name			= "cntValueOffset";
-                cntValueOffset.Location		= new Point(4,x);
+                cntValueOffset.Location		= new Point(4,iTop);
                 cntValueOffset.Size			= new Size(360,28);
                 cntValueOffset.ValueBoxWidth= 180;
-                cntValueOffset.Text			= TextInputsAnalog.aszInputsAnalog_Items[iUp];
+                cntValueOffset.Text			= TextInputsAnalog.aszInputsAnalog_Items[iTabIndex];
                 // Starts at 0, with bounds of -25 and +50.
                 cntValueOffset.Value		= new RxLONG(0,-25,+50);
-                cntValueOffset.TabIndex		= iUp++;
+                cntValueOffset.TabIndex		= iTabIndex++;
                 Controls.Add(cntValueOffset);
             }
-            x+=28;
+            iTop+=28;
 
             cntCompensation			= new RxExtEditREAL();
             {
                 cntCompensation.Name		= "cntCompensation";
-                cntCompensation.Location	= new Point(4,x);
+                cntCompensation.Location	= new Point(4,iTop);
                 cntCompensation.Size		= new Size(360,28);
                 cntCompensation.ValueBoxWidth=180;
-                cntCompensation.Text		= TextInputsAnalog.aszInputsAnalog_Items[iUp];
-                cntCompensation.TabIndex	= iUp++;
+                cntCompensation.Text		= TextInputsAnalog.aszInputsAnalog_Items[iTabIndex];
+                cntCompensation.TabIndex	= iTabIndex++;
                 // Two decimal places over raw 0 to 9999, so the field shows 0.00 to 99.99 and the
                 // raw value is in hundredths.
                 cntCompensation.Value		= new RxREAL(
@@ -126,34 +124,34 @@ namespace TelnoZo.RxCommander.R251
 					(short)0,(short)9999);
                 Controls.Add(cntCompensation);
             }
-            x+=28;
+            iTop+=28;
 
             buttonRead			= new Button();
             {
-                buttonRead.Location	= new Point(4,x);
+                buttonRead.Location	= new Point(4,iTop);
                 buttonRead.Size		= new Size(180,24);
                 buttonRead.Name		= "buttonRead";
-                buttonRead.TabIndex	= iUp++;
+                buttonRead.TabIndex	= iTabIndex++;
                 buttonRead.Text		= TextsButtons.szGet;
                 buttonRead.Click	+=new EventHandler(buttonRead_Click);
                 Controls.Add(buttonRead);
             }
             buttonWrite			= new Button();
             {
-                buttonWrite.Location=new Point(184,x);
+                buttonWrite.Location=new Point(184,iTop);
                 buttonWrite.Size	= new Size(180,24);
                 buttonWrite.Name	= "buttonWrite";
-                buttonWrite.TabIndex= iUp++;
+                buttonWrite.TabIndex= iTabIndex++;
                 buttonWrite.Text	= TextsButtons.szSet;
                 buttonWrite.Click	+=new EventHandler(buttonWrite_Click);
                 Controls.Add(buttonWrite);
             }
-            x+=24;
+            iTop+=24;
 
             ResumeLayout(false);
 
             // The height is 4 + 28 + 16 + 28 + 28 + 28 + 24 = 156.
-            Size=RxControl.Cnt_Size(360,x);
+            Size=RxControl.Cnt_Size(360,iTop);
 
             buttonRead_Click(this,null);
         }
@@ -211,12 +209,12 @@ namespace TelnoZo.RxCommander.R251
                 // The max value takes the new sensor's decimal places and bounds before the sensor
                 // type itself is shown.
                 cntMaxValue.Value			=new RxREAL(
-                    (short)value.sMaxValue,
+                    value.sMaxValue,
                     table.table.bFlotingPoint,
                     table.allowed.Min,table.allowed.Max);
                 cntValueOffset.ValueS		=value.sInputValue_Offset;
                 // A stored 1234 from the device shows as 12.34.
-                cntCompensation.ValueR		=(System.Int16)value.sInputCompensation*0.01f;
+                cntCompensation.ValueR		=value.sInputCompensation*0.01f;
                 // Set last. If this raises RxValueIsChanged, the handler rebuilds the max value
                 // from the raw value just stored and updates the range label.
                 cntSenrorType.Value			=dwSensorType;

@@ -41,7 +41,7 @@ namespace TelnoZo.RxCommander.R251
 			InitializeComponent();
 
 			this.SuspendLayout();
-			int				uiIndex= 0;
+			int				iTabIndex= 0;
 			int				iY= 4;
 
 			// cntOutputType
@@ -50,8 +50,8 @@ namespace TelnoZo.RxCommander.R251
 				this.cntOutputType.Location= new System.Drawing.Point(4, iY);				//! location
 				this.cntOutputType.Size= new System.Drawing.Size(360, 28);					//! size
 				this.cntOutputType.ValueBoxWidth= 180;
-				this.cntOutputType.Text= TextOutputsBinary.aszOutputsBinary_Items[uiIndex]; //Output type
-				this.cntOutputType.TabIndex= uiIndex++;
+				this.cntOutputType.Text= TextOutputsBinary.aszOutputsBinary_Items[iTabIndex]; //Output type
+				this.cntOutputType.TabIndex= iTabIndex++;
 				this.cntOutputType.ItemsAdd(TextOutputsBinary.aszOutputsBinaryTypes);
 				Controls.Add(this.cntOutputType);
 			// Layout: the combo sits at y=4 and is 28 high, so the buttons sit at y=32 and are 24
@@ -61,7 +61,7 @@ namespace TelnoZo.RxCommander.R251
 				this.buttonRead.Location= new System.Drawing.Point(4, iY);					//! location
 				this.buttonRead.Size= new System.Drawing.Size(180, 24);						//! size
 				this.buttonRead.Name= "buttonRead";
-				this.buttonRead.TabIndex= uiIndex++;
+				this.buttonRead.TabIndex= iTabIndex++;
 				this.buttonRead.Text= TextsButtons.szGet;									//! GET
 				this.buttonRead.Click += new System.EventHandler(this.buttonRead_Click);
 				this.Controls.Add(this.buttonRead);
@@ -71,7 +71,7 @@ namespace TelnoZo.RxCommander.R251
 				this.buttonWrite.Location= new System.Drawing.Point(4 + 180, iY);			//! location
 				this.buttonWrite.Size= new System.Drawing.Size(180, 24);					//! size
 				this.buttonWrite.Name= "buttonWrite";
-				this.buttonWrite.TabIndex= uiIndex++;
+				this.buttonWrite.TabIndex= iTabIndex++;
 				this.buttonWrite.Text= TextsButtons.szSet;									//! SET
 				this.buttonWrite.Click += new System.EventHandler(this.buttonWrite_Click);
 				this.Controls.Add(this.buttonWrite);

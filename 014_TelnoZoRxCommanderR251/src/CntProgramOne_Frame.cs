@@ -53,7 +53,7 @@ namespace TelnoZo.RxCommander.R251
             Int32 tabIndex = 0;
             Int32 iPanelHeight = iGroupBoxLocationY;
             // 4 segments
-            cntSegments = new CntProgramOne_Segment[4];
+            cntSegments = new CntProgramOne_Segment[ProducerSettings.ProgramOne_Segments_Count];
             for (Int32 i = 0; i < cntSegments.Length; i++)
             {
                 CntProgramOne_Segment cntSegment = new CntProgramOne_Segment(i, constants);
@@ -96,15 +96,15 @@ namespace TelnoZo.RxCommander.R251
             iGroupBoxLocationY += cntEnding.Size.Height;
 
             // Button Segments Count
-            Int32 iButtonWidth = cntEnding.Size.Width + 4;
+            Int32 iComboWidth = cntEnding.Size.Width + 4;
             // Item index equals the segment count: 0 means no program, 1-4 mean that many
             // segments. MyData stores SelectedIndex directly as bStepsCount.
             cntSegmentsCount = new ComboBox();
             cntSegmentsCount.Name = "cntSegmentsCount";
             cntSegmentsCount.Location = new System.Drawing.Point(iGroupBoxLocationX, iGroupBoxLocationY);
-            cntSegmentsCount.Size = new System.Drawing.Size(iButtonWidth, 28);
+            cntSegmentsCount.Size = new System.Drawing.Size(iComboWidth, 28);
             cntSegmentsCount.Items.Add("program neexistuje - žádný segment");
-            for (Int32 i = 0; i < 4; i++)
+            for (Int32 i = 0; i < ProducerSettings.ProgramOne_Segments_Count; i++)
                 cntSegmentsCount.Items.Add("segmentů " + (i + 1).ToString());
             cntSegmentsCount.SelectedIndexChanged += new EventHandler(this.cntSegmentsCount_SelectedIndexChanged);
             cntSegmentsCount.TabIndex = tabIndex++;
@@ -190,7 +190,7 @@ namespace TelnoZo.RxCommander.R251
             if (readSave.ProcessState_Get(this, ref processState))
             {
                 this.buttonRun.Enabled = true;
-                if (processState.bProcessEtap == 255)
+                if (processState.bProcessEtap == (byte)EProgramRunningState.done)
                     /* Device is naked */
                     this.buttonRun.Text = TextsButtons.szRun;
                 else if (processState.bProcessNumber == (Byte)this.ProgramNumber)
@@ -227,7 +227,7 @@ namespace TelnoZo.RxCommander.R251
                 // All four segments are read whatever the step count. The first unreadable one is
                 // reported by its 1-based number, and the loop stops there, so the segments after
                 // it are left as created.
-                for (int i = 0; i < 4; i++)
+                for (int i = 0; i < ProducerSettings.ProgramOne_Segments_Count; i++)
                 {
                     try
                     {
@@ -254,7 +254,7 @@ namespace TelnoZo.RxCommander.R251
                 // bStepsCount must be 0-4, since the combo has five items. Changing the selection
                 // also fires the enable and repaint handlers.
                 cntSegmentsCount.SelectedIndex = value.header.bStepsCount;
-                for (int i = 0; i < 4; i++) cntSegments[i].MyData = value.segments[i];
+                for (int i = 0; i < ProducerSettings.ProgramOne_Segments_Count; i++) cntSegments[i].MyData = value.segments[i];
                 cntEnding.MyData = value.ending;
                 // Unlike Interoperability_ProcessState_Get, any running process shows Finish here,
                 // even another program's. Enablement stays as set above.
@@ -262,7 +262,7 @@ namespace TelnoZo.RxCommander.R251
                 // Get process state
                 if (readSave.ProcessState_Get(this, ref processState))
                 {
-                    if (processState.bProcessEtap == 255)
+                    if (processState.bProcessEtap == (byte)EProgramRunningState.done)
                         // Device is naked
                         this.buttonRun.Text = TextsButtons.szRun;
                     else
@@ -312,7 +312,7 @@ namespace TelnoZo.RxCommander.R251
         private void cntSegmentsCount_SelectedIndexChanged(object sender, EventArgs e)
         {
             Int32 iSegmentsCount = cntSegmentsCount.SelectedIndex;
-            for (int i = 0; i < 4; i++) cntSegments[i].Enabled = i < iSegmentsCount;
+            for (int i = 0; i < ProducerSettings.ProgramOne_Segments_Count; i++) cntSegments[i].Enabled = i < iSegmentsCount;
         }
 
         private void buttonRun_Click(object sender, EventArgs e)

@@ -45,51 +45,50 @@ namespace TelnoZo.RxCommander.R251
 			#endregion
 
 			#region Controls_Initializing
-			// dwP indexes both the caption array and TabIndex, so the rows take captions 0, 1 and
-			// 2 in this order and the buttons get tab order 3 and 4.
-			int	dwP = 0;
+			// The rows take captions 0, 1 and 2 in this order and the buttons get tab order 3 and 4.
+			int	iTabIndex = 0;
 			// Rows are 28 high, so rows start at 4, 32 and 60, and the buttons start at 88.
-			int dwY = 4;
+			int iTop = 4;
 			
 				cntProgramType = new RxComboBox();
 				cntProgramType.Name			= "cntProgramType";
-				cntProgramType.Location		= new System.Drawing.Point(4, dwY);
+				cntProgramType.Location		= new System.Drawing.Point(4, iTop);
 				cntProgramType.Size			= new System.Drawing.Size(360, 28);
 				cntProgramType.ValueBoxWidth= 180;
-				cntProgramType.Text			= TextsProgramsGlobal.aszProgramsGlobal_Items[dwP];
-				cntProgramType.TabIndex		= dwP++;
+				cntProgramType.Text			= TextsProgramsGlobal.aszProgramsGlobal_Items[iTabIndex];
+				cntProgramType.TabIndex		= iTabIndex++;
 				cntProgramType.ItemsAdd(TextsProgramsGlobal.aszProgramsTypes);
 				Controls.Add(cntProgramType);
-				dwY += 28;
+				iTop += 28;
 				
 				cntPowerDownMaxInterval = new RxExtEditDW();
 				cntPowerDownMaxInterval.Name			= "cntPowerDownMaxInterval";
-				cntPowerDownMaxInterval.Location		= new System.Drawing.Point(4, dwY);
+				cntPowerDownMaxInterval.Location		= new System.Drawing.Point(4, iTop);
 				cntPowerDownMaxInterval.Size			= new System.Drawing.Size(360, 28);
 				cntPowerDownMaxInterval.ValueBoxWidth	= 180;
-				cntPowerDownMaxInterval.Text			= TextsProgramsGlobal.aszProgramsGlobal_Items[dwP];
+				cntPowerDownMaxInterval.Text			= TextsProgramsGlobal.aszProgramsGlobal_Items[iTabIndex];
 				cntPowerDownMaxInterval.Value			= new RxDWORD(1, ProgramsGlobal_Settings.TimeOfShutDown);
-				cntPowerDownMaxInterval.TabIndex		= dwP++;
+				cntPowerDownMaxInterval.TabIndex		= iTabIndex++;
 				Controls.Add(cntPowerDownMaxInterval);
-				dwY += 28;
+				iTop += 28;
 				
 				cntRunProgramRepeately = new CheckBox();
 				cntRunProgramRepeately.Name				= "cntRunProgramRepeately";
-				cntRunProgramRepeately.Location			= new System.Drawing.Point(4, dwY);
+				cntRunProgramRepeately.Location			= new System.Drawing.Point(4, iTop);
 				cntRunProgramRepeately.Size				= new System.Drawing.Size(180, 28);
-				cntRunProgramRepeately.Text				= TextsProgramsGlobal.aszProgramsGlobal_Items[dwP];
-				cntRunProgramRepeately.TabIndex			= dwP++;
+				cntRunProgramRepeately.Text				= TextsProgramsGlobal.aszProgramsGlobal_Items[iTabIndex];
+				cntRunProgramRepeately.TabIndex			= iTabIndex++;
 				cntRunProgramRepeately.CheckAlign		= ContentAlignment.MiddleRight;
 				Controls.Add(cntRunProgramRepeately);
-				dwY += 28;
+				iTop += 28;
 	
 				// Buttons Read/Write
 				
 				buttonRead = new Button();
-				buttonRead.Location = new System.Drawing.Point(4, dwY);
+				buttonRead.Location = new System.Drawing.Point(4, iTop);
 				buttonRead.Size = new System.Drawing.Size(180, 24);
 				buttonRead.Name = "buttonRead";
-				buttonRead.TabIndex = dwP++;
+				buttonRead.TabIndex = iTabIndex++;
 				buttonRead.Text = TextsButtons.szGet;
 				buttonRead.Click += new System.EventHandler(buttonRead_Click);
 				Controls.Add(buttonRead);
@@ -97,15 +96,15 @@ namespace TelnoZo.RxCommander.R251
 				buttonWrite = new Button();
 				// Write sits beside Read; two 180-wide buttons span the same 4..364 as the
 				// 360-wide rows.
-				buttonWrite.Location = new System.Drawing.Point(184, dwY);
+				buttonWrite.Location = new System.Drawing.Point(184, iTop);
 				buttonWrite.Size = new System.Drawing.Size(180, 24);
 				buttonWrite.Name = "buttonWrite";
-				buttonWrite.TabIndex = dwP++;
+				buttonWrite.TabIndex = iTabIndex++;
 				buttonWrite.Text = TextsButtons.szSet;
 				buttonWrite.Click += new System.EventHandler(buttonWrite_Click);
 				Controls.Add(buttonWrite);
 				
-				dwY += 24;
+				iTop += 24;
 			#endregion
 			
 			#region FinalWork
@@ -113,7 +112,7 @@ namespace TelnoZo.RxCommander.R251
 
 			// The width is 4 + 360 + 4. The height is 88 + 24 + 4 = 116. The form reads this size
 			// right after construction to fit its window.
-			this.Size = new System.Drawing.Size(368, dwY + 4);
+			this.Size = new System.Drawing.Size(368, iTop + 4);
 
 			// The fields are filled with the device values as soon as the control exists. The
 			// handler ignores its EventArgs, so null is accepted.
@@ -126,8 +125,7 @@ namespace TelnoZo.RxCommander.R251
 		
 	#region Externals
 		/// <summary>
-		/// The getter builds a new settings value from the controls. The setter cuts the shutdown
-		/// time to a byte before showing it.
+		/// The getter builds a new settings value from the controls.
 		/// </summary>
 		public ProgramsGlobal_Settings MyData
 		{
@@ -143,7 +141,7 @@ namespace TelnoZo.RxCommander.R251
 			set
 			{
 				cntProgramType.Value			= (uint)value.programType;
-				cntPowerDownMaxInterval.ValueB	= (byte)value.bTimeOfShutDown;
+				cntPowerDownMaxInterval.ValueB	= value.bTimeOfShutDown;
 				cntRunProgramRepeately.Checked	= value.bfRunRepeately;
 			}
 		}

@@ -294,34 +294,34 @@ namespace TelnoZo.RxCommander.R251
 		private static readonly byte EXPORTIMPORT_GLOBAL_SETTINGS= 4;
 
 		/// <summary>
-		/// filename is treated as a folder and created if missing. Each group's path is filename
+		/// szFolder is treated as a folder and created if missing. Each group's path is szFolder
 		/// followed directly by its Filenames.szFilename entry, with no separator added. Groups run
 		/// in the order control, input, output, global and stop at the first failure, so files for
 		/// earlier groups remain written.
 		/// </summary>
-		private byte SettingsAll_Write(string filename)
+		private byte SettingsAll_Write(string szFolder)
 		{
 			// If the folder cannot be created, the first checked group fails to open its file and
 			// its code is returned.
-			try { Directory.CreateDirectory(filename); }
+			try { Directory.CreateDirectory(szFolder); }
 			catch (IOException) { }
 			catch (UnauthorizedAccessException) { }
 
 
 			if (this.chkControlSettings.Checked)
-				if (!ControllSet_Write(filename+ Filenames.szFilename[0]))
+				if (!ControllSet_Write(szFolder+ Filenames.szFilename[0]))
 					return EXPORTIMPORT_CONTROLL_SETTINGS;
 
 			if (this.chkInputSettings.Checked)
-				if (!InputSettings_Write(filename+ Filenames.szFilename[1]))
+				if (!InputSettings_Write(szFolder+ Filenames.szFilename[1]))
 					return EXPORTIMPORT_INPUT_SETTINGS;
 
 			if (this.chkOutputSettings.Checked)
-				if (!OutputSettings_Write(filename+ Filenames.szFilename[2]))
+				if (!OutputSettings_Write(szFolder+ Filenames.szFilename[2]))
 					return EXPORTIMPORT_OUTPUT_SETTINGS;
 
 			if (this.chkGlobalSettings.Checked)
-				if (!GlobalSettings_Write(filename+ Filenames.szFilename[3]))
+				if (!GlobalSettings_Write(szFolder+ Filenames.szFilename[3]))
 					return EXPORTIMPORT_GLOBAL_SETTINGS;
 
 			return EXPORTIMPORT_ALL_OK;
@@ -332,22 +332,22 @@ namespace TelnoZo.RxCommander.R251
 		/// 1 input, 2 output, 3 global. Each group is sent to the device as soon as it is read, so
 		/// stopping part way leaves the earlier groups applied.
 		/// </summary>
-		private byte SettingsAll_Read(string filename)
+		private byte SettingsAll_Read(string szFolder)
 		{
 			if (this.chkControlSettings.Checked)
-				if (!ControllSet_Read(filename+ Filenames.szFilename[0]))
+				if (!ControllSet_Read(szFolder+ Filenames.szFilename[0]))
 					return EXPORTIMPORT_CONTROLL_SETTINGS;
 
 			if (this.chkInputSettings.Checked )
-				if (!InputSettings_Read(filename+ Filenames.szFilename[1]))
+				if (!InputSettings_Read(szFolder+ Filenames.szFilename[1]))
 					return EXPORTIMPORT_INPUT_SETTINGS;
 
 			if (this.chkOutputSettings.Checked)
-				if (!OutputSettings_Read(filename+ Filenames.szFilename[2]))
+				if (!OutputSettings_Read(szFolder+ Filenames.szFilename[2]))
 					return EXPORTIMPORT_OUTPUT_SETTINGS;
 
 			if (this.chkGlobalSettings.Checked )
-				if (!GlobalSettings_Read(filename+ Filenames.szFilename[3]))
+				if (!GlobalSettings_Read(szFolder+ Filenames.szFilename[3]))
 					return EXPORTIMPORT_GLOBAL_SETTINGS;
 
 			return EXPORTIMPORT_ALL_OK;

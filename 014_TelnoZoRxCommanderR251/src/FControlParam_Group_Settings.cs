@@ -70,9 +70,9 @@ namespace TelnoZo.RxCommander.R251
             RxErrors	eErrorSaving=RxErrors.Unknown;
             
             if(oCaller is CntControlParam_Group_Settings) {
-                CntControlParam_Group_Settings	temp=
+                CntControlParam_Group_Settings	cnt=
                     (CntControlParam_Group_Settings)oCaller;
-                ControlParam_Group_Settings buffer=temp.MyData;
+                ControlParam_Group_Settings buffer=cnt.MyData;
                 
                 switch(eMedium & EMediumType.TypeMask) {
                     case EMediumType.Device:
@@ -102,7 +102,7 @@ namespace TelnoZo.RxCommander.R251
             RxErrors	eErrorReading=RxErrors.Unknown;
 
             if(oCaller is CntControlParam_Group_Settings) {
-                CntControlParam_Group_Settings	temp=
+                CntControlParam_Group_Settings	cnt=
                     (CntControlParam_Group_Settings)oCaller;
                 ControlParam_Group_Settings buffer=new ControlParam_Group_Settings();
                 
@@ -120,7 +120,7 @@ namespace TelnoZo.RxCommander.R251
 
                 if(StatusBar_OperationState(eErrorReading))
                 {
-                    temp.MyData=buffer;
+                    cnt.MyData=buffer;
                     return true;
                 }
             }

@@ -67,11 +67,11 @@ namespace TelnoZo.RxCommander.R251
             RxErrors	eErrorSaving=RxErrors.Unknown;
 
             if(oCaller is CntInputsAnalog_ChannelSettings) {
-                CntInputsAnalog_ChannelSettings	temp=
+                CntInputsAnalog_ChannelSettings	cnt=
                     (CntInputsAnalog_ChannelSettings)oCaller;
                 // The record comes from the control's getter, which has already converted
                 // compensation to hundredths.
-                InputsAnalog_ChannelSettings buffer=temp.MyData;
+                InputsAnalog_ChannelSettings buffer=cnt.MyData;
                 
                 switch(eMedium & EMediumType.TypeMask) {
                     case EMediumType.Device:
@@ -101,7 +101,7 @@ namespace TelnoZo.RxCommander.R251
             RxErrors	eErrorReading=RxErrors.Unknown;
 
             if(oCaller is CntInputsAnalog_ChannelSettings) {
-                CntInputsAnalog_ChannelSettings	temp=
+                CntInputsAnalog_ChannelSettings	cnt=
                     (CntInputsAnalog_ChannelSettings)oCaller;
                 InputsAnalog_ChannelSettings buffer=new InputsAnalog_ChannelSettings();
                 
@@ -119,7 +119,7 @@ namespace TelnoZo.RxCommander.R251
                 
                 if(StatusBar_OperationState(eErrorReading))
                 {
-                    temp.MyData=buffer;
+                    cnt.MyData=buffer;
                     return true;
                 }
             }

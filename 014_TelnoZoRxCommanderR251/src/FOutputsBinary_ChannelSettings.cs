@@ -53,8 +53,8 @@ namespace TelnoZo.RxCommander.R251
 			// status bar.
 			if (!(oCaller is CntOutputsBinary_ChannelSettings))
 				return false;
-			CntOutputsBinary_ChannelSettings cntSettings= (CntOutputsBinary_ChannelSettings) oCaller;
-			OutputsBinary_ChannelSettings settings= cntSettings.MyData;
+			CntOutputsBinary_ChannelSettings cnt= (CntOutputsBinary_ChannelSettings) oCaller;
+			OutputsBinary_ChannelSettings settings= cnt.MyData;
 			// Only MEM_Device is handled. For the other media eError stays RxErrors.Device, and
 			// that is what the status bar receives.
 			switch (eMedium & EMediumType.MEM_MASK)
@@ -80,7 +80,7 @@ namespace TelnoZo.RxCommander.R251
 				return false;
 			// Uses the caller rather than the cntSettings field. That field is still unassigned
 			// during the first read, which comes from the panel's constructor.
-			CntOutputsBinary_ChannelSettings cntSettings= (CntOutputsBinary_ChannelSettings) oCaller;
+			CntOutputsBinary_ChannelSettings cnt= (CntOutputsBinary_ChannelSettings) oCaller;
 			OutputsBinary_ChannelSettings settings= new OutputsBinary_ChannelSettings();
 			switch (eMedium & EMediumType.MEM_MASK)
 			{
@@ -98,7 +98,7 @@ namespace TelnoZo.RxCommander.R251
 			// its current value.
 			if (StatusBar_OperationState(eError))
 			{
-				cntSettings.MyData= settings;
+				cnt.MyData= settings;
 				return true;
 			}
 			return false;

@@ -48,15 +48,15 @@ namespace TelnoZo.RxCommander.R251
 			{	// CreateTabPages 
 				// The arrays run in parallel, one entry per program 0..39. Frames are created only
 				// when their tab is first shown.
-				cntPrograms	= new CntProgramOne_Frame[40];
-				pages		= new TabPage[40];
+				cntPrograms	= new CntProgramOne_Frame[ProducerSettings.Programs_Count];
+				pages		= new TabPage[ProducerSettings.Programs_Count];
 				// Pages are 32 narrower than the form.
-				int dwPageWidth		= this.Width - 32;
-				int dwPageHeight	= this.Height;
+				int iPageWidth		= this.Width - 32;
+				int iPageHeight	= this.Height;
 				for (int i = 0; i < pages.Length; i++)
 				{
 					TabPage page = new TabPage(i.ToString());
-					page.Size	= new System.Drawing.Size(dwPageWidth, dwPageHeight);
+					page.Size	= new System.Drawing.Size(iPageWidth, iPageHeight);
 					tabControl_Programs.Controls.Add(page);
 					pages[i] = page;
 				}
@@ -201,7 +201,7 @@ namespace TelnoZo.RxCommander.R251
 			CntProgramOne_Frame cnt = (CntProgramOne_Frame) oCaller;
 			ProgramOne data = cnt.MyData;
 
-			switch (eMedium & (EMediumType)0xFF)
+			switch (eMedium & EMediumType.MaskMedium)
 			{
 				case EMediumType.eBUS:
 				{
@@ -235,8 +235,7 @@ namespace TelnoZo.RxCommander.R251
 				}
 			}
 
-			bool bSuccess = StatusBar_OperationState(error);
-			return bSuccess;
+			return StatusBar_OperationState(error);
 		}
 
 		public bool ReadFrom(object oCaller, EMediumType eMedium)
@@ -248,7 +247,7 @@ namespace TelnoZo.RxCommander.R251
 			CntProgramOne_Frame cnt		= (CntProgramOne_Frame) oCaller;
 			ProgramOne			data	= new ProgramOne();
 			
-			switch (eMedium & (EMediumType)0xFF)
+			switch (eMedium & EMediumType.MaskMedium)
 			{
 				case EMediumType.eBUS:
 				{	
@@ -292,9 +291,7 @@ namespace TelnoZo.RxCommander.R251
 		
 		public bool ProcessState_Get(object oCaller, ref Interoperability_ProcessState state)
 		{
-			RxErrors	error	= RxErrors.NotImplementedYet;
-
-			error = device.Interoperability_ProcessState_Get(ref state);
+			RxErrors	error	= device.Interoperability_ProcessState_Get(ref state);
 
 			// On a timeout the status text stays as it was; any other result rewrites it from
 			// state. The method returns true only for NoError.

@@ -56,7 +56,7 @@ namespace TelnoZo.RxCommander.R251
 
 			// Only the low 8 bits choose the medium. Media other than the bus keep
 			// NotImplementedYet, and the status bar reports it.
-			switch (eMedium & (EMediumType)0xFF)
+			switch (eMedium & EMediumType.MaskMedium)
 			{
 				case EMediumType.eBUS:
 				{
@@ -77,8 +77,7 @@ namespace TelnoZo.RxCommander.R251
 				}
 			}
 
-			bool bSuccess = StatusBar_OperationState(error);
-			return bSuccess;
+			return StatusBar_OperationState(error);
 		}
 
 		public bool ReadFrom(object oCaller, EMediumType eMedium)
@@ -90,7 +89,7 @@ namespace TelnoZo.RxCommander.R251
 			CntProgramsGlobal_Settings	cnt	= (CntProgramsGlobal_Settings) oCaller;
 			ProgramsGlobal_Settings		data = new ProgramsGlobal_Settings();
 			
-			switch (eMedium & (EMediumType)0xFF)
+			switch (eMedium & EMediumType.MaskMedium)
 			{
 				case EMediumType.eBUS:
 				{	

@@ -62,7 +62,7 @@ namespace TelnoZo.RxCommander.R251
             // Monitoring_Closing; both must stay paired.
             this.device.AutoRefreash_Allow = false;
             // An etap of 0xff means no program is running, so no profile is drawn.
-            if (this.lpsState.bProcessEtap != 0xff)
+            if (this.lpsState.bProcessEtap != (byte)EProgramRunningState.done)
             {
                 this.ProgramOne_Show();
             }
@@ -236,17 +236,17 @@ namespace TelnoZo.RxCommander.R251
         private void refreshTimer_Elapsed(object sender, ElapsedEventArgs e)
         {
             Interoperability_ProcesValues sValues = new Interoperability_ProcesValues();
-            // A result of -13 skips the whole tick; the state is read only after values succeed,
+            // A read_data_fail result skips the whole tick; the state is read only after values succeed,
             // and neither is shown if either fails.
-            if ((int)this.device.Interoperability_ProcesValues_Get(ref sValues) == -13)
+            if (this.device.Interoperability_ProcesValues_Get(ref sValues) == RxErrors.read_data_fail)
             {
             }
-            else if ((int)this.device.Interoperability_ProcessState_Get(ref this.lpsState) == -13)
+            else if (this.device.Interoperability_ProcessState_Get(ref this.lpsState) == RxErrors.read_data_fail)
             {
             }
             else
             {
-                this.Program_Info_Fill(sValues, this.lpsState, this.lpsState.bProcessEtap != 0xff);
+                this.Program_Info_Fill(sValues, this.lpsState, this.lpsState.bProcessEtap != (byte)EProgramRunningState.done);
                 // States below 9 extend the progress trace; any other state clears it.
                 if (sValues.header.bProcessState < 9)
                 {

@@ -163,8 +163,8 @@ namespace TelnoZo.RxCommander
             System.Text.StringBuilder strMsg = new System.Text.StringBuilder();
             Interoperability_ProcesValues myIOvalues = new Interoperability_ProcesValues();
 
-            // Only the result -13 counts as a failed read; any other result is parsed.
-            if ((Int32)this.DeviceInterface.Interoperability_ProcesValues_Get(ref myIOvalues) != -13)
+            // Only RxErrors.read_data_fail counts as a failed read; any other result is parsed.
+            if (this.DeviceInterface.Interoperability_ProcesValues_Get(ref myIOvalues) != RxErrors.read_data_fail)
             {
                 switch ((EProgramRunningState)myIOvalues.header.bProcessState)
                 {
