@@ -90,7 +90,7 @@ namespace TelnoZo.RxCommander.R251M
                 // An etap of 0xFF means no process is running, so the button offers Run. If this
                 // program is the one running, it offers Finish. If another program is running, the
                 // button is disabled.
-                if (p.bProcessEtap == 0xFF) buttonRun.Text = TextsButtons.szRun;
+                if (p.bProcessEtap == (byte)EProgramRunningState.PROGRAM_IDLE) buttonRun.Text = TextsButtons.szRun;
                 else if (p.bProcessNumber == (byte)ProgramNumber) buttonRun.Text = TextsButtons.szFinish;
                 else buttonRun.Enabled = false;
             }
@@ -164,7 +164,7 @@ namespace TelnoZo.RxCommander.R251M
 
             // Nine step buttons are laid out in columns of four. Indices 0–3 go in the first
             // column, 4–7 in the second, and 8 starts a third.
-            cntSteps = new CntProgramOne_StepButton[9];
+            cntSteps = new CntProgramOne_StepButton[TProgramOne_Constants.RELAY_SEGMENTS_MAX + 1];
             for (int i = 0; i < cntSteps.Length; i++)
             {
                 CntProgramOne_StepButton sttStep = new CntProgramOne_StepButton(i, this);
@@ -442,31 +442,31 @@ namespace TelnoZo.RxCommander.R251M
             // 100, 100, 50 give colored, run, prev.
             get
             {
-                int bef = 0;
+                int previousGoal = 0;
 
                 for (int i = 0; i < myProgram.header.bStepsCount; i++)
                 {
                     EProgramStepEtap aEtap = EProgramStepEtap.es_colored;
-                    int act =0;
+                    int goal =0;
 
                     if (myProgram.header.programType == EProgramTypes.eProgramHeatCool)
                     {
-                        act = myProgram.steps[i].iGoalValue; 
-                        if (bef == act)
+                        goal = myProgram.steps[i].iGoalValue; 
+                        if (previousGoal == goal)
                             aEtap = EProgramStepEtap.es_run;
                         else
                         {
-                            if (bef > act)
+                            if (previousGoal > goal)
                                 aEtap = EProgramStepEtap.es_prev;
                         }
                     }
                     else
                     {
-                        act = myProgram.steps[i].iGoalValue;
-                        if (bef > act) aEtap = EProgramStepEtap.es_prev;
+                        goal = myProgram.steps[i].iGoalValue;
+                        if (previousGoal > goal) aEtap = EProgramStepEtap.es_prev;
                     }
                     myProgram.steps[i].stepEtap = aEtap;
-                    bef = act;
+                    previousGoal = goal;
                 }
 
                 return myProgram;
@@ -575,7 +575,7 @@ namespace TelnoZo.RxCommander.R251M
                             myProgram.header.validity = EProgramValidity.ePrgValidity_OK;
                             myProgram.header.bStepsCount = 1;
                         }
-                        else if (myProgram.header.bStepsCount < 8)
+                        else if (myProgram.header.bStepsCount < ProducerSettings.ProgramOne_Steps_Count)
                         {
                             myProgram.header.bStepsCount++;
                         }

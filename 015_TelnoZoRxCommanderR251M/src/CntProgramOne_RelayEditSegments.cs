@@ -122,51 +122,51 @@ namespace TelnoZo.RxCommander.R251M
         public override ProgramOne_Relay MyData { get { // from controls to outside world
 			// The function comes from the relay's configuration, not from the value last set.
 			relay.programFunction = constantInt.Constants.relays[iRelayIndex].bFunction;
-            ushort testbit, wCount;
+            ushort testbit, wStepMask;
 			// Bit n stands for step n. For example, steps 1 and 3 checked give 0x0005. The ushort
 			// holds only 16 steps, including the finish step.
 			testbit = 0x0001;
-			wCount = 0;
+			wStepMask = 0;
 			for (int step = 0; step < TProgramOne_Constants.RELAY_SEGMENTS_MAX + constantInt.Constants.programSettings.bUsingFinishStep; step++)
 			{
 				if (cntSteps[step].Value)
-					wCount |= testbit;
+					wStepMask |= testbit;
 				testbit <<= 1;
 			}
 			// For any other function, the mask is computed but not stored.
 			switch (relay.programFunction) {
                 case ERelayProgramFunctions.original_segments:
-					relay.segments.wStepSegments = wCount;
+					relay.segments.wStepSegments = wStepMask;
 					break;
                 case ERelayProgramFunctions.original_band:
-					relay.band.wStepSegments = wCount;
+					relay.band.wStepSegments = wStepMask;
 					break;
                 case ERelayProgramFunctions.stop:
-					relay.programStop.wStepSegments = wCount;
+					relay.programStop.wStepSegments = wStepMask;
 					break;
 			}
             return relay;
         } set { // from outside world to controls
             relay = value;
-            ushort testbit, wCount;
+            ushort testbit, wStepMask;
             testbit = 0x0001;
-            wCount = 0;
+            wStepMask = 0;
 			// The mask is read according to the incoming relay's function. Any other function
 			// leaves every box unchecked.
 			switch (relay.programFunction) {
                 case ERelayProgramFunctions.original_segments:
-					wCount = relay.segments.wStepSegments;
+					wStepMask = relay.segments.wStepSegments;
 					break;
                 case ERelayProgramFunctions.original_band:
-					wCount = relay.band.wStepSegments;
+					wStepMask = relay.band.wStepSegments;
 					break;
                 case ERelayProgramFunctions.stop:
-					wCount = relay.programStop.wStepSegments;
+					wStepMask = relay.programStop.wStepSegments;
 					break;
 			}
 			for (int step = 0; step < TProgramOne_Constants.RELAY_SEGMENTS_MAX + constantInt.Constants.programSettings.bUsingFinishStep; step++)
 			{
-				cntSteps[step].Value = ((wCount & testbit) != 0) ? true : false;
+				cntSteps[step].Value = ((wStepMask & testbit) != 0) ? true : false;
 				testbit <<= 1;
 			}
         } }

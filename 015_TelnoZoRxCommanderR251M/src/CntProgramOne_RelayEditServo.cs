@@ -69,7 +69,6 @@ namespace TelnoZo.RxCommander.R251M
 			Controls.Add(cntOff);
 			posY += 28;
 			aRBLogic = new RadioButton[LOGIC_STATES_COUNT];
-			cntRB = new RadioButton();
 			// The buttons share one parent, so checking one clears the others.
 			for (int rb = 0; rb < LOGIC_STATES_COUNT; rb++) {
 				cntRB = new RadioButton();

@@ -105,7 +105,6 @@ namespace TelnoZo.RxCommander.R251M {
 		/// gets the name alone.
 		/// </summary>
 		public string ShowRelayValues(int iIndex,ref ProgramOne_Relay relay) {
-			ERelayProgramFunctions eFunction = constantInt.Constants.relays[iIndex].bFunction;
 			string szResult = TextsR251M.aszRelaysFunctions[(int)constantInt.Constants.relays[iIndex].bFunction];
 			switch(constantInt.Constants.relays[iIndex].bFunction) {
 				case ERelayProgramFunctions.off:
@@ -196,7 +195,6 @@ namespace TelnoZo.RxCommander.R251M {
 				}
 			}
 			} catch(Exception e) {
-				string szMes = e.Message;
 			}
 		}
 
@@ -208,7 +206,7 @@ namespace TelnoZo.RxCommander.R251M {
 						return;
 					// The selected row is turned back into a relay number through aiRelayIndex,
 					// because hidden "off" relays shift the row numbers.
-					EditRelay(aiRelayIndex[(int)listParameters.SelectedIndex]);
+					EditRelay(aiRelayIndex[listParameters.SelectedIndex]);
 					break;
 			}
 		}

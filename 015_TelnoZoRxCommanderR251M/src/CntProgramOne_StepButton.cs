@@ -58,34 +58,34 @@ namespace TelnoZo.RxCommander.R251M {
 			this.Controls.Add(cntBox);
 			// Running top offset for the labels; each label takes a 16 pixel row under the group
 			// box caption.
-			int iBottomLimit = 16;
+			int iTop = 16;
 			// Type and time
 			cntTypeAndTime = new Label();
-			cntTypeAndTime.Location = new Point(4,iBottomLimit);
+			cntTypeAndTime.Location = new Point(4,iTop);
 			cntTypeAndTime.Size = new Size(178,16);
 			cntTypeAndTime.Name = "cntTypeAndTime";
 			cntTypeAndTime.Text = TextsR251M.szStepNonExist;
 			cntTypeAndTime.DoubleClick += new EventHandler(HandleDoubleClick);
 			cntTypeAndTime.MouseUp += new MouseEventHandler(HandleMouseUp);
 			cntBox.Controls.Add(cntTypeAndTime);
-			iBottomLimit += 16;
+			iTop += 16;
 			// values
 			cntValues = new Label();
-			cntValues.Location = new Point(4,iBottomLimit);
+			cntValues.Location = new Point(4,iTop);
 			cntValues.Size = new Size(178,16);
 			cntValues.Name = "cntValues";
 			cntValues.Text = "";
 			cntValues.DoubleClick += new EventHandler(HandleDoubleClick);
 			cntValues.MouseUp += new MouseEventHandler(HandleMouseUp);
 			cntBox.Controls.Add(cntValues);
-			iBottomLimit += 16;
+			iTop += 16;
 			// ending
 			this.ResumeLayout(false);
 			// The last row step is taken back so the height covers the caption, both labels and a
 			// 4 pixel margin.
-			iBottomLimit -= 16;
+			iTop -= 16;
 			// With two labels this gives a height of 16+16+4 = 36.
-			this.Size = new Size(190,16+iBottomLimit+4);
+			this.Size = new Size(190,16+iTop+4);
 			StepIndex = iIndex;
 		}
 		
@@ -219,7 +219,7 @@ namespace TelnoZo.RxCommander.R251M {
 				this.TextValues = "";
 				cntBox.Enabled = true;
 				// Step number 8 is the ending step; it is only edited, never created or deleted.
-				if(bStepIndex==8) { // ending step
+				if(bStepIndex==TProgramOne_Constants.RELAY_SEGMENTS_MAX) { // ending step
 					// process ending data
 					ValuesShow_EndingStep(ref step);
 					// create new popup menu

@@ -44,47 +44,47 @@ namespace TelnoZo.RxCommander.R251M
 			SuspendLayout();
 			// Indexes both the caption array and the tab order, so rows must be added in the same
 			// order as TextsPrograms.aszGlobalSettingsItems.
-			Int32 aiControlId = 0;
-			Int32 aiPosition = 0;
+			Int32 iItemIndex = 0;
+			Int32 iRow = 0;
 			this.valTimeOfShutDown = new TelnoZo.RxControls.RxExtEditDW();
 			this.valTimeOfShutDown.Name = "valTimeOfShutDown";
-			this.valTimeOfShutDown.Location = new System.Drawing.Point(4, aiPosition);
+			this.valTimeOfShutDown.Location = new System.Drawing.Point(4, iRow);
 			this.valTimeOfShutDown.Size = new Size(270, 28);
-			this.valTimeOfShutDown.Text = TextsPrograms.aszGlobalSettingsItems[aiControlId];
+			this.valTimeOfShutDown.Text = TextsPrograms.aszGlobalSettingsItems[iItemIndex];
 			// Initial value comes from the static ProgramsGlobal_Settings.TimeOfShutDown until the
 			// device read at the end of the constructor replaces it.
 			this.valTimeOfShutDown.Value = new RxTypes.RxDWORD(ProgramsGlobal_Settings.TimeOfShutDown);
 			this.valTimeOfShutDown.ValueBoxWidth = 120;
-			this.valTimeOfShutDown.TabIndex = aiControlId++;
+			this.valTimeOfShutDown.TabIndex = iItemIndex++;
 			Controls.Add(this.valTimeOfShutDown);
-			aiPosition += 28;
+			iRow += 28;
 
 			this.boolRunRepeately = new TelnoZo.RxControls.RxCheckBox();
 			this.boolRunRepeately.Name = "boolRunRepeately";
-			this.boolRunRepeately.Location = new System.Drawing.Point(4, aiPosition);
+			this.boolRunRepeately.Location = new System.Drawing.Point(4, iRow);
 			this.boolRunRepeately.Size = new Size(270, 28);
-			this.boolRunRepeately.Text = TextsPrograms.aszGlobalSettingsItems[aiControlId];
-			this.boolRunRepeately.TabIndex = aiControlId++;
+			this.boolRunRepeately.Text = TextsPrograms.aszGlobalSettingsItems[iItemIndex];
+			this.boolRunRepeately.TabIndex = iItemIndex++;
 			Controls.Add(this.boolRunRepeately);
-			aiPosition += 28;
+			iRow += 28;
 
 			this.boolSoundOn = new TelnoZo.RxControls.RxCheckBox();
 			this.boolSoundOn.Name = "boolSoundOn";
-			this.boolSoundOn.Location = new System.Drawing.Point(4, aiPosition);
+			this.boolSoundOn.Location = new System.Drawing.Point(4, iRow);
 			this.boolSoundOn.Size = new Size(270, 28);
-			this.boolSoundOn.Text = TextsPrograms.aszGlobalSettingsItems[aiControlId];
-			this.boolSoundOn.TabIndex = aiControlId++;
+			this.boolSoundOn.Text = TextsPrograms.aszGlobalSettingsItems[iItemIndex];
+			this.boolSoundOn.TabIndex = iItemIndex++;
 			Controls.Add(this.boolSoundOn);
-			aiPosition += 28;
+			iRow += 28;
 
 			this.boolUsingFinishStep = new TelnoZo.RxControls.RxCheckBox();
 			this.boolUsingFinishStep.Name = "boolUsingFinishStep";
-			this.boolUsingFinishStep.Location = new System.Drawing.Point(4, aiPosition);
+			this.boolUsingFinishStep.Location = new System.Drawing.Point(4, iRow);
 			this.boolUsingFinishStep.Size = new Size(270, 28);
-			this.boolUsingFinishStep.Text = TextsPrograms.aszGlobalSettingsItems[aiControlId];
-			this.boolUsingFinishStep.TabIndex = aiControlId++;
+			this.boolUsingFinishStep.Text = TextsPrograms.aszGlobalSettingsItems[iItemIndex];
+			this.boolUsingFinishStep.TabIndex = iItemIndex++;
 			Controls.Add(this.boolUsingFinishStep);
-			aiPosition += 28;
+			iRow += 28;
 			
 			// When this is zero, boolRecords and valRecordInterval stay null; every later use must
 			// sit behind the same check.
@@ -92,28 +92,28 @@ namespace TelnoZo.RxCommander.R251M
 			{
 				this.boolRecords = new TelnoZo.RxControls.RxCheckBox();
 				this.boolRecords.Name = "boolRecords";
-				this.boolRecords.Location = new System.Drawing.Point(4, aiPosition);
+				this.boolRecords.Location = new System.Drawing.Point(4, iRow);
 				this.boolRecords.Size = new Size(270, 28);
-				this.boolRecords.Text = TextsPrograms.aszGlobalSettingsItems[aiControlId];
-				this.boolRecords.TabIndex = aiControlId++;
+				this.boolRecords.Text = TextsPrograms.aszGlobalSettingsItems[iItemIndex];
+				this.boolRecords.TabIndex = iItemIndex++;
 				this.boolRecords.RxValueIsChanged += new RxCheckBox.chkbValueIsChanged(this.boolRecords_RxValueIsChanged);
 				Controls.Add(this.boolRecords);
-				aiPosition += 28;
+				iRow += 28;
 
 				this.valRecordInterval = new TelnoZo.RxControls.RxExtEditDW();
 				this.valRecordInterval.Name = "valRecordInterval";
-				this.valRecordInterval.Location = new System.Drawing.Point(4, aiPosition);
+				this.valRecordInterval.Location = new System.Drawing.Point(4, iRow);
 				this.valRecordInterval.Size = new Size(270, 28);
-				this.valRecordInterval.Text = TextsPrograms.aszGlobalSettingsItems[aiControlId];
+				this.valRecordInterval.Text = TextsPrograms.aszGlobalSettingsItems[iItemIndex];
 				this.valRecordInterval.Value = new RxTypes.RxDWORD(ProgramsGlobal_Settings.RecordInterval);
 				this.valRecordInterval.ValueBoxWidth = 120;
-				this.valRecordInterval.TabIndex = aiControlId++;
+				this.valRecordInterval.TabIndex = iItemIndex++;
 				Controls.Add(this.valRecordInterval);
-				aiPosition += 28;
+				iRow += 28;
 			}
 
 			// Adds a 4 px gap between the last setting row and the button row.
-			aiPosition += 4;
+			iRow += 4;
 			if (readSave != null)
 			{
 				const int BUTT_COUNT = 2;
@@ -124,10 +124,10 @@ namespace TelnoZo.RxCommander.R251M
 				for (int i = 0; i < this.buttons.Length; i++)
 				{
 					Button button = this.buttons[i] = new Button();
-					button.Location = new System.Drawing.Point(iButtonPoz, aiPosition);
+					button.Location = new System.Drawing.Point(iButtonPoz, iRow);
 					iButtonPoz += iButtonWidth;
-					button.Name = "button" + aiControlId.ToString();
-					button.TabIndex = aiControlId++;
+					button.Name = "button" + iItemIndex.ToString();
+					button.TabIndex = iItemIndex++;
 					button.Size = new System.Drawing.Size(iButtonWidth, 28);
 					this.Controls.Add(button);
 				}
@@ -140,8 +140,8 @@ namespace TelnoZo.RxCommander.R251M
 			
 			// Counts the button row even when no buttons were added, so the height always includes
 			// 28 px for it.
-			aiPosition += 28;
-			this.Control_Height = aiPosition;
+			iRow += 28;
+			this.Control_Height = iRow;
 			this.Size = new System.Drawing.Size(CntProgramsGlobal_Settings.Control_Width, this.Control_Height);
 			ResumeLayout(false);
 			// The device read runs only after layout is done and Control_Height is set, because it

@@ -30,7 +30,6 @@ namespace TelnoZo.RxCommander.R251M
 
 		public FDeviceCommunication_Settings(DeviceInterfaceR251M device)
 		{
-			this.device=null;
 			this.device=device;
 			// The constants are built before the child control because its constructor reads
 			// connectionType from them.
@@ -59,8 +58,8 @@ namespace TelnoZo.RxCommander.R251M
 			if(!(oCaller is CntDeviceCommunication_Settings))
 				return(false);
 
-			CntDeviceCommunication_Settings carller=(CntDeviceCommunication_Settings)oCaller;
-			DeviceCommunication_Settings settings=carller.MyData;
+			CntDeviceCommunication_Settings caller=(CntDeviceCommunication_Settings)oCaller;
+			DeviceCommunication_Settings settings=caller.MyData;
 			// Only the low byte selects the medium. Other media leave eErr at another, so the
 			// status bar reports failure.
 			switch(eMedium&(EMediumType)0xFF)
@@ -85,7 +84,7 @@ namespace TelnoZo.RxCommander.R251M
 			if(!(oCaller is CntDeviceCommunication_Settings))
 				return(false);
 
-			CntDeviceCommunication_Settings carller=(CntDeviceCommunication_Settings)oCaller;
+			CntDeviceCommunication_Settings caller=(CntDeviceCommunication_Settings)oCaller;
 			DeviceCommunication_Settings settings=new DeviceCommunication_Settings();
 			switch(eMedium&(EMediumType)0xFF)
 			{
@@ -103,7 +102,7 @@ namespace TelnoZo.RxCommander.R251M
 			// read leaves the shown value unchanged.
 			if(StatusBar_OperationState(eErr))
 			{
-				carller.MyData=settings;
+				caller.MyData=settings;
 				return(true);
 			}
 			return(false);

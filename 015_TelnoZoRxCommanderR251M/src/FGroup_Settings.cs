@@ -30,7 +30,6 @@ namespace TelnoZo.RxCommander.R251M
 
 		public FGroup_Settings(DeviceInterfaceR251M device)
 		{
-			this.device=null;
 			this.device=device;
 			// The constants get this form as their owner before any child control exists.
 			constants=new ControlParam_Constants(this, device);
@@ -83,8 +82,8 @@ namespace TelnoZo.RxCommander.R251M
 			if(!(oCaller is CntControlParam_Group_Settings))
 				return(false);
 			
-			CntControlParam_Group_Settings carller=(CntControlParam_Group_Settings)oCaller;
-			ControlParam_Group_Settings settings=carller.MyData;
+			CntControlParam_Group_Settings caller=(CntControlParam_Group_Settings)oCaller;
+			ControlParam_Group_Settings settings=caller.MyData;
 			// Only the low byte selects the medium. Hex, Bin and Device do nothing and keep eErr
 			// at another, so they report failure.
 			switch(eMedium&(EMediumType)0xFF)
@@ -112,12 +111,12 @@ namespace TelnoZo.RxCommander.R251M
 			if(!(oCaller is CntControlParam_Group_Settings))
 				return(false);
 			
-			CntControlParam_Group_Settings carller=(CntControlParam_Group_Settings)oCaller;
+			CntControlParam_Group_Settings caller=(CntControlParam_Group_Settings)oCaller;
 			ControlParam_Group_Settings settings=new ControlParam_Group_Settings();
 			switch(eMedium&(EMediumType)0xFF)
 			{
 				case(EMediumType.R251M):
-					eErr=device.ControlParam_Group_Settings_Get(carller.GroupIndex, ref settings);
+					eErr=device.ControlParam_Group_Settings_Get(caller.GroupIndex, ref settings);
 					break;
 				case(EMediumType.Hex):
 					break;
@@ -131,7 +130,7 @@ namespace TelnoZo.RxCommander.R251M
 			switch(eErr)
 			{
 				case(RxErrors.ok):
-					carller.MyData=settings;
+					caller.MyData=settings;
 					StatusBar_OpReadOk(eErr);
 					return(true);
 				case(RxErrors.bad_value):

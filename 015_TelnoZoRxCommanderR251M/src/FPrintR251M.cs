@@ -513,14 +513,14 @@ namespace TelnoZo.RxCommander.R251M
 			{
 				XmlSerializer xSerializer = new XmlSerializer(typeof(AdditionalPrintInfo));
 				Stream stream = new FileStream(this.szFilename, FileMode.Open, FileAccess.Read);
-				XmlTextReader writer = new XmlTextReader(stream);
+				XmlTextReader reader = new XmlTextReader(stream);
 				// Clearing the resolver keeps the reader from fetching external entities or DTDs
 				// named in the settings file.
-				writer.XmlResolver = null;
+				reader.XmlResolver = null;
 				// On any exception the ref argument is left as the caller's fresh instance and the
 				// stream is not closed.
-				addInfo = (AdditionalPrintInfo) xSerializer.Deserialize(writer);
-                writer.Close();
+				addInfo = (AdditionalPrintInfo) xSerializer.Deserialize(reader);
+                reader.Close();
 			}
 			catch
 			{

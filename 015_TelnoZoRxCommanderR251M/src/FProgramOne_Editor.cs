@@ -58,7 +58,7 @@ namespace TelnoZo.RxCommander.R251M
         
             // The number of program slots is fixed here, and the tab pages array follows this
             // length.
-            cntPrograms = new CntProgramOne_Frame[100];
+            cntPrograms = new CntProgramOne_Frame[ProducerSettings.Programs_Count];
             pages = new TabPage[cntPrograms.Length];
 
             for (int i = 0; i < pages.Length; i++) {
@@ -243,9 +243,7 @@ namespace TelnoZo.RxCommander.R251M
 
         public bool ProcessState_Get(object oCaller, ref Interoperability_ProcessState state)
         {
-            RxErrors eError = RxErrors.ERR_DEVICE_NOT_COMPATIBLE;
-
-            eError = device.Interoperability_ProcessState_Get(ref state );
+            RxErrors eError = device.Interoperability_ProcessState_Get(ref state );
             // The status text is written for every result except not connected, but the method
             // returns true only for NO_ERROR.
             if (eError != RxErrors.ERR_NOT_CONNECTED)
@@ -285,7 +283,6 @@ namespace TelnoZo.RxCommander.R251M
 
         public bool LockChange(object oCaller, EAccessLevels prgLock)
         {
-            CntProgramOne_Frame cntProgram = oCaller as CntProgramOne_Frame;
             return false;
         }
 

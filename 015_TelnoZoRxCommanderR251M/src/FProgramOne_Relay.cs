@@ -33,10 +33,6 @@ namespace TelnoZo.RxCommander.R251M
 		public FProgramOne_Relay(int iRelayIndex, IProgramOne_Constants constantInt)
 		{
 			// Required for Windows Form Designer support
-			components = null;
-			cntEdit = null;
-			buttonOK = null;
-			buttonCancel = null;
             this.constantInt = constantInt;
             InitializeComponent();
 			#region create controls

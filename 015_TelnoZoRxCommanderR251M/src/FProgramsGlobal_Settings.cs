@@ -22,7 +22,6 @@ namespace TelnoZo.RxCommander.R251M
 		public FProgramsGlobal_Settings(DeviceInterfaceR251M device) : base()
 		{
 			components = null;
-			this.device = null;
 			this.device = device;
 			// Constants are built before the control because the control decides which rows to
 			// create from them.

@@ -46,7 +46,7 @@ namespace TelnoZo.RxCommander.R251M
 
             // The controller keeps four record slots. Tab index i shows device record i, labelled
             // i + 1.
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < ProducerSettings.ProgramRecord_CountMax; i++)
             {
                 TabPage t = new TabPage((i + 1).ToString());
                 this.tabRecords.TabPages.Add(t);
@@ -54,7 +54,7 @@ namespace TelnoZo.RxCommander.R251M
 
             // Record controls are created lazily on first selection, because each one reads its
             // record from the device.
-            RecordsCnt = new RecordOneR251M[4];
+            RecordsCnt = new RecordOneR251M[ProducerSettings.ProgramRecord_CountMax];
 
             Localize();
             // Tab 0 is selected from the start, so its page is built here.

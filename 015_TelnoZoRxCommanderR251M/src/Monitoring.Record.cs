@@ -14,7 +14,7 @@ namespace TelnoZo.RxCommander.R251M
 			newRecord.header.bProgramNumber = this.runningProgram.header.bProgramNumber;
 			newRecord.header.bRecordInterval = 1;
 			newRecord.header.dwRecordTime = this.record.header.dwRecordTime;
-			newRecord.header.bValidity = bLastProcessEtap != 255 ? EProgramRecordValidity.validity_running : EProgramRecordValidity.validity_finished;
+			newRecord.header.bValidity = bLastProcessEtap != (byte)EProgramRunningState.PROGRAM_IDLE ? EProgramRecordValidity.validity_running : EProgramRecordValidity.validity_finished;
 			newRecord.data = this.progressChart.GetBandTemperaturesR251M(0);
 			newRecord.header.wLength = (ushort)newRecord.data.Count;
 			this.record = newRecord;

@@ -54,7 +54,6 @@ namespace TelnoZo.RxCommander.R251M
 		public Monitoring(DeviceInterfaceR251M device, ProgramRecords record)
 		{
 			this.components = null;
-			this.device = null;
 			this.onMonitoring = false;
 			this.record = record;
 			this.device = device;
@@ -65,7 +64,6 @@ namespace TelnoZo.RxCommander.R251M
 
 			sConstants = new ProgramOne_Constants(device);
 
-			Interoperability_ProcessState sProcState = new Interoperability_ProcessState();
 			Interoperability_ProcesValues sActual = new Interoperability_ProcesValues();
 
 			progressChart = new GraphRoutines(ref this.zedGraphControl1, ChartType.ProgressSignleChart);
@@ -101,7 +99,6 @@ namespace TelnoZo.RxCommander.R251M
 		{
 			this.components = null;
 
-			this.device = null;
 			this.onMonitoring = true;
 			this.device = device;
 			//spustim monitoring
@@ -122,7 +119,7 @@ namespace TelnoZo.RxCommander.R251M
 			bLastProcessEtap = sProcState.bProcessEtap;
 			// With stage 255 no program is read, so the chart stays empty until ReadAndDraw sees
 			// the stage change.
-			if (sProcState.bProcessEtap != 255)
+			if (sProcState.bProcessEtap != (byte)EProgramRunningState.PROGRAM_IDLE)
 			{
 				device.ProgramOne_Get((uint)sProcState.bProcessNumber, runningProgram);
 				device.Interoperability_ProcesValues_Get(ref sActual);
@@ -436,7 +433,7 @@ namespace TelnoZo.RxCommander.R251M
 			this.miClose.Text = "miClose";
 			this.miClose.Click += new System.EventHandler(this.miClose_Click);
 			//
-			// ProgramHandle
+			// Monitoring
 			//
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
 			this.ClientSize = new System.Drawing.Size(523, 423);
@@ -447,7 +444,7 @@ namespace TelnoZo.RxCommander.R251M
 			this.MinimumSize = new System.Drawing.Size(531, 450);
 			this.Name = "Monitoring";
 			this.Text = "ProgramHandle";
-			this.Closing += new System.ComponentModel.CancelEventHandler(this.ProgramHandle_Closing);
+			this.Closing += new System.ComponentModel.CancelEventHandler(this.Monitoring_Closing);
 			((System.ComponentModel.ISupportInitialize)(this.refreshTimer)).EndInit();
 			this.gbProgramInfo.ResumeLayout(false);
 			this.ResumeLayout(false);
@@ -499,7 +496,7 @@ namespace TelnoZo.RxCommander.R251M
 				}
 				// The program is read again and the chart rebuilt only when the stage leaves 255.
 				// Other stage changes keep the chart built earlier.
-				if (bLastProcessEtap != sProcState.bProcessEtap && bLastProcessEtap == 255)
+				if (bLastProcessEtap != sProcState.bProcessEtap && bLastProcessEtap == (byte)EProgramRunningState.PROGRAM_IDLE)
 				{
 
 					if (device.ProgramOne_Get(sProcState.bProcessNumber, runningProgram) == RxErrors.read_data_fail)
@@ -528,7 +525,7 @@ namespace TelnoZo.RxCommander.R251M
 			catch { }
 		}
 
-		private void ProgramHandle_Closing(object sender, System.ComponentModel.CancelEventArgs e)
+		private void Monitoring_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			// The timer stops first, so no tick polls the device after auto refresh is handed
 			// back.

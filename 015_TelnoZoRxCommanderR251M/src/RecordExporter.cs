@@ -46,10 +46,9 @@ namespace TelnoZo.RxCommander.R251M {
 			// Zero or negative counts are printed as zero length.
 			if(record.header.wLength<=0) iLen = 0;
 			else iLen = record.header.wLength;
-			int iLength = (int)iLen;
             // Length is samples times interval, in minutes, written as elapsed time. Example: 100
             // samples at 5 min give 500 min, "8:20:00".
-            sb.Append(SelnoNex.Clock.ClockConvertors.ConvertSecondsToElapsedTimeHMS((uint)(iLength*record.header.bRecordInterval*60)));
+            sb.Append(SelnoNex.Clock.ClockConvertors.ConvertSecondsToElapsedTimeHMS((uint)(iLen*record.header.bRecordInterval*60)));
             sb.Append("\n");
 			sb.Append("\n");
 			sb.Append("\n");

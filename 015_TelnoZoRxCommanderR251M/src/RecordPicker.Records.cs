@@ -12,11 +12,11 @@ namespace TelnoZo.RxCommander.R251M
 		private void PopulateRecords()
 		{
 			lbRecords.Items.Clear();
-			for(byte bIndex = 0; bIndex < lpsHeader.Length; bIndex++)
+			for(byte bIndex = 0; bIndex < recordHeaders.Length; bIndex++)
 			{
-				if(device.ProgramRecord_Directory_Header_Get(bIndex, ref lpsHeader[bIndex]) != RxErrors.NoError)
-					lpsHeader[bIndex].bValidity = EProgramRecordValidity.NOTHING;
-				lbRecords.Items.Add(FormatRecord(lpsHeader[bIndex], bIndex));
+				if(device.ProgramRecord_Directory_Header_Get(bIndex, ref recordHeaders[bIndex]) != RxErrors.NoError)
+					recordHeaders[bIndex].bValidity = EProgramRecordValidity.NOTHING;
+				lbRecords.Items.Add(FormatRecord(recordHeaders[bIndex], bIndex));
 			}
 			if(lbRecords.Items.Count > 0)
 				lbRecords.SelectedIndex = 0;

@@ -42,7 +42,7 @@ namespace TelnoZo.RxCommander.R251M
 		/// <summary>
 		///  informace o obsazenych zaznamech
 		/// </summary>
-		private ProgramRecord_Directory_Header[] lpsHeader = new ProgramRecord_Directory_Header[4];
+		private ProgramRecord_Directory_Header[] recordHeaders = new ProgramRecord_Directory_Header[ProducerSettings.ProgramRecord_CountMax];
 
 		/// <summary>
 		/// Konstruktor
@@ -163,22 +163,22 @@ namespace TelnoZo.RxCommander.R251M
 		}//btnCancel_Click
 
 		//--------------------------------------------------------------------------
-		private string FormatRecord(ProgramRecord_Directory_Header lpsHeader, byte bIndex)
+		private string FormatRecord(ProgramRecord_Directory_Header header, byte bIndex)
 		{
 			System.Text.StringBuilder cTxt = new System.Text.StringBuilder();
             cTxt.Append(TextsProgramsRecords.szPickerRecord);
 			cTxt.Append(bIndex + 1);
 			cTxt.Append(": ");
 			// X: nic je nahrano
-			if (lpsHeader.bValidity == EProgramRecordValidity.NOTHING)
+			if (header.bValidity == EProgramRecordValidity.NOTHING)
             {
                 cTxt.Append(TextsProgramsRecords.szEmptyRecord);
             }
 			else
 			{
                 cTxt.Append(TextsProgramsRecords.szPickerCreated);
-				cTxt.Append(ClockConvertors.ConvertSecondsToTimeDMYHM(lpsHeader.dwRecordTime) + ", ");
-				cTxt.Append(TextsProgramsRecords.szPickerProgram + lpsHeader.bProgramNumber);
+				cTxt.Append(ClockConvertors.ConvertSecondsToTimeDMYHM(header.dwRecordTime) + ", ");
+				cTxt.Append(TextsProgramsRecords.szPickerProgram + header.bProgramNumber);
 			}
 			cTxt.Append(" ");
             return cTxt.ToString();
@@ -204,8 +204,8 @@ namespace TelnoZo.RxCommander.R251M
 				return;
 			// nesmaze dat?
 			if (bfRecordsEnabled)
-				if (lpsHeader != null)
-				if (lpsHeader[bSelectedRecord].bValidity != EProgramRecordValidity.NOTHING)
+				if (recordHeaders != null)
+				if (recordHeaders[bSelectedRecord].bValidity != EProgramRecordValidity.NOTHING)
 					if (MessageBox.Show(TextsProgramsRecords.szOverwriteConfirm,
 					 TextsProgramsRecords.szOverwriteConfirmCaption,
 					 MessageBoxButtons.YesNo,

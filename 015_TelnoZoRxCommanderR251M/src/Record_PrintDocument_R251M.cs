@@ -202,10 +202,10 @@ namespace TelnoZo.RxCommander.R251M
 		{
 			// The header band is 45 units high on every page and is also the height returned to
 			// the caller.
-			int yOriginHeader = 45; 
+			int headerHeight = 45; 
 			g.DrawRectangle(linePen2, 
 				leftMargin, topMargin, 
-				width, yOriginHeader);
+				width, headerHeight);
 
 			string img = Directory.GetCurrentDirectory() + Path.DirectorySeparatorChar +
 				"PrintLogo.jpg";
@@ -229,7 +229,7 @@ namespace TelnoZo.RxCommander.R251M
 
 			g.DrawString(TextsPrint.szSheetTitle, 
 				fontTitle, Brushes.Black, new Point(PXPos(17)+gap, topMargin+gap));
-			return yOriginHeader;
+			return headerHeight;
 		}
 		private int PrintRecordInfo(Graphics g, ProgramRecords record, int yOrigin)
 		{
@@ -265,8 +265,8 @@ namespace TelnoZo.RxCommander.R251M
 			g.DrawString(TextsPrint.szRecordLength, fontStdBold, Brushes.Black, new Point(xCol2, curY));
 			// Duration is (samples - 1) × interval; N samples span N-1 intervals. For example, 11
 			// samples at 5 give 50. An empty or invalid record shows zero.
-			uint val=(record.header.wLength>0 && record.header.bValidity==EProgramRecordValidity.valid)?(uint)(record.header.wLength-1):0;
-			g.DrawString(ClockConvertors.ConvertSecondsToElapsedTimeHMS(val * record.header.bRecordInterval * 60), 
+			uint intervalCount=(record.header.wLength>0 && record.header.bValidity==EProgramRecordValidity.valid)?(uint)(record.header.wLength-1):0;
+			g.DrawString(ClockConvertors.ConvertSecondsToElapsedTimeHMS(intervalCount * record.header.bRecordInterval * 60), 
 				fontStd, Brushes.Black, new Point(xCol3, curY));
 
 			curY += newLine1;
@@ -294,12 +294,12 @@ namespace TelnoZo.RxCommander.R251M
 				{
 					// A field name is given one line of height, 18 units. Wrapping text can make
 					// the row taller.
-					nameSize.Height = 18.0f;
+					nameSize.Height = newLine1;
 
 					g.DrawString(addInfo.fieldNames[i].ToString(), 
 						fontStdBold, Brushes.Black, 
 						new Rectangle(xLeftMargin, curY,
-							xDividerMargin - xLeftMargin + 10, 18));
+							xDividerMargin - xLeftMargin + 10, newLine1));
 				}
 				if(i < addInfo.fieldTexts.Count)
 				{
@@ -333,32 +333,32 @@ namespace TelnoZo.RxCommander.R251M
 			int yOrigin)
 		{
 			//table margins
-			int xInterval = PXPos(10),
-				xThreeCols = PXPos(20),
-				xOrigin = PXPos(32),
-				xRight = PXPos(44),
-				xHalf = (xThreeCols - xInterval)/2 + xInterval,
-				xThird = (xOrigin - xThreeCols)/2 + xThreeCols,
-				xEnd = (xRight - xOrigin)/2 + xOrigin;
+			int xTableLeft = PXPos(10),
+				xDivider1 = PXPos(20),
+				xDivider2 = PXPos(32),
+				xTableRight = PXPos(44),
+				xTimeCenter = (xDivider1 - xTableLeft)/2 + xTableLeft,
+				xGoalCenter = (xDivider2 - xDivider1)/2 + xDivider1,
+				xMeasuredCenter = (xTableRight - xDivider2)/2 + xDivider2;
 
 			int curY = yOrigin + gap;
 			g.DrawString(TextsPrint.szTable, fontBigger, Brushes.Black, new Point(leftMargin+gap, curY));
 			curY += newLine1p5;
 
-			int yTableHeight = curY;
+			int yTableTop = curY;
 			//table headers - three columns
-			curY = yTableHeight + gap;
-			g.DrawString(TextsPrint.szTime, fontStdBold, Brushes.Black, new Point(xHalf, curY), sfCenter);
-			g.DrawString(TextsPrint.szGoal, fontStdBold, Brushes.Black, new Point(xThird, curY), sfCenter);
-			g.DrawString(TextsPrint.szMeasured, fontStdBold, Brushes.Black, new Point(xEnd, curY), sfCenter);
+			curY = yTableTop + gap;
+			g.DrawString(TextsPrint.szTime, fontStdBold, Brushes.Black, new Point(xTimeCenter, curY), sfCenter);
+			g.DrawString(TextsPrint.szGoal, fontStdBold, Brushes.Black, new Point(xGoalCenter, curY), sfCenter);
+			g.DrawString(TextsPrint.szMeasured, fontStdBold, Brushes.Black, new Point(xMeasuredCenter, curY), sfCenter);
 			curY += newLine1;
-			g.DrawString(TextsPrint.szValue, fontStdBold, Brushes.Black, new Point(xThird, curY), sfCenter);
-			g.DrawString(TextsPrint.szValue, fontStdBold, Brushes.Black, new Point(xEnd, curY), sfCenter);
+			g.DrawString(TextsPrint.szValue, fontStdBold, Brushes.Black, new Point(xGoalCenter, curY), sfCenter);
+			g.DrawString(TextsPrint.szValue, fontStdBold, Brushes.Black, new Point(xMeasuredCenter, curY), sfCenter);
 			curY += newLine1;
 			int yMiddleHeaderDash = curY+9;
 			// Goal values are indexed by elapsed minutes, not by row; a time past the array prints
 			// "-".
-			int[] goalValuesInCelcius = RecordExporter.EnumerateGoalValues(record, program);
+			int[] goalValues = RecordExporter.EnumerateGoalValues(record, program);
 			int seconds=0;
 			/* This interval won't be printed if there is no record
 			 * (Loop possibility test does it implicitly) */
@@ -368,22 +368,22 @@ namespace TelnoZo.RxCommander.R251M
 				seconds = record.header.bRecordInterval * 60 * this.counterRecordLine;			
 				curY += newLine1;
 				g.DrawString(ClockConvertors.ConvertSecondsToElapsedTimeHMS((uint)seconds), fontStd, Brushes.Black, 
-					new Point(xHalf, curY), sfCenter);
-				if (seconds / 60 < goalValuesInCelcius.Length)
-					g.DrawString(goalValuesInCelcius[seconds / 60].ToString(), fontStd, Brushes.Black, new Point(xThird, curY), sfCenter);
+					new Point(xTimeCenter, curY), sfCenter);
+				if (seconds / 60 < goalValues.Length)
+					g.DrawString(goalValues[seconds / 60].ToString(), fontStd, Brushes.Black, new Point(xGoalCenter, curY), sfCenter);
 				else
-					g.DrawString("-", fontStd, Brushes.Black, new Point(xThird, curY), sfCenter);
+					g.DrawString("-", fontStd, Brushes.Black, new Point(xGoalCenter, curY), sfCenter);
 				
 				g.DrawString(record.data[this.counterRecordLine++].ToString(),
-					fontStd, Brushes.Black, new Point(xEnd, curY),sfCenter);
+					fontStd, Brushes.Black, new Point(xMeasuredCenter, curY),sfCenter);
 			} while (this.counterRecordLine < record.data.Count && curY < height); //Printing area high test
 			curY += 26;
 			//right borders and lines
-			g.DrawRectangle(linePen2, xInterval, yTableHeight, xRight-xInterval, curY-yTableHeight);
-			g.DrawLine(linePen1, new Point(xThreeCols, yTableHeight), new Point(xThreeCols, curY));
-			g.DrawLine(linePen1, new Point(xOrigin, yTableHeight), new Point(xOrigin, curY));
+			g.DrawRectangle(linePen2, xTableLeft, yTableTop, xTableRight-xTableLeft, curY-yTableTop);
+			g.DrawLine(linePen1, new Point(xDivider1, yTableTop), new Point(xDivider1, curY));
+			g.DrawLine(linePen1, new Point(xDivider2, yTableTop), new Point(xDivider2, curY));
 			// The line under the two-row column header.
-			g.DrawLine(linePen2, new Point(xInterval, yMiddleHeaderDash), new Point(xRight, yMiddleHeaderDash));
+			g.DrawLine(linePen2, new Point(xTableLeft, yMiddleHeaderDash), new Point(xTableRight, yMiddleHeaderDash));
 				
 			return curY - yOrigin + gap;
 		}
@@ -407,13 +407,11 @@ namespace TelnoZo.RxCommander.R251M
 		{
 			// Turns a percentage of the cached page width into an x coordinate. For example, width
 			// 700 and left 40 give 50% → 390.
-			int to_return = (int)(this.width * ((float)percentage / 100.0f) + this.leftMargin);
-			return(to_return);
+			return (int)(this.width * ((float)percentage / 100.0f) + this.leftMargin);
 		}
 		private int PYPos(int percentage)
 		{
-			int to_return = (int)(this.height * ((float)percentage / 100.0f) + this.topMargin);
-			return(to_return);
+			return (int)(this.height * ((float)percentage / 100.0f) + this.topMargin);
 		}
 		
 		private void PrintGlobalBorder(Graphics g)

@@ -66,11 +66,11 @@ namespace TelnoZo.RxCommander.R251M
 		private Identification_SerialNumber Serial;
 
 		private ProducerSettings Producer;
-		private ControlParam_Group_Settings[] ControlParam = new ControlParam_Group_Settings[1];
-		private InputsAnalog_ChannelSettings[] InputsAnalog = new InputsAnalog_ChannelSettings[1];
-		private OutputsBinary_ChannelSettings[] OutputsBinary = new OutputsBinary_ChannelSettings[4];
+		private ControlParam_Group_Settings[] ControlParam = new ControlParam_Group_Settings[SIZE_GroupSettings];
+		private InputsAnalog_ChannelSettings[] InputsAnalog = new InputsAnalog_ChannelSettings[SIZE_InputsAnalog];
+		private OutputsBinary_ChannelSettings[] OutputsBinary = new OutputsBinary_ChannelSettings[SIZE_OutputsBinary];
 		private ProgramsGlobal_Settings ProgramsSettings = new ProgramsGlobal_Settings();
-		private ProgramOne[] Programs = new ProgramOne[100];
+		private ProgramOne[] Programs = new ProgramOne[SIZE_Programs];
 
 		/// <summary>
 		/// Total number of progress steps for the selected blocks. With all six flags set it is
@@ -107,55 +107,55 @@ namespace TelnoZo.RxCommander.R251M
 		/// </summary>
 		public RxErrors Load(DeviceInterfaceR251M device)
 		{
-			RxErrors Err_CP = RxErrors.OK;
+			RxErrors eErr = RxErrors.OK;
 			// Progress restarts for every load.
 			ActualIndex = 0;
-			if ((Err_CP = device.Identification_SerialNumber_Get(ref Serial)) != RxErrors.OK)
-				return Err_CP; 
+			if ((eErr = device.Identification_SerialNumber_Get(ref Serial)) != RxErrors.OK)
+				return eErr; 
          
 			// Global
 			ReportProgress(INDEX_FlagProducer, ActualIndex++, StepCount);
 			if (ExportFlags[INDEX_FlagProducer])
 			{
-				if ((Err_CP = device.ProducerSettings_Get(ref Producer)) != RxErrors.OK)
-					return Err_CP;
+				if ((eErr = device.ProducerSettings_Get(ref Producer)) != RxErrors.OK)
+					return eErr;
 				ReportProgress(INDEX_FlagProducer, ActualIndex++, StepCount);
 			}
 
 			if (ExportFlags[INDEX_FlagGroupSettings])
 			{
-				for (int n = 0; n < 1; n++)
+				for (int n = 0; n < SIZE_GroupSettings; n++)
 				{
-					if ((Err_CP = device.ControlParam_Group_Settings_Get((byte)n, ref ControlParam[n])) != RxErrors.OK)
-						return Err_CP;
+					if ((eErr = device.ControlParam_Group_Settings_Get((byte)n, ref ControlParam[n])) != RxErrors.OK)
+						return eErr;
 					ReportProgress(INDEX_FlagGroupSettings, ActualIndex++, StepCount);
 				}
 			}
 
 			if (ExportFlags[INDEX_FlagInputsAnalog])
 			{
-				for (int n = 0; n < 1; n++)
+				for (int n = 0; n < SIZE_InputsAnalog; n++)
 				{
-					if ((Err_CP = device.InputsAnalog_ChannelSettings_Get(n, ref InputsAnalog[n])) != RxErrors.OK)
-						return Err_CP;
+					if ((eErr = device.InputsAnalog_ChannelSettings_Get(n, ref InputsAnalog[n])) != RxErrors.OK)
+						return eErr;
 					ReportProgress(INDEX_FlagInputsAnalog, ActualIndex++, StepCount);
 				}
 			}
 
 			if (ExportFlags[INDEX_FlagOutputsBinary])
 			{
-				for (int n = 0; n < 4; n++)
+				for (int n = 0; n < SIZE_OutputsBinary; n++)
 				{
-					if ((Err_CP = device.OutputsBinary_ChannelSettings_Get(n, ref OutputsBinary[n])) != RxErrors.OK)
-						return Err_CP;
+					if ((eErr = device.OutputsBinary_ChannelSettings_Get(n, ref OutputsBinary[n])) != RxErrors.OK)
+						return eErr;
 					ReportProgress(INDEX_FlagOutputsBinary, ActualIndex++, StepCount);
 				}
 			}
 
 			if (ExportFlags[INDEX_FlagProgramSettings])
 			{
-				if ((Err_CP = device.ProgramsGlobal_Settings_Get(ProgramsSettings)) != RxErrors.OK)
-					return Err_CP;
+				if ((eErr = device.ProgramsGlobal_Settings_Get(ProgramsSettings)) != RxErrors.OK)
+					return eErr;
 				ReportProgress(INDEX_FlagProgramSettings, ActualIndex++, StepCount);
 			}
 
@@ -163,17 +163,17 @@ namespace TelnoZo.RxCommander.R251M
 			{
 				// Each program gets a fresh object, so no entry of Programs is shared with an
 				// earlier load.
-				for (uint n = 0; n < 100; n++)
+				for (uint n = 0; n < SIZE_Programs; n++)
 				{
 					ProgramOne prg = new ProgramOne();
-					if ((Err_CP = device.ProgramOne_Get(n, prg, false)) != RxErrors.OK)
-						return Err_CP;
+					if ((eErr = device.ProgramOne_Get(n, prg, false)) != RxErrors.OK)
+						return eErr;
 					Programs[n] = prg;
 					ReportProgress(INDEX_FlagPrograms, ActualIndex++, StepCount);
 				}
 			}
 
-			return Err_CP;
+			return eErr;
 		}
 
 		/// <summary>
@@ -182,65 +182,65 @@ namespace TelnoZo.RxCommander.R251M
 		/// </summary>
 		public RxErrors Save(DeviceInterfaceR251M device)
 		{
-			RxErrors Err_CP = RxErrors.OK;
+			RxErrors eErr = RxErrors.OK;
 
 			// Global
 			if (ExportFlags[INDEX_FlagProducer])
 			{
-				if ((Err_CP = device.ProducerSettings_Set(ref Producer)) != RxErrors.OK)
-					return Err_CP;
+				if ((eErr = device.ProducerSettings_Set(ref Producer)) != RxErrors.OK)
+					return eErr;
 				ReportProgress(INDEX_FlagProducer, ActualIndex++, StepCount);
 			}
 
 			if (ExportFlags[INDEX_FlagGroupSettings])
 			{
-				for (int n = 0; n < 1; n++)
+				for (int n = 0; n < SIZE_GroupSettings; n++)
 				{
-					if ((Err_CP = device.ControlParam_Group_Settings_Set(ref ControlParam[n])) != RxErrors.OK)
-						return Err_CP;
+					if ((eErr = device.ControlParam_Group_Settings_Set(ref ControlParam[n])) != RxErrors.OK)
+						return eErr;
 					ReportProgress(INDEX_FlagGroupSettings, ActualIndex++, StepCount);
 				}
 			}
 
 			if (ExportFlags[INDEX_FlagInputsAnalog])
 			{
-				for (int n = 0; n < 1; n++)
+				for (int n = 0; n < SIZE_InputsAnalog; n++)
 				{
-					if ((Err_CP = device.InputsAnalog_ChannelSettings_Set(n, ref InputsAnalog[n])) != RxErrors.OK)
-						return Err_CP;
+					if ((eErr = device.InputsAnalog_ChannelSettings_Set(n, ref InputsAnalog[n])) != RxErrors.OK)
+						return eErr;
 					ReportProgress(INDEX_FlagInputsAnalog, ActualIndex++, StepCount);
 				}
 			}
 
 			if (ExportFlags[INDEX_FlagOutputsBinary])
 			{
-				for (int n = 0; n < 4; n++)
+				for (int n = 0; n < SIZE_OutputsBinary; n++)
 				{
-					if ((Err_CP = device.OutputsBinary_ChannelSettings_Set(n, ref OutputsBinary[n])) != RxErrors.OK)
-						return Err_CP;
+					if ((eErr = device.OutputsBinary_ChannelSettings_Set(n, ref OutputsBinary[n])) != RxErrors.OK)
+						return eErr;
 					ReportProgress(INDEX_FlagOutputsBinary, ActualIndex++, StepCount);
 				}
 			}
 
 			if (ExportFlags[INDEX_FlagProgramSettings])
 			{
-				if ((Err_CP = device.ProgramsGlobal_Settings_Set(ProgramsSettings)) != RxErrors.OK)
-					return Err_CP;
+				if ((eErr = device.ProgramsGlobal_Settings_Set(ProgramsSettings)) != RxErrors.OK)
+					return eErr;
 				ReportProgress(INDEX_FlagProgramSettings, ActualIndex++, StepCount);
 			}
 
 			if (ExportFlags[INDEX_FlagPrograms])
 			{
-				for (uint n = 0; n < 100; n++)
+				for (uint n = 0; n < SIZE_Programs; n++)
 				{
 					ProgramOne prg = Programs[n];
-					if ((Err_CP = device.ProgramOne_Set(n, prg, false)) != RxErrors.OK)
-						return Err_CP;
+					if ((eErr = device.ProgramOne_Set(n, prg, false)) != RxErrors.OK)
+						return eErr;
 					ReportProgress(INDEX_FlagPrograms, ActualIndex++, StepCount);
 				}
 			}
 
-			return Err_CP;
+			return eErr;
 		}
 
 		/// <summary>

@@ -46,7 +46,7 @@ namespace TelnoZo.RxCommander.R251M
         /// from one, so index 0 reads "etap 1" and index 7 reads "etap 8".
         /// </summary>
         public static string StepName(int iStepIndex)
-        { if (iStepIndex==8) return (string)aszStepNames[1]; else return (string)aszStepNames[0]+(iStepIndex+1).ToString();}
+        { if (iStepIndex==TProgramOne_Constants.RELAY_SEGMENTS_MAX) return (string)aszStepNames[1]; else return (string)aszStepNames[0]+(iStepIndex+1).ToString();}
         /// <summary>
         /// Returns one character of the nine-character step label string; bStep 0 gives '1' and
         /// bStep 8 gives 'K' in Czech or 'F' in English. Any value above 8 lies outside the string.

@@ -48,61 +48,61 @@ namespace TelnoZo.RxCommander.R251M.tests
 			InitializeErrorLabels(MAX_ERRORS_COUNT);
 			_eType = eType;
 
-			FillErrorLables();
+			FillErrorLabels();
 		}
 
 		private void InitializeErrorLabels(int iNumber)
 		{
 			for(int i = 0; i < iNumber; i++)
 			{
-				RxErrorLabel tmp = new RxErrorLabel();
-				tmp.Dock = DockStyle.Top;
-				tmp.Visible = false;
+				RxErrorLabel label = new RxErrorLabel();
+				label.Dock = DockStyle.Top;
+				label.Visible = false;
 
 				// Each label is inserted at the front while docked Top, so alLabels[0] is the
 				// label docked last. Index i in alLabels is the one paired with text i and flag
 				// bit i.
-				alLabels.Insert(0, tmp);
+				alLabels.Insert(0, label);
 				
-				this.Controls.Add(tmp);
+				this.Controls.Add(label);
 			}
 		}
 
-		public void FillErrorLables()
+		public void FillErrorLabels()
 		{
-			RxTexts[] tArray;
+			RxTexts[] texts;
 
 			switch (_eType)
 			{
 				case EErrorType.Value: 
-					tArray = TextErrors.ValuesErrors;
+					texts = TextErrors.ValuesErrors;
 					break;
 				case EErrorType.Process: 
-					tArray = TextErrors.ProcessErrors;
+					texts = TextErrors.ProcessErrors;
 					break;
 				case EErrorType.Settings:
-					tArray = TextErrors.SettingsErrors;
+					texts = TextErrors.SettingsErrors;
 					break;	
 				case EErrorType.All: 
-					tArray = TextErrors.AllErrors;
+					texts = TextErrors.AllErrors;
 					break;
 				default:
-					tArray = TextErrors.SettingsErrors;
+					texts = TextErrors.SettingsErrors;
 					break;
 			} 
 						    
-			for (int i = 0; i < tArray.Length; i++)
+			for (int i = 0; i < texts.Length; i++)
 			{	
 				// Empty texts mark unused slots; their labels stay hidden. An array longer than
 				// MAX_ERRORS_COUNT would overrun alLabels.
-				if(tArray[i] == "")
+				if(texts[i] == "")
 				{
 					continue;
 				}
 			
-				RxErrorLabel tmp = (RxErrorLabel)alLabels[i];
-				tmp.TextValue = tArray[i];
-				tmp.Visible = true;
+				RxErrorLabel label = (RxErrorLabel)alLabels[i];
+				label.TextValue = texts[i];
+				label.Visible = true;
 			}		
 		}
 
@@ -118,12 +118,12 @@ namespace TelnoZo.RxCommander.R251M.tests
 		/// The summary tab shows one label per category: true when that whole byte is zero, meaning
 		/// the category has no errors.
 		/// </summary>
-		public void FillErrorSigns(ErrorStates bFlags)
+		public void FillErrorSigns(ErrorStates errorStates)
 		{
-			((RxErrorLabel)alLabels[0]).ErrorValue = (bFlags.bValueErrors	== 0);
-			((RxErrorLabel)alLabels[1]).ErrorValue = (bFlags.bValueErrorsMirror	== 0);
-			((RxErrorLabel)alLabels[2]).ErrorValue = (bFlags.bSettingsErrors== 0);
-			((RxErrorLabel)alLabels[3]).ErrorValue = (bFlags.bProcessErrors == 0);
+			((RxErrorLabel)alLabels[0]).ErrorValue = (errorStates.bValueErrors	== 0);
+			((RxErrorLabel)alLabels[1]).ErrorValue = (errorStates.bValueErrorsMirror	== 0);
+			((RxErrorLabel)alLabels[2]).ErrorValue = (errorStates.bSettingsErrors== 0);
+			((RxErrorLabel)alLabels[3]).ErrorValue = (errorStates.bProcessErrors == 0);
 		}
 
 	
@@ -153,9 +153,9 @@ namespace TelnoZo.RxCommander.R251M.tests
 
 		private void ErrorTab_SizeChanged(object sender, System.EventArgs e)
 		{
-			foreach (RxErrorSign tmp in alSigns)
-				tmp.Location = new Point(	this.Size.Width - PAD_X*2 - tmp.Size.Width,
-											tmp.Location.Y);
+			foreach (RxErrorSign sign in alSigns)
+				sign.Location = new Point(	this.Size.Width - PAD_X*2 - sign.Size.Width,
+											sign.Location.Y);
 
 		}
 	}

@@ -296,8 +296,8 @@ namespace TelnoZo.RxCommander
 		/// </summary>
 		protected void Menu_Monitoring(object sender, System.EventArgs e)
 		{
-			Monitoring test = new Monitoring(DeviceInterface);
-			test.ShowDialog(this);
+			Monitoring monitoring = new Monitoring(DeviceInterface);
+			monitoring.ShowDialog(this);
 		}
 		#endregion
 
