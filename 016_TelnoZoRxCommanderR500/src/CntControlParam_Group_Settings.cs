@@ -23,7 +23,7 @@ namespace TelnoZo.RxCommander.R500
 		public const int CntHeight=120;
 
 		private RxExtEditDW			cntTimeConstant;
-		private RxExtEditDW[]		cntAllovedDeviation;
+		private RxExtEditDW[]		cntAllowedDeviation;
 
 		private RxExtEditDW[]		cntProportionalConstant;
 		private RxExtEditDW[]		cntDerivationConstant;
@@ -139,7 +139,7 @@ namespace TelnoZo.RxCommander.R500
 				
 				// AllowedDeviation
 				iTop=32;
-				InitMultipleEdits(ref iTabIndex, out cntAllovedDeviation, 
+				InitMultipleEdits(ref iTabIndex, out cntAllowedDeviation, 
 					TextsControlParam.szOneGroup[1], iDimension, ref iTop, 4);
 
 				// ProportionalConstant
@@ -214,7 +214,7 @@ namespace TelnoZo.RxCommander.R500
 				buttons[1].Text=TextsButtons.szSet;		buttons[1].Click+=new EventHandler(MenuFile_WriteToDev);
 			}
 
-			RxEdits_SetMaxMin(cntAllovedDeviation, ControlParam_Group_Settings.AllowedDeviation);
+			RxEdits_SetMaxMin(cntAllowedDeviation, ControlParam_Group_Settings.AllowedDeviation);
 			RxEdits_SetMaxMin(cntProportionalConstant, ControlParam_Group_Settings.ProportionalConstant);
 			RxEdits_SetMaxMin(cntDerivationConstant, ControlParam_Group_Settings.DerivateConstant);
 			RxEdits_SetMaxMin(cntIntegrationConstant, ControlParam_Group_Settings.IntegrationConstant);
@@ -240,7 +240,7 @@ namespace TelnoZo.RxCommander.R500
 				for(int j=0; j<iDimensionActual; j++)
 				{
 					ControlParam_GroupOneDimension oneDimension=new ControlParam_GroupOneDimension();
-					oneDimension.iAllowedDeviation=cntAllovedDeviation[j].ValueS;
+					oneDimension.iAllowedDeviation=cntAllowedDeviation[j].ValueS;
 					oneDimension.bProportionalConstant=cntProportionalConstant[j].ValueB;
 					oneDimension.bDerivateConstant=cntDerivationConstant[j].ValueB;
 					oneDimension.bIntegrationConstant=cntIntegrationConstant[j].ValueB;
@@ -265,7 +265,7 @@ namespace TelnoZo.RxCommander.R500
 				for(int i=0; i<iDimensionActual; i++)
 				{
 					ControlParam_GroupOneDimension oneDimension=value.dimension[i];
-					cntAllovedDeviation[i].ValueS=oneDimension.iAllowedDeviation;
+					cntAllowedDeviation[i].ValueS=oneDimension.iAllowedDeviation;
 					cntProportionalConstant[i].ValueB=oneDimension.bProportionalConstant;
 					cntDerivationConstant[i].ValueB=oneDimension.bDerivateConstant;
 					cntIntegrationConstant[i].ValueB=oneDimension.bIntegrationConstant;
@@ -290,7 +290,7 @@ namespace TelnoZo.RxCommander.R500
 			// Every column of each array is checked before a write.
 			if(!cntTimeConstant.IsOK())	return false;
 			for(int i=0; i<iDimensionActual; i++)
-				if(!(cntDerivationConstant[i].IsOK() && cntAllovedDeviation[i].IsOK() &&
+				if(!(cntDerivationConstant[i].IsOK() && cntAllowedDeviation[i].IsOK() &&
 					cntIntegrationConstant[i].IsOK() && cntProportionalConstant[i].IsOK()))
 					return false;
 			return true;

@@ -21,7 +21,7 @@ namespace TelnoZo.RxCommander.R500
             #region >>> Controls <<<
                         
             protected RxExtEditDW  valNetAddress;
-            protected RxComboBox   valOperatonTypes;
+            protected RxComboBox   valOperationTypes;
             protected RxComboBox   valBaudRateIndex;
             protected Button[]     buttons;
 
@@ -67,16 +67,16 @@ namespace TelnoZo.RxCommander.R500
 
             Controls.Add(valNetAddress);
             iValY += 28;
-            valOperatonTypes = new RxComboBox();
+            valOperationTypes = new RxComboBox();
 
-            valOperatonTypes.Location = new Point(4, iValY);
-            valOperatonTypes.Size = new System.Drawing.Size(360, 28);
-            valOperatonTypes.ValueBoxWidth = 180;
-            valOperatonTypes.Text = TextsDeviceSettings.aszCommunicationItems[iIndex];
-            valOperatonTypes.TabIndex = iIndex++;
+            valOperationTypes.Location = new Point(4, iValY);
+            valOperationTypes.Size = new System.Drawing.Size(360, 28);
+            valOperationTypes.ValueBoxWidth = 180;
+            valOperationTypes.Text = TextsDeviceSettings.aszCommunicationItems[iIndex];
+            valOperationTypes.TabIndex = iIndex++;
             foreach (RxTexts txtData in TextsDeviceSettings.aszNetworkControlModes)
-                valOperatonTypes.Items.Add(txtData);
-            Controls.Add(valOperatonTypes);
+                valOperationTypes.Items.Add(txtData);
+            Controls.Add(valOperationTypes);
 
             iValY += 28;
             valBaudRateIndex = new RxComboBox();
@@ -169,7 +169,7 @@ namespace TelnoZo.RxCommander.R500
             set
             { 
                 valNetAddress.ValueB       = value.bAddress;
-                valOperatonTypes.Value     = value.bModeOfControl;
+                valOperationTypes.Value     = value.bModeOfControl;
                 valBaudRateIndex.Value     = value.bBaudRateIndex;
             }
             get
@@ -177,8 +177,8 @@ namespace TelnoZo.RxCommander.R500
                 DeviceCommunication_Settings realSettings = new DeviceCommunication_Settings();
 
                 realSettings.bAddress          = valNetAddress.ValueB;
-                realSettings.bModeOfControl    = (byte) valOperatonTypes.ValueB;
-                realSettings.bBaudRateIndex    = (byte) valBaudRateIndex.ValueB;
+                realSettings.bModeOfControl    = valOperationTypes.ValueB;
+                realSettings.bBaudRateIndex    = valBaudRateIndex.ValueB;
 
                 return realSettings;
             }

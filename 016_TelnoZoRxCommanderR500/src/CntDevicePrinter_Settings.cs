@@ -179,23 +179,23 @@ namespace TelnoZo.RxCommander.R500
 					for(int i=0; i<buttons.Length; i++)
 						{
 							#region - Button -
-							System.Windows.Forms.Button	menuItem	= buttons[i] = new System.Windows.Forms.Button();
+							System.Windows.Forms.Button	button	= buttons[i] = new System.Windows.Forms.Button();
 
 							// Location
-							menuItem.Location			= new System.Drawing.Point(offsetX, y);
+							button.Location			= new System.Drawing.Point(offsetX, y);
 							offsetX						+= width;
 
 							// Name
-							menuItem.Name				= "button" + iIndex;
+							button.Name				= "button" + iIndex;
 							// Button tab indexes continue after the last setting row, so tabbing
 							// reaches Get and Set after all the fields.
-							menuItem.TabIndex			= iIndex++;
+							button.TabIndex			= iIndex++;
 
 							// Size
-							menuItem.Size				= new System.Drawing.Size(width, 24);
+							button.Size				= new System.Drawing.Size(width, 24);
 
 							// Show
-							Controls.Add(menuItem);
+							Controls.Add(button);
 							
 							#endregion
 						}

@@ -70,7 +70,7 @@ namespace TelnoZo.RxCommander.R500
 			iUserControlIndex++;
 			//
 			// Poslední čtyři změny stavu programu
-			this.cntOnOffTimes = new CntInfo_TurnOnOff_Times[4];
+			this.cntOnOffTimes = new CntInfo_TurnOnOff_Times[Info_TrackedValues_GlobalAll.TimesBlock_Count];
 			for(int i = 0; i < this.cntOnOffTimes.Length; i++)
 			{
 				CntInfo_TurnOnOff_Times cnt = new CntInfo_TurnOnOff_Times();

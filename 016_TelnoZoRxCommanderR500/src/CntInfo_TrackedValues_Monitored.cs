@@ -83,8 +83,8 @@ namespace TelnoZo.RxCommander.R500
          int x = xx;
          // Splits the row into two columns with a 4 pixel gutter: (432 - 12) / 2 = 210 wide, the
          // right column starting at 4 + 210 + 4 = 218.
-         int xSm = (xSize - 12) / 2;
-         int xBg = xx + xSm + 4;
+         int columnWidth = (xSize - 12) / 2;
+         int xRightColumn = xx + columnWidth + 4;
          // Child positions are relative to their group box, so yy restarts just under the box
          // caption.
          yy = 16;
@@ -92,34 +92,34 @@ namespace TelnoZo.RxCommander.R500
          cntTemperatures = new TelnoZo.RxControls.RxLabel[2];
          cntTemperatures[0] = new TelnoZo.RxControls.RxLabel();
          cntTemperatures[0].Location = new System.Drawing.Point(x, yy);
-         cntTemperatures[0].Size = new System.Drawing.Size(xSm, 16);
+         cntTemperatures[0].Size = new System.Drawing.Size(columnWidth, 16);
          cntTemperatures[0].Text = TextInfos.aszInfo_MinimalMaximal[0];
          this.cntBoxes[0].Controls.Add( cntTemperatures[0] );
 
          cntTemperatures[1] = new TelnoZo.RxControls.RxLabel();
-         cntTemperatures[1].Location = new System.Drawing.Point(xBg, yy);
-         cntTemperatures[1].Size = new System.Drawing.Size(xSm, 16);
+         cntTemperatures[1].Location = new System.Drawing.Point(xRightColumn, yy);
+         cntTemperatures[1].Size = new System.Drawing.Size(columnWidth, 16);
          cntTemperatures[1].Text = TextInfos.aszInfo_MinimalMaximal[1];
          this.cntBoxes[0].Controls.Add( cntTemperatures[1] );
 
          // band values
-         cntBandValuesMin = new TelnoZo.RxControls.RxLabel[4];
-         cntBandValuesMax = new TelnoZo.RxControls.RxLabel[4];
+         cntBandValuesMin = new TelnoZo.RxControls.RxLabel[(int)Controlers.R500.EInAnalog.ee_Max];
+         cntBandValuesMax = new TelnoZo.RxControls.RxLabel[(int)Controlers.R500.EInAnalog.ee_Max];
          yy = 16;
 
-         for ( int i = 0; i < 4; i++ )
+         for ( int i = 0; i < (int)Controlers.R500.EInAnalog.ee_Max; i++ )
          {
             TelnoZo.RxControls.RxLabel cntMin, cntMax;
             cntMin = new TelnoZo.RxControls.RxLabel();
             cntMin.Location = new System.Drawing.Point(x, yy);
-            cntMin.Size = new System.Drawing.Size(xSm, 16);
+            cntMin.Size = new System.Drawing.Size(columnWidth, 16);
             // Only the minimum label carries the channel name; the maximum label beside it shares
             // the row.
             cntMin.Text = TextsInputsAnalog.ChannelName( i ) + TextInfos.aszInfo_MinimalMaximal[0];
 
             cntMax = new TelnoZo.RxControls.RxLabel();
-            cntMax.Location = new System.Drawing.Point(xBg, yy);
-            cntMax.Size = new System.Drawing.Size(xSm, 16);
+            cntMax.Location = new System.Drawing.Point(xRightColumn, yy);
+            cntMax.Size = new System.Drawing.Size(columnWidth, 16);
             cntMax.Text = TextInfos.aszInfo_MinimalMaximal[1];
             this.cntBoxes[1].Controls.Add( cntMin );
             this.cntBoxes[1].Controls.Add( cntMax );
@@ -130,23 +130,23 @@ namespace TelnoZo.RxCommander.R500
          }
 
          // times
-         cntRelayTimes = new TelnoZo.RxControls.RxLabel[8];
+         cntRelayTimes = new TelnoZo.RxControls.RxLabel[OutputsBinary_Constants.Number];
          yy = 16;
          // Value box is two thirds of the column width: 210 / 3 * 2 = 140.
-         int cJest = xSm / 3 * 2;
+         int valueBoxWidth = columnWidth / 3 * 2;
 
          TelnoZo.RxControls.RxLabel cnt;
-         for ( int i = 0; i < 8; i++ )
+         for ( int i = 0; i < OutputsBinary_Constants.Number; i++ )
          {
             cnt = new TelnoZo.RxControls.RxLabel();
             // Odd relays go in the right column, and yy moves down only after each odd one, so
             // relays 0 and 1 share a row.
             if( (i & 1) == 1 )
-               cnt.Location = new System.Drawing.Point(xBg, yy);
+               cnt.Location = new System.Drawing.Point(xRightColumn, yy);
             else
                cnt.Location = new System.Drawing.Point(x, yy);
-            cnt.Size = new System.Drawing.Size(xSm, 16);
-            cnt.ValueBoxWidth = cJest;
+            cnt.Size = new System.Drawing.Size(columnWidth, 16);
+            cnt.ValueBoxWidth = valueBoxWidth;
             cnt.Text = TextsOutputsBinary.ChannelName( i );
             this.cntBoxes[2].Controls.Add( cnt );
             this.cntRelayTimes[i] = cnt;
@@ -160,7 +160,7 @@ namespace TelnoZo.RxCommander.R500
          this.btConsumption = new System.Windows.Forms.Button();
          this.btConsumption.Name = "btConsumption";
          this.btConsumption.Location = new System.Drawing.Point(x + 2, yy);
-         this.btConsumption.Size = new System.Drawing.Size(xSm * 2, 20);
+         this.btConsumption.Size = new System.Drawing.Size(columnWidth * 2, 20);
          this.btConsumption.Text = TextInfos.szInfoConsumption;
          this.btConsumption.Click += new System.EventHandler(this.btConsumption_Click);
          this.cntBoxes[2].Controls.Add( this.btConsumption );
@@ -233,7 +233,6 @@ namespace TelnoZo.RxCommander.R500
          }
          for ( int i = 0; i < (int)Controlers.R500.EOutBinary.ee_Max; i++ )
             this.cntRelayTimes[i].Value = ClockConvertors.ConvertSecondsToElapsedTime( trk.adwRelaysTimes[i] );
-         this.fCon = null;
          // A new dialog is made from each successful read, so the consumption button always shows
          // the relay times from the latest refresh.
          this.fCon = new TelnoZo.RxCommander.R500.FConsumption( trk.adwRelaysTimes );

@@ -10,8 +10,8 @@ namespace TelnoZo.RxCommander.R500
    {
       #region Components and Construction
       protected System.Windows.Forms.GroupBox grpBox;
-      protected TelnoZo.RxControls.RxLabel grpOn;
-      protected TelnoZo.RxControls.RxLabel grpOff;
+      protected TelnoZo.RxControls.RxLabel lblOn;
+      protected TelnoZo.RxControls.RxLabel lblOff;
 
       private System.ComponentModel.Container components = null;
 
@@ -37,25 +37,25 @@ namespace TelnoZo.RxCommander.R500
          this.grpBox.Dock = System.Windows.Forms.DockStyle.Fill;
          this.Controls.Add( this.grpBox );
 
-         // grpOn
-         this.grpOn = new TelnoZo.RxControls.RxLabel();
-         this.grpOn.Location = new System.Drawing.Point(4, 16);
-         this.grpOn.Name = "grpOn";
+         // lblOn
+         this.lblOn = new TelnoZo.RxControls.RxLabel();
+         this.lblOn.Location = new System.Drawing.Point(4, 16);
+         this.lblOn.Name = "grpOn";
          // The labels are 8 pixels narrower than the control to keep them inside the group box
          // border, and half of that width is the value box: (432 - 8) / 2 = 212.
-         this.grpOn.Size = new System.Drawing.Size(iWidth - 8, 16);
-         this.grpOn.ValueBoxWidth = this.grpOn.Size.Width / 2;
-         this.grpOn.Text = TextInfos.aszInfo_TurnOnOff_Times[0];
-         this.grpBox.Controls.Add( this.grpOn );
+         this.lblOn.Size = new System.Drawing.Size(iWidth - 8, 16);
+         this.lblOn.ValueBoxWidth = this.lblOn.Size.Width / 2;
+         this.lblOn.Text = TextInfos.aszInfo_TurnOnOff_Times[0];
+         this.grpBox.Controls.Add( this.lblOn );
 
-         // grpOff
-         this.grpOff = new TelnoZo.RxControls.RxLabel();
-         this.grpOff.Location = new System.Drawing.Point(4, 32);
-         this.grpOff.Name = "grpOff";
-         this.grpOff.Size = new System.Drawing.Size(iWidth - 8, 16);
-         this.grpOff.ValueBoxWidth = this.grpOff.Size.Width / 2;
-         this.grpOff.Text = TextInfos.aszInfo_TurnOnOff_Times[1];
-         this.grpBox.Controls.Add( this.grpOff );
+         // lblOff
+         this.lblOff = new TelnoZo.RxControls.RxLabel();
+         this.lblOff.Location = new System.Drawing.Point(4, 32);
+         this.lblOff.Name = "grpOff";
+         this.lblOff.Size = new System.Drawing.Size(iWidth - 8, 16);
+         this.lblOff.ValueBoxWidth = this.lblOff.Size.Width / 2;
+         this.lblOff.Text = TextInfos.aszInfo_TurnOnOff_Times[1];
+         this.grpBox.Controls.Add( this.lblOff );
 
          this.ResumeLayout( false );
 
@@ -64,8 +64,8 @@ namespace TelnoZo.RxCommander.R500
          this.Size = new Size( iWidth, 16 * 3 + 4 );
       }
 
-      public string ValueOn { get { return this.grpOn.Value; } set { this.grpOn.Value = value; } }
-      public string ValueOff { get { return this.grpOff.Value; } set { this.grpOff.Value = value; } }
+      public string ValueOn { get { return this.lblOn.Value; } set { this.lblOn.Value = value; } }
+      public string ValueOff { get { return this.lblOff.Value; } set { this.lblOff.Value = value; } }
       /// <summary>
       /// Text is routed to the group box caption, not the UserControl itself, so the caption is
       /// what the caller sets.

@@ -106,9 +106,8 @@ namespace TelnoZo.RxCommander.R500
             this.Size = RxControl.Cnt_Size(360, yTop);
 
 
-            // Medium 0 matches none of the medium cases, so this initial call leaves the controls
-            // at their defaults and returns false.
-            readSave.ReadFrom(this, 0);
+            // This initial call reads the settings from the device.
+            readSave.ReadFrom(this, EMediumType.COMM_aXX);
 
 		}
 
@@ -155,9 +154,8 @@ namespace TelnoZo.RxCommander.R500
 			{
 				InputsBinary_ChannelSettings data = new InputsBinary_ChannelSettings();
 
-				// The cast keeps only the low byte, so a value above 255 would wrap around.
-				data.bFunction = (Byte) valFunction.ValueB;
-				data.bLogic = (Byte) valLogic.ValueB;
+				data.bFunction = valFunction.ValueB;
+				data.bLogic = valLogic.ValueB;
 
 				return data;
 			}

@@ -131,9 +131,9 @@ namespace TelnoZo.RxCommander.R500
             this.Size = RxControl.Cnt_Size(360, yTop);
 
 
-            // This initial read uses medium 0. It fills the combos only if the owner handles that
-            // medium.
-            readSave.ReadFrom(this, 0);
+            // This initial read reads from the device. It fills the combos only if the owner
+            // handles that medium.
+            readSave.ReadFrom(this, EMediumType.COMM_aXX);
 
 		}
 
@@ -188,11 +188,11 @@ namespace TelnoZo.RxCommander.R500
 			{
 				OutputsAnalog_ChannelSettings data = new OutputsAnalog_ChannelSettings();
 
-				data.bFunction = (Byte) valFunction.ValueB;
-				data.bLogic = (Byte) valLogic.ValueB;
+				data.bFunction = valFunction.ValueB;
+				data.bLogic = valLogic.ValueB;
 				// The control input is stored as the index of the analog input selected in the
 				// combo.
-				data.bControlInput = (Byte) valControlInput.ValueB;
+				data.bControlInput = valControlInput.ValueB;
 
 				return data;
 			}

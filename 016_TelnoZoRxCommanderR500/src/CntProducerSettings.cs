@@ -93,10 +93,10 @@ namespace TelnoZo.RxCommander.R500
 			cntBandsCount.RxValueIsChanged	+= new DValueIsChanged(cntBandsCount_RxValueIsChanged);
 
 			// Jednotlive pasma
-			RxTexts[]	t1			= TextsDeviceSettings.aszDeviceSettings_BandCount;
-			for(int i = 0; i < t1.Length; i++)
+			RxTexts[]	bandCountTexts			= TextsDeviceSettings.aszDeviceSettings_BandCount;
+			for(int i = 0; i < bandCountTexts.Length; i++)
 			{
-				cntBandsCount.Items.Add(t1[i]);
+				cntBandsCount.Items.Add(bandCountTexts[i]);
 			}
 			// Index 0 is stored as a band count of 1, because MyData adds one.
 			cntBandsCount.Value	= 0;
@@ -112,7 +112,7 @@ namespace TelnoZo.RxCommander.R500
 			int		top			= y;
 			// Four band type boxes are laid out in two columns: the first two on the left, then
 			// after index 1 top goes back to y and x moves 180 px to the right.
-			cntBandTypes		= new RxComboBox[4];
+			cntBandTypes		= new RxComboBox[ProducerSettings.InputsAnalog_CountMax];
 
 			for(int n = 0; n < cntBandTypes.Length; n++)
 			{				
@@ -124,10 +124,10 @@ namespace TelnoZo.RxCommander.R500
 				cntBandType.Text						= TextsInputsAnalog.ChannelName(n);
 
 				// Jednotlive pasma
-				RxTexts[]	tBand						= TextsDeviceSettings.aszDeviceSettings_BandType;
-				for(ushort i = 0; i < tBand.Length; i++)
+				RxTexts[]	bandTypeTexts						= TextsDeviceSettings.aszDeviceSettings_BandType;
+				for(ushort i = 0; i < bandTypeTexts.Length; i++)
 				{
-					cntBandType.Items.Add(tBand[i]);
+					cntBandType.Items.Add(bandTypeTexts[i]);
 				}
 				cntBandType.Value 						= 0;
 
@@ -170,7 +170,7 @@ namespace TelnoZo.RxCommander.R500
 			top							= 16;
 
 			#region - cntInputsBinary -
-			cntInputsBinary				= new RxCheckBox[4];
+			cntInputsBinary				= new RxCheckBox[ProducerSettings.InputsBinary_CountMax];
 			for(int i = 0; i < cntInputsBinary.Length; i++)
 			{				
 				RxCheckBox	cntInput		= new RxCheckBox();
@@ -208,7 +208,7 @@ namespace TelnoZo.RxCommander.R500
 			top							= 16;
 
 			#region - cntOutputsBinary -
-			cntOutputsBinary				= new RxCheckBox[8];
+			cntOutputsBinary				= new RxCheckBox[OutputsBinary_Constants.Number];
 			for(int i = 0; i < cntOutputsBinary.Length; i++)
 			{				
 				RxCheckBox	cntOutput			= new RxCheckBox();
@@ -255,7 +255,7 @@ namespace TelnoZo.RxCommander.R500
 			top							= 16;
 
 			#region - cntOutputsAnalog -
-			cntOutputsAnalog				= new RxCheckBox[4];
+			cntOutputsAnalog				= new RxCheckBox[ProducerSettings.OutputsAnalog_CountMax];
 			for(int i = 0; i < cntOutputsAnalog.Length; i++)
 			{				
 				RxCheckBox	cntOutput		= new RxCheckBox();
@@ -288,10 +288,10 @@ namespace TelnoZo.RxCommander.R500
 			cntMemory.Name				= "cntMemory";
 			cntMemory.Text				= TextsDeviceSettings.aszProducerSettings[iText++];
 
-			RxTexts[]	t2				= TextsDeviceSettings.aszDeviceSettings_MemoryRecords;
-			for(ushort i = 0; i < t2.Length; i++)
+			RxTexts[]	memoryTexts				= TextsDeviceSettings.aszDeviceSettings_MemoryRecords;
+			for(ushort i = 0; i < memoryTexts.Length; i++)
 			{
-				cntMemory.Items.Add(t2[i]);
+				cntMemory.Items.Add(memoryTexts[i]);
 			}
 
 			// Show
@@ -309,10 +309,10 @@ namespace TelnoZo.RxCommander.R500
 			cntConectionType.Text				= TextsDeviceSettings.aszProducerSettings[iText++];
 			cntConectionType.RxValueIsChanged	+= new DValueIsChanged(cntConectionType_RxValueIsChanged);
 
-			RxTexts[]	t3						= TextsDeviceSettings.aszDeviceSettings_ConectionType;
-			for(ushort i = 0; i < t3.Length; i++)
+			RxTexts[]	connectionTypeTexts						= TextsDeviceSettings.aszDeviceSettings_ConectionType;
+			for(ushort i = 0; i < connectionTypeTexts.Length; i++)
 			{
-				cntConectionType.Items.Add(t3[i]);
+				cntConectionType.Items.Add(connectionTypeTexts[i]);
 			}
 
 			// Show
@@ -346,21 +346,21 @@ namespace TelnoZo.RxCommander.R500
 					for(int i=0; i<buttons.Length; i++)
 						{
 							#region - Button -
-							System.Windows.Forms.Button	menuItem	= buttons[i] = new System.Windows.Forms.Button();
+							System.Windows.Forms.Button	button	= buttons[i] = new System.Windows.Forms.Button();
 
 							// Location
-							menuItem.Location			= new System.Drawing.Point(offsetX, y);
+							button.Location			= new System.Drawing.Point(offsetX, y);
 							offsetX						+= width;
 
 							// Name
-							menuItem.Name				= "button" + iIndex;
-							menuItem.TabIndex			= iIndex++;
+							button.Name				= "button" + iIndex;
+							button.TabIndex			= iIndex++;
 
 							// Size
-							menuItem.Size				= new System.Drawing.Size(width, 24);
+							button.Size				= new System.Drawing.Size(width, 24);
 
 							// Show
-							Controls.Add(menuItem);
+							Controls.Add(button);
 							
 							#endregion
 						}
@@ -533,7 +533,7 @@ namespace TelnoZo.RxCommander.R500
 		protected void cntBandsCount_RxValueIsChanged(object oSender, UInt32 dwValue)
 		{
 			// Nastaveni povolenych pasem
-			for(byte i = 0; i < 4; i++)
+			for(byte i = 0; i < ProducerSettings.InputsAnalog_CountMax; i++)
 			{
 				// The comparison uses the control's current value, not dwValue, so the result is
 				// the same whatever the event passes.

@@ -76,7 +76,7 @@ namespace TelnoZo.RxCommander.R500
             // y and moves x one button width right, giving four columns of four for the 16 steps.
             int y = 8 + cntHeader.Size.Height + cntRelays.Size.Height;
             int rowHeight = 0;
-            cntSteps = new CntProgramOne_StepButton[16];
+            cntSteps = new CntProgramOne_StepButton[ProducerSettings.ProgramOne_Steps_Count + 1];
             for (int i = 0; i < cntSteps.Length; i++)
             {
                 CntProgramOne_StepButton step = new CntProgramOne_StepButton(i, this);
@@ -257,7 +257,7 @@ namespace TelnoZo.RxCommander.R500
             {
                 buttonRun.Enabled = RunPossibleCheck();
                 // An etap of 255 is taken to mean no process is running, so the button offers Run.
-                if (states.bProcessEtap == 255)
+                if (states.bProcessEtap == (byte)EProgramRunningState.done)
                 {
                     buttonRun.Text = RxControls.TextsButtons.szRun;
                 }
@@ -307,7 +307,7 @@ namespace TelnoZo.RxCommander.R500
         private void buttonLock_Click(object sender, EventArgs e)
         {
             FLock_Change f_lock =
-                new FLock_Change((Controlers.Base.EAccessLevels)myProgram.header.prgLock);
+                new FLock_Change(myProgram.header.prgLock);
             if (f_lock.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
             {
                 if (readSave.LockChange(this, f_lock.MyData))
@@ -533,7 +533,7 @@ namespace TelnoZo.RxCommander.R500
                         }
                         else
                         {
-                            if (myProgram.header.bStepsCount < 15)
+                            if (myProgram.header.bStepsCount < ProducerSettings.ProgramOne_Steps_Count)
                                 myProgram.header.bStepsCount++;
                         }
                     myProgram.steps[step.bStepIndex] = step;

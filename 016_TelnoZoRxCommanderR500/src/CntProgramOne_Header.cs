@@ -80,7 +80,7 @@ namespace TelnoZo.RxCommander.R500
                             TextsProgramOne.szHeaderValidProgramItems[3] + SelnoNex.Clock.ClockConvertors.ConvertSecondsToTime(header.dwLastRunning));
                         listParameters.Items.Add(
                             TextsProgramOne.szHeaderValidProgramItems[4] +
-                                TextsAccessLevelsBase.LockToString((Controlers.Base.EAccessLevels)header.prgLock));
+                                TextsAccessLevelsBase.LockToString(header.prgLock));
                         listParameters.Items.Add(
                             TextsProgramOne.szHeaderValidProgramItems[5] +
                                 TextsProgramsRecords.ErrorType(header.errors));

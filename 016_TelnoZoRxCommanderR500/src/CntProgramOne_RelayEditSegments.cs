@@ -47,7 +47,7 @@ namespace TelnoZo.RxCommander.R500
                 cb.Size = new Size(180, 24);
                 cb.Name = "cntBox" + i;
                 cb.TabIndex = iCounter;
-                if (i == 15)
+                if (i == (int)EProgramStep.end)
                 {
                     cb.Text = TextsProgramOne.aszStepNames[1];
                 }
@@ -126,7 +126,7 @@ namespace TelnoZo.RxCommander.R500
 
                 // Functions other than these three keep the bits unsaved; relay is returned with
                 // its other fields unchanged.
-                switch ((ERelayProgramFunctions)relay.programFunction)
+                switch (relay.programFunction)
                 {
                     case ERelayProgramFunctions.SEGMENTS:
                         relay.segments.wStepSegments = wSegments;
@@ -146,7 +146,7 @@ namespace TelnoZo.RxCommander.R500
                 ushort wSegments = 0;
 
                 // For any other function wSegments stays 0 and every box is cleared.
-                switch ((ERelayProgramFunctions)relay.programFunction)
+                switch (relay.programFunction)
                 {
                     case ERelayProgramFunctions.SEGMENTS:
                         wSegments = relay.segments.wStepSegments;

@@ -195,15 +195,15 @@ namespace TelnoZo.RxCommander.R500
 		{
 			try
 			{
-				FProgramOne_Relay dlgStep = new FProgramOne_Relay( iIndex, constantInt );
-				dlgStep.MyData = relays.relays[iIndex];
-				if ( System.Windows.Forms.DialogResult.OK == dlgStep.ShowDialog(this) )
+				FProgramOne_Relay dlgRelay = new FProgramOne_Relay( iIndex, constantInt );
+				dlgRelay.MyData = relays.relays[iIndex];
+				if ( System.Windows.Forms.DialogResult.OK == dlgRelay.ShowDialog(this) )
 				{
 					// The relay is written back and reported only when the dialog result differs,
 					// so pressing OK without changes raises no change notice.
-					if ( !dlgStep.MyData.Equals( this.relays.relays[iIndex] ) )
+					if ( !dlgRelay.MyData.Equals( this.relays.relays[iIndex] ) )
 					{
-						this.relays.relays[iIndex] = dlgStep.MyData;
+						this.relays.relays[iIndex] = dlgRelay.MyData;
 						constantInt.RealyIsChanged(this.relays.relays[iIndex]);
 					}
 				}

@@ -258,13 +258,13 @@ namespace TelnoZo.RxCommander.R500
 				this.step = value;
 				// The slot is chosen by the step's own bStepIndex, not by StepIndex. The special
 				// end step is checked first and before any comparison with the step count.
-				int iStepIndex = step.bStepIndex;
+				int stepSlot = step.bStepIndex;
 				this.TextTypeAndTime = "";
 				this.TextValues = "";
 				this.cntBox.Enabled = true;
 
 				// The ending step can only be edited, never created or deleted, so it gets mask 2.
-				if ( iStepIndex == (int)EProgramStep.end )
+				if ( stepSlot == (int)EProgramStep.end )
 				{
 					if ( this.step.programType == EProgramTypes.step_with_time )
 						this.ValuesWithTime_EndingStep_Show( ref this.step );
@@ -272,12 +272,12 @@ namespace TelnoZo.RxCommander.R500
 						this.ValuesWithSlope_EndingStep_Show( ref this.step );
 					this.CreateNewPopupMenu ( 2 );
 				}
-				else if ( iStepIndex == this.constantInt.ActualStepsCount )
+				else if ( stepSlot == this.constantInt.ActualStepsCount )
 				{
 					TextTypeAndTime =  (string)TextsProgramOne.szStepNonExist;
 					this.CreateNewPopupMenu ( 1 );
 				}
-				else if ( iStepIndex < this.constantInt.ActualStepsCount )
+				else if ( stepSlot < this.constantInt.ActualStepsCount )
 				{
 					if ( this.step.programType == EProgramTypes.step_with_time )
 						this.ValuesWithTime_Show( ref this.step );

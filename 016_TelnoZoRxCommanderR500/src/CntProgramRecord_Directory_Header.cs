@@ -88,7 +88,7 @@ namespace TelnoZo.RxCommander.R500
 					case EProgramRecordValidity.DIRECTORY_RECORD_IS_NOT_OK:
 						break;
 					default:
-						value.recValidity = 0;
+						value.recValidity = EProgramRecordValidity.DIRECTORY_RECORD_INVALID;
 						break;
 				}
 

@@ -20,7 +20,7 @@ namespace TelnoZo.RxCommander.R500
 		private System.ComponentModel.Container components;
 
 		protected CntProgramRecord_Directory_Header header;
-		protected CntProgramRecord_Directory_Bands cntBads;
+		protected CntProgramRecord_Directory_Bands cntBands;
 		protected Button cntChangeLock;
 		protected Button cntDelete;
 
@@ -52,12 +52,12 @@ namespace TelnoZo.RxCommander.R500
 			Controls.Add(header);
 			iPosY += header.Size.Height;
 
-			cntBads = new CntProgramRecord_Directory_Bands();
-			cntBads.Name = "cntBads";
-			cntBads.Location = new Point(4, iPosY);
-			cntBads.TabIndex = iTabIndex++;
-			Controls.Add(cntBads);
-			iPosY += cntBads.Size.Height + 8;
+			cntBands = new CntProgramRecord_Directory_Bands();
+			cntBands.Name = "cntBads";
+			cntBands.Location = new Point(4, iPosY);
+			cntBands.TabIndex = iTabIndex++;
+			Controls.Add(cntBands);
+			iPosY += cntBands.Size.Height + 8;
 
 			int iPosX = 4;
 
@@ -98,7 +98,7 @@ namespace TelnoZo.RxCommander.R500
 			{
 				recordDirectory = value;
 				header.MyData = value.header;
-				cntBads.MyData = value;
+				cntBands.MyData = value;
 			}
 		}
 

@@ -5,7 +5,6 @@ namespace TelnoZo.RxCommander.R500
     using System.Drawing;
     using System.Windows.Forms;
     using TelnoZo.Controlers.R500;
-    using TextsA = TelnoZo.RxControls.TextsAbout;
     using Texts = TelnoZo.RxCommander.R500.TextsPrograms;
     using Con = TelnoZo.RxControls;
     using Controlers.Base;
@@ -243,30 +242,30 @@ namespace TelnoZo.RxCommander.R500
         {
             get
             {
-                Controlers.R500.ProgramsGlobal_Settings device = new ProgramsGlobal_Settings();
-                device.bTimeOfShutDown = this.valTimeOfShutDown.ValueB;
-                device.bShowOnDisplay = this.valShowOnDisplay.ValueB;
-                device.programExitStepEtap = (EProgramStepEtap)this.valProgramExitStepEtap.Value;
-                device.bRunRepeately = this.boolRunRepeately.ValueB;
+                Controlers.R500.ProgramsGlobal_Settings settings = new ProgramsGlobal_Settings();
+                settings.bTimeOfShutDown = this.valTimeOfShutDown.ValueB;
+                settings.bShowOnDisplay = this.valShowOnDisplay.ValueB;
+                settings.programExitStepEtap = (EProgramStepEtap)this.valProgramExitStepEtap.Value;
+                settings.bRunRepeately = this.boolRunRepeately.ValueB;
                 if (constants.mannedDev.eeprom != EEEPromTypes.None)
                 {
-                    device.recordSelected = (EProgramPrintAndRecord)this.valRecordSelected.Value;
-                    device.bRecordInterval = this.valRecordInterval.ValueB;
+                    settings.recordSelected = (EProgramPrintAndRecord)this.valRecordSelected.Value;
+                    settings.bRecordInterval = this.valRecordInterval.ValueB;
                 }
                 else
                 {
                     // Without EEPROM, recording is reported as Off with the minimum interval, so
                     // the device gets a valid value instead of one read from a control that does
                     // not exist.
-                    device.recordSelected = EProgramPrintAndRecord.Off;
-                    device.bRecordInterval = ProgramsGlobal_Settings.RecordInterval.Min;
+                    settings.recordSelected = EProgramPrintAndRecord.Off;
+                    settings.bRecordInterval = ProgramsGlobal_Settings.RecordInterval.Min;
                 }
                 if (constants.mannedDev.printer == EDeviceManned.Manned)
-                    device.printSelected = (EProgramPrintAndRecord)this.valPrintSelected.Value;
+                    settings.printSelected = (EProgramPrintAndRecord)this.valPrintSelected.Value;
                 else
-                    device.printSelected = EProgramPrintAndRecord.Off;
-                device.bfSoundOn = this.boolSoundOn.Value;
-                return device;
+                    settings.printSelected = EProgramPrintAndRecord.Off;
+                settings.bfSoundOn = this.boolSoundOn.Value;
+                return settings;
             }
             // Controls for options the device lacks are skipped. Every received value, including
             // the skipped ones, is kept in programsSettings.

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using TextsDelayedStart = TelnoZo.RxCommander.R500.TextsPrograms;
 using TelnoZo.RxControls;
 
 namespace TelnoZo.RxCommander.R500

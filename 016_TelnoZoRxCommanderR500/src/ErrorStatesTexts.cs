@@ -4,7 +4,7 @@ using TelnoZo.RxTypes ;
 namespace TelnoZo.RxCommander.R500
 {
     /// <summary>
-    /// class contains arrays of RxType text pairs 
+    /// class contains arrays of RxTexts text pairs 
     /// </summary>
     public class ErrorStatesTexts
     {

@@ -173,10 +173,10 @@ namespace TelnoZo.RxCommander.R500
         }
 
         /// <summary>
-        /// The file layout is one ControlParam_Settings record followed by BandCount group records,
+        /// The file layout is one ControlParam_Settings record followed by groupCount group records,
         /// with group indices starting at 0.
         /// </summary>
-        private bool Settings_ControlParam_Write(string filename, byte BandCount)
+        private bool Settings_ControlParam_Write(string filename, byte groupCount)
         {
             System.IO.FileStream sw = null;
             try
@@ -189,7 +189,7 @@ namespace TelnoZo.RxCommander.R500
 
                 Operations.Serialize_Write(newSett,sw);
 
-                for (byte i=0; i<BandCount; i++)
+                for (byte i=0; i<groupCount; i++)
                 {
                     // The group index is passed through the constructor, so the device call knows
                     // which group to fill.
@@ -210,7 +210,7 @@ namespace TelnoZo.RxCommander.R500
         /// Reads the common record first and applies it, then reads each group. This order matches
         /// Settings_ControlParam_Write.
         /// </summary>
-        private bool Settings_ControlParam_Read(string filename, byte BandCount)
+        private bool Settings_ControlParam_Read(string filename, byte groupCount)
         {
             System.IO.FileStream sr = null;
             try
@@ -220,7 +220,7 @@ namespace TelnoZo.RxCommander.R500
                 ControlParam_Settings newSett = new ControlParam_Settings();
                 newSett = (ControlParam_Settings)Operations.Serialize_Read(newSett,sr);
                 device.ControlParam_Settings_Set(newSett);
-                for (byte i=0; i<BandCount; i++)
+                for (byte i=0; i<groupCount; i++)
                 {
                     ControlParam_Group_Settings newSettBand = new ControlParam_Group_Settings(i);
                     newSettBand = (ControlParam_Group_Settings)Operations.Serialize_Read(newSettBand,sr);
@@ -247,7 +247,7 @@ namespace TelnoZo.RxCommander.R500
                 FileOperations Operations = new FileOperations();
                 sw = new System.IO.FileStream(filename,System.IO.FileMode.Create);
                 OutputsBinary_ChannelSettings newSett = new OutputsBinary_ChannelSettings();
-                for (int i=0; i<8; i++)
+                for (int i=0; i<OutputsBinary_Constants.Number; i++)
                 {
                     device.OutputsBinary_ChannelSettings_Get(i,newSett);
                     Operations.Serialize_Write(newSett,sw);
@@ -487,7 +487,7 @@ namespace TelnoZo.RxCommander.R500
             finally {if (sw != null) sw.Close();}
         }
 
-        private bool Settings_OutputsAnalog_Read(string filename, int inpCount)
+        private bool Settings_OutputsAnalog_Read(string filename, int outputsCount)
         {
             System.IO.FileStream sr = null;
             try
@@ -495,7 +495,7 @@ namespace TelnoZo.RxCommander.R500
                 FileOperations Operations = new FileOperations();
                 sr = new System.IO.FileStream(filename,System.IO.FileMode.Open);
                 OutputsAnalog_ChannelSettings newSett = new OutputsAnalog_ChannelSettings();
-                for (int i=0; i<inpCount; i++)
+                for (int i=0; i<outputsCount; i++)
                 {
                     newSett = (OutputsAnalog_ChannelSettings)Operations.Serialize_Read(newSett,sr);
                     device.OutputsAnalog_ChannelSettings_Set(i,ref newSett);
@@ -509,7 +509,7 @@ namespace TelnoZo.RxCommander.R500
             finally {if (sr != null) sr.Close();}
         }
 
-        private bool Settings_OutputsAnalog_Write(string filename, byte inpCount)
+        private bool Settings_OutputsAnalog_Write(string filename, byte outputsCount)
         {
             System.IO.FileStream sw = null;
             try
@@ -517,7 +517,7 @@ namespace TelnoZo.RxCommander.R500
                 FileOperations Operations = new FileOperations();
                 sw = new System.IO.FileStream(filename,System.IO.FileMode.Create);
                 OutputsAnalog_ChannelSettings newSett = new OutputsAnalog_ChannelSettings();
-                for (int i=0; i<inpCount; i++)
+                for (int i=0; i<outputsCount; i++)
                 {
                     device.OutputsAnalog_ChannelSettings_Get(i,ref newSett);
                     Operations.Serialize_Write(newSett,sw);
@@ -570,12 +570,12 @@ namespace TelnoZo.RxCommander.R500
         }
 
         /// <summary>
-        /// Exports each checked group to its own file inside the folder named by filename, and
+        /// Exports each checked group to its own file inside the given folder, and
         /// stops at the first group that fails. Groups written before the failure stay on disk. The
         /// progress bar steps once per group, including unchecked ones, so ten steps cover the
         /// whole run whatever the selection.
         /// </summary>
-        private byte SettingsAll_Write(string filename)
+        private byte SettingsAll_Write(string folder)
         {
             constants = new ProgramOne_Constants(this, device);
             // Creates a folder with the name chosen in the save dialog. The group file names are
@@ -583,14 +583,14 @@ namespace TelnoZo.RxCommander.R500
             // has to begin with its own path separator.
             // If the folder cannot be created, the first checked group fails to open its file and
             // its code is returned.
-            try { System.IO.Directory.CreateDirectory(filename); }
+            try { System.IO.Directory.CreateDirectory(folder); }
             catch (System.IO.IOException) { }
             catch (UnauthorizedAccessException) { }
             if (cbBands.Checked)
             {
                 // The number of analog channels comes from the device description in constants, so
                 // it has to be read after constants is built for this device.
-                if (!Settings_Bands_Write(filename + Filenames.aszFilename[0],constants.mannedDev.inAnalog.bCount))
+                if (!Settings_Bands_Write(folder + Filenames.aszFilename[0],constants.mannedDev.inAnalog.bCount))
                     return EXPORT_IMPORT_BANDS;//1
             }
             progressBar.PerformStep();//krok progress bar              
@@ -598,7 +598,7 @@ namespace TelnoZo.RxCommander.R500
             {
                 // The 5 must match the count used on import, because the reader expects exactly
                 // this many per-group records after the common record.
-                if (!Settings_ControlParam_Write(filename + Filenames.aszFilename[1],5))
+                if (!Settings_ControlParam_Write(folder + Filenames.aszFilename[1],ProducerSettings.GroupsCount_Max))
                     return EXPORT_IMPORT_CNTRLPARAM;//0
             }
             progressBar.PerformStep();//krok progress bar  
@@ -606,31 +606,31 @@ namespace TelnoZo.RxCommander.R500
             {
                 // The writer loops a fixed 8 times and ignores this argument. The reader uses it,
                 // so import only lines up with the file while this value stays 8.
-                if (!Settings_OutputsBin_Write(filename + Filenames.aszFilename[2],8))
+                if (!Settings_OutputsBin_Write(folder + Filenames.aszFilename[2],OutputsBinary_Constants.Number))
                     return EXPORT_IMPORT_BIN_OUTPUTS;//3
             }
             progressBar.PerformStep();//krok progress bar  
             if (cbGlobalSettings.Checked)
             {
-                if (!Settings_DeviceGlobalSettings_Write(filename + Filenames.aszFilename[3]))
+                if (!Settings_DeviceGlobalSettings_Write(folder + Filenames.aszFilename[3]))
                     return EXPORT_IMPORT_GLOBAL_SETTINGS;//5
             }
             progressBar.PerformStep();//krok progress bar  
             if (cbPowerMeasure.Checked)
             {
-                if (!Settings_DevicePowerMeasure_Write(filename + Filenames.aszFilename[4]))
+                if (!Settings_DevicePowerMeasure_Write(folder + Filenames.aszFilename[4]))
                     return EXPORT_IMPORT_POWER_MEASURE;//6
             }
             progressBar.PerformStep();//krok progress bar  
             if (cbProgramGlobal.Checked)
             {
-                if (!Settings_ProgramsGlobalSettings_Write(filename + Filenames.aszFilename[5]))
+                if (!Settings_ProgramsGlobalSettings_Write(folder + Filenames.aszFilename[5]))
                     return EXPORT_IMPORT_PROGRAM_GLOBALS;
             }
             progressBar.PerformStep();//krok progress bar  
             if (cbProducer.Checked)
             {
-                if (!Settings_ProducerSettings_Write(filename + Filenames.aszFilename[6]))
+                if (!Settings_ProducerSettings_Write(folder + Filenames.aszFilename[6]))
                     return EXPORT_IMPORT_PRODUCER_SETTINGS;//11
             }
             progressBar.PerformStep();//krok progress bar  
@@ -638,19 +638,19 @@ namespace TelnoZo.RxCommander.R500
             {
                 // Binary inputs and analog outputs are both sized as 4 channels here and in
                 // SettingsAll_Read, and the two sides must stay equal.
-                if (!Settings_InputsBinary_Write(filename + Filenames.aszFilename[7],4))
+                if (!Settings_InputsBinary_Write(folder + Filenames.aszFilename[7],ProducerSettings.InputsBinary_CountMax))
                     return EXPORT_IMPORT_BIN_INPUTS;//2
             }
             progressBar.PerformStep();//krok progress bar  
             if (cbAnalOutputs.Checked)
             {
-                if (!Settings_OutputsAnalog_Write(filename + Filenames.aszFilename[8],4))
+                if (!Settings_OutputsAnalog_Write(folder + Filenames.aszFilename[8],ProducerSettings.OutputsAnalog_CountMax))
                     return EXPORT_IMPORT_ANALOG_OUTPUTS;//4
             }
             progressBar.PerformStep();//krok progress bar  
             if (cbPrinter.Checked)
             {
-                if (!Settings_Printer_Write(filename + Filenames.aszFilename[9]))
+                if (!Settings_Printer_Write(folder + Filenames.aszFilename[9]))
                     return EXPORT_IMPORT_PRINTER_SETTINGS;//8
             }
             progressBar.PerformStep();//krok progress bar  
@@ -664,66 +664,66 @@ namespace TelnoZo.RxCommander.R500
         /// file names as the export. Groups before a failing one have already been sent to the
         /// device, so a failure can leave the device partly updated.
         /// </summary>
-        private byte SettingsAll_Read(string filename)
+        private byte SettingsAll_Read(string folder)
         {
             constants = new ProgramOne_Constants(this, device);
             if (cbBands.Checked)
             {
-                if (!Settings_Bands_Read(filename + Filenames.aszFilename[0],constants.mannedDev.inAnalog.bCount))
+                if (!Settings_Bands_Read(folder + Filenames.aszFilename[0],constants.mannedDev.inAnalog.bCount))
                     return EXPORT_IMPORT_BANDS;//1
             }
             progressBar.PerformStep();//krok progress bar              
             if (cbCntrlParam.Checked)
             {
-                if (!Settings_ControlParam_Read(filename + Filenames.aszFilename[1],5))
+                if (!Settings_ControlParam_Read(folder + Filenames.aszFilename[1],ProducerSettings.GroupsCount_Max))
                     return EXPORT_IMPORT_CNTRLPARAM;//0
             }
             progressBar.PerformStep();//krok progress bar  
             if (cbBinOutputs.Checked)
             {
-                if (!Settings_OutputsBin_Read(filename + Filenames.aszFilename[2],8))
+                if (!Settings_OutputsBin_Read(folder + Filenames.aszFilename[2],OutputsBinary_Constants.Number))
                     return EXPORT_IMPORT_BIN_OUTPUTS;//3
             }
             progressBar.PerformStep();//krok progress bar  
             if (cbGlobalSettings.Checked)
             {
-                if (!Settings_DeviceGlobalSettings_Read(filename + Filenames.aszFilename[3]))
+                if (!Settings_DeviceGlobalSettings_Read(folder + Filenames.aszFilename[3]))
                     return EXPORT_IMPORT_GLOBAL_SETTINGS;//5
             }
             progressBar.PerformStep();//krok progress bar  
             if (cbPowerMeasure.Checked)
             {
-                if (!Settings_DevicePowerMeasure_Read(filename + Filenames.aszFilename[4]))
+                if (!Settings_DevicePowerMeasure_Read(folder + Filenames.aszFilename[4]))
                     return EXPORT_IMPORT_POWER_MEASURE;//6
             }
             progressBar.PerformStep();//krok progress bar  
             if (cbProgramGlobal.Checked)
             {
-                if (!Settings_ProgramsGlobalSettings_Read(filename + Filenames.aszFilename[5]))
+                if (!Settings_ProgramsGlobalSettings_Read(folder + Filenames.aszFilename[5]))
                     return EXPORT_IMPORT_PROGRAM_GLOBALS;
             }
             progressBar.PerformStep();//krok progress bar  
             if (cbProducer.Checked)
             {
-                if (!Settings_ProducerSettings_Read(filename + Filenames.aszFilename[6]))
+                if (!Settings_ProducerSettings_Read(folder + Filenames.aszFilename[6]))
                     return EXPORT_IMPORT_PRODUCER_SETTINGS;//11
             }
             progressBar.PerformStep();//krok progress bar  
             if (cbBinInputs.Checked)
             {
-                if (!Settings_InputsBinary_Read(filename + Filenames.aszFilename[7],4))
+                if (!Settings_InputsBinary_Read(folder + Filenames.aszFilename[7],ProducerSettings.InputsBinary_CountMax))
                     return EXPORT_IMPORT_BIN_INPUTS;//2
             }
             progressBar.PerformStep();//krok progress bar  
             if (cbAnalOutputs.Checked)
             {
-                if (!Settings_OutputsAnalog_Read(filename + Filenames.aszFilename[8],4))
+                if (!Settings_OutputsAnalog_Read(folder + Filenames.aszFilename[8],ProducerSettings.OutputsAnalog_CountMax))
                     return EXPORT_IMPORT_ANALOG_OUTPUTS;//4
             }
             progressBar.PerformStep();//krok progress bar  
             if (cbPrinter.Checked)
             {
-                if (!Settings_Printer_Read(filename + Filenames.aszFilename[9]))
+                if (!Settings_Printer_Read(folder + Filenames.aszFilename[9]))
                     return EXPORT_IMPORT_PRINTER_SETTINGS;//8
             }
             progressBar.PerformStep();//krok progress bar  

@@ -30,7 +30,6 @@ namespace TelnoZo.RxCommander.R500
 			// Required designer variable.
 			//
 			this.components = null;
-			this.device = null;
 			pages = null;
 
 			this.device = device;
@@ -53,9 +52,9 @@ namespace TelnoZo.RxCommander.R500
 
 			// Both arrays have six slots, indexed directly by the EAccessLevels value, so a change
 			// in the number of levels has to be made here as well.
-			cntLevels = new CntAccessLevelOne_Settings[6];
+			cntLevels = new CntAccessLevelOne_Settings[(int)EAccessLevels.level_max_index];
 
-			pages = new TabPage[6];
+			pages = new TabPage[(int)EAccessLevels.level_max_index];
 			for (int i = 0; i < pages.Length; ++i)
 			{
 				string szName;
@@ -99,21 +98,21 @@ namespace TelnoZo.RxCommander.R500
 
 			if (iIndex == (int)EAccessLevels.NoneActive)
 			{
-				AccessLevel_LogsStates oldData = new AccessLevel_LogsStates();
+				AccessLevel_LogsStates logStates;
 				// Only a send failure leaves the display unchanged. Any other result, including
 				// other errors, is passed on to the control as read.
-				if (RxErrors.ErrorSendFailed != device.AccessLevel_LogsStates_Get(out oldData))
-					cntLogState.MyData = oldData;
+				if (RxErrors.ErrorSendFailed != device.AccessLevel_LogsStates_Get(out logStates))
+					cntLogState.MyData = logStates;
 			}
 			else
 			{
-				if (null != cntLevels[(int)iIndex])
+				if (null != cntLevels[iIndex])
 					return;
 
 				// The settings control receives the level active at the moment of this first
 				// visit. It is not rebuilt if the user logs in to a different level later.
-				cntLevels[(int)iIndex] = new CntAccessLevelOne_Settings((EAccessLevels)iIndex, device.LevelActive, this);
-				pages[(int)iIndex].Controls.Add(cntLevels[(int)iIndex]);
+				cntLevels[iIndex] = new CntAccessLevelOne_Settings((EAccessLevels)iIndex, device.LevelActive, this);
+				pages[iIndex].Controls.Add(cntLevels[iIndex]);
 			}
 		}
 
@@ -137,14 +136,14 @@ namespace TelnoZo.RxCommander.R500
 		public bool ChangePassword(EAccessLevels level, string szPasswordOld, string szPasswordNew)
 		{
 			RxErrors eRet = RxErrors.ErrorInternal;
-			AccessLevelOne_Password old = new AccessLevelOne_Password();
+			AccessLevelOne_Password password = new AccessLevelOne_Password();
 
 			if (device.LevelActive <= level)
 			{
-				old.level = level;
-				old.szPassword = szPasswordOld;
-				AccessLevel_LogResult state = new AccessLevel_LogResult();
-				eRet = device.AccessLevel_Login(ref old, out state);
+				password.level = level;
+				password.szPassword = szPasswordOld;
+				AccessLevel_LogResult state;
+				eRet = device.AccessLevel_Login(ref password, out state);
 				if (!RxErrors_Decoder.IsSuccess(eRet))
 					return false;
 
@@ -152,12 +151,11 @@ namespace TelnoZo.RxCommander.R500
 					return false;
 			}
 
-			// The same structure is reused for the new password. Only level and text are set, so
-			// nothing from the login attempt carries over.
-			old.level = level;
-			old.szPassword = szPasswordNew;
+			// Reused for the new password.
+			password.level = level;
+			password.szPassword = szPasswordNew;
 
-			return RxErrors_Decoder.IsSuccess(device.AccessLevelOne_Password_Set(ref old));
+			return RxErrors_Decoder.IsSuccess(device.AccessLevelOne_Password_Set(ref password));
 		}
 
 		#endregion

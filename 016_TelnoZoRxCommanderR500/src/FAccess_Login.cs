@@ -26,7 +26,6 @@ namespace TelnoZo.RxCommander.R500
 			// Required designer variable.
 			//
 			this.components = null;
-			this.device = null;
 
 			this.device = device;
 			// ErrorNoAnswer means no login has been tried yet, or the user cancelled. This lets
@@ -67,7 +66,7 @@ namespace TelnoZo.RxCommander.R500
 
 		public bool Login(ref AccessLevelOne_Password loginPassword)
 		{
-			AccessLevel_LogResult logRes = new AccessLevel_LogResult();
+			AccessLevel_LogResult logRes;
 			// The result is stored before the switch so that LoginState also reflects failed
 			// attempts, which leave the dialog open.
 			RxErrors res = loginState = device.AccessLevel_Login(ref loginPassword, out logRes);

@@ -32,11 +32,6 @@ namespace TelnoZo.RxCommander.R500
 			// Required designer variable.
 			//
 			components = null;
-			// Since the old-password box is always created, cntPasswordOld.Value is still valid
-			// (an empty string) when the box is not shown.
-			cntPasswordOld = null;
-			cntPasswordNew = null;
-			cntPasswordRepeated = null;
 
 			this.thisLevel = thisLevel;
 			this.callbackPassword = callbackPassword;
@@ -55,6 +50,8 @@ namespace TelnoZo.RxCommander.R500
 			int iCntWidth = 360;
 
 			int iCntHeight = 28;
+			// Since the old-password box is always created, cntPasswordOld.Value is still valid
+			// (an empty string) when the box is not shown.
 			cntPasswordOld = new RxTextBox();
 			cntPasswordOld.Name = "cntPasswordOld";
 			cntPasswordOld.Location = new Point(4, iTop);

@@ -12,7 +12,7 @@ namespace TelnoZo.RxCommander.R500
     using TelnoZo.Controlers.R500;
 
     /// <summary>
-    /// Shrnutí popisu pro FRX500_ConstantGroup.
+    /// Shrnutí popisu pro FControlParam.
     /// </summary>
     public class FControlParam : FBaseMenuForm, ICallbackReadSave, IActiveGroupChangeable
     {
@@ -73,14 +73,12 @@ namespace TelnoZo.RxCommander.R500
 
             // Page 0 holds the settings and pages 1 to 5 hold groups 0 to 4, so a page index is
             // always one more than its group index.
-            pages    = new TabPage[6];
-            groups  = new CntControlParam_Group_Settings[5];
+            pages    = new TabPage[ProducerSettings.GroupsCount_Max + 1];
+            groups  = new CntControlParam_Group_Settings[ProducerSettings.GroupsCount_Max];
 
             TabPage page;
             for (int iIndex = 0; iIndex < pages.Length; iIndex++)
             {
-                page = null;
-
                 if (0 == iIndex)
                     page = new TabPage(TextsControlParam.szTabTitles[0]);
                 else
@@ -320,7 +318,7 @@ namespace TelnoZo.RxCommander.R500
         /// </summary>
         public virtual void ChangeGroupNumber(byte bGroupCount)
         {
-            for (byte bIndex = 1; bIndex <= 5; bIndex++)
+            for (byte bIndex = 1; bIndex <= ProducerSettings.GroupsCount_Max; bIndex++)
                 tabControl.TabPages[bIndex].Enabled = (bIndex <= bGroupCount);
         }
 

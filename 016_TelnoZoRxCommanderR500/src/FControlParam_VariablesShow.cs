@@ -14,7 +14,7 @@ namespace TelnoZo.RxCommander.R500
     #endregion << USING Directives >>>
 
     /// <summary>
-    /// Shrnutí popisu pro FR500_ConstantVariables.
+    /// Shrnutí popisu pro FControlParam_VariablesShow.
     /// </summary>
     public class FControlParam_VariablesShow : FBaseForm
     {

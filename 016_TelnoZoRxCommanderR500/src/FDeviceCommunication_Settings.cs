@@ -10,7 +10,7 @@ namespace TelnoZo.RxCommander.R500
     using TelnoZo.Controlers.R500;
 
     /// <summary>
-    /// Summary description for FR500_Timeout.
+    /// Summary description for FDeviceCommunication_Settings.
     /// </summary>
     public class FDeviceCommunication_Settings : TelnoZo.RxControls.FBaseForm, ICallbackReadSave
     {
@@ -35,7 +35,6 @@ namespace TelnoZo.RxCommander.R500
         public FDeviceCommunication_Settings(DeviceInterfaceR500 device)
         {
             components  = null;
-            this.device     = null;
 
             this.device = device;
             // The constants are built before the control, which needs them in its constructor.

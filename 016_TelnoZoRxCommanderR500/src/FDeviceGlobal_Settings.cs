@@ -24,7 +24,6 @@ namespace TelnoZo.RxCommander.R500
 		public FDeviceGlobal_Settings(DeviceInterfaceR500 device)
 		{
 			components			= null;
-			this.device			= null;
 			this.device			= device;
 			InitializeComponent();
 			this.SuspendLayout();

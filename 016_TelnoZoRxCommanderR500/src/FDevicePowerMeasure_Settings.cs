@@ -23,7 +23,6 @@ namespace TelnoZo.RxCommander.R500
 		public FDevicePowerMeasure_Settings(DeviceInterfaceR500 device)
 		{
 			components			= null;
-			this.device			= null;
 			this.device			= device;
 			InitializeComponent();
 			this.SuspendLayout();

@@ -104,22 +104,22 @@ namespace TelnoZo.RxCommander.R500
 		/// </summary>
 		public bool SaveTo(object oCaller, EMediumType eMedium)
 		{
-			RxErrors		p			= RxErrors.ERR_UNKNOWN;
+			RxErrors		error			= RxErrors.ERR_UNKNOWN;
 
 			// Odchytime parametry
 			if(!(oCaller is CntDevicePrinter_Settings))	return(false);
 
-			CntDevicePrinter_Settings		convParam	= (CntDevicePrinter_Settings) oCaller;
+			CntDevicePrinter_Settings		cntCaller	= (CntDevicePrinter_Settings) oCaller;
 
 			// Ziskame od ovladaciho prvku data
-			DevicePrinter_Settings			data		= convParam.MyData;
+			DevicePrinter_Settings			data		= cntCaller.MyData;
 
 			// Only the path bits of the medium are compared, and any medium other than the device
 			// leaves the result as ERR_UNKNOWN.
 			switch(eMedium & EMediumType.mtPATH_MASK)
 			{
 				case EMediumType.ST_DEVICE:
-					p						= device.DevicePrinter_Settings_Set(data);
+					error						= device.DevicePrinter_Settings_Set(data);
 					break;
 
 				default:
@@ -128,25 +128,25 @@ namespace TelnoZo.RxCommander.R500
 
 
 			// Vratime vysledek
-			return(StatusBar_OperationState(p));
+			return(StatusBar_OperationState(error));
 		}
 	
 
 		public	bool ReadFrom(object oCaller, EMediumType eMedium)
 		{
-			RxErrors		p			= RxErrors.ERR_UNKNOWN;
+			RxErrors		error			= RxErrors.ERR_UNKNOWN;
 
 			// Ziskame parametry
 			if(!(oCaller is CntDevicePrinter_Settings))	return(false);
 
-			CntDevicePrinter_Settings	convParam		= (CntDevicePrinter_Settings) oCaller;
+			CntDevicePrinter_Settings	cntCaller		= (CntDevicePrinter_Settings) oCaller;
 
 			DevicePrinter_Settings		data			= new DevicePrinter_Settings();
 			
 			switch(eMedium & EMediumType.mtPATH_MASK)
 			{
 				case EMediumType.ST_DEVICE:
-					p					= device.DevicePrinter_Settings_Get(data);
+					error					= device.DevicePrinter_Settings_Get(data);
 					break;
 
 				default:
@@ -155,11 +155,11 @@ namespace TelnoZo.RxCommander.R500
 
 
 			// Vratime vysledek
-			if(StatusBar_OperationState(p))
+			if(StatusBar_OperationState(error))
 			{
 				// The panel is only filled when the status bar reports success, so a failed read
 				// keeps the values already shown.
-				convParam.MyData	= data;
+				cntCaller.MyData	= data;
 				return(true);
 			}
 			

@@ -56,11 +56,10 @@ namespace TelnoZo.RxCommander.R500
 				aMnuMenuItem= {
 					new RxMenuItem(TextErrors.aszMenuItems[0], new EventHandler(this.MenuItem_PowerMeasure_Runtime_Show) )
 				};
-			RxMenuItem[] aMnuTop= {
+			return new RxMenuItem[] {
 				new RxMenuItem(TextErrors.aszMainMenu[0], null, aMnuFile ),
 				new RxMenuItem(TextErrors.aszMainMenu[1], null, aMnuMenuItem ),
 			};
-			return aMnuTop;
 		}
 		protected void MenuItem_PowerMeasure_Runtime_Show(object sender, System.EventArgs e)
 		{

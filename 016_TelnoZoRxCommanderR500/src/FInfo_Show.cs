@@ -24,7 +24,6 @@ namespace TelnoZo.RxCommander.R500
 		public FInfo_Show(DeviceInterfaceR500 device)
 		{
 			this.components = null;
-			this.device = null;
 			this.pages = null;
 
 			this.device = device;
@@ -49,7 +48,7 @@ namespace TelnoZo.RxCommander.R500
 			tabControl.Location = new System.Drawing.Point(4, 4);
 			tabControl.Name = "tabControl";
 			tabControl.SelectedIndex = 0;
-			tabControl.Size = TelnoZo.RxControls.RxControl.Tab_Size(440, 304);
+			tabControl.Size = TelnoZo.RxControls.RxControl.Tab_Size(Info_Constants.CntWidth, Info_Constants.CntHeight);
 			tabControl.TabIndex = 0;
 			tabControl.SelectedIndexChanged += new System.EventHandler(this.tabControl_SelectedIndexChanged);
 			this.Controls.Add(tabControl);
@@ -87,12 +86,11 @@ namespace TelnoZo.RxCommander.R500
 				new RxTypes.RxMenuItem(TextInfos.aszMenuItems[2], new System.EventHandler(this.MenuItem_EraseMonitoring)),
 				new RxTypes.RxMenuItem(TextInfos.aszMenuItems[3], new System.EventHandler(this.MenuItem_EraseAtProduction)),
 			};
-			RxTypes.RxMenuItem[] aMenu = new RxTypes.RxMenuItem[]
+			return new RxTypes.RxMenuItem[]
 			{
 				new RxTypes.RxMenuItem(TextInfos.aszMainMenu[0], null, mi_file), 
 				new RxTypes.RxMenuItem(TextInfos.aszMainMenu[1], null, mi_items), 
 			};
-			return aMenu;
 		}
 		#endregion
 

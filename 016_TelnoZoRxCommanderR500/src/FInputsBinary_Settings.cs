@@ -44,7 +44,7 @@ namespace TelnoZo.RxCommander.R500
 			tabControl.TabIndex = 0;
 			this.Controls.Add(tabControl);
             
-            CntInputsBinary_ChannelSettings CMeas = null;
+            CntInputsBinary_ChannelSettings lastChannel = null;
 
 
 			// The arrays are sized by bandsCount, but only channels marked YES_SENSOR get a page
@@ -66,14 +66,14 @@ namespace TelnoZo.RxCommander.R500
                 cntChannels[i] = new CntInputsBinary_ChannelSettings(i, this, constants);
                 page.Controls.Add(cntChannels[i]);
                 // The last fitted channel is used to measure the size. If no channel has a sensor,
-                // CMeas stays null and the dialog is refused below.
-                CMeas = cntChannels[i];
+                // lastChannel stays null and the dialog is refused below.
+                lastChannel = cntChannels[i];
             }
 
-			if (CMeas == null)
+			if (lastChannel == null)
 				throw new Controlers.Base.Exception_FeatureIsNotManned();
 
-			tabControl.Size = RxControl.Tab_Size(CMeas.Size.Width, CMeas.Size.Height);
+			tabControl.Size = RxControl.Tab_Size(lastChannel.Size.Width, lastChannel.Size.Height);
 				
             // pro vyplneni stav. radku.
             int height = tabControl.Size.Height+8;

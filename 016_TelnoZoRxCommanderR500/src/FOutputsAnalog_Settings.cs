@@ -64,8 +64,8 @@ namespace TelnoZo.RxCommander.R500
             
             // Always four slots, indexed by device channel number; unmanned channels leave a null
             // slot and no tab, so tab index and channel index can differ.
-            pages = new TabPage[ 4];
-            channels = new CntOutputsAnalog_ChannelSettings[ 4];
+            pages = new TabPage[ ProducerSettings.OutputsAnalog_CountMax];
+            channels = new CntOutputsAnalog_ChannelSettings[ ProducerSettings.OutputsAnalog_CountMax];
             for( int i = 0; i < channels.Length; i++)
             {
                 // Toto je vynechano jen pro nevyuziti objektu
@@ -112,7 +112,7 @@ namespace TelnoZo.RxCommander.R500
         }
 
         /// <summary>
-        /// Funkce zobrazi okno FActualStatesShow
+        /// Funkce zobrazi okno FOutputs_ActualStatesShow
         /// </summary>
         /// <param name="sender">Instance odesilatele</param>
         /// <param name="e">Argumenty udalosti</param>
@@ -164,9 +164,9 @@ namespace TelnoZo.RxCommander.R500
 
         public bool SaveTo( object oCaller, EMediumType eMedium)
         {
-            // Starts at a value outside the known results, so a medium that performs no operation
-            // is reported as a failure.
-            RxErrors eError = (RxErrors) (-1);
+            // Starts at operation_is_not_implemented, so a medium that performs no operation is
+            // reported as a failure.
+            RxErrors eError = RxErrors.operation_is_not_implemented;
 
             if( !( oCaller is CntOutputsAnalog_ChannelSettings))
                 return false;
@@ -193,7 +193,7 @@ namespace TelnoZo.RxCommander.R500
 
         public bool ReadFrom( object oCaller, EMediumType eMedium)
         {
-            RxErrors eError = (RxErrors) (-1);
+            RxErrors eError = RxErrors.operation_is_not_implemented;
 
             if( !( oCaller is CntOutputsAnalog_ChannelSettings))
                 return false;

@@ -45,8 +45,8 @@ namespace TelnoZo.RxCommander.R500
 			cntList.Columns[0].Width= 240;
 			iWidth+= cntList.Columns[0].Width;
 			//
-			string[] aszRed= { "runtime.abChannelCounter", "", "", "", "", "", "", "", "", "", "",};
-			string[] aszGreen= { "runtime.abTestsResults", "", "", "", "", "", "", "", "", "", "",};
+			string[] aszChannelCounterRow= { "runtime.abChannelCounter", "", "", "", "", "", "", "", "", "", "",};
+			string[] aszTestsResultsRow= { "runtime.abTestsResults", "", "", "", "", "", "", "", "", "", "",};
 			for (int i= 1; i <= 10; i++)
 			{
 				cntList.Columns.Add(new ColumnHeader() );
@@ -54,16 +54,16 @@ namespace TelnoZo.RxCommander.R500
 				cntList.Columns[i].Width= 30;
 				iWidth+= cntList.Columns[i].Width;
 				//
-				aszRed[i]= "";
-				aszGreen[i]= "";
+				aszChannelCounterRow[i]= "";
+				aszTestsResultsRow[i]= "";
 			}
 			//
-			// Red Items
+			// Channel counter row
 			int iHeight= 4;
-			cntList.Items.Add(new ListViewItem(aszRed));
+			cntList.Items.Add(new ListViewItem(aszChannelCounterRow));
 			iHeight+= 16;
-			// Greeen Items
-			cntList.Items.Add(new ListViewItem(aszGreen));
+			// Tests results row
+			cntList.Items.Add(new ListViewItem(aszTestsResultsRow));
 			iHeight+= 16;
 			//
 			cntList.Items.Add(new ListViewItem(new string[] { "runtime.bWarning", "", }));

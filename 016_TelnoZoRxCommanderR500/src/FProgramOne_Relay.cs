@@ -42,7 +42,7 @@ namespace TelnoZo.RxCommander.R500
 
 			// iRelayIndex is zero based; the title shows it from 1.
 			Text = TextsProgramOne.szRelayEditFormTitle + (iRelayIndex + 1);
-			switch ((ERelayProgramFunctions)constantInt.Constants.relays[iRelayIndex].programFunction)
+			switch (constantInt.Constants.relays[iRelayIndex].programFunction)
 			{
 				// DISABLED creates no editor, so cntEdit stays null and the next lines throw.
 				case ERelayProgramFunctions.DISABLED:

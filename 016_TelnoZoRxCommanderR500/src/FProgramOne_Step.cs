@@ -135,7 +135,7 @@ namespace TelnoZo.RxCommander.R500
 			cnt.Size = new Size( RxControl.Width_2x, RxControl.Cnt_Height );
 			cnt.ValueBoxWidth = RxControl.Cnt_WidthValueBox;
 			cnt.Text = szText;
-			cnt.Value = new RxTypes.RxLONG( (short)Math.Max( iMin, Math.Min( iMax, iValue ) ), iMin, iMax );
+			cnt.Value = new RxTypes.RxLONG( Math.Max( iMin, Math.Min( iMax, iValue ) ), iMin, iMax );
 			this.Controls.Add( cnt );
 			iTop += RxControl.Cnt_Height;
 			return cnt;

@@ -27,7 +27,6 @@ namespace TelnoZo.RxCommander.R500
         public FProgramsGlobal_Settings(DeviceInterfaceR500 device)
         {
             this.components = null;
-            this.device = null;
             this.device = device;
             // Built before the control, which needs the device capabilities to choose its rows;
             // this constructor reads from the device and throws if it does not respond.

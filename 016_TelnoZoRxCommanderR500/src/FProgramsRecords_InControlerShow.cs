@@ -45,8 +45,6 @@ namespace TelnoZo.RxCommander.R500
 			pages = null;
 			components = null;
 
-			this.device = null;
-
 			this.device = device;
 
 			//
@@ -67,8 +65,8 @@ namespace TelnoZo.RxCommander.R500
 			base.Controls.Add(tabControl);
 
 			// stránky
-			cntRecords = new CntProgramRecord_OneRecord[8];
-			pages = new TabPage[8];
+			cntRecords = new CntProgramRecord_OneRecord[ProducerSettings.ProgramRecord_CountMax];
+			pages = new TabPage[ProducerSettings.ProgramRecord_CountMax];
 			// Tab caption and Tag are the 1-based slot number; the control gets the 0-based index
 			// used for device calls.
 			for(int i = 0; i < pages.Length; i++)

@@ -43,7 +43,7 @@ namespace TelnoZo.RxCommander.R500
             constants = new ProgramOne_Constants(null, device);
 
             // one page per a program record
-            for (int i = 0; i < 8; i++)
+            for (int i = 0; i < ProducerSettings.ProgramRecord_CountMax; i++)
             {
                 TabPage tp = new TabPage((i + 1).ToString());
                 tabRecords.TabPages.Add(tp);
@@ -51,7 +51,7 @@ namespace TelnoZo.RxCommander.R500
 
             // Must be allocated before ChangePage runs, because ChangePage indexes into it. The
             // size matches the eight tabs created above.
-            RecordsCnt = new RecordOneR500[8];
+            RecordsCnt = new RecordOneR500[ProducerSettings.ProgramRecord_CountMax];
             Localize();
 
             // display selected page
@@ -250,9 +250,9 @@ namespace TelnoZo.RxCommander.R500
 
             try
             {
-                ProgramRecord_Directory recordHeader = new ProgramRecord_Directory();
-                RecordExporter.ImportFromXML(dlgOpen.FileName, ref recordHeader);
-                RecordsCnt[tabRecords.SelectedIndex].Fill(recordHeader);
+                ProgramRecord_Directory record = new ProgramRecord_Directory();
+                RecordExporter.ImportFromXML(dlgOpen.FileName, ref record);
+                RecordsCnt[tabRecords.SelectedIndex].Fill(record);
             }
             catch(System.IO.IOException)
             {
@@ -282,17 +282,17 @@ namespace TelnoZo.RxCommander.R500
             {
                 if (dr == DialogResult.OK)
                 {
-                    PrintDialog printPhoto = new PrintDialog();
-                    printPhoto.Document = recPD;
-                    if (printPhoto.ShowDialog() == DialogResult.OK)
+                    PrintDialog printDialog = new PrintDialog();
+                    printDialog.Document = recPD;
+                    if (printDialog.ShowDialog() == DialogResult.OK)
                         recPD.Print();
                 }
 
                 if (dr == DialogResult.Yes)
                 {
-                    PrintPreviewDialog pPhoto = new PrintPreviewDialog();
-                    pPhoto.Document = recPD;
-                    pPhoto.ShowDialog();
+                    PrintPreviewDialog previewDialog = new PrintPreviewDialog();
+                    previewDialog.Document = recPD;
+                    previewDialog.ShowDialog();
                 }
             }
             catch (Exception ex)
@@ -333,10 +333,10 @@ namespace TelnoZo.RxCommander.R500
                     RxErrors _error = device.ProgramRecord_Directory_Lock(tabRecords.SelectedIndex, fLockChange.MyData);
                     if (StatusBar_OperationState(_error))
                     {
-                        ProgramRecord_Directory recordHeader = new ProgramRecord_Directory();
-                        _error = device.ProgramRecord_Directory_Get(tabRecords.SelectedIndex, recordHeader);
+                        ProgramRecord_Directory record = new ProgramRecord_Directory();
+                        _error = device.ProgramRecord_Directory_Get(tabRecords.SelectedIndex, record);
                         if (StatusBar_OperationState(_error))
-                            this.RecordsCnt[tabRecords.SelectedIndex].RecordHeader = recordHeader.header;
+                            this.RecordsCnt[tabRecords.SelectedIndex].RecordHeader = record.header;
                     }
                 }
             }

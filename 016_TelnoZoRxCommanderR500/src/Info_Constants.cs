@@ -44,9 +44,7 @@ namespace TelnoZo.RxCommander.R500
 
 				//. CREATE: HOLD Arrays
 				bands= new InputsAnalog_ChannelSettings[mannedDev.inAnalog.bCount];
-				// Always eight relays, whatever the device reports, e.g. 4 bands give a progress
-				// maximum of 4 + 8 = 12.
-				relays= new OutputsBinary_ChannelSettings[8];
+				relays= new OutputsBinary_ChannelSettings[OutputsBinary_Constants.Number];
 
 				//. PROGRESS bar Exp./Init
 				operation.Value= 0;

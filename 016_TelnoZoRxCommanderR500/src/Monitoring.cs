@@ -23,9 +23,6 @@ namespace TelnoZo.RxCommander.R500
 	/// </summary>
 	public class Monitoring : System.Windows.Forms.Form
 	{
-		private const int ERROR_INTERRUPTED = -13;
-		private const int PROGRAM_VALID = 174;
-
 		private System.Timers.Timer refreshTimer;
 		private System.Windows.Forms.GroupBox gbProgramInfo;
 		private System.Windows.Forms.Label lblPrgNumberText;
@@ -72,21 +69,19 @@ namespace TelnoZo.RxCommander.R500
 			RecordHeader();
 
 			this.lpsConstants = new ProgramOne_Constants(this, device);
-			Interoperability_ProcessState	opsState;
 			Interoperability_ProcesValues		ips;
 
 			progressChart = new GraphRoutines(ref zedGraphControl1, this.lpsConstants.mannedDev.inAnalog.bCount, this.lpsConstants.globalSettings.timeUnits);
 
 			RunningProgram = new ProgramOne();
-			opsState = new Interoperability_ProcessState();
 			ips = new Interoperability_ProcesValues();
 
 			device.ProgramOne_Get(record.header.bProgramNumber, RunningProgram);
 			device.Interoperability_ProcesValues_Get(ref ips);
 
-			// The program curve is drawn only for a program whose validity equals PROGRAM_VALID.
+			// The program curve is drawn only for a program whose validity equals EProgramValidity.Valid.
 			// Otherwise only the recorded points appear.
-			if ((int)RunningProgram.header.validity == PROGRAM_VALID)
+			if (RunningProgram.header.validity == EProgramValidity.Valid)
 				progressChart.PopulateChart_R500(RunningProgram, ips, this.lpsConstants.mannedDev.inAnalog.bCount);
 
 			progressChart.SetLabels(TextsChart.WatchingTexts.aszTitle, TextsChart.CommonTexts.aszXAxis, TextsChart.CommonTexts.aszYAxis);
@@ -122,7 +117,7 @@ namespace TelnoZo.RxCommander.R500
 
 			// A stage of 255 means no process is active. In that case the chart starts empty and
 			// the first tick with another stage fills it.
-			if (opsState.bProcessEtap != 255)
+			if (opsState.bProcessEtap != (byte)EProgramRunningState.done)
 			{
 				device.ProgramOne_Get(opsState.bProcessNumber, RunningProgram);
 				device.Interoperability_ProcesValues_Get(ref ips);
@@ -196,7 +191,7 @@ namespace TelnoZo.RxCommander.R500
 		{
 			// The X value is the sample index times the record interval. For example, an interval
 			// of 10 at index 3 gives 30 s.
-			for (int integerIndex = 0; integerIndex < record.header.dwRecCount; integerIndex++)
+			for (int sampleIndex = 0; sampleIndex < record.header.dwRecCount; sampleIndex++)
 			{
 				for (int bandIndex = 0; bandIndex < bBandsInstalled; bandIndex++)
 				{
@@ -206,8 +201,8 @@ namespace TelnoZo.RxCommander.R500
 						break;
 
 					progressChart.AddProgressPointNormalized(
-						(uint)(integerIndex * record.header.bRecordInterval),
-						record.bands[bandIndex].aiValues[integerIndex],
+						(uint)(sampleIndex * record.header.bRecordInterval),
+						record.bands[bandIndex].aiValues[sampleIndex],
 						(byte)bandIndex);
 				}
 			}
@@ -228,7 +223,7 @@ namespace TelnoZo.RxCommander.R500
 			this.record.header.dwRecCount = 0;
 
 			// A program still running at export time gives a record marked Temporary.
-			if (bLastProcessEtap != 255)
+			if (bLastProcessEtap != (byte)EProgramRunningState.done)
 				this.record.header.recValidity = EProgramRecordValidity.Temporary;
 			else
 				this.record.header.recValidity = EProgramRecordValidity.Valid;
@@ -495,7 +490,7 @@ namespace TelnoZo.RxCommander.R500
 			this.MinimumSize = new System.Drawing.Size(531, 450);
 			this.Name = "Monitoring";
 			this.Text = "ProgramHandle";
-			this.Closing += new System.ComponentModel.CancelEventHandler(this.ProgramHandle_Closing);
+			this.Closing += new System.ComponentModel.CancelEventHandler(this.Monitoring_Closing);
 			((System.ComponentModel.ISupportInitialize)(this.refreshTimer)).EndInit();
 			this.gbProgramInfo.ResumeLayout(false);
 			this.ResumeLayout(false);
@@ -518,31 +513,31 @@ namespace TelnoZo.RxCommander.R500
 				Interoperability_ProcesValues	ips			= new Interoperability_ProcesValues();
 				Interoperability_ProcessState	opsState = new Interoperability_ProcessState();
 
-				// A read that returns ERROR_INTERRUPTED is retried once after 100 ms. If the retry
+				// A read that returns RxErrors.read_data_fail is retried once after 100 ms. If the retry
 				// also fails, the whole tick is skipped, so labels and chart keep the previous
 				// values until the next tick.
-				if ((int)device.Interoperability_ProcessState_Get(ref opsState) == ERROR_INTERRUPTED)
+				if (device.Interoperability_ProcessState_Get(ref opsState) == RxErrors.read_data_fail)
 				{
 					Thread.Sleep(100);
 
-					if ((int)device.Interoperability_ProcessState_Get(ref opsState) == ERROR_INTERRUPTED)
+					if (device.Interoperability_ProcessState_Get(ref opsState) == RxErrors.read_data_fail)
 						return;
 				}
 				Thread.Sleep(50);
 
-				if ((int)device.Interoperability_ProcesValues_Get(ref ips) == ERROR_INTERRUPTED)
+				if (device.Interoperability_ProcesValues_Get(ref ips) == RxErrors.read_data_fail)
 				{
 					Thread.Sleep(100);
 
-					if ((int)device.Interoperability_ProcesValues_Get(ref ips) == ERROR_INTERRUPTED)
+					if (device.Interoperability_ProcesValues_Get(ref ips) == RxErrors.read_data_fail)
 						return;
 				}
 				// The program curve is reloaded and the progress cleared only when the stage moves
 				// away from 255 (no process) to any other value, i.e. when a program has just
 				// started. Stage changes inside a running program keep the existing progress.
-				if (bLastProcessEtap != opsState.bProcessEtap && bLastProcessEtap == 255)
+				if (bLastProcessEtap != opsState.bProcessEtap && bLastProcessEtap == (byte)EProgramRunningState.done)
 				{
-					if ((int)device.ProgramOne_Get(opsState.bProcessNumber, RunningProgram) == ERROR_INTERRUPTED)
+					if (device.ProgramOne_Get(opsState.bProcessNumber, RunningProgram) == RxErrors.read_data_fail)
 						return;
 
 					progressChart.PopulateChart_R500(RunningProgram, ips, this.lpsConstants.mannedDev.inAnalog.bCount);
@@ -551,7 +546,7 @@ namespace TelnoZo.RxCommander.R500
 
 				// Process states of 16 and up are shown as no program running. Measured
 				// temperatures are still shown either way, but no progress point is added.
-				if (ips.header.bProcessState < 16)
+				if (ips.header.bProcessState < (byte)EProgramRunningState.finish)
 				{
 					Program_Info_Fill(ips, true);
 					progressChart.AddProgressPoint(ips, opsState.dwTotalTime, this.lpsConstants.mannedDev.inAnalog.bCount);
@@ -570,7 +565,7 @@ namespace TelnoZo.RxCommander.R500
 			}
 		}
 
-		private void ProgramHandle_Closing(object sender, System.ComponentModel.CancelEventArgs e)
+		private void Monitoring_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			refreshTimer.Enabled = false;
 			device.AutoRefreash_Allow = true;

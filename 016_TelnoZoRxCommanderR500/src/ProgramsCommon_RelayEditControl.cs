@@ -1,8 +1,6 @@
 using System.Windows.Forms;
 using TelnoZo.Controlers;
 using TelnoZo.Controlers.R500;
-using Exceptional = TelnoZo.Controlers.Base.Exception_DeviceNotRespond;
-using TextsA = TelnoZo.RxControls.TextsAbout;
 
 namespace TelnoZo.RxCommander.R500
 {
@@ -86,7 +84,7 @@ namespace TelnoZo.RxCommander.R500
                     if ((device.ProducerSettings_Get(this.mannedDev) == TelnoZo.Controlers.Base.RxErrors.MsgCommError) &&
                        (device.ProducerSettings_Get(this.mannedDev) == TelnoZo.Controlers.Base.RxErrors.MsgCommError))
                     {
-                        throw new Exceptional();
+                        throw new TelnoZo.Controlers.Base.Exception_DeviceNotRespond();
                     }
                     // The number of analog inputs comes from the producer data, so that data has
                     // to be read first.
@@ -106,7 +104,7 @@ namespace TelnoZo.RxCommander.R500
                         if ((device.InputsAnalog_ChannelSettings_Get((byte)i, ref requireData) == TelnoZo.Controlers.Base.RxErrors.MsgCommError) &&
                            (device.InputsAnalog_ChannelSettings_Get((byte)i, ref requireData) == TelnoZo.Controlers.Base.RxErrors.MsgCommError))
                         {
-                            throw new Exceptional();
+                            throw new TelnoZo.Controlers.Base.Exception_DeviceNotRespond();
                         }
                         this.bands[i] = requireData;
                         fProgress.Value = iProgressID++;
@@ -118,7 +116,7 @@ namespace TelnoZo.RxCommander.R500
                         if ((device.OutputsBinary_ChannelSettings_Get(i, requireData) == TelnoZo.Controlers.Base.RxErrors.MsgCommError) &&
                            (device.OutputsBinary_ChannelSettings_Get(i, requireData) == TelnoZo.Controlers.Base.RxErrors.MsgCommError))
                         {
-                            throw new Exceptional();
+                            throw new TelnoZo.Controlers.Base.Exception_DeviceNotRespond();
                         }
                         this.relays[i] = requireData;
                         fProgress.Value = iProgressID++;
@@ -128,7 +126,7 @@ namespace TelnoZo.RxCommander.R500
                     if ((device.ProgramsGlobal_Settings_Get(this.programSettings) == TelnoZo.Controlers.Base.RxErrors.MsgCommError) &&
                        (device.ProgramsGlobal_Settings_Get(this.programSettings) == TelnoZo.Controlers.Base.RxErrors.MsgCommError))
                     {
-                        throw new Exceptional();
+                        throw new TelnoZo.Controlers.Base.Exception_DeviceNotRespond();
                     }
                     fProgress.Value = iProgressID++;
                     // Reading Device Global settings
@@ -136,12 +134,12 @@ namespace TelnoZo.RxCommander.R500
                     if ((device.DeviceGlobal_Settings_Get(this.globalSettings) == TelnoZo.Controlers.Base.RxErrors.MsgCommError) &&
                        (device.DeviceGlobal_Settings_Get(this.globalSettings) == TelnoZo.Controlers.Base.RxErrors.MsgCommError))
                     {
-                        throw new Exceptional();
+                        throw new TelnoZo.Controlers.Base.Exception_DeviceNotRespond();
                     }
                     fProgress.Value = iProgressID++;
                     #endregion reading
                 }
-                catch (Exceptional)
+                catch (TelnoZo.Controlers.Base.Exception_DeviceNotRespond)
                 {
                     // The error is shown here and then rethrown, so the caller gets the exception
                     // after the user has seen the message.

@@ -112,19 +112,19 @@ namespace TelnoZo.RxCommander.R500
 			// Each element gives one row: the time, the step name only on the first row of a step,
 			// then a goal and measured pair for each enabled channel. GoalValues and ReachedValues
 			// are indexed by channel number, not by position among the enabled channels.
-			foreach( RecordElement tmp in elements )
+			foreach( RecordElement element in elements )
 				{
-				output.Append( tmp.TimeFromProgramStart_TS.ToString() );
+				output.Append( element.TimeFromProgramStart_TS.ToString() );
 				output.Append( "\t" );
 				// if new step
-				if( tmp.IsFirstInStep ) output.Append( TextsProgramOne.ProgramStepName( ( byte) tmp.StepIndex ) + "\t" );
+				if( element.IsFirstInStep ) output.Append( TextsProgramOne.ProgramStepName( ( byte) element.StepIndex ) + "\t" );
 				else output.Append( "\t" );
 
 				for( int i=0; i < record.header.abfChannelMask.Length; i++ )
-					if( (bool) record.header.abfChannelMask[ i ] ) 
+					if( record.header.abfChannelMask[ i ] ) 
 						{
-						output.Append( tmp.GoalValues[ i ].ToString() + "\t" );
-						output.Append( tmp.ReachedValues[ i ].ToString() + "\t" );
+						output.Append( element.GoalValues[ i ].ToString() + "\t" );
+						output.Append( element.ReachedValues[ i ].ToString() + "\t" );
 						}
 				output.Append( "\n" );
 				}

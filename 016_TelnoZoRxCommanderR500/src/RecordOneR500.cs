@@ -130,7 +130,7 @@ namespace TelnoZo.RxCommander.R500
 			ProgramRecord_Directory rec = new ProgramRecord_Directory();
 			// On NAK the panel keeps its previous contents and the delete button keeps its
 			// previous state.
-			if( (RxErrors) device.ProgramRecord_Directory_Get( f_recordIndex, rec ) == RxErrors.NAK ) return;
+			if( device.ProgramRecord_Directory_Get( f_recordIndex, rec ) == RxErrors.NAK ) return;
             Fill( rec );
             // Delete is enabled only for Valid records. It runs after Fill(rec), so it follows the
             // state just read.
@@ -153,7 +153,7 @@ namespace TelnoZo.RxCommander.R500
 			if( RecordHeader.recValidity == EProgramRecordValidity.Free ) return;
 			f_Program = new TelnoZo.Controlers.R500.ProgramOne();
 			// On NAK the record header stays shown, but the program list and chart stay empty.
-			if( ( RxErrors ) device.ProgramOne_Get( RecordHeader.bProgramNumber, f_Program ) == RxErrors.NAK )  return;
+			if( device.ProgramOne_Get( RecordHeader.bProgramNumber, f_Program ) == RxErrors.NAK )  return;
             ProgramHeader = Program.header;
             Populate_Chart( RecordHeader.bProgramNumber );
             // Warns when the program was modified after this record started, so the program shown

@@ -29,7 +29,7 @@ namespace TelnoZo.RxCommander.R500
 		/// </summary>
 		private System.ComponentModel.Container components = null;
 
-		private ProgramRecord_Directory_Header[] lpsHeader = new ProgramRecord_Directory_Header[8];
+		private ProgramRecord_Directory_Header[] recordHeaders = new ProgramRecord_Directory_Header[ProducerSettings.ProgramRecord_CountMax];
 
 		/// <summary>
 		/// Dialog shown before a program run; on OK, bfRecordsEnabled and bSelectedRecord tell the
@@ -44,7 +44,7 @@ namespace TelnoZo.RxCommander.R500
 			InitializeComponent();
 			
 			this.device = device;
-			// Record headers are read before the texts are set; lpsHeader holds eight slots, so
+			// Record headers are read before the texts are set; recordHeaders holds eight slots, so
 			// the list shows up to eight entries.
 			PopulateRecords();
 
@@ -161,12 +161,12 @@ namespace TelnoZo.RxCommander.R500
 		private void PopulateRecords()
 		{
 			lbRecords.Items.Clear();
-			for (byte bIndex = 0; bIndex < lpsHeader.Length; bIndex++)
+			for (byte bIndex = 0; bIndex < recordHeaders.Length; bIndex++)
 			{
 				ProgramRecord_Directory directory = new ProgramRecord_Directory();
 				device.ProgramRecord_Directory_Get(bIndex, directory);
-				lpsHeader[bIndex] = directory.header;
-				lbRecords.Items.Add(FormatRecord(lpsHeader[bIndex], bIndex));
+				recordHeaders[bIndex] = directory.header;
+				lbRecords.Items.Add(FormatRecord(recordHeaders[bIndex], bIndex));
 			}
 			if (lbRecords.Items.Count > 0)
 				lbRecords.SelectedIndex = 0;
@@ -176,21 +176,21 @@ namespace TelnoZo.RxCommander.R500
 		/// Builds one list line; bIndex is zero based, so slot 0 shows as 1. A header with
 		/// dwRecCount of zero counts as an empty slot.
 		/// </summary>
-		private string FormatRecord(ProgramRecord_Directory_Header lpsHeader, byte bIndex)
+		private string FormatRecord(ProgramRecord_Directory_Header header, byte bIndex)
 		{
 			StringBuilder strRetval = new StringBuilder();
 			strRetval.Append(TextsProgramsRecords.szPickerRecord);
 			strRetval.Append(bIndex + 1);
 			strRetval.Append(": ");
-			if (lpsHeader.dwRecCount == 0)
+			if (header.dwRecCount == 0)
 			{
 				strRetval.Append(TextsProgramsRecords.szEmptyRecord);
 			}
 			else
 			{
 				strRetval.Append(TextsProgramsRecords.szPickerCreated);
-				strRetval.Append(ClockConvertors.ConvertSecondsToTimeDMYHM(lpsHeader.dwProgramStartTime) + ", ");
-				strRetval.Append(TextsProgramsRecords.szPickerProgram + lpsHeader.bProgramNumber);
+				strRetval.Append(ClockConvertors.ConvertSecondsToTimeDMYHM(header.dwProgramStartTime) + ", ");
+				strRetval.Append(TextsProgramsRecords.szPickerProgram + header.bProgramNumber);
 			}
 			strRetval.Append(" ");
 			return strRetval.ToString();
@@ -201,11 +201,11 @@ namespace TelnoZo.RxCommander.R500
 			lbRecords.Enabled = ((CheckBox) sender).Checked;
 		}
 
-		private bool PermissionCheck(ProgramRecord_Directory_Header lpsHeader)
+		private bool PermissionCheck(ProgramRecord_Directory_Header header)
 		{
 			// A record can be overwritten only when its lock level is not above the device's
 			// active access level.
-			return (lpsHeader.recLock <= device.LevelActive) ? true : false;
+			return (header.recLock <= device.LevelActive) ? true : false;
 		}
 		
 		private void btnStart_Click(object sender, System.EventArgs e)
@@ -219,9 +219,9 @@ namespace TelnoZo.RxCommander.R500
 			bSelectedRecord = (byte) lbRecords.SelectedIndex;
 			// Access and overwrite checks apply only when recording is enabled; otherwise the
 			// dialog closes with OK and the slot is ignored.
-			if (bfRecordsEnabled && (lpsHeader != null))
+			if (bfRecordsEnabled && (recordHeaders != null))
 			{
-				if (!PermissionCheck(lpsHeader[bSelectedRecord]))
+				if (!PermissionCheck(recordHeaders[bSelectedRecord]))
 				{
 					MessageBox.Show(
 						TextsProgramsRecords.szAccessDenied,
@@ -231,7 +231,7 @@ namespace TelnoZo.RxCommander.R500
 				}
 				// Asks before replacing a slot that already holds records; answering No keeps the
 				// dialog open.
-				if (lpsHeader[bSelectedRecord].dwRecCount != 0)
+				if (recordHeaders[bSelectedRecord].dwRecCount != 0)
 				{
 					if (MessageBox.Show(
 						TextsProgramsRecords.szOverwriteConfirm,

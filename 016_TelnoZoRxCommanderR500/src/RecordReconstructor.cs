@@ -16,8 +16,8 @@ namespace TelnoZo.RxCommander.R500
         private uint m_TimeFromProgramStart_Sec = 0;
         private uint m_TimeFromStepStart_Sec = 0;
         private uint m_TimeAbsolute_Sec = 0;
-        private int[] m_ReachedValues = new int[4];
-        private int[] m_GoalValues = new int[4];
+        private int[] m_ReachedValues = new int[ProducerSettings.InputsAnalog_CountMax];
+        private int[] m_GoalValues = new int[ProducerSettings.InputsAnalog_CountMax];
 
         public RecordElement(int recIdx)
         {
@@ -157,7 +157,7 @@ namespace TelnoZo.RxCommander.R500
                     }
 
                     // Goal values
-                    if ((int)(program.header.validity) == 174)
+                    if (program.header.validity == EProgramValidity.Valid)
                         if (program.header.programType == EProgramTypes.EP_TYPE_WITH_TIME)
                             switch (program.steps[step].stepEtap)
                             {
@@ -179,7 +179,7 @@ namespace TelnoZo.RxCommander.R500
                                     // Past the step time the goal holds at the target; before it,
                                     // it moves linearly. Example: start 100, goal 200, step time
                                     // 10 min, 300 s in: 100 + 100*300/600 = 150.
-                                    if ((uint)recEl.TimeFromStepStart_Sec > program.steps[step].wStepTime * time_factor)
+                                    if (recEl.TimeFromStepStart_Sec > program.steps[step].wStepTime * time_factor)
                                     {
                                         for (int b = 0; b < recEl.ReachedValues.Length; b++)
                                             recEl.GoalValues[b] = program.steps[step].valuesWithTime.aiGoalValues[b];
@@ -223,7 +223,7 @@ namespace TelnoZo.RxCommander.R500
 
                                     // After the ramp, and through the step hold time, the goal
                                     // is the target value.
-                                    if ((uint)recEl.TimeFromStepStart_Sec >
+                                    if (recEl.TimeFromStepStart_Sec >
                                         iTimeForStepChange_Sec * time_factor)
                                     {
                                         for (int b = 0; b < recEl.ReachedValues.Length; b++)
@@ -257,8 +257,7 @@ namespace TelnoZo.RxCommander.R500
                 }
             }
 
-           RecordElement[] elements =(RecordElement[])list.ToArray(typeof(RecordElement));
-           return elements;
+           return (RecordElement[])list.ToArray(typeof(RecordElement));
         }
 
         /// <summary>
@@ -266,7 +265,7 @@ namespace TelnoZo.RxCommander.R500
         /// </summary>
         private static void Fill_GoalValues(RecordElement[] elements, ProgramOne program)
         {
-           if ((int)(program.header.validity) != 174)
+           if (program.header.validity != EProgramValidity.Valid)
                return;
 
            if (program.header.programType != EProgramTypes.EP_TYPE_WITH_TIME)

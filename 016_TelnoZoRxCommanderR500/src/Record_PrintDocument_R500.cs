@@ -301,10 +301,10 @@ namespace TelnoZo.RxCommander.R500
 
                 if (i<addInfo.fieldTexts.Count)
                 {
-                    float tmpSize = g.MeasureString(addInfo.fieldTexts[i].ToString(), fontStd, xPoint3 - xPoint2 + 10).Height;
+                    float textHeight = g.MeasureString(addInfo.fieldTexts[i].ToString(), fontStd, xPoint3 - xPoint2 + 10).Height;
                     // Row height is the larger of one label line and the wrapped text height, so
                     // long notes push later rows down.
-                    sizeLabel.Height = (tmpSize > sizeLabel.Height) ? tmpSize : sizeLabel.Height;
+                    sizeLabel.Height = (textHeight > sizeLabel.Height) ? textHeight : sizeLabel.Height;
                     
                     g.DrawString(addInfo.fieldTexts[i].ToString(), fontStd, Brushes.Black,
                         new RectangleF(xPoint2, yPoint, xPoint3 - xPoint2 + 10, sizeLabel.Height));
@@ -345,7 +345,7 @@ namespace TelnoZo.RxCommander.R500
             // values.
             int chSize = PXPos(45) - PXPos(25);
             int yPoint = yOrigin + gap;
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < ProducerSettings.InputsAnalog_CountMax; i++)
                 if (record.header.abfChannelMask[i])
                     chCount++;
 
@@ -363,7 +363,7 @@ namespace TelnoZo.RxCommander.R500
             g.ResetTransform();
 
             xPoint = xPoint4;
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < ProducerSettings.InputsAnalog_CountMax; i++)
                 if (record.header.abfChannelMask[i])
                 {
                     g.DrawString(string.Format(TextsPrint.szBandNr, i + 1), fontStdBold, Brushes.Black, new Point(xPoint, yPoint), sfCenter);
@@ -374,7 +374,7 @@ namespace TelnoZo.RxCommander.R500
             yPoint += newLine2;
             xPoint = xPoint9;
             g.DrawString(TextsPrint.szTime, fontStdBold, Brushes.Black, new Point(xPoint7, yPoint), sfCenter);
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < ProducerSettings.InputsAnalog_CountMax; i++)
                 if (record.header.abfChannelMask[i])
                 {
                     g.DrawString(TextsPrint.szGoal, fontStdBold, Brushes.Black, new Point(xPoint, yPoint), sfCenter);
@@ -384,7 +384,7 @@ namespace TelnoZo.RxCommander.R500
 
             yPoint += newLine1;
             xPoint = xPoint9;
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < ProducerSettings.InputsAnalog_CountMax; i++)
                 if (record.header.abfChannelMask[i])
                 {
                     g.DrawString(TextsPrint.szValue, fontStdBold, Brushes.Black, new Point(xPoint, yPoint), sfCenter);
@@ -411,7 +411,7 @@ namespace TelnoZo.RxCommander.R500
                             fontStd, Brushes.Black, new Point(xPoint8, yPoint), sfCenter);
 
                     xPoint = xPoint9;
-                    for (int i = 0; i < 4; i++)
+                    for (int i = 0; i < ProducerSettings.InputsAnalog_CountMax; i++)
                         if (record.header.abfChannelMask[i])
                         {
                             g.DrawString(recElements[counterRecordLine].GoalValues[i].ToString(), fontStd, Brushes.Black, new Point(xPoint, yPoint), sfCenter);
@@ -467,8 +467,7 @@ namespace TelnoZo.RxCommander.R500
         {
             // Percentage of the printable width from the left margin; e.g. width 700, margin 70,
             // 25 % gives 245.
-            int retVal = (int)(width * ((float)percentage / 100) + leftMargin);
-            return retVal;
+            return (int)(width * ((float)percentage / 100) + leftMargin);
         }
 
         /// <summary>
@@ -478,8 +477,7 @@ namespace TelnoZo.RxCommander.R500
         /// <returns></returns>
         private int PYPos(int percentage)
         {
-            int retVal = (int)(height * ((float)percentage / 100) + topMargin);
-            return retVal;
+            return (int)(height * ((float)percentage / 100) + topMargin);
         }
 
         /// <summary>

@@ -51,7 +51,7 @@ namespace TelnoZo.RxCommander.R500
 		/// </summary>
 		public static string StepName( int iStepIndex )
 			{
-			if( iStepIndex == 15 )
+			if( iStepIndex == (int)Controlers.R500.EProgramStep.end )
 				return (string)aszStepNames[1];
 			else
 				return (string)aszStepNames[0] + (iStepIndex + 1).ToString();

@@ -72,18 +72,14 @@ namespace TelnoZo.RxCommander.R500
             }
         }
 
-		/// <summary>
-		/// The parameter hides the field of the same name: it is an analog input index, not this
-		/// output's channel.
-		/// </summary>
-		protected void ControlInputChange( int iChannelIndex)
+		protected void ControlInputChange( int iInputIndex)
 		{
 			// The default hysteresis is a quarter of the allowed input range; for example, a
 			// minimum of 0 and a maximum of 1000 gives 250. The result is cast to short, so a
 			// range wider than short allows would overflow.
 			valServoHysteresis.Value = new RxLONG(
 				0, 0,
-				(short) ( Math.Abs( constants.inputAnalog[ iChannelIndex].iValueAllowed_Max - constants.inputAnalog[ iChannelIndex].iValueAllowed_Min)/4));
+				(short) ( Math.Abs( constants.inputAnalog[ iInputIndex].iValueAllowed_Max - constants.inputAnalog[ iInputIndex].iValueAllowed_Min)/4));
 		}
 
         private void valControlInput_RxValueIsChanged(object oSender, uint dwValue)
@@ -268,17 +264,17 @@ namespace TelnoZo.RxCommander.R500
             // tlacitka
             buttons = new Button[ 2];
             // The two buttons share the 360-pixel width: 360 / 2 = 180 each.
-            int iButWitdh = 360;
-            iButWitdh /= buttons.Length;
+            int iButtonWidth = 360;
+            iButtonWidth /= buttons.Length;
             int iCol = 4;
             for( int i = 0; i < buttons.Length; i++)
             {
                 Button _Button = buttons[ i] = new Button();
                 _Button.Location = new Point( iCol, iRow);
-                iCol += iButWitdh;
+                iCol += iButtonWidth;
                 _Button.Name = "button" + id.ToString();
                 _Button.TabIndex = id++;
-                _Button.Size = new Size( iButWitdh, 24);
+                _Button.Size = new Size( iButtonWidth, 24);
                 Controls.Add( _Button);
             }
             buttons[ 0].Text = TextsButtons.szGet;
@@ -349,7 +345,7 @@ namespace TelnoZo.RxCommander.R500
         /// Maps tab position to device channel number; only the first entries, one per manned
         /// relay, are filled, and the rest stay 0.
         /// </summary>
-        protected int[] aiRealysMaskTable;
+        protected int[] aiRelaysMaskTable;
 
         public FOutputsBinary_Settings( DeviceInterfaceR500 device)
         {
@@ -377,9 +373,9 @@ namespace TelnoZo.RxCommander.R500
 
             // Always eight relay slots, indexed by device channel; unmanned slots stay null and
             // get no tab.
-            aiRealysMaskTable = new int[ 8];
-            pages = new TabPage[ 8];
-            channels = new CntOutputsBinary_ChannelSettings[ 8];
+            aiRelaysMaskTable = new int[ OutputsBinary_Constants.Number];
+            pages = new TabPage[ OutputsBinary_Constants.Number];
+            channels = new CntOutputsBinary_ChannelSettings[ OutputsBinary_Constants.Number];
             for( int i = 0; i < channels.Length; i++)
             {
                 if( constants.mannedDev.outBinaryMask[ i] != EDeviceManned.Manned)
@@ -390,7 +386,7 @@ namespace TelnoZo.RxCommander.R500
                 tabControl.Controls.Add( page);
                 pages[i] = page;
 
-                aiRealysMaskTable[ id++] = i;
+                aiRelaysMaskTable[ id++] = i;
             }
             ResumeLayout( false);
             // Only the first tab's control is created now; the other channels are built, and read
@@ -399,7 +395,7 @@ namespace TelnoZo.RxCommander.R500
             
             //
             // Velikost se odvozuje od prvniho pouziteho CntOutputsBinary_ChannelSettings
-            CntOutputsBinary_ChannelSettings refChannelSettings = channels[ aiRealysMaskTable[ 0]];
+            CntOutputsBinary_ChannelSettings refChannelSettings = channels[ aiRelaysMaskTable[ 0]];
             if( null != refChannelSettings)
                 tabControl.Size = RxControl.Tab_Size(
                     refChannelSettings.Size.Width,
@@ -412,7 +408,7 @@ namespace TelnoZo.RxCommander.R500
         {
             // Turns the tab position into the device channel; a channel that already has a control
             // is not built again.
-            iIndex = aiRealysMaskTable[ iIndex];
+            iIndex = aiRelaysMaskTable[ iIndex];
             if( null != channels[ iIndex])
                 return;
 
@@ -435,7 +431,7 @@ namespace TelnoZo.RxCommander.R500
 
         public bool SaveTo( object oCaller, EMediumType eMedium)
         {
-            RxErrors eError = (RxErrors) (-1);
+            RxErrors eError = RxErrors.operation_is_not_implemented;
 
             if( !( oCaller is CntOutputsBinary_ChannelSettings))
                 return false;
@@ -460,7 +456,7 @@ namespace TelnoZo.RxCommander.R500
 
         public bool ReadFrom( object oCaller, EMediumType eMedium)
         {
-            RxErrors eError = (RxErrors) (-1);
+            RxErrors eError = RxErrors.operation_is_not_implemented;
 
             if( !( oCaller is CntOutputsBinary_ChannelSettings))
                 return false;

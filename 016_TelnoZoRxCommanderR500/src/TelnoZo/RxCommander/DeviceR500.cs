@@ -69,7 +69,7 @@ namespace TelnoZo.RxCommander
 
             // Entries with a null handler act only as parents of the submenu passed as their third
             // argument.
-            RxMenuItem[] mComander = new RxMenuItem[] {
+            return new RxMenuItem[] {
                 new RxMenuItem(TextsMain.mainMenu[0], null, submGeneralSettings),
                 new RxMenuItem(TextsMain.mainMenu[1], null, MenuItems_AccessLevels()),
                 new RxMenuItem(TextsMain.mainMenu[2], Menu_Info),
@@ -80,8 +80,6 @@ namespace TelnoZo.RxCommander
                 new RxMenuItem(TextsMain.mainMenu[7], Menu_Refresh),
                 new RxMenuItem(TextsMain.mainMenu[8], Menu_File_Close),
                 new RxMenuItem(TextsMain.mainMenu[9], Menu_Monitoring)};
-
-            return mComander;
         }
 
         /// <summary>
@@ -456,7 +454,7 @@ namespace TelnoZo.RxCommander
                     default:
                         // Řádek "(f1: Temp=-13.7/79; Del.proč.=20.9;)" pro všechny bázové režimy.
                         // Tedy kromě "Start" a "Wait".
-                        if (szInteroperability_ProcesValues.header.bProcessState < 16)
+                        if (szInteroperability_ProcesValues.header.bProcessState < (byte)EProgramRunningState.finish)
                             szResult.AppendFormat(R500.TextsInteroperability.szProcessState_Running, 
                                 szInteroperability_ProcesValues.header.bActiveProccess.ToString(), 
                                 TextsProgramOne.ProgramStepName(szInteroperability_ProcesValues.header.bProcessState), 
@@ -486,14 +484,14 @@ namespace TelnoZo.RxCommander
         /// </summary>
         public override EAccessLevels AccessLevelGet(bool serial)
         {
-            AccessLevel_LogsStates szAccessLevelState = new AccessLevel_LogsStates();
+            AccessLevel_LogsStates szAccessLevelState;
 
             // The same -13 failure code as in ProcessState_TextAndRecord. On failure this returns
             // 0 cast to EAccessLevels rather than a level read from the device. The serial flag
             // picks the serial-line level record, otherwise the user record.
             if (RxErrors.read_data_fail != DeviceInterface.AccessLevel_LogsStates_Get(out szAccessLevelState))
                 return serial ? szAccessLevelState.serial.levelActive : szAccessLevelState.user.levelActive;
-            else return 0;
+            else return EAccessLevels.NoneActive;
         }
     }
 } // namespace TelnoZo.RxCommander
