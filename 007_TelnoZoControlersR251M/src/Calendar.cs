@@ -43,10 +43,8 @@ namespace TelnoZo.Controlers.R251M
 		// ICloneable Members
 		public virtual object Clone ()
 		{
-			CalendarTable_Item clone	= null;
-
 			// Create new object
-			clone				= new CalendarTable_Item ();
+			CalendarTable_Item clone	= new CalendarTable_Item ();
 			clone.errors		= this.errors;
 			clone.bIndex_This	= this.bIndex_This;
 			clone.bIndex_Last	= this.bIndex_Last;
@@ -94,18 +92,15 @@ namespace TelnoZo.Controlers.R251M
 		/// </summary>
 		public override string ToString ()
 		{
-			StringBuilder helper		= null;
-			helper		= new StringBuilder ();
+			StringBuilder helper		= new StringBuilder ();
 			helper.AppendFormat ("{0}\n{1}", this.TimeAtToString (), this.sValue.ToString ());
 			return	helper.ToString ();
 		}
 		// ICloneable Members
 		public virtual object	Clone ()
 		{
-			CalendarData_Item clone	= null;
-
 			// Create new object
-			clone				= new CalendarData_Item(bIndex_This);
+			CalendarData_Item clone	= new CalendarData_Item(bIndex_This);
 			clone.errors		= this.errors;
 
 			clone.bIndex_This	= this.bIndex_This;
@@ -161,8 +156,7 @@ namespace TelnoZo.Controlers.R251M
 		/// </summary>
 		public static CalendarData_Item Create_FreeItem (int iIndex)
 		{
-			CalendarData_Item newFreeItem	= null;
-			newFreeItem						= new CalendarData_Item (iIndex);
+			CalendarData_Item newFreeItem	= new CalendarData_Item (iIndex);
 			newFreeItem.bIndex_Prev			= CalendarData_Item.InvalidIndex;
 			newFreeItem.bIndex_Next			= CalendarData_Item.InvalidIndex;
 			return	newFreeItem;

@@ -92,7 +92,7 @@ namespace TelnoZo.Controlers.R251M
 	[StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Ansi)]
 	unsafe public struct SAcquire_Settings
 	{
-		public fixed byte bArrGroupsMemberStatus_immutibleallocate[SConstants.Acquire.GroupsUsedCount];
+		public fixed byte bArrGroupsMemberStatus[SConstants.Acquire.GroupsUsedCount];
 	} //struct SAcquire_Settings
 
 	/// <summary>
@@ -531,7 +531,7 @@ namespace TelnoZo.Controlers.R251M
 		unsafe public static extern bool ah(CommunicationChannel* channelCommunicationResource, byte i_device, SSerialResult* o_sCommunicationResult, SDeviceCommunication_Settings* io_sData);
 		[DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
 		[return: MarshalAs(UnmanagedType.U1)]
-		unsafe public static extern bool ai(CommunicationChannel* channelCommunicationResource, byte i_device, SSerialCommunication_BaudRate* o_sCommunicationResult, SSerial_GetIndexed* io_sIndexer);
+		unsafe public static extern bool ai(CommunicationChannel* channelCommunicationResource, byte i_device, SSerialCommunication_BaudRate* o_sBaudRate, SSerial_GetIndexed* io_sIndexer);
 		[DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
 		[return: MarshalAs(UnmanagedType.U1)]
 		unsafe public static extern bool aj(AbstractCommunicationInterfaces* channelCommunicationResource, byte i_address, byte i_device, SDeviceCommunication_Settings* io_sData);
@@ -540,7 +540,7 @@ namespace TelnoZo.Controlers.R251M
 		unsafe public static extern bool ak(AbstractCommunicationInterfaces* channelCommunicationResource, byte i_address, byte i_device, SSerialResult* o_sCommunicationResult, SDeviceCommunication_Settings* io_sData);
 		[DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
 		[return: MarshalAs(UnmanagedType.U1)]
-		unsafe public static extern bool al(AbstractCommunicationInterfaces* channelCommunicationResource, byte i_address, byte i_device, SSerialCommunication_BaudRate* o_sCommunicationResult, SSerial_GetIndexed* io_sIndexer);
+		unsafe public static extern bool al(AbstractCommunicationInterfaces* channelCommunicationResource, byte i_address, byte i_device, SSerialCommunication_BaudRate* o_sBaudRate, SSerial_GetIndexed* io_sIndexer);
 		[DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
 		[return: MarshalAs(UnmanagedType.U1)]
 		unsafe public static extern bool am(CommunicationChannel* channelCommunicationResource, byte i_device, SErrorsStates* o_Errors);

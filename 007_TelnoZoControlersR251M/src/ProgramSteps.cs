@@ -41,9 +41,9 @@ namespace TelnoZo.Controlers.R251M
 		public void			clear ()
 		{
 			this.validity				= EProgramValidity.programFree;
-			this.prgLock				= 0;
+			this.prgLock				= EAccessLevels.unlocked;
 			this.bStepsCount			= 0;
-			this.errors					= 0;
+			this.errors					= RxErrors.no_errors;
 
 			this.wRunCount				= 0;
 			this.dwLastModify			= 0;
@@ -98,7 +98,7 @@ namespace TelnoZo.Controlers.R251M
 		}
 		public void			clear ()
 		{
-			errors				= 0;
+			errors				= RxErrors.no_errors;
 			bProgramNumber		= 0;
 			bStepNumber			= 0;
 

@@ -139,7 +139,7 @@ namespace TelnoZo.Controlers.R251M
 		/// </summary>
 		public ProgramOne()
 		{
-			steps = new ProgramOne_Step[9];
+			steps = new ProgramOne_Step[SelnoNex.Base.SConstants.ProgramSteps.ProgramStepsCount];
 			relays = new ProgramOne_RelaysAll();
 		}
 		/// <summary>
@@ -167,7 +167,7 @@ namespace TelnoZo.Controlers.R251M
 		{
 			// Deletes from index 8 down so that no step is shifted before it is itself deleted;
 			// indexes at or past bStepsCount are skipped by DeleteStep.
-			for(int n = 8; n >= 0; n--)
+			for(int n = ProducerSettings.ProgramOne_Steps_Count; n >= 0; n--)
 			{
 				DeleteStep((byte)n);
 			}

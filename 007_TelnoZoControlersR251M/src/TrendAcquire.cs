@@ -79,8 +79,8 @@ namespace TelnoZo.Controlers.R251M
 		public static Acquire_MeasuredValue operator + (Acquire_MeasuredValue val1, Acquire_MeasuredValue val2)
 		{
 			Acquire_MeasuredValue sum	= new Acquire_MeasuredValue ();
-			sum.dwTime		= (UInt32)(val1.dwTime + val2.dwTime);
-			sum.qwQuantum		= (UInt64)(val1.qwQuantum + val2.qwQuantum);
+			sum.dwTime		= val1.dwTime + val2.dwTime;
+			sum.qwQuantum		= val1.qwQuantum + val2.qwQuantum;
 
 			return	sum;
 		}

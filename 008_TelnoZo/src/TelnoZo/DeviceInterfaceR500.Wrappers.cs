@@ -24,7 +24,7 @@ namespace TelnoZo.Controlers
     /// </summary>
     protected byte bAddress
     {
-      get { return (byte) lpsComChannelEnvelope.DeviceAddress; }
+      get { return lpsComChannelEnvelope.DeviceAddress; }
     }
 
     /// <summary>

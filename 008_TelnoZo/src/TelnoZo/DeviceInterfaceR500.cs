@@ -19,7 +19,6 @@ namespace TelnoZo
     {
       R500.AccessLevel_LogsStates  acLevelsLogs;
 
-      acLevelsLogs = new R500.AccessLevel_LogsStates ();
       AccessLevel_LogsStates_Get (out acLevelsLogs);
     }
 
@@ -28,16 +27,16 @@ namespace TelnoZo
     R500.AccessLevelOne_Password
       lpcPassword = new R500.AccessLevelOne_Password ();
 
-    AccessLevel_LogResult   lpcLogin = new AccessLevel_LogResult ();
+    AccessLevel_LogResult   lpcLogin;
 
     // Logging in with the default access level and no password set is how this class logs out.
-    lpcPassword.level = default (EAccessLevels);
+    lpcPassword.level = EAccessLevels.level_logout;
     return AccessLevel_Login (ref lpcPassword, out lpcLogin);
   }
 
 	public virtual RxErrors ProgramOne_Get (uint dwProgramNumber, R500.ProgramOne lpcProgram)
 	{
-    byte  bProgramIndex, d;
+    byte  bProgramIndex, bStepIndex;
     RxErrors err = RxErrors.None;
     FRxRunningOperation runningOp;
 
@@ -58,15 +57,15 @@ namespace TelnoZo
           throw new Exception_DeviceNotRespond ();
       runningOp.Value = 1;
       // All 16 step slots are always read, whatever the header's step count.
-      for (d = 0; d < 16; d ++)
+      for (bStepIndex = 0; bStepIndex < R500.ProducerSettings.ProgramOne_Steps_Count + 1; bStepIndex ++)
       {
-        if (!RxErrors_Decoder.IsSuccess (ProgramOne_Step_Get (bProgramIndex, d, ref lpcProgram.steps[d])))
-          if (!RxErrors_Decoder.IsSuccess (ProgramOne_Step_Get (bProgramIndex, d, ref lpcProgram.steps[d])))
+        if (!RxErrors_Decoder.IsSuccess (ProgramOne_Step_Get (bProgramIndex, bStepIndex, ref lpcProgram.steps[bStepIndex])))
+          if (!RxErrors_Decoder.IsSuccess (ProgramOne_Step_Get (bProgramIndex, bStepIndex, ref lpcProgram.steps[bStepIndex])))
             throw new Exception_DeviceNotRespond ();
-        runningOp.Value = d + 2;
+        runningOp.Value = bStepIndex + 2;
       }
-      // After the loop d is 16, so this sets the bar to 18.
-      runningOp.Value = d + 2;
+      // After the loop bStepIndex is 16, so this sets the bar to 18.
+      runningOp.Value = bStepIndex + 2;
       if (!RxErrors_Decoder.IsSuccess (ProgramOne_RelaysAll_Get (bProgramIndex, ref lpcProgram.relays)))
         if (!RxErrors_Decoder.IsSuccess (ProgramOne_RelaysAll_Get (bProgramIndex, ref lpcProgram.relays)))
           throw new Exception_DeviceNotRespond ();
@@ -86,7 +85,7 @@ namespace TelnoZo
 
 	public virtual RxErrors ProgramOne_Set (uint dwProgramNumber, R500.ProgramOne lpcProgram)
 	{
-    byte          bProgramIndex, d;
+    byte          bProgramIndex, bStepIndex;
     RxErrors      err = RxErrors.None;
     FRxRunningOperation runningOp;
 
@@ -111,19 +110,19 @@ namespace TelnoZo
       if (RxErrors_Decoder.IsSuccess(err))
       {
         runningOp.Value = 1;
-        for (d=0; d<16; d++)
+        for (bStepIndex=0; bStepIndex<R500.ProducerSettings.ProgramOne_Steps_Count + 1; bStepIndex++)
         {
-          err = ProgramOne_Step_Set (bProgramIndex, d, ref lpcProgram.steps[d]);
+          err = ProgramOne_Step_Set (bProgramIndex, bStepIndex, ref lpcProgram.steps[bStepIndex]);
           // Steps and relays get a second try on any failure, not only on a timeout.
           if (!RxErrors_Decoder.IsSuccess(err))  // try again
           {
-            err = ProgramOne_Step_Set (bProgramIndex, d, ref lpcProgram.steps[d]);
+            err = ProgramOne_Step_Set (bProgramIndex, bStepIndex, ref lpcProgram.steps[bStepIndex]);
             if (!RxErrors_Decoder.IsSuccess(err))
               throw new Exception_DeviceNotRespond ();
           }
-          runningOp.Value = d + 2;
+          runningOp.Value = bStepIndex + 2;
         }
-        runningOp.Value = d + 2;
+        runningOp.Value = bStepIndex + 2;
         err = ProgramOne_RelaysAll_Set (bProgramIndex, ref lpcProgram.relays);
         if (!RxErrors_Decoder.IsSuccess(err))  // try again
         {

@@ -136,8 +136,7 @@ namespace TelnoZo
         }
         public void DeleteStep (byte bStepIndex)
         {
-          ERelayProgramFunctions prgfunc = programFunction;
-          switch (prgfunc)
+          switch (programFunction)
           {
             case ERelayProgramFunctions.segments:
               segments.wStepSegments = DeleteStepSegments (bStepIndex, segments.wStepSegments);
@@ -166,19 +165,19 @@ namespace TelnoZo
         /// The argument is unused; this constructor only makes sure there are 8 relays with indices
         /// 0..7. With the default struct value, relays is null.
         /// </summary>
-        public ProgramOne_RelaysAll (byte AA) : this ()
+        public ProgramOne_RelaysAll (byte bUnused) : this ()
         {
           byte       d;
 
-          relays = new ProgramOne_Relay[8];
+          relays = new ProgramOne_Relay[ProducerSettings.OutputsBinary_CountMax];
           relays.Initialize ();
 
-          for (d = 0; d < 8; d++)
+          for (d = 0; d < ProducerSettings.OutputsBinary_CountMax; d++)
             relays[d].bRelayIndex = d;
         }
         public void DeleteStep (byte bStepIndex)
         {
-          for (byte d = 0; d < 8; d++)
+          for (byte d = 0; d < ProducerSettings.OutputsBinary_CountMax; d++)
             relays[d].DeleteStep (bStepIndex);
         }
       }
@@ -230,7 +229,7 @@ namespace TelnoZo
         {
           // Deleting from the highest index down keeps every index valid. Steps beyond the count
           // and the last step are refused, so one step is left before the header is cleared.
-          for (int i = 15; i >= 0; i --)
+          for (int i = ProducerSettings.ProgramOne_Steps_Count; i >= 0; i --)
             DeleteStep ((byte) i);
           header.clear ();
         }
@@ -284,12 +283,12 @@ namespace TelnoZo
         dwTimeOfChange;
 
         /// <summary>
-        /// recordsCount is unused; there are always 4 channel mask flags and 16 step headers.
+        /// bUnused is unused; there are always 4 channel mask flags and 16 step headers.
         /// </summary>
-        public ProgramRecord_Directory_Header (byte recordsCount) : this ()
+        public ProgramRecord_Directory_Header (byte bUnused) : this ()
         {
-          abfChannelMask = new bool[4];
-          stepHeaders = new ProgramRecord_Directory_OneStep_Header[16];
+          abfChannelMask = new bool[ProducerSettings.InputsAnalog_CountMax];
+          stepHeaders = new ProgramRecord_Directory_OneStep_Header[SProgramRecord_Directory_Header.StepHeadersCount];
           abfChannelMask.Initialize ();
           stepHeaders.Initialize ();
         }
@@ -348,13 +347,13 @@ namespace TelnoZo
         public UInt32[]
         adwRelaysTimes;
 
-        public Info_TrackedValues_Monitored (byte aa) : this ()
+        public Info_TrackedValues_Monitored (byte bUnused) : this ()
         {
-          aiMinimalValue = new short[4];
+          aiMinimalValue = new short[ProducerSettings.InputsAnalog_CountMax];
           aiMinimalValue.Initialize ();
-          aiMaximalValue = new short[4];
+          aiMaximalValue = new short[ProducerSettings.InputsAnalog_CountMax];
           aiMaximalValue.Initialize ();
-          adwRelaysTimes = new UInt32[8];
+          adwRelaysTimes = new UInt32[ProducerSettings.OutputsBinary_CountMax];
           adwRelaysTimes.Initialize ();
         }
       }
@@ -405,7 +404,7 @@ namespace TelnoZo
         public UInt32
         dwTimeOfChange;
 
-        public PowerMeasure_Settings (byte aa) : this ()
+        public PowerMeasure_Settings (byte bUnused) : this ()
         {
           // One flag for each of the up to 3 power phases.
           phase = new bool[PowerPhases_MaxCount];
@@ -426,7 +425,7 @@ namespace TelnoZo
         public PowerMeasure_Runtime ()
         {
           // One counter per phase, and PowerTestSamples_Count (10) test result slots.
-          abChannelCounter = new byte[3];
+          abChannelCounter = new byte[PowerMeasure_Settings.PowerPhases_MaxCount];
           abTestsResults = new byte[PowerTestSamples_Count];
           abChannelCounter.Initialize ();
           abTestsResults.Initialize ();

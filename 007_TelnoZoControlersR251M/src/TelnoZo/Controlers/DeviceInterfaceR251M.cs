@@ -16,25 +16,24 @@ namespace TelnoZo.Controlers
 		/// </summary>
 		public DeviceInterfaceR251M(DeviceInterfaceBase lpcCommanderBase) : base(lpcCommanderBase.ComChannel_Get(), true) //konstruktor
 		{
-			var MaxIndex = new AccessLevel_LogsStates();
-			AccessLevel_LogsStates_Get(ref MaxIndex);
+			var logsStates = new AccessLevel_LogsStates();
+			AccessLevel_LogsStates_Get(ref logsStates);
 		}
 
 		public new virtual RxErrors AccessLevel_Logout()
 		{
 			// Logging out is a login at level 0.
-			var Max4 = new AccessLevelOne_Password();
-			var Max3 = new AccessLevel_LogResult();
-			Max4.level = 0;
-			var lresult = AccessLevel_Login(ref Max4, ref Max3);
-			return lresult;
+			var password = new AccessLevelOne_Password();
+			var logResult = new AccessLevel_LogResult();
+			password.level = EAccessLevels.level_logout;
+			return AccessLevel_Login(ref password, ref logResult);
 		}
 
 		public virtual RxErrors ProgramOne_Get(uint dwProgramNumber, ProgramOne lpcProgram, bool ShowProgress)
 		{
 			byte bStepIndex;
 			var lresult = RxErrors.Success;
-			FRxRunningOperation lpcForm = null;
+			FRxRunningOperation lpcForm;
 			// The form is always created, even when ShowProgress is false, because the code below
 			// writes its Value and closes it in finally. Its range is 0 to 11: header, nine steps
 			// and relays.
@@ -57,7 +56,7 @@ namespace TelnoZo.Controlers
 						throw(new Exception_DeviceNotRespond());
 				}
 				lpcForm.Value = 1;
-				for(bStepIndex = 0; bStepIndex < 9; bStepIndex ++)
+				for(bStepIndex = 0; bStepIndex < SelnoNex.Base.SConstants.ProgramSteps.ProgramStepsCount; bStepIndex ++)
 				{
 					if(!RxErrors_Decoder.IsSuccess(ProgramOne_Step_Get(bProgramNumber, bStepIndex, ref lpcProgram.steps[bStepIndex])))
 					{
@@ -89,16 +88,14 @@ namespace TelnoZo.Controlers
 
 		public virtual RxErrors ProgramOne_Get(uint dwProgramNumber, ProgramOne lpcProgram)
 		{
-			var lresult = ProgramOne_Get(dwProgramNumber, lpcProgram, true);
-			return lresult;
+			return ProgramOne_Get(dwProgramNumber, lpcProgram, true);
 		}
 
 		public virtual RxErrors ProgramOne_Set(uint dwProgramNumber, ProgramOne lpcProgram, bool ShowProgress)
 		{
 			var lresult = RxErrors.Success;
 			byte bStepIndex;
-			FRxRunningOperation lpcForm = null;
-			lpcForm = new FRxRunningOperation(TextBase_Program.szProgramWriting.ToString(), 0, 11);
+			FRxRunningOperation lpcForm = new FRxRunningOperation(TextBase_Program.szProgramWriting.ToString(), 0, 11);
 			if(ShowProgress)
 			{
 				lpcForm.Show();
@@ -121,7 +118,7 @@ namespace TelnoZo.Controlers
 				if(lresult != RxErrors.Device_ObjectsPriority)
 				{
 					lpcForm.Value = 1;
-					for(bStepIndex = 0; bStepIndex < 9; bStepIndex ++)
+					for(bStepIndex = 0; bStepIndex < SelnoNex.Base.SConstants.ProgramSteps.ProgramStepsCount; bStepIndex ++)
 					{
 						lresult = ProgramOne_Step_Set(bProgramNumber, bStepIndex, ref lpcProgram.steps[bStepIndex]);
 						if(!RxErrors_Decoder.IsSuccess(lresult))
@@ -161,15 +158,14 @@ namespace TelnoZo.Controlers
 
 		public virtual RxErrors ProgramOne_Set(uint dwProgramNumber, ProgramOne lpcProgram)
 		{
-			var lresult = ProgramOne_Set(dwProgramNumber, lpcProgram, true);
-			return lresult;
+			return ProgramOne_Set(dwProgramNumber, lpcProgram, true);
 		}
 
 		public virtual RxErrors ProgramRecord_Get(int iRecordIndex, ref ProgramRecords lpsRecord)
 		{
 			int n;
 			RxErrors lresult;
-			FRxRunningOperation lpcForm = null;
+			FRxRunningOperation lpcForm;
 			ArrayList lpsData;
 			lresult = ProgramRecord_Directory_Header_Get(iRecordIndex, ref lpsRecord.header);
 			if(lresult != RxErrors.Success) return lresult;
@@ -207,39 +203,39 @@ namespace TelnoZo.Controlers
 		//****************************PRIVATE (INTERNAL)**************************************
 		private ERelayProgramFunctions RelayFunction_FromMcu(byte bFunction)
 		{
-			var bFunctionReal = ERelayProgramFunctions.none;
+			var function = ERelayProgramFunctions.none;
 			// The MCU code is shifted down by one before matching: code 1 maps to segments, 2 to
 			// bands, 3 to watching, 4 to servo and 5 to cooler, and anything else maps to none.
 			switch((ERelayProgramFunctions)(bFunction - 1))
 			{
 				case ERelayProgramFunctions.none:
-					bFunctionReal = ERelayProgramFunctions.segments;
+					function = ERelayProgramFunctions.segments;
 					break;
 				case ERelayProgramFunctions.Rplus0:
-					bFunctionReal = ERelayProgramFunctions.bands;
+					function = ERelayProgramFunctions.bands;
 					break;
 				case ERelayProgramFunctions.Rminus0:
-					bFunctionReal = ERelayProgramFunctions.servo;
+					function = ERelayProgramFunctions.servo;
 					break;
 				case ERelayProgramFunctions.Rplus1:
-					bFunctionReal = ERelayProgramFunctions.watching;
+					function = ERelayProgramFunctions.watching;
 					break;
 				case ERelayProgramFunctions.Rminus1:
-					bFunctionReal = ERelayProgramFunctions.cooler;
+					function = ERelayProgramFunctions.cooler;
 					break;
 				default:
-					bFunctionReal = ERelayProgramFunctions.none;
+					function = ERelayProgramFunctions.none;
 					break;
 			}
-			return bFunctionReal;
+			return function;
 		}
 
-		private byte RelayFunction_ToMcu(ERelayProgramFunctions bFunction)
+		private byte RelayFunction_ToMcu(ERelayProgramFunctions function)
 		{
 			byte bReturn = 0;
 			// Shifts by 7 so that segments (7) maps to 1, bands to 2, watching to 3, servo to 4
 			// and cooler to 5, the reverse of RelayFunction_FromMcu; other values give 0.
-			switch((ERelayProgramFunctions)((int)bFunction - 7))
+			switch((ERelayProgramFunctions)((int)function - (int)ERelayProgramFunctions.segments))
 			{
 				case ERelayProgramFunctions.none:
 					bReturn = 1;

@@ -114,12 +114,11 @@ namespace Controlers.InterfaceR500
         public static unsafe extern bool ControlParam_Group_Function_GetSettings(CommunicationChannel* pChannel, byte iDeviceAddress, SControlParam_Group_Settings* pGroupSettings, SSerial_GetIndexed* pDeviceGroups);
 
         /// <summary>
-        /// The parameter is named iDeviceAddress here but is typed short instead of byte, and the
-        /// function returns a short, not a bool.
+        /// The parameter is a short, and the function returns a short, not a bool.
         /// </summary>
         [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
         [SuppressUnmanagedCodeSecurity()]
-        public static unsafe extern short ControlParam_Group_Function_GetSelected(CommunicationChannel* pChannel, short iDeviceAddress);
+        public static unsafe extern short ControlParam_Group_Function_GetSelected(CommunicationChannel* pChannel, short sValue);
 
         [DllImport("Contoso.RC.CommunicationInterfaces.dll", CallingConvention = CallingConvention.StdCall)]
         [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -134,20 +133,18 @@ namespace Controlers.InterfaceR500
         public static unsafe extern bool ControlParam_Function_GetVariables(CommunicationChannel* pChannel, byte iDeviceAddress, SControlParam_Variables* pVariables);
 
         /// <summary>
-        /// Both the argument and the return value are float, although the parameter keeps the
-        /// iDeviceAddress name used elsewhere.
+        /// Both the argument and the return value are float.
         /// </summary>
         [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
         [SuppressUnmanagedCodeSecurity()]
-        public static unsafe extern float ControlParam_Function_GetSetPoint(CommunicationChannel* pChannel, float iDeviceAddress);
+        public static unsafe extern float ControlParam_Function_GetSetPoint(CommunicationChannel* pChannel, float flValue);
 
         /// <summary>
-        /// Both the argument and the return value are sbyte here, unlike the byte address used by
-        /// the other calls.
+        /// Both the argument and the return value are sbyte.
         /// </summary>
         [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
         [SuppressUnmanagedCodeSecurity()]
-        public static unsafe extern sbyte ControlParam_Function_GetManual(CommunicationChannel* pChannel, sbyte iDeviceAddress);
+        public static unsafe extern sbyte ControlParam_Function_GetManual(CommunicationChannel* pChannel, sbyte cValue);
 
         [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
         [SuppressUnmanagedCodeSecurity()]

@@ -37,14 +37,9 @@ namespace TelnoZo.Controlers.R500
         /// </summary>
         public ErrorStates_SettingsErrors()
         {
-            byte[] outputErrors = new byte[8];
-            // Initialize on an array of value types without a constructor does nothing, so the
-            // array simply stays all zeros.
-            outputErrors.Initialize();
-            this.outputBinary_abErrors = outputErrors;
-            ErrorStates_SettingsErrors_InputsAnalog_Channels[] channels = new ErrorStates_SettingsErrors_InputsAnalog_Channels[4];
-            channels.Initialize();
-            this.inputsAnalog_Channels = channels;
+            this.outputBinary_abErrors = new byte[ProducerSettings.OutputsBinary_CountMax];
+            this.inputsAnalog_Channels = new ErrorStates_SettingsErrors_InputsAnalog_Channels[ProducerSettings.InputsAnalog_CountMax];
+            this.inputsAnalog_Channels.Initialize();
         }
     }
 
@@ -106,12 +101,8 @@ namespace TelnoZo.Controlers.R500
         /// </summary>
         public ErrorStates_Runtime_PowerCheck()
         {
-            byte[] durationsOn = new byte[3];
-            durationsOn.Initialize();
-            this.phases_abFailureDurationOn = durationsOn;
-            byte[] durationsOff = new byte[3];
-            durationsOff.Initialize();
-            this.phases_abFailureDurationOff = durationsOff;
+            this.phases_abFailureDurationOn = new byte[PowerMeasure_Settings.PowerPhases_MaxCount];
+            this.phases_abFailureDurationOff = new byte[PowerMeasure_Settings.PowerPhases_MaxCount];
         }
     }
 

@@ -266,12 +266,8 @@ namespace TelnoZo.Controlers.R500
         public byte[] abAnalog_State;
         public Outputs_ActualStates()
         {
-            bool[] relaysState = new bool[8];
-            relaysState.Initialize();
-            this.afRelaysState = relaysState;
-            byte[] analogState = new byte[4];
-            analogState.Initialize();
-            this.abAnalog_State = analogState;
+            this.afRelaysState = new bool[ProducerSettings.OutputsBinary_CountMax];
+            this.abAnalog_State = new byte[ProducerSettings.OutputsAnalog_CountMax];
         }
     }
 
@@ -324,7 +320,7 @@ namespace TelnoZo.Controlers.R500
         public ControlParam_Group_Settings(int iIndex)
         {
             this.iIndex = iIndex;
-            this.dimension = new ControlParam_GroupOneDimension[4];
+            this.dimension = new ControlParam_GroupOneDimension[ProducerSettings.GroupDimension_Max];
         }
 
         public int Index
@@ -377,32 +373,17 @@ namespace TelnoZo.Controlers.R500
         /// </summary>
         public ControlParam_Variables()
         {
-            short[] valuesCalculated = new short[4];
-            valuesCalculated.Initialize();
-            this.asValueCalculated = valuesCalculated;
+            this.asValueCalculated = new short[4];
             // Enum elements start as 0, whichever member that is.
             this.aEtap = new EProgramStepEtap[4];
-            float[] proportional = new float[4];
-            proportional.Initialize();
-            this.arProportional = proportional;
-            float[] derivation = new float[4];
-            derivation.Initialize();
-            this.arDerivation = derivation;
-            float[] integration = new float[4];
-            integration.Initialize();
-            this.arIntegration = integration;
-            float[] valuesPrevious = new float[4];
-            valuesPrevious.Initialize();
-            this.arValuePrevious = valuesPrevious;
-            short[] valuesMeasured = new short[4];
-            valuesMeasured.Initialize();
-            this.asValueMeasured = valuesMeasured;
-            float[] valuesMeasuredReal = new float[4];
-            valuesMeasuredReal.Initialize();
-            this.arValueMeasured = valuesMeasuredReal;
-            RunningProgram_State_StepValues_Actions[] stepActions = new RunningProgram_State_StepValues_Actions[4];
-            stepActions.Initialize();
-            this.actions = stepActions;
+            this.arProportional = new float[4];
+            this.arDerivation = new float[4];
+            this.arIntegration = new float[4];
+            this.arValuePrevious = new float[4];
+            this.asValueMeasured = new short[4];
+            this.arValueMeasured = new float[4];
+            this.actions = new RunningProgram_State_StepValues_Actions[4];
+            this.actions.Initialize();
         }
     }
 
@@ -424,8 +405,8 @@ namespace TelnoZo.Controlers.R500
         /// Five groups matches GroupsCount_Max; each group receives its index in the constructor.
         /// </summary>
         public ControlParam_Settings settings = new ControlParam_Settings();
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst=5)]
-        public TelnoZo.Controlers.R500.ControlParam_Group_Settings[] groups = new ControlParam_Group_Settings[5];
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst=ProducerSettings.GroupsCount_Max)]
+        public TelnoZo.Controlers.R500.ControlParam_Group_Settings[] groups = new ControlParam_Group_Settings[ProducerSettings.GroupsCount_Max];
         public TelnoZo.Controlers.R500.ControlParam_Group_Settings actualGroup;
         public ControlParam()
         {
@@ -679,10 +660,9 @@ namespace TelnoZo.Controlers.R500
             this.errors = TelnoZo.Controlers.Base.RxErrors.noErrors;
             this.wStepTime = 0;
             this.bfExist = false;
-            TelnoZo.Controlers.R500.EProgramTypes programType = this.programType;
             // Clears only the value set for the current type; any other type leaves both sets
             // untouched.
-            switch (programType)
+            switch (this.programType)
             {
                 case TelnoZo.Controlers.R500.EProgramTypes.withTime:
                     this.valuesWithTime.clear();
@@ -723,9 +703,7 @@ namespace TelnoZo.Controlers.R500
         /// </summary>
         public ProgramOne_Step_WithTime()
         {
-            short[] goalValues = new short[4];
-            goalValues.Initialize();
-            this.aiGoalValues = goalValues;
+            this.aiGoalValues = new short[4];
         }
 
         public void clear()
