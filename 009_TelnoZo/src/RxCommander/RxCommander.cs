@@ -53,7 +53,6 @@ namespace TelnoZo.RxCommander
 			settingsBase = new SettingsBase();
 			RxSettings.Load();
 			InitializeComponent();
-			readSave = readSave;
 			myAssembly = Assembly.GetExecutingAssembly();
 
 			base.SettingsRead();
@@ -292,8 +291,8 @@ namespace TelnoZo.RxCommander
 				foreach(DevicesListValues newDeviceValue in rxDevicesValues){
 					DeviceInterfaceBase defaultDeviceBase;
 
-					CommunicationOnChannelEnvelope rxLogging = CommunicationList.Channel_Open(newDeviceValue.szPortName, newDeviceValue.bAddress);
-					defaultDeviceBase = new DeviceInterfaceBase(rxLogging, true);
+					CommunicationOnChannelEnvelope channel = CommunicationList.Channel_Open(newDeviceValue.szPortName, newDeviceValue.bAddress);
+					defaultDeviceBase = new DeviceInterfaceBase(channel, true);
 					this.Device_CreateNew(defaultDeviceBase);
 				}
 			}
@@ -314,7 +313,7 @@ namespace TelnoZo.RxCommander
 			switch(eType){
 				// An unrecognised unit releases its channel at once, as do families without a
 				// panel, such as R252.
-				case(0):{
+				case(DevicesFamily.none):{
 					if(comBase != null)
 						comBase.ComChannel_Close();
 					return;
@@ -393,11 +392,11 @@ namespace TelnoZo.RxCommander
 			}
 
 			//vypocitani nove vysky
-			Height = (((iDevicesCount - 1) / 3) + 1) * iNewHeight + 90;
+			Height = (((iDevicesCount - 1) / DEVICES_IN_ROW) + 1) * iNewHeight + 90;
 
 			//vypocitani nove sirky
-			if(iDevicesCount > 3)
-				iDevicesCount = 3;
+			if(iDevicesCount > DEVICES_IN_ROW)
+				iDevicesCount = DEVICES_IN_ROW;
 			// The width is taken for at most three columns and never drops below MIN_FORM_WIDTH.
 			// For example, 2 panels of width 150 give 308+13 = 321.
 			iNewWidth = iDevicesCount * (iNewWidth + 4);
@@ -413,7 +412,7 @@ namespace TelnoZo.RxCommander
 		{
 			// Positions are assigned again in array order after the shift, so that the grid has no
 			// gaps.
-			byte iDevices = 0;
+			byte bDevices = 0;
 
 			for(int i=iRemovedItemIndex+1; i<rxDevicesList.Length; i++)
 				rxDevicesList[i-1] = rxDevicesList[i];
@@ -422,7 +421,7 @@ namespace TelnoZo.RxCommander
 			foreach (DeviceBase rx in rxDevicesList)
 			{
 				if(rx !=null)
-					rx.Location = Device_Position(iDevices++);
+					rx.Location = Device_Position(bDevices++);
 			}
 			// end of ReorderDeviceBoxes
 		}

@@ -49,7 +49,7 @@ namespace TelnoZo.RxCommander
 		/// </summary>
 		public static void Load()
 		{
-			SerSettings serSettings = new SerSettings();
+			SerSettings serSettings;
 			
 			XmlSerializer serializer = new XmlSerializer(typeof(SerSettings));
 			TextReader reader;

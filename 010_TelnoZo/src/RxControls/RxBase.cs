@@ -20,7 +20,7 @@ namespace TelnoZo.RxControls
 
 		// Suppose refresh button clicked
         public event EventRefreshIconClick RefreshClick = null;
-        private void groupBoxName_Click(object sender,System.EventArgs e)
+        private void pbRefreshIcon_Click(object sender,System.EventArgs e)
 		{
 			if (RefreshClick != null) RefreshClick(sender,e);
 		}
@@ -42,7 +42,7 @@ namespace TelnoZo.RxControls
 			// Calls the virtual MenuItems_GetAll from this constructor, so an override runs before
 			// the derived constructor body.
 			PopupMenu_Create();
-			pbRefreshIcon.Click+=new EventHandler(groupBoxName_Click);
+			pbRefreshIcon.Click+=new EventHandler(pbRefreshIcon_Click);
 		}
 
 		public virtual void ComChannel_Close()

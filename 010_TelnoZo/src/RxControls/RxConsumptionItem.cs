@@ -154,7 +154,7 @@ namespace TelnoZo.RxControls
 		{
 			// Watts times seconds, divided by 3,600,000, gives kWh rounded to 3 places. Example:
 			// 100 W for 7200 s gives 0.2.
-			get { return Decimal.Round((decimal)((decimal)(Power * Time)/(decimal)3600000),3); }
+			get { return Decimal.Round(Power * Time / 3600000m, 3); }
 		}
 		private void RedrawAndNotify()
 		{

@@ -32,7 +32,6 @@ namespace TelnoZo.RxControls
         {
             // The default range is the whole UInt32 range, so until ValueMax narrows it, only text
             // that does not parse is flagged.
-            rxNumber.Max = 0;
             rxNumber.Min = 0;
             rxNumber.Max = UInt32.MaxValue;
 
@@ -263,7 +262,7 @@ namespace TelnoZo.RxControls
             }
             set
             {
-                this.ValueDW = (UInt32)value;
+                this.ValueDW = value;
             }
         }
 
@@ -292,7 +291,7 @@ namespace TelnoZo.RxControls
             }
         }
 
-        public virtual bool ReadOnly
+        public virtual bool ValueEnabled
         {
             get
             {

@@ -25,7 +25,6 @@ namespace TelnoZo.RxControls
 
 		public RxExtEditLONG()
 		{
-			rxNumber.Max = 0;
 			// The default range is the whole Int32 range.
 			rxNumber.Min = Int32.MinValue;
 			rxNumber.Max = Int32.MaxValue;
@@ -229,7 +228,7 @@ namespace TelnoZo.RxControls
 			{
 				// Widening keeps the sign. The getter's cast back keeps only the low 16 bits, so
 				// 70000 reads as 4464.
-				this.ValueL = (Int32)value;
+				this.ValueL = value;
 			}
 		}
 

@@ -28,7 +28,6 @@ namespace TelnoZo.RxControls
 
 		public RxExtEditMultiDW()
 		{
-			this.rxNumber.Max = 0;
 			this.rxNumber.Min = 0;
 			// The default range is the whole UInt32 range.
 			this.rxNumber.Max = UInt32.MaxValue;

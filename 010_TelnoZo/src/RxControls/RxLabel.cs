@@ -36,23 +36,23 @@ namespace TelnoZo.RxControls
 			{
 				base.Height = 16;
 
-				int lValueBoxWidth = base.Width - labelValue.Width - 4;
+				int iDescriptionWidth = base.Width - labelValue.Width - 4;
 
 				// When the control is narrower than the value label plus the gap, the control is
 				// widened instead of the label going negative; e.g. value width 80 gives a minimum
 				// control width of 84.
-				if (lValueBoxWidth < 0)
+				if (iDescriptionWidth < 0)
 				{
-					lValueBoxWidth = 0;
-					base.Width = lValueBoxWidth + labelValue.Width + 4;
+					iDescriptionWidth = 0;
+					base.Width = iDescriptionWidth + labelValue.Width + 4;
 				}
 			
-				labelDescrition.Width = lValueBoxWidth;
+				labelDescrition.Width = iDescriptionWidth;
 
 				labelValue.Height = 16;
 				labelDescrition.Height = 16;
 
-				labelValue.Location = new Point(lValueBoxWidth + 4, 0);
+				labelValue.Location = new Point(iDescriptionWidth + 4, 0);
 
 			} catch (System.NullReferenceException) {}
 		}

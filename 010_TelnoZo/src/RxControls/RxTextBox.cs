@@ -111,27 +111,27 @@ namespace TelnoZo.RxControls
 		/// </summary>
 		protected void CorrectSize() 
 		{
-			int lValueBoxWidth = base.Width - (textBoxValue.Width + 24);
+			int iDescriptionWidth = base.Width - (textBoxValue.Width + 24);
 
 			// Fixed 28 pixel height, matching the 20 pixel text box at a top offset of 4.
 			base.Height = 28;
 
 			// When the control is too narrow the control is widened to text box width plus 24;
 			// e.g. width 72 gives a minimum of 96.
-			if (lValueBoxWidth < 0)
+			if (iDescriptionWidth < 0)
 			{
-				lValueBoxWidth = 0;
-				base.Width = lValueBoxWidth + textBoxValue.Width + 24;
+				iDescriptionWidth = 0;
+				base.Width = iDescriptionWidth + textBoxValue.Width + 24;
 			}
 			
 
-			labelDescrition.Width = lValueBoxWidth;
+			labelDescrition.Width = iDescriptionWidth;
 
 			textBoxValue.Height = 20;
 			labelDescrition.Height = 20;
 
 			// The text box starts after the left margin, the label width and a 4 pixel gap.
-			Point pt = new Point(4 + lValueBoxWidth + 4, 4);
+			Point pt = new Point(4 + iDescriptionWidth + 4, 4);
 			textBoxValue.Location = pt;
 			
 		}

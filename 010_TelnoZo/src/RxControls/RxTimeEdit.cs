@@ -10,8 +10,8 @@ namespace TelnoZo.RxControls
 	public class RxTimeEdit : System.Windows.Forms.UserControl
 	{
 		private System.Windows.Forms.Label labelDescription;
-		private System.Windows.Forms.TextBox textBoxTime_0;
-		private System.Windows.Forms.TextBox textBoxTime_1;
+		private System.Windows.Forms.TextBox textBoxMinutes;
+		private System.Windows.Forms.TextBox textBoxHours;
 		private System.Windows.Forms.ErrorProvider errorProviderTimers;
 
 		public event TimeChangedHandle TimeChanged;
@@ -29,12 +29,12 @@ namespace TelnoZo.RxControls
 			InitializeComponent();
 
 			// Tab order puts hours before minutes, reversing the designer order.
-			textBoxTime_1.TabIndex = 0;
-			textBoxTime_0.TabIndex = 1;
+			textBoxHours.TabIndex = 0;
+			textBoxMinutes.TabIndex = 1;
 
 			// Clears the designer's placeholder error on both boxes.
-			errorProviderTimers.SetError(textBoxTime_0, "");
-			errorProviderTimers.SetError(textBoxTime_1, "");
+			errorProviderTimers.SetError(textBoxMinutes, "");
+			errorProviderTimers.SetError(textBoxHours, "");
 		}
 
 		/// <summary>
@@ -65,10 +65,10 @@ namespace TelnoZo.RxControls
 			lValueBoxWidth += 8;
 
 			Point pt = new Point(lValueBoxWidth, 4);
-			textBoxTime_1.Location = pt;
+			textBoxHours.Location = pt;
 
 			lValueBoxWidth += 28;
-			textBoxTime_0.Location = new Point(lValueBoxWidth, 4);
+			textBoxMinutes.Location = new Point(lValueBoxWidth, 4);
 			
 		}
 
@@ -77,18 +77,18 @@ namespace TelnoZo.RxControls
 			CorrectSize();
 		}
 
-		private void textBoxTime_1_TextChanged(object sender, System.EventArgs e)
+		private void textBoxHours_TextChanged(object sender, System.EventArgs e)
 		{
 			try
 			{
 				// Either check throws on bad input, which lands in the same catch and replaces the
 				// minutes error text; TimeChanged is raised whether or not input is valid.
-				if (Time_0_Check() + Time_1_Check()*60 < MinVal)
+				if (Minutes_Check() + Hours_Check()*60 < MinVal)
 				{
 					throw new OverflowException();
 				}
 			}
-			catch { errorProviderTimers.SetError(textBoxTime_0, "Nedodrzena minimalni hodnota"); }
+			catch { errorProviderTimers.SetError(textBoxMinutes, "Nedodrzena minimalni hodnota"); }
 
 			if (TimeChanged != null)
 			{
@@ -100,25 +100,25 @@ namespace TelnoZo.RxControls
 		/// Hours: accepts 0 to 99, sets or clears the error on the hours box and rethrows on
 		/// failure so callers see the error.
 		/// </summary>
-		protected ushort Time_1_Check()
+		protected ushort Hours_Check()
 		{
 			try
 			{
-				ushort lVal = Convert.ToUInt16(textBoxTime_1.Text);
+				ushort lVal = Convert.ToUInt16(textBoxHours.Text);
 
 				if (lVal > 99) throw new OverflowException();
 
-				errorProviderTimers.SetError(textBoxTime_1, "");
+				errorProviderTimers.SetError(textBoxHours, "");
 				return lVal;
 			}
 			catch (OverflowException)
 			{
-				errorProviderTimers.SetError(textBoxTime_1, "bylo zadáno vyšší číslo, než je povolené");
+				errorProviderTimers.SetError(textBoxHours, "bylo zadáno vyšší číslo, než je povolené");
 				throw;
 			}
 			catch
 			{
-				errorProviderTimers.SetError(textBoxTime_1, "musíte zadat číslo 0 až 99");
+				errorProviderTimers.SetError(textBoxHours, "musíte zadat číslo 0 až 99");
 				throw;
 			}
 		}
@@ -126,39 +126,39 @@ namespace TelnoZo.RxControls
 		/// <summary>
 		/// Minutes: accepts 0 to 59, with the same error marking and rethrow as the hours check.
 		/// </summary>
-		protected ushort Time_0_Check()
+		protected ushort Minutes_Check()
 		{
 			try
 			{
-				ushort lVal = Convert.ToUInt16(textBoxTime_0.Text);
+				ushort lVal = Convert.ToUInt16(textBoxMinutes.Text);
 
 				if (lVal > 59) throw new OverflowException();
 
-				errorProviderTimers.SetError(textBoxTime_0, "");
+				errorProviderTimers.SetError(textBoxMinutes, "");
 				return lVal;
 			}
 			catch (OverflowException)
 			{
-				errorProviderTimers.SetError(textBoxTime_0, "bylo zadáno vyšší číslo, než je povolené");
+				errorProviderTimers.SetError(textBoxMinutes, "bylo zadáno vyšší číslo, než je povolené");
 				throw;
 			}
 			catch
 			{
-				errorProviderTimers.SetError(textBoxTime_0, "musíte zadat číslo 0 až 59");
+				errorProviderTimers.SetError(textBoxMinutes, "musíte zadat číslo 0 až 59");
 				throw;
 			}
 		}
 
-		private void textBoxTime_0_TextChanged(object sender, System.EventArgs e)
+		private void textBoxMinutes_TextChanged(object sender, System.EventArgs e)
 		{
 			try
 			{
-				if (Time_0_Check() + Time_1_Check()*60 < MinVal)
+				if (Minutes_Check() + Hours_Check()*60 < MinVal)
 				{
 					throw new OverflowException();
 				}
 			}
-			catch { errorProviderTimers.SetError(textBoxTime_0, "Nedodrzena minimalni hodnota"); }
+			catch { errorProviderTimers.SetError(textBoxMinutes, "Nedodrzena minimalni hodnota"); }
 
 			if (TimeChanged != null)
 			{
@@ -198,22 +198,22 @@ namespace TelnoZo.RxControls
 		{
 			get
 			{
-				return (ushort)(Time_1_Check()*60 + Time_0_Check());
+				return (ushort)(Hours_Check()*60 + Minutes_Check());
 			}
 			// Splits total minutes back into boxes, e.g. 135 into 2 and 15; the checks run only to
 			// refresh the error marks.
 			set
 			{
-				textBoxTime_1.Text = (value / 60).ToString();
-				textBoxTime_0.Text = (value % 60).ToString();
+				textBoxHours.Text = (value / 60).ToString();
+				textBoxMinutes.Text = (value % 60).ToString();
 				try
 				{
-					Time_0_Check();
+					Minutes_Check();
 				}
 				catch {}
 				try
 				{
-					Time_1_Check();
+					Hours_Check();
 				}
 				catch {}
 			}
@@ -224,8 +224,8 @@ namespace TelnoZo.RxControls
 		/// </summary>
 		public bool IsOK()
 		{
-			if (   (errorProviderTimers.GetError(this.textBoxTime_0) == "")
-				&& (errorProviderTimers.GetError(this.textBoxTime_1) == "")
+			if (   (errorProviderTimers.GetError(this.textBoxMinutes) == "")
+				&& (errorProviderTimers.GetError(this.textBoxHours) == "")
 				)
 			{
 				return true;
@@ -241,14 +241,14 @@ namespace TelnoZo.RxControls
 		{
 			get
 			{
-				return (byte)Time_1_Check();
+				return (byte)Hours_Check();
 			}
 			set
 			{
-				textBoxTime_1.Text = value.ToString();
+				textBoxHours.Text = value.ToString();
 				try
 				{
-					Time_1_Check();
+					Hours_Check();
 				}
 				catch {}
 			}
@@ -258,16 +258,16 @@ namespace TelnoZo.RxControls
 		{
 			get
 			{
-				return (byte)Time_0_Check();
+				return (byte)Minutes_Check();
 			}
 			set
 			{
 				// Minutes are written with two digits, e.g. 5 as 05.
-				textBoxTime_0.Text = value.ToString("0#");
+				textBoxMinutes.Text = value.ToString("0#");
 
 				try
 				{
-					Time_0_Check();
+					Minutes_Check();
 				}
 				catch {}
 			}
@@ -293,12 +293,12 @@ namespace TelnoZo.RxControls
 		{
 			get
 			{
-				return textBoxTime_0.Enabled && textBoxTime_1.Enabled;
+				return textBoxMinutes.Enabled && textBoxHours.Enabled;
 			}
 			set
 			{
-				textBoxTime_0.Enabled = value;
-				textBoxTime_1.Enabled = value;
+				textBoxMinutes.Enabled = value;
+				textBoxHours.Enabled = value;
 			}
 		}
 
@@ -326,8 +326,8 @@ namespace TelnoZo.RxControls
 		private void InitializeComponent()
 		{
 			this.labelDescription = new System.Windows.Forms.Label();
-			this.textBoxTime_1 = new System.Windows.Forms.TextBox();
-			this.textBoxTime_0 = new System.Windows.Forms.TextBox();
+			this.textBoxHours = new System.Windows.Forms.TextBox();
+			this.textBoxMinutes = new System.Windows.Forms.TextBox();
 			this.errorProviderTimers = new System.Windows.Forms.ErrorProvider();
 			this.SuspendLayout();
 			// 
@@ -338,27 +338,27 @@ namespace TelnoZo.RxControls
 			this.labelDescription.Size = new System.Drawing.Size(100, 16);
 			this.labelDescription.TabIndex = 2;
 			// 
-			// textBoxTime_1
+			// textBoxHours
 			// 
-			this.textBoxTime_1.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
-			this.errorProviderTimers.SetError(this.textBoxTime_1, "errorProviderTimers");
-			this.textBoxTime_1.Location = new System.Drawing.Point(112, 4);
-			this.textBoxTime_1.Name = "textBoxTime_1";
-			this.textBoxTime_1.Size = new System.Drawing.Size(28, 20);
-			this.textBoxTime_1.TabIndex = 1;
-			this.textBoxTime_1.Text = "0";
-			this.textBoxTime_1.TextChanged += new System.EventHandler(this.textBoxTime_1_TextChanged);
+			this.textBoxHours.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
+			this.errorProviderTimers.SetError(this.textBoxHours, "errorProviderTimers");
+			this.textBoxHours.Location = new System.Drawing.Point(112, 4);
+			this.textBoxHours.Name = "textBoxTime_1";
+			this.textBoxHours.Size = new System.Drawing.Size(28, 20);
+			this.textBoxHours.TabIndex = 1;
+			this.textBoxHours.Text = "0";
+			this.textBoxHours.TextChanged += new System.EventHandler(this.textBoxHours_TextChanged);
 			// 
-			// textBoxTime_0
+			// textBoxMinutes
 			// 
-			this.textBoxTime_0.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
-			this.errorProviderTimers.SetError(this.textBoxTime_0, "errorProviderTimers");
-			this.textBoxTime_0.Location = new System.Drawing.Point(152, 4);
-			this.textBoxTime_0.Name = "textBoxTime_0";
-			this.textBoxTime_0.Size = new System.Drawing.Size(28, 20);
-			this.textBoxTime_0.TabIndex = 0;
-			this.textBoxTime_0.Text = "0";
-			this.textBoxTime_0.TextChanged += new System.EventHandler(this.textBoxTime_0_TextChanged);
+			this.textBoxMinutes.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
+			this.errorProviderTimers.SetError(this.textBoxMinutes, "errorProviderTimers");
+			this.textBoxMinutes.Location = new System.Drawing.Point(152, 4);
+			this.textBoxMinutes.Name = "textBoxTime_0";
+			this.textBoxMinutes.Size = new System.Drawing.Size(28, 20);
+			this.textBoxMinutes.TabIndex = 0;
+			this.textBoxMinutes.Text = "0";
+			this.textBoxMinutes.TextChanged += new System.EventHandler(this.textBoxMinutes_TextChanged);
 			// 
 			// errorProviderTimers
 			// 
@@ -366,8 +366,8 @@ namespace TelnoZo.RxControls
 			// 
 			// RxTimeEdit
 			// 
-			this.Controls.Add(this.textBoxTime_0);
-			this.Controls.Add(this.textBoxTime_1);
+			this.Controls.Add(this.textBoxMinutes);
+			this.Controls.Add(this.textBoxHours);
 			this.Controls.Add(this.labelDescription);
 			this.Name = "RxTimeEdit";
 			this.Size = new System.Drawing.Size(200, 28);

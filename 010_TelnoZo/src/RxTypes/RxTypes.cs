@@ -316,25 +316,25 @@ namespace TelnoZo.RxTypes
 		{
 			get 
 			{
-				byte lDesetinaCount = this.bFloatPointPos;
-				float lNumber = this.rValue;
+				byte bDecimals = this.bFloatPointPos;
+				float rNumber = this.rValue;
                 
-				while (lDesetinaCount != 0)
+				while (bDecimals != 0)
 				{
-					lDesetinaCount--;
-					lNumber *= 10;
+					bDecimals--;
+					rNumber *= 10;
 				}
 
-				return (Int16)lNumber;
+				return (Int16)rNumber;
 			}
 			set
 			{
-				byte lDesetinaCount = this.bFloatPointPos;
+				byte bDecimals = this.bFloatPointPos;
 				this.rValue = value;
 
-				while (lDesetinaCount != 0)
+				while (bDecimals != 0)
 				{
-					lDesetinaCount--;
+					bDecimals--;
 					this.rValue /= 10;
 				}
 

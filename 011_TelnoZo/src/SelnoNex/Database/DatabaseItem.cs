@@ -98,7 +98,7 @@ namespace SelnoNex.Database
 			}
 			set
 			{
-				list[szItem]  =(object)value;
+				list[szItem]  =value;
 			}
 		}
 		public string ValueString_Get(string szItem)										// vraceni retezce pres funkci
@@ -186,14 +186,14 @@ namespace SelnoNex.Database
 			string       szTmp;
 			string       szStr;
 			int          iInx;
-			System.Drawing.Size p = new System.Drawing.Size();
+			System.Drawing.Size size = new System.Drawing.Size();
 			szTmp             =this[szItem];
 			iInx              =szTmp.IndexOf(",");
 			szStr             =szTmp.Substring(0,iInx);
-			p.Width           =System.Convert.ToInt32(szStr);
+			size.Width        =System.Convert.ToInt32(szStr);
 			szStr             =szTmp.Substring(iInx+1);
-			p.Height          =System.Convert.ToInt32(szStr);
-			return            p;
+			size.Height       =System.Convert.ToInt32(szStr);
+			return            size;
 		}
 		public void ValueSize_Set(string szItem,System.Drawing.Size pValue)					// nastaveni velikosti pres funkci
 		{
@@ -229,7 +229,7 @@ namespace SelnoNex.Database
 				case XmlNodeType.EndElement:												// je to konec elementu
 					// Returning on the closing Item leaves the reader there, so the caller's next
 					// FindElement("Item") continues with the next record.
-					if(reader.Name=="Item")												// test jeslti to je konec zaznamu
+					if(reader.Name==DefaultKeyNames.szItem)												// test jeslti to je konec zaznamu
 						return;																// ukonci cteni xml a vrat se zpet
 					break;																	// konec testovani
 				case XmlNodeType.Attribute:																// je to atribut

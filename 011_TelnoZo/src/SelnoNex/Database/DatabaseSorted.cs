@@ -116,21 +116,21 @@ namespace SelnoNex.Database
 		/// </summary>
 		protected void Creator_Read()													// nastav ctec na Creator element
 		{																			// nastav ctec na Creator element
-			FindElement("Creator");													// najdi element daneho typu v dokumentu
+			FindElement(DefaultKeyNames.szCreator);													// najdi element daneho typu v dokumentu
 			reader.Read();															// posun ctec o jeden element
 		}																		// konec metody
 		protected void Items_Read()										// nastav ctec na Items element a nacti do list u
 		{
 			DatabaseItem item;													// databazova polozka se tady vytvori a Creator hodnoty se tady ulozi
 			string szTmp;														// pomocny retezec
-			string KeyTmp;														// pomocny klic zaznamu
+			string szKey;														// pomocny klic zaznamu
 			// Each Item carries key, name, type and assembly attributes. Its child elements hold
 			// the values.
-			FindElement("Items");												// najdi element daneho typu v dokumentu
-			while(FindElement("Item"))											// cykluj dokud nenajdes hodnotu v seznamu
+			FindElement(DefaultKeyNames.szItems);												// najdi element daneho typu v dokumentu
+			while(FindElement(DefaultKeyNames.szItem))											// cykluj dokud nenajdes hodnotu v seznamu
 			{
 				item                             =new DatabaseItem();			// vytvoreni databazove polozky
-				KeyTmp                           =null;							// klic je null
+				szKey                            =null;							// klic je null
 				if(reader.HasAttributes)										// polozka seznamu obsahuje atributy
 				{															// je to tak
 					for(int i=0;i<reader.AttributeCount;i++)								// cykli zleva doprava
@@ -141,7 +141,7 @@ namespace SelnoNex.Database
 						{
 							case DefaultKeyNames.szKey:					// reader je na key
 							{
-								KeyTmp           =reader.Value;			// hodnota je index pro odkazovani na zaznam
+								szKey            =reader.Value;			// hodnota je index pro odkazovani na zaznam
 								break;										// konec testu
 							}
 							case DefaultKeyNames.szName:					// reader je na name
@@ -171,7 +171,7 @@ namespace SelnoNex.Database
 				if(item.Name==null)											// kdyz neobsahuje jmeno
 					continue;											// jdi dal !!
 				item.read(reader);											// cti tuto databazovou polozku
-				this[KeyTmp]         =item;								// ulozi zaznam do databazi pod index
+				this[szKey]          =item;								// ulozi zaznam do databazi pod index
 			}																	// konec cyklu
 		}																	// konec metody
 
@@ -189,7 +189,7 @@ namespace SelnoNex.Database
 				reader                       =new XmlValidatingReader(textReader);				// inicializuj validacni ctec
 				reader.XmlResolver           =null;
                 reader.ValidationType        =ValidationType.None;
-				FindElement("Document");											// najdi element daneho typu v dokumentu
+				FindElement(DefaultKeyNames.szDocument);											// najdi element daneho typu v dokumentu
             	Creator_Read();													// najdi element Creater
 	            Items_Read();													// najdi element Items
 			}
@@ -216,24 +216,24 @@ namespace SelnoNex.Database
 		}																	// konec metody
 		protected void Creator_Write()														// zapis creatora
 		{
-			writer.WriteStartElement("Creator");										// zapis ze se ve writeru vytvari element Creator
-				writer.WriteAttributeString("type",GetType().ToString());							// zapis typ 
-				writer.WriteAttributeString("assembly",GetType().Assembly.FullName);				// zapis assmebly
+			writer.WriteStartElement(DefaultKeyNames.szCreator);										// zapis ze se ve writeru vytvari element Creator
+				writer.WriteAttributeString(DefaultKeyNames.szType,GetType().ToString());							// zapis typ 
+				writer.WriteAttributeString(DefaultKeyNames.szAssembly,GetType().Assembly.FullName);				// zapis assmebly
 			writer.WriteEndElement();												// zapis ze se ve writeru ukoncuje element Cretor
 		}
 		protected void Items_Write()												// zapis polozek
 		{
 			DatabaseItem item;
 
-			writer.WriteStartElement("Items");											// zapis ze se ve writeru vytvari element Items
+			writer.WriteStartElement(DefaultKeyNames.szItems);											// zapis ze se ve writeru vytvari element Items
 				for(int i=0;i<list.Count;i++)										// cykli po seznamu
 				{
 					item                =(DatabaseItem)list.GetByIndex(i);	// polozka
-					writer.WriteStartElement("Item");								// zapis ze se ve writeru vytvari element Item
-						writer.WriteAttributeString("key",list.GetKey(i).ToString());							// zapis key
-						writer.WriteAttributeString("name",item.Name);											// zapis name
-						writer.WriteAttributeString("type",item.OwnerType);										// zapis type
-						writer.WriteAttributeString("assembly",item.OwnerAssembly);								// zapis assembly
+					writer.WriteStartElement(DefaultKeyNames.szItem);								// zapis ze se ve writeru vytvari element Item
+						writer.WriteAttributeString(DefaultKeyNames.szKey,list.GetKey(i).ToString());							// zapis key
+						writer.WriteAttributeString(DefaultKeyNames.szName,item.Name);											// zapis name
+						writer.WriteAttributeString(DefaultKeyNames.szType,item.OwnerType);										// zapis type
+						writer.WriteAttributeString(DefaultKeyNames.szAssembly,item.OwnerAssembly);								// zapis assembly
 						item.write(writer);																// zapis polozky
 					writer.WriteEndElement();										// zapis ze se ve writeru ukoncuje element Item
 				}																// konec cyklu
@@ -243,19 +243,19 @@ namespace SelnoNex.Database
 		{
 			try
 			{
-				UTF8Encoding iKodovani;
+				UTF8Encoding encoding;
 				// The true argument makes the file start with a UTF-8 byte order mark.
-				iKodovani=new UTF8Encoding(true);
+				encoding=new UTF8Encoding(true);
 				// XmlTextWriter creates or overwrites the file, so a failure part-way leaves it
 				// incomplete.
-				writer                                  =new XmlTextWriter(szFileName,iKodovani);				// inicializuj zapisovac textu
+				writer                                  =new XmlTextWriter(szFileName,encoding);				// inicializuj zapisovac textu
 				writer.Formatting                       =Formatting.Indented;			// inicializuj formatovani - slozitost xml 		
 				// The true argument writes standalone="yes" into the XML declaration.
 				writer.WriteStartDocument(true);									// zapis ze se ve writeru vytvari dokument
 					// This comment warns users not to edit the file by hand, since doing so can
 					// make it unreadable for the program.
 					writer.WriteComment("NEZASAHUJTE RUCNE DO TOHOTO SOUBORU, MUZETE ZPUSOBIT ZE SOUBOR BUDE PRO PROGRAM NECITELNY");
-					writer.WriteStartElement("Document");							// zapis ze se ve writeru vytvari element Document
+					writer.WriteStartElement(DefaultKeyNames.szDocument);							// zapis ze se ve writeru vytvari element Document
 						Creator_Write();											// zapis creatora
 						Items_Write();												// zapis polozek
 					writer.WriteEndElement();										// zapis ze se ve writeru ukoncuje element Document

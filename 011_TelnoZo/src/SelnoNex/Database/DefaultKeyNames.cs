@@ -15,10 +15,6 @@ namespace SelnoNex.Database
 	/// </summary>
 	public class DefaultKeyNames
 	{
-		/// <summary>
-		/// These names must match the literal strings used by the write methods, which do not read
-		/// these constants.
-		/// </summary>
 		public const string szDocument         ="Document";
 		public const string szCreator          ="Creator";
 		public const string szItems            ="Items";

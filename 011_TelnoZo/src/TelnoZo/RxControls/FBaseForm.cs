@@ -151,11 +151,11 @@ namespace TelnoZo.RxControls
 		{
 			conStatusBar.Text          =TextsMessages.szReadDataFail+" "+szText;
 		}
-		protected virtual void StatusBar_OpReadOk(RxErrors eRror)								// text fce
+		protected virtual void StatusBar_OpReadOk(RxErrors eError)								// text fce
 		{
 			// Index 0 holds the success text and index 1 all other results, so szReadDataOk needs
 			// two entries.
-			int inx                    =(eRror==RxErrors.Success?0:1);
+			int inx                    =(eError==RxErrors.Success?0:1);
 			conStatusBar.Text          =TextsMessages.szReadDataOk[inx];
 		}
 		protected void StatusBar_OpReadBad()													// text fce data_chybna
@@ -166,18 +166,18 @@ namespace TelnoZo.RxControls
 		{
 			conStatusBar.Text          =TextsMessages.szWriteDataFail;
 		}
-		protected virtual void StatusBar_OpWriteOk(RxErrors eRror)								// text fce
+		protected virtual void StatusBar_OpWriteOk(RxErrors eError)								// text fce
 		{
 			// This follows the same rule: szWriteDataOk needs entries at indexes 0 and 1.
-			int inx                    =(eRror==RxErrors.Success?0:1);
+			int inx                    =(eError==RxErrors.Success?0:1);
 			conStatusBar.Text          =TextsMessages.szWriteDataOk[inx];
 		}
 
-        public virtual string ErrorsDecodes(RxErrors eRror)
+        public virtual string ErrorsDecodes(RxErrors eError)
         {
-            switch(eRror)
+            switch(eError)
             {
-                #region eRror 
+                #region eError 
                 case RxErrors.Success:        return TextsMessages.aszErrorMessages[TextsMessages.eSucess];
                 case RxErrors.OperationCanceled:        return TextsMessages.aszErrorMessages[TextsMessages.eOperationCanceled];
                 case RxErrors.Communication_BreakByUser:    return TextsMessages.aszErrorMessages[TextsMessages.eCommunication_BreakByUser];
@@ -195,16 +195,16 @@ namespace TelnoZo.RxControls
 
         }
 
-		protected virtual bool StatusBar_OperationState(RxErrors eRror)								// zobrazeni _stavu
+		protected virtual bool StatusBar_OperationState(RxErrors eError)								// zobrazeni _stavu
 		{
-            conStatusBar.Text          =ErrorsDecodes(eRror);
-			return RxErrors_Decoder.IsSuccess(eRror);
+            conStatusBar.Text          =ErrorsDecodes(eError);
+			return RxErrors_Decoder.IsSuccess(eError);
 		}
-		protected virtual bool StatusBar_OperationState(RxErrors eRror,string szText)					// zobrazeni_stavu
+		protected virtual bool StatusBar_OperationState(RxErrors eError,string szText)					// zobrazeni_stavu
 		{
             // szText is appended without a separator.
-            conStatusBar.Text          = ErrorsDecodes(eRror) + szText;
-			return RxErrors_Decoder.IsSuccess(eRror);
+            conStatusBar.Text          = ErrorsDecodes(eError) + szText;
+			return RxErrors_Decoder.IsSuccess(eError);
 		}
 
 		protected virtual void SettingsRead(DatabaseItem             di)								// cteni nastaveni
@@ -217,16 +217,12 @@ namespace TelnoZo.RxControls
 
 		protected virtual bool SettingsRead()														// cteni nastaveni
 		{
-			DatabaseItem      di      =null;
 			// The key is the full type name, so each form class has its own record, and all
 			// instances of one class share it.
 			szKey                     =GetType().ToString();
 			try
 			{
-				di                    =new DatabaseItem(this,szKey);
-				// This replaces the item created above. A missing record leaves di null, so the
-				// next line throws and the method returns false.
-				di                    =settingsDatabase[szKey];
+				DatabaseItem      di  =settingsDatabase[szKey];
 				Location              =di.ValuePoint_Get("Location");
 				// Size is restored only for sizable borders. Fixed-border forms keep the size set
 				// in code.

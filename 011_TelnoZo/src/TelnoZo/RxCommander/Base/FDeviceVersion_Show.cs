@@ -76,12 +76,12 @@ namespace TelnoZo.RxCommander.Base
                     // converted.
                     if(si.dwTime != 0)
                     {
-                        Info_DateTime	try_time = new Info_DateTime();
+                        Info_DateTime	madeTime = new Info_DateTime();
 
                         ClockConvertors.ConvertSecondsToTime(
-                            si.dwTime, ref try_time);
+                            si.dwTime, ref madeTime);
 
-                        labelSerialNumber.Text += try_time.ToString();
+                        labelSerialNumber.Text += madeTime.ToString();
                     }
                     else
                     {

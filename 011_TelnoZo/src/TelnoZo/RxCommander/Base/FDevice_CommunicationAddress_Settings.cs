@@ -70,7 +70,7 @@ namespace TelnoZo.RxCommander.Base
 			iY                     +=28;
 
 			// The width is halved so the two buttons share one row. For example, 260 becomes 130
-			// each. Line 861 doubles it back for the client size.
+			// each. It is doubled back below for the client size.
 			iWidth                 /=2;
 			int     iX              =   4;
 			cntSet                  =   new Button();
@@ -145,7 +145,7 @@ namespace TelnoZo.RxCommander.Base
 
 				DeviceInterfaceBase	di			=	new DeviceInterfaceBase(oCOCE,false);
 				Identification_NetAddress		brAdd		=	new Identification_NetAddress(cntAddress.ValueB);
-				Identification_SerialNumber		SN			=	new Identification_SerialNumber((UInt32)cntSerialNumber.ValueDW);
+				Identification_SerialNumber		SN			=	new Identification_SerialNumber(cntSerialNumber.ValueDW);
 
 				// Success closes the dialog. Any other result keeps it open and shows an error
 				// box.

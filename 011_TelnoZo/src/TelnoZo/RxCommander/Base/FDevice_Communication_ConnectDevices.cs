@@ -48,7 +48,7 @@ namespace TelnoZo.RxCommander.Base
 			this.Controls.Add(cntPorts);
 			iY                     +=28;
 
-			ushort	wAddress = 1;
+			ushort	wAddress;
 			UInt16.TryParse(szLastAddress, out wAddress);
 			cntAddress              =   new RxExtEditDW();
 			cntAddress.Name         =   "cntAddress";

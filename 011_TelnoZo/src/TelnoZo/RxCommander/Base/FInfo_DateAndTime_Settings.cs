@@ -208,11 +208,11 @@ namespace TelnoZo.RxCommander.Base
                 clock.bSecond = 0;
 
 
-                RxErrors	res1 =
+                RxErrors	eResult =
                     deviceInterface.Info_DateTime_Set(
                     ref clock);
 
-                StatusBar_OperationState(res1);
+                StatusBar_OperationState(eResult);
             }
         }
 
