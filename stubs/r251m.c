@@ -1,6 +1,6 @@
 /*
  * Stand-in for the R251M calls of the native communication library (not the real library):
- * exports the obfuscated entry names that 007's Module declares (d, e, f, ...) for the R251M
+ * exports the obfuscated entry names that the R251M Module declares (d, e, f, ...) for the R251M
  * units of core.c. Each unit keeps what a Set wrote (per key and index, see core.h); a write
  * acts on the item that the last indexed read of its kind addressed. Program runs follow the
  * steps the unit holds; records and acquired values are computed from them and the time.

@@ -1,6 +1,6 @@
 /*
  * Stand-in for the R500 part of the native communication library (not the real library):
- * the channel form entries of 008's Controlers.InterfaceR500.Module, answered by the R500
+ * the channel form entries of Controlers.InterfaceR500.Module, answered by the R500
  * units of the stand-in core (core.c). Settings are what the unit holds: a Set stores, a Get
  * returns what was stored (defaults at start, Unit_Init); process values, outputs, records
  * and variables are computed from the program the unit holds and the time of its process.
