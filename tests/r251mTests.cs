@@ -650,11 +650,49 @@ namespace RxCommander.Tests
 			Assert.Equal(1, prg.header.bStepsCount);
 			Assert.Equal(55, prg.steps[0].iGoalValue);
 
+			// a file of another program is refused before an object of it is made, one of another
+			// family's settings too: each with the error text
+			List<string> texts = new List<string>();
+			Action<Form> answer = f =>
+			{
+				System.Reflection.FieldInfo fiMessage = f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+				if (fiMessage == null)
+					FileDialog_Answer(f, szFile, -1);
+				else
+				{
+					texts.Add((string)fiMessage.GetValue(f));
+					f.Close();
+				}
+			};
+			foreach (object oOther in new object[] { new OtherProgramsSettings(), new TelnoZo.Controlers.R500.ProgramsGlobal_Settings() })
+			{
+				using (FileStream fs = new FileStream(szFile, FileMode.Create))
+					new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(fs, oOther);
+				Modals(answer, () => TestSupport.Click(form, "btnImport_Click"));
+			}
+			Assert.Equal(0, OtherProgramsSettings.iMade);
+			Assert.Equal(2, texts.FindAll(t => t == Text_SettingsBackup.szSettingsBackup_SerializationError.ToString()).Count);
+
 			// below the service level the import is refused
 			Login(unit, 111);
-			List<string> texts = TestSupport.CloseModals(() => TestSupport.Click(form, "btnImport_Click"));
+			texts = TestSupport.CloseModals(() => TestSupport.Click(form, "btnImport_Click"));
 			Assert.Contains(texts, t => t.Contains(TextsAccessLevels.szNoPermission.ToString()));
 			File.Delete(szFile);
+		}
+
+		/// <summary>
+		/// settings of another program, counting the objects a file makes of it
+		/// </summary>
+		[Serializable]
+		public class OtherProgramsSettings
+		{
+			public static int iMade;
+
+			[System.Runtime.Serialization.OnDeserialized]
+			void Made(System.Runtime.Serialization.StreamingContext context)
+			{
+				iMade++;
+			}
 		}
 		[Fact]
 		public void ProgramsEditor_RunningProgramIsNotChanged()

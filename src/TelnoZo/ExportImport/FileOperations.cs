@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 
 namespace TelnoZo.ExportImport
@@ -9,6 +10,21 @@ namespace TelnoZo.ExportImport
 	/// </summary>
 	public partial class FileOperations
 	{
+		/// <summary>
+		/// Lets a file name only the types of this program: any other type is a
+		/// SerializationException before an object of it is made
+		/// </summary>
+		public class ProgramTypesBinder : SerializationBinder
+		{
+			public override Type BindToType(string szAssemblyName, string szTypeName)
+			{
+				Type tType = typeof(FileOperations).Assembly.GetType(szTypeName);
+				if (tType == null)
+					throw new SerializationException(szTypeName);
+				return tType;
+			}
+		}
+
 		/// <summary>
 		/// writes object into stream
 		/// </summary>
@@ -39,7 +55,7 @@ namespace TelnoZo.ExportImport
 		/// </summary>
 		public object Serialize_Read(object oData, Stream sStream)
 		{
-			object	oRet = new BinaryFormatter().Deserialize(sStream);
+			object	oRet = new BinaryFormatter() { Binder = new ProgramTypesBinder() }.Deserialize(sStream);
 
 			if (oData != null && oRet.GetType() != oData.GetType())
 				throw new InvalidCastException(oRet.GetType().ToString());
@@ -77,7 +93,7 @@ namespace TelnoZo.ExportImport
 			bEof = fsFile.Position >= fsFile.Length;
 			if (bEof)
 				return oRecord;
-			return new BinaryFormatter().Deserialize(fsFile);
+			return new BinaryFormatter() { Binder = new ProgramTypesBinder() }.Deserialize(fsFile);
 		}
 	}
 }

@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Windows.Forms;
 using System.Runtime.Serialization;		
@@ -128,6 +129,7 @@ namespace TelnoZo.RxCommander.R251M
 			try
 			{			
 				IFormatter formatter = new BinaryFormatter();			
+				formatter.Binder = new TelnoZo.ExportImport.FileOperations.ProgramTypesBinder();
 				Stream stream=new FileStream(filename, FileMode.Open, FileAccess.Read);
 				try
 				{
@@ -147,6 +149,12 @@ namespace TelnoZo.RxCommander.R251M
 			}
 			catch(SerializationException)
 			{
+				ShowResult(Text_SettingsBackup.szSettingsBackup_SerializationError, true);
+				return false;
+			}
+			catch(InvalidCastException)
+			{
+				// a file of another of this program's settings
 				ShowResult(Text_SettingsBackup.szSettingsBackup_SerializationError, true);
 				return false;
 			}
