@@ -189,6 +189,27 @@ namespace RxCommander.Tests
 			Assert.Equal(12, loaded.MyData.bShift);
 			Assert.Equal(1, loaded.MyData.bCellType);
 
+			// a file that cannot be written: the error box says so
+			string szError = null;
+			Timer timer = new Timer();
+			timer.Interval = 50;
+			timer.Tick += delegate
+			{
+				foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+				{
+					FieldInfo fiMessage = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+					if (fiMessage != null && f.Visible)
+					{
+						szError = (string)fiMessage.GetValue(f);
+						f.Close();
+					}
+				}
+			};
+			timer.Start();
+			FileDialog_Answer(TestSupport.Field<SaveFileDialog>(form, "dlgSave"), "/proc/rxcommander-test.srv", () => TestSupport.Click(form, "menuSave_Click"));
+			timer.Stop();
+			Assert.Equal(TelnoZo.RxCommander.Base.TextsMessages.aszErrorMessages[14].ToString(), szError);
+
 			// no password is known: the prompt refuses any entry, the write is not sent
 			frmPassword password = new frmPassword();
 			TestSupport.Field<TextBox>(password, "tbPassword").Text = "1234";
@@ -255,6 +276,17 @@ namespace RxCommander.Tests
 			((DataTable)week.Tables[2].DataSource).Rows.Add("0:00", "2.0");
 			texts = TestSupport.CloseModals(() => TestSupport.Click(form, "btnSet_Click"));
 			Assert.Empty(texts);
+
+			// a time that is no number is refused with its row; the row's menu deletes it
+			((DataTable)week.Tables[0].DataSource).Rows.Add("ab", "1.0");
+			texts = TestSupport.CloseModals(() => TestSupport.Click(form, "btnSet_Click"));
+			Assert.Contains(texts, t => t.Contains(String.Format(TextsTempCorr.szErrors[2], 3)));
+			form.Show();
+			System.Drawing.Rectangle rcCell = week.Tables[0].GetCellBounds(2, 0);
+			typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(week.Tables[0], new object[] { new MouseEventArgs(MouseButtons.Right, 1, rcCell.X + 2, rcCell.Y + 2, 0) });
+			week.Tables[0].ContextMenu.MenuItems[0].PerformClick();
+			Assert.Equal(2, ((DataTable)week.Tables[0].DataSource).Rows.Count);
+			form.Close();
 
 			conWeekTemperaturesTable read = TestSupport.Field<conWeekTemperaturesTable>(new frmTempCorrections_MR51e(unit), "weekTemperaturesTable1");
 			Equiterm_TempCorrection data = read.MyData;

@@ -460,10 +460,8 @@ namespace TelnoZo.RxCommander.MR51
 		private bool  ExportImport_ServiceSettings_Write(string filename)
 		{
 			FileOperations FileOps = new FileOperations();
-			// Always returns true. An exception thrown while writing goes to the caller, not to
-			// the error box.
-			FileOps.Serialize_Write( MyData, filename );
-			return true;
+			// False when the file cannot be written, which the caller shows in the error box.
+			return FileOps.Serialize_Write( MyData, filename );
 		}
 
 		private bool  ExportImport_ServiceSettings_Read(string filename)

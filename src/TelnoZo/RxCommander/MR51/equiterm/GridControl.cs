@@ -201,7 +201,7 @@ namespace TelnoZo.RxCommander.MR51.equiterm
 
 		/// <summary>
 		/// "6:30" gives 390. Text without a colon throws on the second part, and only the hours are
-		/// kept, so "6" gives 360.
+		/// kept, so "6" gives 360. A part that is no number gives -1, which Row_Check refuses.
 		/// </summary>
 		private int ParseDateTime(string str)
 		{
@@ -212,8 +212,12 @@ namespace TelnoZo.RxCommander.MR51.equiterm
 				if(value_string[0] != null)iResult = Convert.ToInt16(value_string[0]) * 60;
 				if(value_string[1] != null)iResult += Convert.ToInt16(value_string[1]);
 			}
-			catch
+			catch(IndexOutOfRangeException)
 			{}
+			catch
+			{
+				iResult = -1;
+			}
 			return iResult;
 		}
 
@@ -266,15 +270,15 @@ namespace TelnoZo.RxCommander.MR51.equiterm
 		}
 
 		/// <summary>
-		/// The menu is attached only for a right click on a row header. manipulatedRow then names
-		/// the row that Del removes.
+		/// The menu is attached only for a right click on a row, its header or (the headers are
+		/// hidden) one of its cells. manipulatedRow then names the row that Del removes.
 		/// </summary>
 		private void Mouse_Down(object sender, MouseEventArgs e)
 		{
 			if(e.Button == MouseButtons.Right)
 			{
 				DataGrid.HitTestInfo currentCell = this.HitTest(e.X, e.Y);
-				if(currentCell.Type == DataGrid.HitTestType.RowHeader)
+				if(currentCell.Type == DataGrid.HitTestType.RowHeader || currentCell.Type == DataGrid.HitTestType.Cell)
 				{
 					manipulatedRow = currentCell.Row;
 					this.ContextMenu = contextMenu;
