@@ -254,6 +254,17 @@ namespace RxCommander.Tests
 			Assert.Equal(30, read.bInterval);
 			Assert.True(read.bfUseOrderNumber);
 			Assert.Equal("A123", read.szOrderNumber);
+
+			// the window follows the fitted printer, not the analog outputs
+			Login(dev, EAccessLevels.level_producer, "55");
+			ProducerSettings producer = new ProducerSettings();
+			Assert.Equal(RxErrors.no_errors, dev.ProducerSettings_Get(producer));
+			producer.outAnalogMask[0] = EDeviceManned.device_not_maned;
+			Assert.Equal(RxErrors.no_errors, dev.ProducerSettings_Set(producer));
+			new FDevicePrinter_Settings(dev).Dispose();
+			producer.printer = EDeviceManned.device_not_maned;
+			Assert.Equal(RxErrors.no_errors, dev.ProducerSettings_Set(producer));
+			Assert.Throws<Exception_FeatureIsNotManned>(() => new FDevicePrinter_Settings(dev));
 		}
 
 		[Fact]

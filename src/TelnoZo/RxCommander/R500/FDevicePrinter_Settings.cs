@@ -42,9 +42,9 @@ namespace TelnoZo.RxCommander.R500
 
 
 
-			// The window is refused when the fitted device reports no analog outputs, so
-			// construction throws before any controls are built.
-			if(constants.mannedDev.OutputsAnalog_Count == 0)
+			// The window is refused when the unit has no printer fitted, so construction throws
+			// before any controls are built.
+			if(constants.mannedDev.printer != EDeviceManned.Manned)
 				throw new Exception_FeatureIsNotManned();
 
 
