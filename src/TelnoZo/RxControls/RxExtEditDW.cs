@@ -154,9 +154,13 @@ namespace TelnoZo.RxControls
             set
             { 
                 this.rxNumber.Max = value;
-                // This call is not wrapped, so an empty or out-of-range current text makes this
-                // setter throw.
-                this.GetValue();
+                // The text is checked again. A failure only sets the hint.
+                try
+                {
+                    this.GetValue();
+                }
+                catch
+                { }
             }
         }
 

@@ -155,9 +155,10 @@ namespace TelnoZo.RxControls
         {
             get
             {
+                // A bound past the Int16 range reads as the end of that range.
                 return new MinMaxSHORT(
-                    (Int16)(this.rxNumber.Min), 
-                    (Int16)(this.rxNumber.Max));
+                    (Int16)Math.Max(Int16.MinValue, this.rxNumber.Min), 
+                    (Int16)Math.Min(Int16.MaxValue, this.rxNumber.Max));
             }
             set
             {

@@ -196,8 +196,7 @@ namespace TelnoZo.Controlers.R251M
 			this.clear ();
 		}
 		/// <summary>
-		/// Zeroes only the view of the current function. For programStop and none nothing is
-		/// changed.
+		/// Zeroes only the view of the current function. For none nothing is changed.
 		/// </summary>
 		public void		clear ()
 		{
@@ -239,6 +238,13 @@ namespace TelnoZo.Controlers.R251M
 				{
 					// ProgramOne_Relay_Cooler
 					this.cooler.sStartValue			= 0;
+				}
+				break;
+
+			case ERelayProgramFunctions.programStop:	
+				{
+					// ProgramOne_Relay_ProgramStop
+					this.programStop.wStepSegments	= 0;
 				}
 				break;
 			}

@@ -719,10 +719,8 @@ namespace TelnoZo.Controlers.R500
     public struct ProgramOne_Relay_Bands
     {
         /// <summary>
-        /// MarshalAs ByValArray on a scalar ushort does not describe an array of 15; this field is
-        /// a single ushort in memory.
+        /// One bit a step segment (bit n for step n), so the fifteen segments fit in one ushort.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst=15)]
         public ushort wStepSegments;
         public byte bDeviationPlus;
         public byte bDeviationMinus;
@@ -731,7 +729,6 @@ namespace TelnoZo.Controlers.R500
     [Serializable, StructLayout(LayoutKind.Sequential, CharSet=CharSet.Ansi, Pack=1)]
     public struct ProgramOne_Relay_Segments
     {
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst=15)]
         public ushort wStepSegments;
     }
 

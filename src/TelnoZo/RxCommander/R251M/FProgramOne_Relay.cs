@@ -59,7 +59,9 @@ namespace TelnoZo.RxCommander.R251M
                 case ERelayProgramFunctions.cooler:
                     cntEdit = new CntProgramOne_RelayEditCooler(iRelayIndex, constantInt);
                     break;
+                // Program stop uses the segments editor, which keeps its step mask in programStop.
                 case ERelayProgramFunctions.stop:
+                    cntEdit = new CntProgramOne_RelayEditSegments(iRelayIndex, constantInt);
                     break;
             }//switch type
 			int tabOrder = 0;
