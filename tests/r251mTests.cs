@@ -694,6 +694,7 @@ namespace RxCommander.Tests
 				iMade++;
 			}
 		}
+
 		[Fact]
 		public void ProgramsEditor_RunningProgramIsNotChanged()
 		{

@@ -154,7 +154,7 @@ namespace TelnoZo.RxCommander.R251M
 			}
 			catch(InvalidCastException)
 			{
-				// a file of another of this program's settings
+				// a file of other settings of this program (another family, another dialog)
 				ShowResult(Text_SettingsBackup.szSettingsBackup_SerializationError, true);
 				return false;
 			}
